@@ -1,0 +1,725 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+public partial class dataControlScript : DataControlBase
+{
+    [Serializable]
+    internal sealed class aai : Boo.Lang.GenericGenerator<object>
+    {
+        internal int scoutType;
+
+        internal dataControlScript owner;
+
+        public aai(int scoutType, dataControlScript self_)
+        {
+            this.scoutType = scoutType;
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<object> GetEnumerator() => new aaj(scoutType, owner);
+
+        [Serializable]
+        internal sealed class aaj : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+        {
+            internal System.Collections.Generic.Dictionary<string, object> response;
+
+            internal System.Collections.Generic.Dictionary<string, object> player;
+
+            internal string now;
+
+            internal System.Collections.Generic.Dictionary<string, object> masterPlayer;
+
+            internal int scoutType;
+
+            internal dataControlScript owner;
+
+            public aaj(int scoutType, dataControlScript self_)
+            {
+                this.scoutType = scoutType;
+                owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        YieldDefault(1);
+                        return false;
+                }
+
+                response = MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string, object>;
+                player = (System.Collections.Generic.Dictionary<string, object>)RuntimeServices.Coerce(response["player"], typeof(System.Collections.Generic.Dictionary<string, object>));
+                now = System.DateTime.Now.AddSeconds((double)gameControlScript.timeShift).ToString();
+                player["create_date"] = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(now.Substring(6, 4), "-"), now.Substring(0, 2)), "-"), now.Substring(3, 2)), now.Substring(10));
+                if (scoutType == 0)
+                {
+                    masterPlayer = player["m_player"] as System.Collections.Generic.Dictionary<string, object>;
+                    dataControlScript.scoutplayerRare = masterPlayer["rare"].ToString();
+                    owner.playerParseOne(player);
+                    dataControlScript.scoutPlayer[0] = (string)RuntimeServices.Coerce(player["player_unique_id"], typeof(string));
+                    dataControlScript.scoutEvent = UnityScript.Lang.UnityBuiltins.parseInt(response["success"].ToString());
+                    owner.scoutedPlayerPreLoad(masterPlayer["player_id"].ToString());
+                }
+                else if (dataControlScript.result == 1)
+                {
+                    masterPlayer = player["m_player"] as System.Collections.Generic.Dictionary<string, object>;
+                    dataControlScript.scoutplayerRare = masterPlayer["rare"].ToString();
+                    owner.playerParseOne(player);
+                    dataControlScript.scoutPlayer[1] = (string)RuntimeServices.Coerce(player["player_unique_id"], typeof(string));
+                    owner.scoutedPlayerPreLoad(masterPlayer["player_id"].ToString());
+                }
+                else
+                {
+                    if (!DataControlBase.m_player.ContainsKey(player["player_id"]))
+                    {
+                        DataControlBase.m_player[player["player_id"]] = player;
+                    }
+                    dataControlScript.scoutPlayer[1] = (string)RuntimeServices.Coerce(player["player_id"], typeof(string));
+                    owner.scoutedPlayerPreLoad(player["player_id"].ToString());
+                }
+
+                return YieldDefault(2);
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class aak : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    {
+        internal int coin;
+
+        internal string receipt;
+
+        internal dataControlScript owner;
+
+        public aak(int coin, string receipt, dataControlScript self_)
+        {
+            this.coin = coin;
+            this.receipt = receipt;
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aal(coin, receipt, owner);
+
+        [Serializable]
+        internal sealed class aal : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        {
+            internal System.Collections.Generic.Dictionary<string, object> response;
+
+            internal int coin;
+
+            internal string receipt;
+
+            internal dataControlScript owner;
+
+            public aal(int coin, string receipt, dataControlScript self_)
+            {
+                this.coin = coin;
+                this.receipt = receipt;
+                owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        if (dataControlScript.result == 1)
+                        {
+                            response = MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string, object>;
+                            ((System.Collections.Generic.Dictionary<string, object>)DataControlBase.user)["fb_point"] = (UnityScript.Lang.UnityBuiltins.parseInt(((System.Collections.Generic.Dictionary<string, object>)DataControlBase.user)["fb_point"].ToString()) + coin).ToString();
+                            owner.SendMessage("statusWindowInit");
+                        }
+                        YieldDefault(1);
+                        return false;
+                }
+
+                owner.url = RuntimeServices.op_Addition(owner.purchaseUrl + "index/purchaseCoin?user_id=" + dataControlScript.userID + "&coin=", coin) + "&receipt=" + receipt + "&sandbox=" + dataControlScript.debugMode;
+                return Yield(2, owner.StartCoroutine(owner.sendRequestsToServer()));
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class aam : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    {
+        internal int coin;
+
+        internal string receipt;
+
+        internal string orderId;
+
+        internal string json;
+
+        internal dataControlScript owner;
+
+        public aam(int coin, string receipt, string order_id, string json, dataControlScript self_)
+        {
+            this.coin = coin;
+            this.receipt = receipt;
+            orderId = order_id;
+            this.json = json;
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aan(coin, receipt, orderId, json, owner);
+
+        [Serializable]
+        internal sealed class aan : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        {
+            internal System.Collections.Generic.Dictionary<string, object> response;
+
+            internal int coin;
+
+            internal string receipt;
+
+            internal string orderId;
+
+            internal string json;
+
+            internal dataControlScript owner;
+
+            public aan(int coin, string receipt, string order_id, string json, dataControlScript self_)
+            {
+                this.coin = coin;
+                this.receipt = receipt;
+                orderId = order_id;
+                this.json = json;
+                owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        if (dataControlScript.result == 1)
+                        {
+                            response = MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string, object>;
+                            ((System.Collections.Generic.Dictionary<string, object>)DataControlBase.user)["fb_point"] = (UnityScript.Lang.UnityBuiltins.parseInt(((System.Collections.Generic.Dictionary<string, object>)DataControlBase.user)["fb_point"].ToString()) + coin).ToString();
+                            owner.SendMessage("statusWindowInit");
+                        }
+                        YieldDefault(1);
+                        return false;
+                }
+
+                owner.url = RuntimeServices.op_Addition(owner.purchaseUrl + "index/purchaseCoin?user_id=" + dataControlScript.userID + "&coin=", coin) + "&receipt=" + receipt + "&order_id=" + orderId + "&json=" + json + "&sandbox=" + dataControlScript.debugMode;
+                return Yield(2, owner.StartCoroutine(owner.sendRequestsToServer()));
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class aao : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    {
+        internal int addNum;
+
+        internal dataControlScript owner;
+
+        public aao(int addNum, dataControlScript self_)
+        {
+            this.addNum = addNum;
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aap(addNum, owner);
+
+        [Serializable]
+        internal sealed class aap : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        {
+            internal int fbPoint;
+
+            internal int maxPlayerCnt;
+
+            internal System.Collections.Generic.Dictionary<string, object> response;
+
+            internal System.Collections.Generic.Dictionary<string, object> data;
+
+            internal int addNum;
+
+            internal dataControlScript owner;
+
+            public aap(int addNum, dataControlScript self_)
+            {
+                this.addNum = addNum;
+                owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        if (dataControlScript.result == 1)
+                        {
+                            response = MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string, object>;
+                            data = (System.Collections.Generic.Dictionary<string, object>)RuntimeServices.Coerce(response["data"], typeof(System.Collections.Generic.Dictionary<string, object>));
+                            ((System.Collections.Generic.Dictionary<string, object>)DataControlBase.user)["fb_point"] = data["fb_point"];
+                            ((System.Collections.Generic.Dictionary<string, object>)DataControlBase.user)["max_player_cnt"] = data["max_player_cnt"];
+                        }
+                        YieldDefault(1);
+                        return false;
+                }
+
+                fbPoint = UnityScript.Lang.UnityBuiltins.parseInt(((System.Collections.Generic.Dictionary<string, object>)DataControlBase.user)["fb_point"].ToString()) - 1;
+                maxPlayerCnt = UnityScript.Lang.UnityBuiltins.parseInt(((System.Collections.Generic.Dictionary<string, object>)DataControlBase.user)["max_player_cnt"].ToString()) + addNum;
+                owner.url = owner.serverUrl + "user/updateParam?user_id=" + dataControlScript.userID + "&fb_point=" + fbPoint + "&max_player_cnt=" + maxPlayerCnt;
+                return Yield(2, owner.StartCoroutine(owner.sendRequestsToServer()));
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class aaq : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    {
+        internal dataControlScript owner;
+
+        public aaq(dataControlScript self_) => owner = self_;
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aar(owner);
+
+        [Serializable]
+        internal sealed class aar : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        {
+            internal System.Collections.Generic.Dictionary<string, object> response;
+
+            internal dataControlScript owner;
+
+            public aar(dataControlScript self_) => owner = self_;
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        if (dataControlScript.result == 1)
+                        {
+                            response = MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string, object>;
+                            ((System.Collections.Generic.Dictionary<string, object>)DataControlBase.user)["fb_point"] = response["fb_point"];
+                            ((System.Collections.Generic.Dictionary<string, object>)DataControlBase.user)["max_player_cnt"] = response["max_player_cnt"];
+                        }
+                        YieldDefault(1);
+                        return false;
+                }
+
+                owner.url = owner.serverUrl + "user/addMaxPlayer?user_id=" + dataControlScript.userID;
+                return Yield(2, owner.StartCoroutine(owner.sendRequestsToServer()));
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class aas : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    {
+        internal string seqId;
+
+        internal dataControlScript owner;
+
+        public aas(string seq_id, dataControlScript self_)
+        {
+            seqId = seq_id;
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aat(seqId, owner);
+
+        [Serializable]
+        internal sealed class aat : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        {
+            internal System.Collections.Generic.Dictionary<string, object> response;
+
+            internal string seqId;
+
+            internal dataControlScript owner;
+
+            public aat(string seq_id, dataControlScript self_)
+            {
+                seqId = seq_id;
+                owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        if (dataControlScript.result == 1)
+                        {
+                            dataControlScript.present.Remove(seqId);
+                            response = MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string, object>;
+                            return Yield(3, owner.StartCoroutine_Auto(owner.receivedPresentParse(response)));
+                        }
+                        YieldDefault(1);
+                        return false;
+                    case 3:
+                        YieldDefault(1);
+                        return false;
+                }
+
+                owner.url = owner.serverUrl + "present/receivePresent?user_id=" + dataControlScript.userID + "&seq_id=" + seqId;
+                return Yield(2, owner.StartCoroutine(owner.multiSendRequestsToServer()));
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class aau : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    {
+        internal dataControlScript owner;
+
+        public aau(dataControlScript self_) => owner = self_;
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aav(owner);
+
+        [Serializable]
+        internal sealed class aav : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        {
+            internal System.Collections.Generic.Dictionary<string, object> response;
+
+            internal dataControlScript owner;
+
+            public aav(dataControlScript self_) => owner = self_;
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        if (dataControlScript.result == 1)
+                        {
+                            dataControlScript.present.Clear();
+                            response = MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string, object>;
+                            return Yield(3, owner.StartCoroutine_Auto(owner.receivedPresentParse(response)));
+                        }
+                        YieldDefault(1);
+                        return false;
+                    case 3:
+                        ((UIControlScript)owner.gameObject.GetComponent(typeof(UIControlScript))).clearScreen.gameObject.SetActive(true);
+                        YieldDefault(1);
+                        return false;
+                }
+
+                ((UIControlScript)owner.gameObject.GetComponent(typeof(UIControlScript))).clearScreen.gameObject.SetActive(true);
+                owner.url = owner.serverUrl + "present/receivePresentBulk?user_id=" + dataControlScript.userID;
+                return Yield(2, owner.StartCoroutine(owner.multiSendRequestsToServer()));
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class aaw : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    {
+        internal System.Collections.Generic.Dictionary<string, object> resultObj;
+
+        internal dataControlScript owner;
+
+        public aaw(System.Collections.Generic.Dictionary<string, object> resultObj, dataControlScript self_)
+        {
+            this.resultObj = resultObj;
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aax(resultObj, owner);
+
+        [Serializable]
+        internal sealed class aax : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        {
+            internal System.Collections.Generic.List<object> presents;
+
+            internal int index;
+
+            internal System.Collections.Generic.Dictionary<string, object> presentItem;
+
+            internal System.Collections.Generic.Dictionary<string, object> userResponse;
+
+            internal string formKey;
+
+            internal System.Collections.Generic.Dictionary<string, object> formData;
+
+            internal string newFormIds;
+
+            internal System.Collections.IEnumerator formEnumerator;
+
+            internal System.Collections.Generic.Dictionary<string, object> resultObj;
+
+            internal dataControlScript owner;
+
+            public aax(System.Collections.Generic.Dictionary<string, object> resultObj, dataControlScript self_)
+            {
+                this.resultObj = resultObj;
+                owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        if (dataControlScript.result == 1)
+                        {
+                            return requestPlayer();
+                        }
+                        return YieldDefault(3);
+                    case 3:
+                        return Yield(2, owner.StartCoroutine_Auto(owner.sendGetItem()));
+                    case 4:
+                        if (dataControlScript.result == 1)
+                        {
+                            return requestUser();
+                        }
+                        return YieldDefault(5);
+                    case 5:
+                        return Yield(4, owner.StartCoroutine_Auto(owner.sendGetPlayer(true)));
+                    case 6:
+                        if (dataControlScript.result == 1)
+                        {
+                            userResponse = MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string, object>;
+                            owner.setUserInfoWithLeagueId(userResponse);
+                            return showNewFormations();
+                        }
+                        return YieldDefault(7);
+                    case 7:
+                        return Yield(6, owner.StartCoroutine_Auto(owner.sendGetUser(dataControlScript.userID, true)));
+                    case 8:
+                        if (PlayerPrefs.HasKey("newForm_ids"))
+                        {
+                            newFormIds = PlayerPrefs.GetString("newForm_ids");
+                            newFormIds = RuntimeServices.op_Addition(RuntimeServices.op_Addition(newFormIds, ","), formData["form_id"].ToString());
+                            PlayerPrefs.SetString("newForm_ids", newFormIds);
+                        }
+                        else
+                        {
+                            PlayerPrefs.SetString("newForm_ids", formData["form_id"].ToString());
+                        }
+                        return nextNewFormation();
+                }
+
+                owner.userFlag = false;
+                owner.playerFlag = false;
+                owner.itemFlag = false;
+                owner.formFlag = false;
+                dataControlScript.presentNewFormation.Clear();
+                if (resultObj.ContainsKey("form"))
+                {
+                    owner.presentFormCheck(resultObj);
+                }
+                else if (RuntimeServices.EqualityOperator(resultObj["present"].GetType(), typeof(System.Collections.Generic.Dictionary<string, object>)))
+                {
+                    owner.presentCheck((System.Collections.Generic.Dictionary<string, object>)RuntimeServices.Coerce(resultObj["present"], typeof(System.Collections.Generic.Dictionary<string, object>)));
+                }
+                else
+                {
+                    presents = resultObj["present"] as System.Collections.Generic.List<object>;
+                    for (index = 0; index < presents.Count; index++)
+                    {
+                        presentItem = (System.Collections.Generic.Dictionary<string, object>)RuntimeServices.Coerce(presents[index], typeof(System.Collections.Generic.Dictionary<string, object>));
+                        if (presentItem.ContainsKey("form"))
+                        {
+                            owner.presentFormCheck(presentItem);
+                        }
+                        else
+                        {
+                            owner.presentCheck(presentItem);
+                        }
+                        if (owner.itemFlag && owner.playerFlag && owner.userFlag && owner.formFlag && !owner.formFlag)
+                        {
+                            break;
+                        }
+                    }
+                }
+                if (owner.itemFlag)
+                {
+                    return Yield(2, owner.StartCoroutine_Auto(owner.sendGetItem()));
+                }
+                return requestPlayer();
+            }
+
+            private bool requestPlayer()
+            {
+                if (owner.playerFlag)
+                {
+                    return Yield(4, owner.StartCoroutine_Auto(owner.sendGetPlayer(true)));
+                }
+                return requestUser();
+            }
+
+            private bool requestUser()
+            {
+                if (owner.userFlag)
+                {
+                    return Yield(6, owner.StartCoroutine_Auto(owner.sendGetUser(dataControlScript.userID, true)));
+                }
+                return showNewFormations();
+            }
+
+            private bool showNewFormations()
+            {
+                NGUITools.SetActive(((UIControlScript)owner.gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
+                if (!owner.formFlag)
+                {
+                    YieldDefault(1);
+                    return false;
+                }
+                formEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(dataControlScript.presentNewFormation);
+                return nextNewFormation();
+            }
+
+            private bool nextNewFormation()
+            {
+                if (formEnumerator.MoveNext())
+                {
+                    formKey = (string)RuntimeServices.Coerce(formEnumerator.Current, typeof(string));
+                    formData = dataControlScript.form[formKey] as System.Collections.Generic.Dictionary<string, object>;
+                    UnityScript.Lang.UnityRuntimeServices.Update(formEnumerator, formKey);
+                    return Yield(8, owner.StartCoroutine_Auto(((presentBoxControlScript)owner.gameObject.GetComponent(typeof(presentBoxControlScript))).presentOpenNewFormationPopUp(formKey)));
+                }
+                owner.gameControl.cashFormation();
+                YieldDefault(1);
+                return false;
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class aay : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    {
+        internal dataControlScript owner;
+
+        public aay(dataControlScript self_) => owner = self_;
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aaz(owner);
+
+        [Serializable]
+        internal sealed class aaz : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        {
+            internal System.Collections.Generic.Dictionary<string, object> response;
+
+            internal dataControlScript owner;
+
+            public aaz(dataControlScript self_) => owner = self_;
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        if (dataControlScript.result == 1)
+                        {
+                            response = MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string, object>;
+                            return Yield(3, owner.StartCoroutine_Auto(owner.itemParse(response)));
+                        }
+                        YieldDefault(1);
+                        return false;
+                    case 3:
+                        YieldDefault(1);
+                        return false;
+                }
+
+                owner.url = owner.serverUrl + "item/getItem?user_id=" + dataControlScript.userID;
+                return Yield(2, owner.StartCoroutine(owner.multiSendRequestsToServer()));
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class aba : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    {
+        internal bool isAsync;
+
+        internal dataControlScript owner;
+
+        public aba(bool @async, dataControlScript self_)
+        {
+            isAsync = @async;
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new abb(isAsync, owner);
+
+        [Serializable]
+        internal sealed class abb : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        {
+            internal bool isAsync;
+
+            internal dataControlScript owner;
+
+            public abb(bool @async, dataControlScript self_)
+            {
+                isAsync = @async;
+                owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                    case 3:
+                        if (dataControlScript.result == 1)
+                        {
+                            owner.StartCoroutine_Auto(owner.presentParse(MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.List<object>));
+                            owner.SendMessage("statusWindowInit");
+                        }
+                        YieldDefault(1);
+                        return false;
+                }
+
+                owner.url = owner.serverUrl + "present/getPresent?user_id=" + dataControlScript.userID;
+                if (!isAsync)
+                {
+                    return Yield(3, owner.StartCoroutine(owner.sendRequestsToServerAsync()));
+                }
+                return Yield(2, owner.StartCoroutine(owner.sendRequestsToServer()));
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed partial class abc : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    {
+        internal string userId;
+
+        internal string leagueID;
+
+        internal string leagueNumber;
+
+        internal int leagueMode;
+
+        internal dataControlScript owner;
+
+        public abc(string user_id, string leagueID, string leagueNumber, int leagueMode, dataControlScript self_)
+        {
+            userId = user_id;
+            this.leagueID = leagueID;
+            this.leagueNumber = leagueNumber;
+            this.leagueMode = leagueMode;
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new abd(userId, leagueID, leagueNumber, leagueMode, owner);
+    }
+}

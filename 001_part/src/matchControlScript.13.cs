@@ -1,0 +1,606 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using ObdaFen;
+using UnityEngine;
+using UnityScript.Lang;
+
+public partial class matchControlScript : MonoBehaviour
+{
+    internal sealed partial class DrawCupPrizeListGenerator : GenericGenerator<object>
+    {
+        internal sealed partial class Enumerator : GenericGeneratorEnumerator<object>, IEnumerator
+        {
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        break;
+                    case 3:
+                        YieldDefault(1);
+                        return false;
+                    default:
+                        jcb = ((Component)jdd.userMatch).transform.Find("cupMatchPanel/cupMatchPrizesPanel/draggablePanel/grid").transform;
+                        jcc = -1;
+                        jcd = 0f;
+                        // The cup's prize table maps a rank key to a list of prize entries; each
+                        // key becomes one prize card named after that key.
+                        jce = (Dictionary<string, object>)RuntimeServices.Coerce(dataControlScript.cupPrizes[jdc], typeof(Dictionary<string, object>));
+                        jct = UnityRuntimeServices.GetEnumerator(jce.Keys);
+                        break;
+                }
+                // When the keys run out the outer grid is repositioned once, after every card
+                // exists, and the generator then finishes through state 3.
+                if (!jct.MoveNext())
+                {
+                    ((UITable)jcb.gameObject.GetComponent(typeof(UITable))).Reposition();
+                    return YieldDefault(3);
+                }
+                jcf = (string)RuntimeServices.Coerce(jct.Current, typeof(string));
+                jcg = (List<object>)RuntimeServices.Coerce(jce[jcf], typeof(List<object>));
+                UnityRuntimeServices.Update(jct, jcf);
+                jch = (Transform)UnityEngine.Object.Instantiate(jdd.prizeCardPrefab);
+                jch.gameObject.name = jcf;
+                UnityRuntimeServices.Update(jct, jcf);
+                jch.transform.parent = jcb.transform;
+                jch.transform.localScale = new Vector3(1f, 1f, 1f);
+                jci = jch.transform.Find("animPanel/items/grid").transform;
+                jcj = 0;
+                jck = 0;
+                jcs = UnityRuntimeServices.GetEnumerator(jcg);
+                while (jcs.MoveNext())
+                {
+                    jcl = (Dictionary<string, object>)RuntimeServices.Coerce(jcs.Current, typeof(Dictionary<string, object>));
+                    // Ranks 1 to 4 get the rank word pair around the number, rank 99 gets a word
+                    // of its own, and every other rank shows "BEST" plus the number, so a rank of
+                    // 5 reads "BEST5".
+                    if (UnityBuiltins.parseInt(jcl["rank"].ToString()) <= 4)
+                    {
+                        ((UILabel)jch.transform.Find("animPanel/titlePanel/label").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("118") + jcl["rank"].ToString() + languageControlScript.getWord("788");
+                        UnityRuntimeServices.Update(jcs, jcl);
+                    }
+                    else if (UnityBuiltins.parseInt(jcl["rank"].ToString()) == 99)
+                    {
+                        ((UILabel)jch.transform.Find("animPanel/titlePanel/label").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("904");
+                    }
+                    else
+                    {
+                        ((UILabel)jch.transform.Find("animPanel/titlePanel/label").gameObject.GetComponent(typeof(UILabel))).text = "BEST" + jcl["rank"].ToString();
+                        UnityRuntimeServices.Update(jcs, jcl);
+                    }
+                    if (jcl["get_item_type"].ToString() == "2")
+                    {
+                        jcm = (Transform)UnityEngine.Object.Instantiate(jdd.prizeType2);
+                        // Rows are named by their index so the sorted UITable keeps them in the
+                        // order they were added.
+                        jcm.gameObject.name = jcj.ToString();
+                        jcm.transform.parent = jci.transform;
+                        jcm.transform.localScale = new Vector3(1f, 1f, 1f);
+                        ((UILabel)jcm.transform.Find("name").gameObject.GetComponent(typeof(UILabel))).text = jcl["title"].ToString();
+                        UnityRuntimeServices.Update(jcs, jcl);
+                        jcn = jcl["description"].ToString().Split(char.Parse(" "));
+                        UnityRuntimeServices.Update(jcs, jcl);
+                        // Only a description that splits on spaces into exactly two parts fills
+                        // the title and desc labels; any other count leaves both labels as the
+                        // prefab had them.
+                        if (Extensions.get_length((global::System.Array)jcn) == 2)
+                        {
+                            ((UILabel)jcm.transform.Find("title").gameObject.GetComponent(typeof(UILabel))).text = jcn[0];
+                            ((UILabel)jcm.transform.Find("desc").gameObject.GetComponent(typeof(UILabel))).text = jcn[1];
+                        }
+                        ((widgetControlScript)jdd.gameObject.GetComponent(typeof(widgetControlScript))).playerSpriteReplace(jcl["get_item_id"].ToString(), jcm.transform.Find("characterPanel").gameObject, 1);
+                        UnityRuntimeServices.Update(jcs, jcl);
+                        jck += 168;
+                    }
+                    else
+                    {
+                        jcm = (Transform)UnityEngine.Object.Instantiate(jdd.prizeType1);
+                        jcm.gameObject.name = jcj.ToString();
+                        jcm.transform.parent = jci.transform;
+                        jcm.transform.localScale = new Vector3(1f, 1f, 1f);
+                        UILabel uILabel = (UILabel)jcm.transform.Find("name").gameObject.GetComponent(typeof(UILabel));
+                        object obj = ((widgetControlScript)jdd.gameObject.GetComponent(typeof(widgetControlScript))).getItemName(UnityBuiltins.parseInt(jcl["get_item_type"].ToString()), UnityBuiltins.parseInt(jcl["get_item_id"].ToString()));
+                        obj = RuntimeServices.Coerce(obj, typeof(string));
+                        uILabel.text = (string)obj;
+                        UnityRuntimeServices.Update(jcs, jcl);
+                        ((UISprite)jcm.transform.Find("item").gameObject.GetComponent(typeof(UISprite))).spriteName = ((widgetControlScript)jdd.gameObject.GetComponent(typeof(widgetControlScript))).getItemSpriteName(UnityBuiltins.parseInt(jcl["get_item_type"].ToString()), UnityBuiltins.parseInt(jcl["get_item_id"].ToString()));
+                        UnityRuntimeServices.Update(jcs, jcl);
+                        // The -1 defaults keep a missing type or id from matching the special
+                        // cases below. The same fields were already read with parseInt above,
+                        // which does not use these defaults.
+                        jco = ArrayUtil.GetValueInt(jcl, "get_item_type", -1);
+                        UnityRuntimeServices.Update(jcs, jcl);
+                        jcp = ArrayUtil.GetValueInt(jcl, "get_item_id", -1);
+                        UnityRuntimeServices.Update(jcs, jcl);
+                        jcq = ArrayUtil.GetValueDictionary(jcl, "item_form");
+                        UnityRuntimeServices.Update(jcs, jcl);
+                        // Type 6 is drawn as a formation: the item sprite is moved and resized,
+                        // dots are placed from the item_form position strings, and the name label
+                        // shows the formation name instead of the item name.
+                        if (jco == 6)
+                        {
+                            jcm.transform.Find("item").transform.localPosition = new Vector3(-223f, 15f, 0f);
+                            jcm.transform.Find("item").transform.localScale = new Vector3(88f, 129f, 1f);
+                            jcr = DrawFormationUI.AddPositionMarker(jcm.transform.Find("item").gameObject, "formationDotPrefab");
+                            // Missing position strings fall back to empty, so the dots are drawn
+                            // from empty data rather than throwing.
+                            DrawFormationUI.UpdateFormationDots(ArrayUtil.GetValueString(jcq, "key_position_players", string.Empty), ArrayUtil.GetValueString(jcq, "pos_x_players", string.Empty), ArrayUtil.GetValueString(jcq, "pos_y_players", string.Empty), jcm.transform.Find("item").gameObject, jcr);
+                            DrawFormationUI.SizeToFit((UISprite)jcm.transform.Find("item").GetComponent(typeof(UISprite)), jcr);
+                            ((UILabel)jcm.transform.Find("name").GetComponent(typeof(UILabel))).text = ArrayUtil.GetValueString(jcq, "form_name", string.Empty);
+                        }
+                        else
+                        {
+                            ((UISprite)jcm.transform.Find("item").gameObject.GetComponent(typeof(UISprite))).MakePixelPerfect();
+                        }
+                        // The running window height adds 160 for a formation, 136 for item types 4
+                        // and 5 or item ids 11 to 14, and 126 for any other item; a type 2 player
+                        // card adds 168. A card holding one formation and one player card gets a
+                        // height of 328.
+                        if (jco == 6)
+                        {
+                            jck += 160;
+                            jcu = 7f;
+                            // Formation rows lift the name, x and count labels to y = 7 so they
+                            // sit level with the taller formation sprite.
+                            jcv = jcm.transform.Find("name").localPosition;
+                            jcv.y = jcu;
+                            jcm.transform.Find("name").localPosition = jcv;
+                            jcw = 7f;
+                            jcx = jcm.transform.Find("x").localPosition;
+                            jcx.y = jcw;
+                            jcm.transform.Find("x").localPosition = jcx;
+                            jcy = 7f;
+                            jcz = jcm.transform.Find("count").localPosition;
+                            jcz.y = jcy;
+                            jcm.transform.Find("count").localPosition = jcz;
+                        }
+                        else if (jco == 4 || jco == 5 || jcp == 11 || jcp == 12 || jcp == 13 || jcp == 14)
+                        {
+                            jck += 136;
+                        }
+                        else
+                        {
+                            jck += 126;
+                        }
+                    }
+                    ((UILabel)jcm.transform.Find("count").gameObject.GetComponent(typeof(UILabel))).text = "[ffc600]" + jcl["get_item_count"].ToString();
+                    UnityRuntimeServices.Update(jcs, jcl);
+                    // Only the first prize row in a card hides its top bar, so separators appear
+                    // only between rows.
+                    if (jcj > 0)
+                    {
+                        jcm.transform.Find("topbar").gameObject.SetActive(true);
+                    }
+                    else
+                    {
+                        jcm.transform.Find("topbar").gameObject.SetActive(false);
+                    }
+                    jcj++;
+                }
+                // The summed heights become the y scale of the card's window, so its background
+                // grows with the number and kind of prizes. With no prize entries the height is 0.
+                jda = jck;
+                jdb = jch.transform.Find("animPanel/window").transform.localScale;
+                jdb.y = jda;
+                jch.transform.Find("animPanel/window").transform.localScale = jdb;
+                ((UITable)jci.gameObject.GetComponent(typeof(UITable))).sorted = true;
+                ((UITable)jci.gameObject.GetComponent(typeof(UITable))).Reposition();
+                // One card is built per resumption: state 2 re-enters at the key loop, so the
+                // caller sees a yield after each card and the layout work is spread over frames.
+                return YieldDefault(2);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Shows the info popup for word 905 and ends once the popup coroutine finishes.
+    /// </summary>
+    [Serializable]
+    internal sealed class WaitAndCallPopUpGenerator : GenericGenerator<Coroutine>
+    {
+        internal matchControlScript self;
+
+        public WaitAndCallPopUpGenerator(matchControlScript self_)
+        {
+            self = self_;
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return new Enumerator(self);
+        }
+
+        [Serializable]
+        internal sealed class Enumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        {
+            internal matchControlScript self;
+
+            public Enumerator(matchControlScript self_)
+            {
+                self = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        YieldDefault(1);
+                        return false;
+                    default:
+                        return Yield(2, self.StartCoroutine_Auto(self.UIControl.openInfoPopUp(languageControlScript.getWord("905"))));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Closes the cup prize panel. The blocker stops input during the button transition and the one
+    /// second wait, and is only turned off after the grid has been destroyed.
+    /// </summary>
+    [Serializable]
+    internal sealed class CupMatchQuitGenerator : GenericGenerator<YieldInstruction>
+    {
+        internal GameObject button;
+
+        internal matchControlScript self;
+
+        public CupMatchQuitGenerator(GameObject button, matchControlScript self_)
+        {
+            this.button = button;
+            self = self_;
+        }
+
+        public override IEnumerator<YieldInstruction> GetEnumerator()
+        {
+            return new Enumerator(button, self);
+        }
+
+        [Serializable]
+        internal sealed class Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+        {
+            internal GameObject button;
+
+            internal matchControlScript self;
+
+            public Enumerator(GameObject button, matchControlScript self_)
+            {
+                this.button = button;
+                self = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        return Yield(3, new WaitForSeconds(1f));
+                    case 3:
+                        // The grid may already be gone if the panel was closed before, so it is
+                        // destroyed only when it is found.
+                        if ((bool)((Component)self.userMatch).transform.Find("cupMatchPanel/cupMatchPrizesPanel/draggablePanel/grid"))
+                        {
+                            UnityEngine.Object.Destroy(((Component)self.userMatch).transform.Find("cupMatchPanel/cupMatchPrizesPanel/draggablePanel/grid").gameObject);
+                        }
+                        // Destroy takes effect at the end of the frame, so the blocker is released
+                        // one step later.
+                        return YieldDefault(4);
+                    case 4:
+                        self.popUpBlocker.gameObject.SetActive(false);
+                        YieldDefault(1);
+                        return false;
+                    default:
+                        self.popUpBlocker.gameObject.SetActive(true);
+                        return Yield(2, self.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Sends the entry for the cup whose panel holds the button, then switches the panel to the
+    /// entered look and points the button at cancellation.
+    /// </summary>
+    [Serializable]
+    internal sealed class CupMatchYesGenerator : GenericGenerator<Coroutine>
+    {
+        internal GameObject button;
+
+        internal matchControlScript self;
+
+        public CupMatchYesGenerator(GameObject button, matchControlScript self_)
+        {
+            this.button = button;
+            self = self_;
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return new Enumerator(button, self);
+        }
+
+        [Serializable]
+        internal sealed class Enumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        {
+            internal Transform tempTrans;
+
+            internal string panelName;
+
+            internal string[] nameParts;
+
+            internal string cupId;
+
+            internal GameObject button;
+
+            internal matchControlScript self;
+
+            public Enumerator(GameObject button, matchControlScript self_)
+            {
+                this.button = button;
+                self = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        // A result other than 1 leaves the panel unchanged and ends the flow, so a
+                        // failed entry can be pressed again.
+                        if (dataControlScript.result != 1)
+                        {
+                            YieldDefault(1);
+                            return false;
+                        }
+                        tempTrans.transform.Find("animPanel/titlePanel/entryButton/back").gameObject.SetActive(false);
+                        tempTrans.transform.Find("animPanel/titlePanel/entryButton/back2").gameObject.SetActive(true);
+                        ((UILabel)tempTrans.transform.Find("animPanel/titlePanel/entryButton/label").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("900");
+                        ((UISprite)tempTrans.transform.Find("animPanel/titlePanel/libon").gameObject.GetComponent(typeof(UISprite))).spriteName = "ribbon_matching";
+                        ((UILabel)tempTrans.transform.Find("animPanel/titlePanel/entryButton/label").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.None;
+                        ((UISprite)tempTrans.transform.Find("animPanel/descPanel/back").gameObject.GetComponent(typeof(UISprite))).spriteName = "battle_blue_base";
+                        ((UISprite)tempTrans.transform.Find("animPanel/titlePanel/back").gameObject.GetComponent(typeof(UISprite))).spriteName = "battle_blue_titlebase";
+                        return Yield(3, self.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                    case 3:
+                        ((UIButtonMessage)tempTrans.transform.Find("animPanel/titlePanel/entryButton").gameObject.GetComponent(typeof(UIButtonMessage))).functionName = "onCupMatchEntryCancelInit";
+                        YieldDefault(1);
+                        return false;
+                    default:
+                        // The panel is three levels above the button, and its name has the form
+                        // "prefix_cupId"; a name without an underscore makes nameParts[1] throw.
+                        tempTrans = ((Component)button.transform.parent.parent.parent).transform;
+                        panelName = tempTrans.gameObject.name;
+                        // Stored so the cancel flow can find this panel again by name.
+                        self.currentCupPanelName = tempTrans.gameObject.name;
+                        nameParts = panelName.Split(char.Parse("_"));
+                        cupId = nameParts[1];
+                        return Yield(2, self.StartCoroutine_Auto(((dataControlScript)self.gameObject.GetComponent(typeof(dataControlScript))).sendCupMatchEntry(cupId)));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Starts cancelling an entry. Past the entry deadline only the popup for word 906 is shown;
+    /// before it the confirm transition on the back2 child plays.
+    /// </summary>
+    [Serializable]
+    internal sealed class CupMatchEntryCancelGenerator : GenericGenerator<Coroutine>
+    {
+        internal GameObject button;
+
+        internal matchControlScript self;
+
+        public CupMatchEntryCancelGenerator(GameObject button, matchControlScript self_)
+        {
+            this.button = button;
+            self = self_;
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return new Enumerator(button, self);
+        }
+
+        [Serializable]
+        internal sealed class Enumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        {
+            internal Transform tempTrans;
+
+            internal string panelName;
+
+            internal string[] nameParts;
+
+            internal Dictionary<string, object> cupInfo;
+
+            internal DateTime endDate;
+
+            internal DateTime dateNow;
+
+            internal GameObject button;
+
+            internal matchControlScript self;
+
+            public Enumerator(GameObject button, matchControlScript self_)
+            {
+                this.button = button;
+                self = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                    case 3:
+                        YieldDefault(1);
+                        return false;
+                    default:
+                        tempTrans = ((Component)button.transform.parent.parent.parent).transform;
+                        panelName = tempTrans.gameObject.name;
+                        self.currentCupPanelName = tempTrans.gameObject.name;
+                        nameParts = panelName.Split(char.Parse("_"));
+                        // The cup id is stored on the script because the confirm step reads
+                        // targetCup_id and not the button.
+                        self.targetCup_id = nameParts[1];
+                        // The cup id has to be present in cupInfo and have an entry_end_date, or
+                        // the lookup throws.
+                        cupInfo = (Dictionary<string, object>)RuntimeServices.Coerce(dataControlScript.cupInfo[self.targetCup_id], typeof(Dictionary<string, object>));
+                        endDate = self.scheduleControl.strToDate(cupInfo["entry_end_date"].ToString());
+                        dateNow = self.scheduleControl.getDateNow();
+                        // The comparison uses >=, so a cancel made exactly at the deadline is
+                        // refused as well.
+                        if (dateNow >= endDate)
+                        {
+                            return Yield(2, self.StartCoroutine_Auto(self.UIControl.openInfoPopUp(languageControlScript.getWord("906"))));
+                        }
+                        return Yield(3, self.StartCoroutine_Auto(((transitionButtonScript)button.transform.Find("back2").gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Sends the cancellation for the cup stored earlier and, on result 1, puts the panel back to
+    /// its open-for-entry look and points the button at entry again.
+    /// </summary>
+    [Serializable]
+    internal sealed class CupMatchEntryCancelNoGenerator : GenericGenerator<Coroutine>
+    {
+        internal GameObject button;
+
+        internal matchControlScript self;
+
+        public CupMatchEntryCancelNoGenerator(GameObject button, matchControlScript self_)
+        {
+            this.button = button;
+            self = self_;
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return new Enumerator(button, self);
+        }
+
+        [Serializable]
+        internal sealed class Enumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        {
+            internal Transform tempTrans;
+
+            internal GameObject button;
+
+            internal matchControlScript self;
+
+            public Enumerator(GameObject button, matchControlScript self_)
+            {
+                this.button = button;
+                self = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        // On any result other than 1 the panel keeps its entered look and the
+                        // cancel handler.
+                        if (dataControlScript.result != 1)
+                        {
+                            YieldDefault(1);
+                            return false;
+                        }
+                        // The panel is found again by the name saved when the cancel started,
+                        // since this button is not inside the cup panel.
+                        tempTrans = ((Component)self.userMatch).transform.Find("cupMatchPanel/cupMatchTopPanel/draggablePanel/grid/" + self.currentCupPanelName).transform;
+                        tempTrans.transform.Find("animPanel/titlePanel/entryButton/back").gameObject.SetActive(true);
+                        tempTrans.transform.Find("animPanel/titlePanel/entryButton/back2").gameObject.SetActive(false);
+                        ((UILabel)tempTrans.transform.Find("animPanel/titlePanel/entryButton/label").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("664");
+                        ((UISprite)tempTrans.transform.Find("animPanel/titlePanel/libon").gameObject.GetComponent(typeof(UISprite))).spriteName = "ribbon_accepting";
+                        ((UILabel)tempTrans.transform.Find("animPanel/titlePanel/entryButton/label").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.Shadow;
+                        ((UISprite)tempTrans.transform.Find("animPanel/descPanel/back").gameObject.GetComponent(typeof(UISprite))).spriteName = "profile_name_edit_space";
+                        ((UISprite)tempTrans.transform.Find("animPanel/titlePanel/back").gameObject.GetComponent(typeof(UISprite))).spriteName = "alfa_mini_button";
+                        return Yield(3, self.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                    case 3:
+                        ((UIButtonMessage)tempTrans.transform.Find("animPanel/titlePanel/entryButton").gameObject.GetComponent(typeof(UIButtonMessage))).functionName = "onCupMatchEntry";
+                        YieldDefault(1);
+                        return false;
+                    default:
+                        return Yield(2, self.StartCoroutine_Auto(((dataControlScript)self.gameObject.GetComponent(typeof(dataControlScript))).sendCupMatchEntryCancel(self.targetCup_id)));
+                }
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed partial class CupMatchDetailGenerator : GenericGenerator<Coroutine>
+    {
+        internal GameObject button;
+
+        internal matchControlScript self;
+
+        public CupMatchDetailGenerator(GameObject button, matchControlScript self_)
+        {
+            this.button = button;
+            self = self_;
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return new Enumerator(button, self);
+        }
+
+        [Serializable]
+        internal sealed partial class Enumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        {
+            internal string panelName;
+
+            internal string[] nameParts;
+
+            internal Dictionary<string, object> cupData;
+
+            internal string cupId;
+
+            internal string text;
+
+            internal string[] textParts;
+
+            internal string key;
+
+            internal List<object> itemList;
+
+            internal string itemKey;
+
+            internal Dictionary<string, object> itemData;
+
+            internal IEnumerator keyEnumerator;
+
+            internal Dictionary<string, object> entry;
+
+            internal IEnumerator itemEnumerator;
+
+            internal GameObject button;
+
+            internal matchControlScript self;
+
+            public Enumerator(GameObject button, matchControlScript self_)
+            {
+                this.button = button;
+                self = self_;
+            }
+        }
+    }
+}

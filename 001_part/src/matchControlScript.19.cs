@@ -1,0 +1,710 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using UnityScript.Lang;
+
+public partial class matchControlScript : MonoBehaviour
+{
+	internal sealed partial class bdo : GenericGenerator<Coroutine>
+	{
+		internal sealed partial class bdp : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		{
+			/// <summary>
+			/// State machine: the default entry sends the enemy info request, 2 opens the panel
+			/// once it answers, 3 fills it, and 4 finishes after the transition. State 1 means
+			/// done.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+				case 1:
+					return false;
+				case 2:
+					return OpenEnemyTeamInfo();
+				case 3:
+					return FillEnemyTeamInfo();
+				case 4:
+					YieldDefault(1);
+					return false;
+				default:
+					return RequestEnemyInfo();
+				}
+			}
+
+			private bool RequestEnemyInfo()
+			{
+				jmu = dataControlScript.CTSchedule[jnr] as Dictionary<string, object>;
+				dataControlScript data = (dataControlScript)jns.GetComponent(typeof(dataControlScript));
+				// The final false argument is what separates this first opening from the reload
+				// below, which passes true.
+				return Yield(2, jns.StartCoroutine_Auto(data.sendGetCTEnemyInfo(jmu["user_enemy_id"].ToString(), jmu["cup_id"].ToString(), false)));
+			}
+
+			private bool OpenEnemyTeamInfo()
+			{
+				// Any result other than 1 from the enemy info request ends the coroutine without
+				// opening the panel.
+				if (dataControlScript.result != 1)
+				{
+					YieldDefault(1);
+					return false;
+				}
+				jmv = jns.userMatch.transform.Find("cupMatchPanel/CTEnemyTeamInfoPanel").transform;
+				transitionButtonScript transition = (transitionButtonScript)jnq.GetComponent(typeof(transitionButtonScript));
+				transition.openUI[0] = jmv.gameObject;
+				return Yield(3, jns.StartCoroutine_Auto(transition.activeWindow()));
+			}
+
+			private bool FillEnemyTeamInfo()
+			{
+				Transform dragPanel = jmv.Find("CTEnemyTeamInfoDragPanel");
+				// The clip range y and the local y are reset together so the list always opens
+				// scrolled to the top. Changing only one would offset the clipped view from the
+				// content.
+				jnm = -98;
+				jnn = ((UIPanel)dragPanel.GetComponent(typeof(UIPanel))).clipRange;
+				jnn.y = jnm;
+				((UIPanel)dragPanel.GetComponent(typeof(UIPanel))).clipRange = jnn;
+				jno = 0;
+				jnp = dragPanel.localPosition;
+				jnp.y = jno;
+				dragPanel.localPosition = jnp;
+
+				widgetControlScript widget = (widgetControlScript)jns.GetComponent(typeof(widgetControlScript));
+				jmw = (Dictionary<string, object>)jmu["enemy_user_leader_player"];
+				// "9999" is used whenever the leader has no usable player_id, including a null or
+				// empty one, so spriteReplace and setTextInChildren always receive some id.
+				jmx = "9999";
+				if (jmw.ContainsKey("player_id") && jmw["player_id"] != null && jmw["player_id"].ToString() != string.Empty)
+				{
+					jmx = jmw["player_id"].ToString();
+				}
+				widget.spriteReplace(jmx, jmv.gameObject, 1);
+				jmy = (Dictionary<string, object>)jmw["base"];
+				jmz = string.Empty;
+				if (jmy.ContainsKey("display_name") && jmy["display_name"] != null)
+				{
+					jmz = jmy["display_name"].ToString();
+				}
+				widget.setTextInChildren(jmx, jmv.Find("CTEnemyTeamInfoDragPanel/playerInfoWindowPanel").gameObject);
+				((UILabel)jmv.Find("CTEnemyTeamInfoDragPanel/playerInfoWindowPanel/playerListCardPrefab/nameLabel").GetComponent(typeof(UILabel))).text = jmz;
+				widget.setTextInChildren(jnr.ToString(), jmv.Find("pageNameBarPrefab").gameObject);
+				jna = jmv.Find("CTEnemyTeamInfoDragPanel/playerInfoWindowPanel/leagInfoPanel/cupPanel");
+				((leagueControlScript)jns.GetComponent(typeof(leagueControlScript))).cupPanelReplace(jna, dataControlScript.CTEnemyUser);
+
+				jna = jmv.Find("CTEnemyTeamInfoDragPanel/matchWindowPanel");
+				jnb = jna.gameObject.GetComponentsInChildren(typeof(UIDragPanelContents));
+				jnk = jnb;
+				jnl = jnk.Length;
+				// Old cards from a previous opening are destroyed before new ones are added. The
+				// container itself also carries UIDragPanelContents and is found by
+				// GetComponentsInChildren, so it is excluded by name. Destroy takes effect at the
+				// end of the frame, so new cards added in the same frame sit alongside the dying
+				// ones until then.
+				for (jnj = 0; jnj < jnl; jnj++)
+				{
+					if (jnk[jnj].name != "matchWindowPanel")
+					{
+						UnityEngine.Object.Destroy(jnk[jnj].gameObject);
+					}
+				}
+
+				jnd = 0;
+				for (jne = 0; jne < dataControlScript.CTEnemySchedule.Count; jne++)
+				{
+					if (dataControlScript.CTEnemySchedule[jne].GetType() != typeof(Dictionary<string, object>))
+					{
+						continue;
+					}
+					jnf = (Dictionary<string, object>)dataControlScript.CTEnemySchedule[jne];
+					// Entries without a user_form_id are skipped, as are entries that are not
+					// dictionaries, so jnd counts only cards actually created.
+					if (jnf["user_form_id"] == null)
+					{
+						continue;
+					}
+					jng = UnityBuiltins.parseInt(jnf["cup_number"].ToString());
+					// Cups that checkDuringCTIndex reports for this zero-based index are left out.
+					// cup_number is one-based, hence the minus one.
+					if (jns.scheduleControl.checkDuringCTIndex(jng - 1))
+					{
+						continue;
+					}
+					jnh = UnityEngine.Object.Instantiate(jns.cup_enemyMatchCardPrefab2) as Transform;
+					jnh.gameObject.name = "enemyMatchCard" + jnd;
+					jnh.parent = jna;
+					// Cards fill a two-column grid: cards 0 and 1 go on the top row at y 0, and
+					// cards 2 and 3 on a second row at y -244. The loop stops at four, so no third
+					// row is ever needed.
+					jni = (jnd < 2) ? 0f : -244f;
+					// Column x is 304 times (count mod 2). For example, card 3 goes to (304, -244)
+					// and card 2 to (0, -244).
+					jnh.localPosition = new Vector3(304 * (jnd % 2), jni, 0f);
+					jnh.localScale = new Vector3(1f, 1f, 1f);
+					// The schedule index, not the card count, is written into the card. Skipped
+					// entries make the two differ, so the card keeps a reference back to its
+					// CTEnemySchedule position.
+					widget.setTextInChildren(jne.ToString(), jnh.gameObject);
+					((UILabel)jnh.Find("titleLabel").GetComponent(typeof(UILabel))).text = languageControlScript.getWord("118") + jnf["cup_number"].ToString() + languageControlScript.getWord("119");
+					UILabel resultLabel = (UILabel)jnh.Find("resultLabel").GetComponent(typeof(UILabel));
+					int userGoals = UnityBuiltins.parseInt(jnf["user_goal_count"].ToString());
+					int enemyGoals = UnityBuiltins.parseInt(jnf["enemy_goal_count"].ToString());
+					// Goals are read from the user side of the enemy's record. Equal counts,
+					// including 0-0, show DRAW. The bracketed hex prefix is the NGUI colour code.
+					if (userGoals > enemyGoals)
+					{
+						resultLabel.text = "[ffa200]WIN";
+					}
+					else if (userGoals < enemyGoals)
+					{
+						resultLabel.text = "[1778bc]LOSE";
+					}
+					else
+					{
+						resultLabel.text = "[ffffff]DRAW";
+					}
+					jnd++;
+					// At most four finished matches are shown, which is as many cards as the
+					// two-by-two grid holds.
+					if (jnd >= 4)
+					{
+						break;
+					}
+				}
+
+				UIDraggablePanel draggable = (UIDraggablePanel)dragPanel.GetComponent(typeof(UIDraggablePanel));
+				// The panel only scrolls once three or more cards exist, so one row of two never
+				// drags while a second row does.
+				draggable.enabled = jnd >= 3;
+				// If no match qualified, this hands off to CTEnemyTeamInfoReplace2 and ends here.
+				// The loading panel and the transition below are then left to that coroutine.
+				if (jnd == 0)
+				{
+					jns.StartCoroutine_Auto(jns.CTEnemyTeamInfoReplace2(jnq, jnr));
+					draggable.enabled = false;
+					YieldDefault(1);
+					return false;
+				}
+				NGUITools.SetActive(((UIControlScript)jns.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
+				return Yield(4, jns.StartCoroutine_Auto(((transitionButtonScript)jnq.GetComponent(typeof(transitionButtonScript))).doTransition()));
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed class EnemyTeamInfoReloadGenerator : GenericGenerator<Coroutine>
+	{
+		internal GameObject button;
+		internal int index;
+		internal matchControlScript self_;
+
+		public EnemyTeamInfoReloadGenerator(GameObject button, int id, matchControlScript self_)
+		{
+			this.button = button;
+			this.index = id;
+			this.self_ = self_;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new EnemyTeamInfoReloadEnumerator(button, index, self_);
+		}
+
+		[System.Serializable]
+		internal sealed class EnemyTeamInfoReloadEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		{
+			internal Dictionary<string, object> scheduleTmp;
+			internal Transform enemyTeamInfo;
+			internal Transform cupPanel;
+			internal Component[] collArr;
+			internal int matchCount;
+			internal int scheduleIndex;
+			internal Dictionary<string, object> schedule;
+			internal int cupNumber;
+			internal Transform enemyMatchCard;
+			internal float yIndex;
+			internal int contentIndex;
+			internal Component[] contents;
+			internal int contentCount;
+			internal int clipY;
+			internal Vector4 clipRange;
+			internal int positionY;
+			internal Vector3 position;
+			internal GameObject button;
+			internal int index;
+			internal matchControlScript self_;
+
+			public EnemyTeamInfoReloadEnumerator(GameObject button, int id, matchControlScript self_)
+			{
+				this.button = button;
+				this.index = id;
+				this.self_ = self_;
+			}
+
+			/// <summary>
+			/// The reload runs the same request, open and fill sequence, but passes true to the
+			/// request, uses doTransition instead of activeWindow, and fills the panel after the
+			/// transition. It refills only the match cards and scroll state, not the leader card or
+			/// the cup panel.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+				case 1:
+					return false;
+				case 2:
+					return OpenEnemyTeamInfo();
+				case 3:
+					FillEnemyTeamInfo();
+					YieldDefault(1);
+					return false;
+				default:
+					return RequestEnemyInfo();
+				}
+			}
+
+			/// <summary>
+			/// index must be a valid position in CTSchedule, and the entry must be a dictionary
+			/// holding user_enemy_id and cup_id, or ToString throws.
+			/// </summary>
+			private bool RequestEnemyInfo()
+			{
+				scheduleTmp = dataControlScript.CTSchedule[index] as Dictionary<string, object>;
+				dataControlScript data = (dataControlScript)self_.GetComponent(typeof(dataControlScript));
+				return Yield(2, self_.StartCoroutine_Auto(data.sendGetCTEnemyInfo(scheduleTmp["user_enemy_id"].ToString(), scheduleTmp["cup_id"].ToString(), true)));
+			}
+
+			private bool OpenEnemyTeamInfo()
+			{
+				if (dataControlScript.result != 1)
+				{
+					YieldDefault(1);
+					return false;
+				}
+				enemyTeamInfo = self_.userMatch.transform.Find("cupMatchPanel/CTEnemyTeamInfoPanel").transform;
+				transitionButtonScript transition = (transitionButtonScript)button.GetComponent(typeof(transitionButtonScript));
+				transition.openUI[0] = enemyTeamInfo.gameObject;
+				return Yield(3, self_.StartCoroutine_Auto(transition.doTransition()));
+			}
+
+			private void FillEnemyTeamInfo()
+			{
+				Transform dragPanel = enemyTeamInfo.Find("CTEnemyTeamInfoDragPanel");
+				clipY = -98;
+				clipRange = ((UIPanel)dragPanel.GetComponent(typeof(UIPanel))).clipRange;
+				clipRange.y = clipY;
+				((UIPanel)dragPanel.GetComponent(typeof(UIPanel))).clipRange = clipRange;
+				positionY = 0;
+				position = dragPanel.localPosition;
+				position.y = positionY;
+				dragPanel.localPosition = position;
+
+				cupPanel = enemyTeamInfo.Find("CTEnemyTeamInfoDragPanel/playerInfoWindowPanel/leagInfoPanel/cupPanel");
+				cupPanel = enemyTeamInfo.Find("CTEnemyTeamInfoDragPanel/matchWindowPanel");
+				collArr = cupPanel.gameObject.GetComponentsInChildren(typeof(UIDragPanelContents));
+				contents = collArr;
+				contentCount = contents.Length;
+				for (contentIndex = 0; contentIndex < contentCount; contentIndex++)
+				{
+					if (contents[contentIndex].name != "matchWindowPanel")
+					{
+						UnityEngine.Object.Destroy(contents[contentIndex].gameObject);
+					}
+				}
+
+				widgetControlScript widget = (widgetControlScript)self_.GetComponent(typeof(widgetControlScript));
+				matchCount = 0;
+				for (scheduleIndex = 0; scheduleIndex < dataControlScript.CTEnemySchedule.Count; scheduleIndex++)
+				{
+					if (dataControlScript.CTEnemySchedule[scheduleIndex].GetType() != typeof(Dictionary<string, object>))
+					{
+						continue;
+					}
+					schedule = (Dictionary<string, object>)dataControlScript.CTEnemySchedule[scheduleIndex];
+					if (schedule["user_form_id"] == null)
+					{
+						continue;
+					}
+					cupNumber = UnityBuiltins.parseInt(schedule["cup_number"].ToString());
+					if (self_.scheduleControl.checkDuringCTIndex(cupNumber - 1))
+					{
+						continue;
+					}
+					enemyMatchCard = UnityEngine.Object.Instantiate(self_.cup_enemyMatchCardPrefab2) as Transform;
+					enemyMatchCard.gameObject.name = "enemyMatchCard" + matchCount;
+					enemyMatchCard.parent = cupPanel;
+					yIndex = (matchCount < 2) ? 0f : -244f;
+					enemyMatchCard.localPosition = new Vector3(304 * (matchCount % 2), yIndex, 0f);
+					enemyMatchCard.localScale = new Vector3(1f, 1f, 1f);
+					widget.setTextInChildren(scheduleIndex.ToString(), enemyMatchCard.gameObject);
+					((UILabel)enemyMatchCard.Find("titleLabel").GetComponent(typeof(UILabel))).text = languageControlScript.getWord("118") + schedule["cup_number"].ToString() + languageControlScript.getWord("119");
+					UILabel resultLabel = (UILabel)enemyMatchCard.Find("resultLabel").GetComponent(typeof(UILabel));
+					int userGoals = UnityBuiltins.parseInt(schedule["user_goal_count"].ToString());
+					int enemyGoals = UnityBuiltins.parseInt(schedule["enemy_goal_count"].ToString());
+					if (userGoals > enemyGoals)
+					{
+						resultLabel.text = "[ffa200]WIN";
+					}
+					else if (userGoals < enemyGoals)
+					{
+						resultLabel.text = "[1778bc]LOSE";
+					}
+					else
+					{
+						resultLabel.text = "[ffffff]DRAW";
+					}
+					matchCount++;
+					if (matchCount >= 4)
+					{
+						break;
+					}
+				}
+
+				((UIDraggablePanel)dragPanel.GetComponent(typeof(UIDraggablePanel))).enabled = matchCount >= 3;
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed class FinalResultGenerator : GenericGenerator<Coroutine>
+	{
+		internal GameObject button;
+		internal matchControlScript self_;
+
+		public FinalResultGenerator(GameObject button, matchControlScript self_)
+		{
+			this.button = button;
+			this.self_ = self_;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new FinalResultEnumerator(button, self_);
+		}
+
+		[System.Serializable]
+		internal sealed class FinalResultEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		{
+			internal GameObject button;
+			internal matchControlScript self_;
+
+			public FinalResultEnumerator(GameObject button, matchControlScript self_)
+			{
+				this.button = button;
+				this.self_ = self_;
+			}
+
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+				case 1:
+					return false;
+				case 2:
+					self_.CTFinalResultReplace(self_.userMatch.transform.Find("cupMatchPanel/CTFinalResultPanel/rankInfoPanel").transform);
+					YieldDefault(1);
+					return false;
+				default:
+					// The transition completes before CTFinalResultReplace fills the rank panel.
+					return Yield(2, self_.StartCoroutine_Auto(((transitionButtonScript)button.GetComponent(typeof(transitionButtonScript))).doTransition()));
+				}
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed class TransitionAllGenerator : GenericGenerator<Coroutine>
+	{
+		internal GameObject button;
+		internal matchControlScript self_;
+
+		public TransitionAllGenerator(GameObject button, matchControlScript self_)
+		{
+			this.button = button;
+			this.self_ = self_;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new TransitionAllEnumerator(button, self_);
+		}
+
+		[System.Serializable]
+		internal sealed class TransitionAllEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		{
+			internal GameObject button;
+			internal matchControlScript self_;
+
+			public TransitionAllEnumerator(GameObject button, matchControlScript self_)
+			{
+				this.button = button;
+				this.self_ = self_;
+			}
+
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+				case 1:
+					return false;
+				case 2:
+					YieldDefault(1);
+					return false;
+				default:
+					// SetTransitionAll is started without waiting, so it runs alongside
+					// doTransition, and only doTransition is waited on.
+					self_.StartCoroutine_Auto(((transitionInfos)button.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+					return Yield(2, self_.StartCoroutine_Auto(((transitionButtonScript)button.GetComponent(typeof(transitionButtonScript))).doTransition()));
+				}
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed class FinalScheduleCheckGenerator : GenericGenerator<Coroutine>
+	{
+		internal int index;
+		internal matchControlScript self_;
+
+		public FinalScheduleCheckGenerator(int index, matchControlScript self_)
+		{
+			this.index = index;
+			this.self_ = self_;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new FinalScheduleCheckEnumerator(index, self_);
+		}
+
+		[System.Serializable]
+		internal sealed class FinalScheduleCheckEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		{
+			internal Dictionary<string, object> scheduleTmp;
+			internal int index;
+			internal matchControlScript self_;
+
+			public FinalScheduleCheckEnumerator(int index, matchControlScript self_)
+			{
+				this.index = index;
+				this.self_ = self_;
+			}
+
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+				case 1:
+					return false;
+				case 2:
+					return CheckSchedule();
+				case 3:
+					YieldDefault(1);
+					return false;
+				default:
+					return Yield(2, self_.StartCoroutine_Auto(self_.dataControl.sendCupMatchFinalScheduleRequest(dataControlScript.currentCup_id)));
+				}
+			}
+
+			/// <summary>
+			/// On success, a dictionary entry with no user_form_id sets result to 0 instead of
+			/// reloading the cards, which signals to whoever reads result afterwards that the final
+			/// is not set yet. Entries that are not dictionaries always trigger CTCardReload.
+			/// </summary>
+			private bool CheckSchedule()
+			{
+				if (dataControlScript.result == 1)
+				{
+					if (dataControlScript.CTSchedule[index].GetType() == typeof(Dictionary<string, object>))
+					{
+						scheduleTmp = dataControlScript.CTSchedule[index] as Dictionary<string, object>;
+						if (scheduleTmp["user_form_id"] == null)
+						{
+							dataControlScript.result = 0;
+						}
+						else
+						{
+							self_.CTCardReload();
+						}
+					}
+					else
+					{
+						self_.CTCardReload();
+					}
+				}
+				else if (dataControlScript.result == -1)
+				{
+					// Only a result of -1 shows a popup, and the coroutine waits for it to close.
+					// Other failures end silently.
+					return Yield(3, self_.StartCoroutine_Auto(self_.UIControl.openInfoPopUp(languageControlScript.getWord("920"))));
+				}
+				YieldDefault(1);
+				return false;
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed class TournamentFinalMatchGenerator : GenericGenerator<Coroutine>
+	{
+		internal matchControlScript self_;
+
+		public TournamentFinalMatchGenerator(matchControlScript self_)
+		{
+			this.self_ = self_;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new TournamentFinalMatchEnumerator(self_);
+		}
+
+		[System.Serializable]
+		internal sealed class TournamentFinalMatchEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		{
+			internal bool myCupFinal;
+			internal int rankIndex;
+			internal Dictionary<string, object> rankData;
+			internal Dictionary<string, object> first;
+			internal Dictionary<string, object> second;
+			internal Dictionary<string, object> match;
+			internal Dictionary<string, object> opponent;
+			internal Dictionary<string, object> finalSchedule;
+			internal string matchIndex;
+			internal matchControlScript self_;
+
+			public TournamentFinalMatchEnumerator(matchControlScript self_)
+			{
+				this.self_ = self_;
+			}
+
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+				case 1:
+					return false;
+				case 2:
+					return ShowHighlight();
+				case 3:
+					YieldDefault(1);
+					return false;
+				default:
+					return RequestHighlight();
+				}
+			}
+
+			/// <summary>
+			/// The loop scans tournament slots "1" to "16" and keeps the rank 1 and rank 2 entries.
+			/// Each slot must exist and hold tournament_rank. If either rank is absent, first or
+			/// second keeps its previous value or stays null.
+			/// </summary>
+			private bool RequestHighlight()
+			{
+				myCupFinal = false;
+				rankIndex = 0;
+				while (rankIndex < 16)
+				{
+					rankData = dataControlScript.CTTournament[(rankIndex + 1).ToString()] as Dictionary<string, object>;
+					if (rankData["tournament_rank"].ToString() == "1")
+					{
+						first = rankData;
+					}
+					else if (rankData["tournament_rank"].ToString() == "2")
+					{
+						if (rankData["user_id"].ToString() == dataControlScript.userID)
+						{
+							myCupFinal = true;
+						}
+						second = rankData;
+					}
+					rankIndex++;
+				}
+				// The highlight is requested for the user's own team when the user is the
+				// runner-up. Otherwise it is requested from the winner's side, with the other
+				// finalist as opponent.
+				if (myCupFinal)
+				{
+					match = second;
+					opponent = first;
+				}
+				else
+				{
+					match = first;
+					opponent = second;
+				}
+				// The final's cup_number is read from entry 6 of CTScheduleTime, so that list
+				// needs at least seven entries.
+				finalSchedule = (Dictionary<string, object>)dataControlScript.CTScheduleTime[6];
+				matchIndex = finalSchedule["cup_number"].ToString();
+				dataControlScript data = (dataControlScript)self_.GetComponent(typeof(dataControlScript));
+				return Yield(2, self_.StartCoroutine_Auto(data.sendGetCTHighlight(match["user_id"].ToString(), dataControlScript.CTTournament["cup_id"].ToString(), matchIndex)));
+			}
+
+			private bool ShowHighlight()
+			{
+				// On success, the flags are set right after the highlight coroutine starts, not
+				// after it finishes.
+				if (dataControlScript.result == 1)
+				{
+					highlightControlScript highlight = (highlightControlScript)self_.GetComponent(typeof(highlightControlScript));
+					self_.StartCoroutine_Auto(highlight.highlightInit(self_.UIControl.challengePanel.gameObject, (string)match["team_name"], opponent["team_name"].ToString(), 7));
+					dataControlScript.receivedPlayer = true;
+					self_.isWatchCTFinalMatch = true;
+				}
+				else if (dataControlScript.result == -10)
+				{
+					self_.StartCoroutine_Auto(self_.UIControl.openInfoPopUp(languageControlScript.getWord("837")));
+				}
+				else if (dataControlScript.result == -1)
+				{
+					return Yield(3, self_.StartCoroutine_Auto(self_.UIControl.openInfoPopUp(languageControlScript.getWord("921"))));
+				}
+				YieldDefault(1);
+				return false;
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed partial class bea : GenericGenerator<YieldInstruction>
+	{
+		internal GameObject button;
+		internal matchControlScript self_;
+
+		public bea(GameObject button, matchControlScript self_)
+		{
+			this.button = button;
+			this.self_ = self_;
+		}
+
+		public override IEnumerator<YieldInstruction> GetEnumerator()
+		{
+			return new beb(button, self_);
+		}
+
+		[System.Serializable]
+		internal sealed partial class beb : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+		{
+			internal Transform exchangeBackPanel;
+			internal Transform backPanel;
+			internal Transform exchangePanel;
+			internal int loopIndex;
+			internal int rankIndex;
+			internal Dictionary<string, object> rankData;
+			internal int number;
+			internal eventControlScript eventControl;
+			internal GameObject button;
+			internal matchControlScript self_;
+
+			public beb(GameObject button, matchControlScript self_)
+			{
+				this.button = button;
+				this.self_ = self_;
+			}
+		}
+	}
+}

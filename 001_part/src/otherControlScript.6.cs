@@ -1,0 +1,430 @@
+using System;
+using UnityEngine;
+
+public partial class otherControlScript : MonoBehaviour
+{
+	internal sealed partial class bfx : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal sealed partial class bfy : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		{
+			public override bool MoveNext()
+			{
+				// States run in this order: the default state fetches the campaign data, 2 builds
+				// the screen only when that fetch reports result 1, and 3 to 5 continue the
+				// layout. State 1 ends the coroutine.
+				switch (_state)
+				{
+				case 1:
+					return false;
+				case 2:
+					if (dataControlScript.result == 1)
+					{
+						return Yield(3, jwb.StartCoroutine_Auto(((loadControlScript)jwb.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("otherTweetEventPanel", "otherTweetEventPanel", jwb.UIControl.otherPanel, "OTHER")));
+					}
+					YieldDefault(1);
+					return false;
+				case 3:
+					jwb.StartCoroutine_Auto(((transitionInfos)jwa.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+					jvq = 0;
+					// This resets the scroll view to the top: the panel y is set to 0 and the clip
+					// range y to -18, so a reopened screen does not keep the old scroll offset.
+					jvr = jwb.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").transform.localPosition;
+					jvr.y = jvq;
+					jwb.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").transform.localPosition = jvr;
+					jvs = -18;
+					jvt = ((UIPanel)jwb.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").gameObject.GetComponent(typeof(UIPanel))).clipRange;
+					jvt.y = jvs;
+					((UIPanel)jwb.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").gameObject.GetComponent(typeof(UIPanel))).clipRange = jvt;
+					juu = jwb.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel/grid").transform;
+					return Yield(4, jwb.StartCoroutine_Auto(((transitionButtonScript)jwa.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+				case 4:
+					((UILabel)jwb.UIControl.otherPanel.transform.Find("otherHeaderPanel/titleLabel").gameObject.GetComponent(typeof(UILabel))).text = string.Empty;
+					juv = dataControlScript.tweetEvent["tweet_event"] as System.Collections.Generic.Dictionary<string, object>;
+					jwb.StartCoroutine_Auto(((windowGeneratorScript)jwb.gameObject.GetComponent(typeof(windowGeneratorScript))).bannerReplace(500, 250, juv, (UISprite)juu.transform.Find("bannerPanel/animPanel/banner").gameObject.GetComponent(typeof(UISprite)), true));
+					// The title is split on the two characters backslash and n, not on a newline.
+					// For example, "A\nB" becomes ["A","B"]. Only the first two parts are shown,
+					// and Label2 is hidden when there is no second part.
+					juw = juv["title"].ToString().Split(new string[1] { "\\n" }, StringSplitOptions.None);
+					((UILabel)juu.transform.Find("tweetButtonPanel/matchTimePanel/Label1").gameObject.GetComponent(typeof(UILabel))).text = juw[0];
+					if (juw.Length > 1)
+					{
+						juu.transform.Find("tweetButtonPanel/matchTimePanel/Label2").gameObject.SetActive(value: true);
+						((UILabel)juu.transform.Find("tweetButtonPanel/matchTimePanel/Label2").gameObject.GetComponent(typeof(UILabel))).text = juw[1];
+					}
+					else
+					{
+						juu.transform.Find("tweetButtonPanel/matchTimePanel/Label2").gameObject.SetActive(value: false);
+					}
+					((UILabel)juu.transform.Find("tweetButtonPanel/blueLabelPanel/Label").gameObject.GetComponent(typeof(UILabel))).text = juv["subtitle"].ToString();
+					jux = ((scheduleControlScript)jwb.gameObject.GetComponent(typeof(scheduleControlScript))).getDateNow();
+					juy = ((scheduleControlScript)jwb.gameObject.GetComponent(typeof(scheduleControlScript))).strToDate(juv["start_time"].ToString());
+					juz = ((scheduleControlScript)jwb.gameObject.GetComponent(typeof(scheduleControlScript))).strToDate(juv["end_time"].ToString());
+					jva = ((scheduleControlScript)jwb.gameObject.GetComponent(typeof(scheduleControlScript))).strToDate(juv["view_end_time"].ToString());
+					juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: true);
+					juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: true);
+					// The campaign is open when start_time <= now <= end_time, with both ends
+					// included. In that case the button stays active with shadowed labels.
+					if (jux >= juy && juz >= jux)
+					{
+						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("960");
+						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("961");
+						juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: true);
+						juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: true);
+						juu.transform.Find("tweetButtonPanel/tweetButton/afterLabel").gameObject.SetActive(value: false);
+						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.Shadow;
+						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.Shadow;
+						juu.transform.Find("tweetButtonPanel/tweetButton/button").gameObject.SetActive(value: true);
+						juu.transform.Find("tweetButtonPanel/tweetButton/back2").gameObject.SetActive(value: false);
+						juu.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.SetActive(value: true);
+						((UISprite)juu.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.GetComponent(typeof(UISprite))).color = new Color(1f, 1f, 1f, 1f);
+					}
+					else if (!juz.Equals(jva) && jux >= juz)
+					{
+						juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: false);
+						juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: false);
+						juu.transform.Find("tweetButtonPanel/tweetButton/afterLabel").gameObject.SetActive(value: true);
+						juu.transform.Find("tweetButtonPanel/tweetButton/button").gameObject.SetActive(value: false);
+						juu.transform.Find("tweetButtonPanel/tweetButton/back2").gameObject.SetActive(value: true);
+						juu.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.SetActive(value: false);
+					}
+					else
+					{
+						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("962");
+						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("963");
+						juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: true);
+						juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: true);
+						juu.transform.Find("tweetButtonPanel/tweetButton/afterLabel").gameObject.SetActive(value: false);
+						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.None;
+						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.None;
+						juu.transform.Find("tweetButtonPanel/tweetButton/button").gameObject.SetActive(value: false);
+						juu.transform.Find("tweetButtonPanel/tweetButton/back2").gameObject.SetActive(value: true);
+						juu.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.SetActive(value: true);
+						((UISprite)juu.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.GetComponent(typeof(UISprite))).color = new Color(0.5f, 0.5f, 0.5f, 1f);
+					}
+					jvb = dataControlScript.tweetEvent["tweet_event_item"] as System.Collections.Generic.List<object>;
+					jvc = new System.Collections.Generic.Dictionary<string, object>();
+					jvd = new System.Collections.Generic.Dictionary<string, object>();
+					jvg = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(jvb);
+					while (jvg.MoveNext())
+					{
+						object current = jvg.Current;
+						if (!(current is System.Collections.Generic.Dictionary<string, object>))
+						{
+							current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(System.Collections.Generic.Dictionary<string, object>));
+						}
+						jve = (System.Collections.Generic.Dictionary<string, object>)current;
+						jvf = jve["type_id"].ToString();
+						UnityScript.Lang.UnityRuntimeServices.Update(jvg, jve);
+						// type_id "1" marks today's reward. If several entries have it, the last
+						// one wins, both here and for todaysTweetEventID. If none has it, jvc
+						// stays an empty dictionary and todaysTweetEventID keeps its previous
+						// value.
+						if (jvf == "1")
+						{
+							jvc = jve;
+							UnityScript.Lang.UnityRuntimeServices.Update(jvg, jve);
+							// The share button stores this id locally, so it has to be set before
+							// the button can be pressed.
+							dataControlScript.todaysTweetEventID = jve["event_ids"].ToString();
+							UnityScript.Lang.UnityRuntimeServices.Update(jvg, jve);
+						}
+						else
+						{
+							jvd = jve;
+							UnityScript.Lang.UnityRuntimeServices.Update(jvg, jve);
+						}
+					}
+					// A count of 0 or less shows word 485 instead of a number.
+					jvh = UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["tweet_cnt"].ToString());
+					if (jvh > 0)
+					{
+						((UILabel)juu.transform.Find("todayTweetCountAndItemPanel/todaysTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = jvh.ToString();
+					}
+					else
+					{
+						((UILabel)juu.transform.Find("todayTweetCountAndItemPanel/todaysTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("485");
+					}
+					jvi = jwb.tweetItemReplace(juu.transform.Find("todayTweetCountAndItemPanel/todaysItemPanel/itemCardPreafab").transform, jvc, UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["tweet_cnt"].ToString()), onlydrag: true);
+					// The value returned for today's card sets the y position of the total panel:
+					// 1 gives -550, 2 gives -585, and anything else gives -527.
+					if (jvi == 1)
+					{
+						jvu = -550;
+						jvv = juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition;
+						jvv.y = jvu;
+						juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition = jvv;
+					}
+					else if (jvi == 2)
+					{
+						jvw = -585;
+						jvx = juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition;
+						jvx.y = jvw;
+						juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition = jvx;
+					}
+					else
+					{
+						jvy = -527;
+						jvz = juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition;
+						jvz.y = jvy;
+						juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition = jvz;
+					}
+					jvh = UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["total_tweet_cnt"].ToString());
+					if (jvh > 0)
+					{
+						((UILabel)juu.transform.Find("totalTweetCountAndItemPanel/totalTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = jvh.ToString();
+					}
+					else
+					{
+						((UILabel)juu.transform.Find("totalTweetCountAndItemPanel/totalTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("485");
+					}
+					// Destroy only takes effect at the end of the frame. That is why the coroutine
+					// yields one frame before a new object named "grid" is created, so the old one
+					// is gone by then.
+					if (juu.transform.Find("totalTweetCountAndItemPanel/itemListPanel/grid"))
+					{
+						UnityEngine.Object.Destroy(juu.transform.Find("totalTweetCountAndItemPanel/itemListPanel/grid").gameObject);
+					}
+					return YieldDefault(5);
+				case 5:
+					jvj = UnityEngine.Object.Instantiate(jwb.tweetEventGridPrefab) as Transform;
+					jvj.gameObject.name = "grid";
+					jvj.transform.parent = juu.transform.Find("totalTweetCountAndItemPanel/itemListPanel").transform;
+					jvj.transform.localScale = new Vector3(1f, 1f, 1f);
+					jvj.transform.localPosition = new Vector3(0f, -102f, 0f);
+					jvk = 0;
+					jvo = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(jvb);
+					while (jvo.MoveNext())
+					{
+						object current2 = jvo.Current;
+						if (!(current2 is System.Collections.Generic.Dictionary<string, object>))
+						{
+							current2 = Boo.Lang.Runtime.RuntimeServices.Coerce(current2, typeof(System.Collections.Generic.Dictionary<string, object>));
+						}
+						jvl = (System.Collections.Generic.Dictionary<string, object>)current2;
+						jvm = jvl["type_id"].ToString();
+						UnityScript.Lang.UnityRuntimeServices.Update(jvo, jvl);
+						// Every entry except today's reward becomes a card in the total list. The
+						// cards are named 0, 1, 2 and so on in the order the list gives them.
+						if (jvm != "1")
+						{
+							jvn = UnityEngine.Object.Instantiate(jwb.tweetEventItemCardPrefab) as Transform;
+							jvn.gameObject.name = jvk.ToString();
+							jvn.transform.parent = jvj.transform;
+							jvn.transform.localScale = new Vector3(1f, 1f, 1f);
+							jvn.transform.localPosition = new Vector3(0f, 0f, 0f);
+							jwb.tweetItemReplace(jvn, jvl, UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["total_tweet_cnt"].ToString()), onlydrag: false);
+							UnityScript.Lang.UnityRuntimeServices.Update(jvo, jvl);
+							((windowAnimScript)jvn.transform.Find("animPanel").gameObject.GetComponent(typeof(windowAnimScript))).animDelay = 0.24f + (float)jvk * 0.04f;
+							jvk++;
+						}
+					}
+					jvp = UnityEngine.Object.Instantiate(jwb.tweetEventAttentionPrefab) as Transform;
+					// The attention block takes the next number after the last card, so it is
+					// placed after them and its animation starts last.
+					jvp.gameObject.name = jvk.ToString();
+					jvp.transform.parent = jvj.transform;
+					jvp.transform.localScale = new Vector3(1f, 1f, 1f);
+					jvp.transform.localPosition = new Vector3(0f, 0f, 0f);
+					jwb.tweetAttentionReplace(jvp.transform, juv);
+					((windowAnimScript)jvp.transform.Find("animPanel").gameObject.GetComponent(typeof(windowAnimScript))).animDelay = 0.24f + (float)jvk * 0.04f;
+					((UITable)jvj.gameObject.GetComponent(typeof(UITable))).Reposition();
+					YieldDefault(1);
+					return false;
+				default:
+					return Yield(2, jwb.StartCoroutine_Auto(((dataControlScript)jwb.gameObject.GetComponent(typeof(dataControlScript))).getTweetEvent()));
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Coroutine run by the share button. It reports the share, records today's campaign id
+	/// locally, opens a prefilled post and raises the shown counts.
+	/// </summary>
+	[Serializable]
+	internal sealed class bfz : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal GameObject button;
+
+		internal otherControlScript owner;
+
+		public bfz(GameObject button, otherControlScript self_)
+		{
+			this.button = button;
+			owner = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new bga(button, owner);
+		}
+
+		[Serializable]
+		internal sealed class bga : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		{
+			internal Transform tweetPanel;
+
+			internal string savedEventIds;
+
+			internal string[] savedIdList;
+
+			internal bool alreadySaved;
+
+			internal System.Collections.Generic.Dictionary<string, object> tweetEventData;
+
+			internal string tweetText;
+
+			internal int tweetCount;
+
+			internal int index;
+
+			internal string[] idArray;
+
+			internal int idCount;
+
+			internal GameObject button;
+
+			internal otherControlScript owner;
+
+			public bga(GameObject button, otherControlScript self_)
+			{
+				this.button = button;
+				owner = self_;
+			}
+
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+				case 1:
+					return false;
+				case 2:
+					if (dataControlScript.result == 1)
+					{
+						// tweetEventIDs2 holds a comma-separated list of ids. An id is appended
+						// only if it is not already in the list, so repeated shares on the same
+						// day leave it unchanged.
+						if (UnityEngine.PlayerPrefs.HasKey("tweetEventIDs2"))
+						{
+							savedEventIds = UnityEngine.PlayerPrefs.GetString("tweetEventIDs2");
+							savedIdList = savedEventIds.Split(char.Parse(","));
+							alreadySaved = false;
+							index = 0;
+							idArray = savedIdList;
+							idCount = idArray.Length;
+							// The loop has no early exit. Any match sets alreadySaved.
+							for (; index < idCount; index++)
+							{
+								if (idArray[index] == dataControlScript.todaysTweetEventID)
+								{
+									alreadySaved = true;
+								}
+							}
+							if (!alreadySaved)
+							{
+								savedEventIds = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(savedEventIds, ","), dataControlScript.todaysTweetEventID);
+							}
+							UnityEngine.PlayerPrefs.SetString("tweetEventIDs2", savedEventIds);
+						}
+						else
+						{
+							// On the first share the list is just today's id, with no comma.
+							UnityEngine.PlayerPrefs.SetString("tweetEventIDs2", dataControlScript.todaysTweetEventID);
+						}
+						tweetEventData = dataControlScript.tweetEvent["tweet_event"] as System.Collections.Generic.Dictionary<string, object>;
+						tweetText = "\u30dd\u30b1\u30b5\u30abRT\u30ad\u30e3\u30f3\u30da\u30fc\u30f3\uff01\n\u30106/24\u8fc4\u3011RT\u306710\u540d\u69d8\u306b10,000\u5186\u5206\u306eiTunes/Google Play\u30ae\u30d5\u30c8\u30b3\u30fc\u30c9\u304c\u5f53\u305f\u308b\uff01\n\u65b0\u4eba\u5fdc\u63f4\u30ad\u30e3\u30f3\u30da\u30fc\u30f3\u958b\u50ac\u4e2d\uff01\n \n\u30b5\u30c3\u30ab\u30fc\u30b2\u30fc\u30e0 #\u30dd\u30b1\u30b5\u30ab\nhttp://www.soccer-game.example/";
+						// The text from the server replaces the built-in default only when the key
+						// exists, its value is not null, and it is not empty.
+						if (tweetEventData.ContainsKey("tweet_pre_text") && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(tweetEventData["tweet_pre_text"], null) && tweetEventData["tweet_pre_text"].ToString() != string.Empty)
+						{
+							tweetText = tweetEventData["tweet_pre_text"].ToString();
+						}
+						// The text is URL-escaped before being put into the post intent URL's text
+						// query.
+						owner.linkURL = Boo.Lang.Runtime.RuntimeServices.op_Addition("https://twitter.com/intent/tweet?text=", UnityEngine.WWW.EscapeURL(tweetText));
+						UnityEngine.Application.OpenURL(owner.linkURL);
+						// The counts shown are the stored server values plus one. The stored
+						// values are not changed here, so pressing again shows the same numbers
+						// until the data is fetched again.
+						tweetCount = UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["tweet_cnt"].ToString());
+						tweetCount++;
+						((UILabel)tweetPanel.transform.Find("todayTweetCountAndItemPanel/todaysTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = tweetCount.ToString();
+						tweetCount = UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["total_tweet_cnt"].ToString());
+						tweetCount++;
+						((UILabel)tweetPanel.transform.Find("totalTweetCountAndItemPanel/totalTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = tweetCount.ToString();
+					}
+					YieldDefault(1);
+					return false;
+				default:
+					UnityEngine.Debug.Log("OnTweet!!!!");
+					// The share button is assumed to sit exactly four levels below the panel whose
+					// count labels are updated.
+					tweetPanel = button.transform.parent.parent.parent.parent.transform;
+					// The later steps run only when the share report returns result 1.
+					return Yield(2, owner.StartCoroutine_Auto(((dataControlScript)owner.gameObject.GetComponent(typeof(dataControlScript))).sendOnTweetEventButton()));
+				}
+			}
+		}
+	}
+
+	[Serializable]
+	internal sealed partial class bgb : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal GameObject jwr;
+
+		internal otherControlScript jws;
+
+		public bgb(GameObject button, otherControlScript self_)
+		{
+			jwr = button;
+			jws = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new bgc(jwr, jws);
+		}
+
+		[Serializable]
+		internal sealed partial class bgc : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		{
+			internal Transform jwt;
+
+			internal Transform jwu;
+
+			internal System.Collections.Generic.Dictionary<string, object> jwv;
+
+			internal string jww;
+
+			internal string[] jwx;
+
+			internal string[] jwy;
+
+			internal string[] jwz;
+
+			internal string jxa;
+
+			internal string jxb;
+
+			internal Transform jxc;
+
+			internal int jxd;
+
+			internal Vector3 jxe;
+
+			internal int jxf;
+
+			internal Vector4 jxg;
+
+			internal GameObject jxh;
+
+			internal otherControlScript jxi;
+
+			public bgc(GameObject button, otherControlScript self_)
+			{
+				jxh = button;
+				jxi = self_;
+			}
+		}
+	}
+}
