@@ -11,7 +11,7 @@ public partial class editControlScript : EditControlBase
 	/// The target screen depends on two flags: hold settings, participation search, or the top
 	/// panel. When both flags are set, none of the branches runs.
 	/// </summary>
-	public override IEnumerator onEditSettingBackButton2( GameObject button)
+	public virtual IEnumerator onEditSettingBackButton2( GameObject button)
 	{
 		if (isFromLeaguerHold && !isFromLeaguerParticipate) 
 		{
@@ -67,7 +67,7 @@ public partial class editControlScript : EditControlBase
 		}
 	}
 
-	public override IEnumerator onFormationDeleteButton2( GameObject button)
+	public virtual IEnumerator onFormationDeleteButton2( GameObject button)
 	{
 		// A deletion is only sent while more than one deck exists, so the last remaining deck
 		// cannot be deleted from here.
@@ -91,7 +91,7 @@ public partial class editControlScript : EditControlBase
 	}
 
 	
-	public override IEnumerator onFormShopTopButton( GameObject button)
+	public virtual IEnumerator onFormShopTopButton( GameObject button)
 	{
 		// The admin request runs first so the maintenance flags are current before the shop opens.
 		// If "edit_form_shop" equals 1, only the maintenance message is shown.
@@ -153,7 +153,7 @@ public partial class editControlScript : EditControlBase
 	}
 
 	
-	public override IEnumerator onToFormShopButtonOrigin(GameObject button)
+	public virtual IEnumerator onToFormShopButtonOrigin(GameObject button)
 	{
 		string form_id =  button.gameObject.GetComponent<objectInfoScript>().intNum.ToString();
 		// Saved so that onFormShopDetailBackTopButton can rebuild the same shop window later.
@@ -164,7 +164,7 @@ public partial class editControlScript : EditControlBase
 		yield break;
 	}
 
-	public override IEnumerator onBackToFormShopTop(GameObject button)
+	public virtual IEnumerator onBackToFormShopTop(GameObject button)
 	{
 		if (dataControlScript.shopType == 1) 
 		{
@@ -194,7 +194,7 @@ public partial class editControlScript : EditControlBase
 		yield break;
 	}
 
-	public override IEnumerator onUnlockFormationButton( GameObject button)
+	public virtual IEnumerator onUnlockFormationButton( GameObject button)
 	{
 		yield return  this.StartCoroutine_Auto(button.gameObject.GetComponent<transitionInfos>().SetTransitionAll());
 		string selectedFormID =  button.gameObject.GetComponent<objectInfoScript>().intNum.ToString();
@@ -211,7 +211,7 @@ public partial class editControlScript : EditControlBase
 		yield break;
 	}
 
-	public override IEnumerator onUnlockFormOKButton( GameObject button)
+	public virtual IEnumerator onUnlockFormOKButton( GameObject button)
 	{
 		string selectedFormID =  button.gameObject.GetComponent<objectInfoScript>().intNum.ToString();
 		Dictionary<string, object> formObj = (Dictionary<string, object>)dataControlScript.shop_form[selectedFormID];
@@ -272,7 +272,7 @@ public partial class editControlScript : EditControlBase
 		yield break;
 	}
 
-	public override IEnumerator editOpenNewFormationPopUp( string formUniqueID)
+	public virtual IEnumerator editOpenNewFormationPopUp( string formUniqueID)
 	{
 		eventControlScript.effectPanel =  UIControl.editPanel.transform.Find("editNewFormationPanel/effectPanel").transform;
 		gameObject.GetComponent<eventControlScript>().makeGoalEffect(gameObject.GetComponent<gameControlScript>().newFormationPrefab, new Vector3(0f, 0f, 0f));
@@ -287,7 +287,7 @@ public partial class editControlScript : EditControlBase
 		yield break;
 	}
 
-	public override IEnumerator onFormShopDetailBackTopButton( GameObject button)
+	public virtual IEnumerator onFormShopDetailBackTopButton( GameObject button)
 	{
 		yield return  this.StartCoroutine_Auto(gameObject.GetComponent<windowGeneratorScript>().makeFormShopWindow(keep_form_id));
 		yield return  this.StartCoroutine_Auto(button.gameObject.GetComponent<transitionInfos>().SetTransitionAll());
@@ -295,7 +295,7 @@ public partial class editControlScript : EditControlBase
 		yield break;
 	}
 
-	public override void  onPlayerListNextButton()
+	public virtual void  onPlayerListNextButton()
 	{
 		// Page indices start at 1, as the home button sets. Next and back shift the index by one
 		// without checking it against the page count.
@@ -309,7 +309,7 @@ public partial class editControlScript : EditControlBase
 		playerListPagerReplace();
 	}
 
-	public override void  onPlayerListEndButton()
+	public virtual void  onPlayerListEndButton()
 	{
 		// Pages hold 12 players each, and the last page is the count divided by 12, rounded up.
 		// For example, 25 players give 25 / 12 = 2 with remainder 1, so 3 pages. 24 players give
@@ -337,7 +337,7 @@ public partial class editControlScript : EditControlBase
 		playerListPagerReplace();
 	}
 
-	public override void  onPlayerListBackButton()
+	public virtual void  onPlayerListBackButton()
 	{
 		playerListPageCurrentIndex = playerListPageCurrentIndex - 1;
 		Transform editPlayerNewListPanel = UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewListPanel/playerListCenterPrefab/listPanel").transform;
@@ -347,7 +347,7 @@ public partial class editControlScript : EditControlBase
 		playerListPagerReplace();
 	}
 
-	public override void  onPlayerListHomeButton()
+	public virtual void  onPlayerListHomeButton()
 	{
 		playerListPageCurrentIndex = 1;
 		Transform editPlayerNewListPanel = UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewListPanel/playerListCenterPrefab/listPanel").transform;

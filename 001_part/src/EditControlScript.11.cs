@@ -1,5 +1,5 @@
 public partial class editControlScript : EditControlBase {
-	public override void playerListPagerReplace()
+	public virtual void playerListPagerReplace()
 	{
 		UnityEngine.Transform transform = ((UnityEngine.Component)((UnityEngine.Component)this.UIControl.editPanel).transform.Find("editPlayerPanel/editPlayerNewListPanel/pagerPanelPrefab")).transform;
 		UnityEngine.Transform transform2 = ((UnityEngine.Component)((UnityEngine.Component)transform).transform.Find("animPanel/centerPanel")).transform;
@@ -90,7 +90,7 @@ public partial class editControlScript : EditControlBase {
 	/// "1" is FW, "2" and "3" are MF, "4" and "5" are DF, and "6" is GK. Any tab value not listed
 	/// here counts no one.
 	/// </summary>
-	public override int targetPlayerCount()
+	public virtual int targetPlayerCount()
 	{
 		int num = 0;
 		int num2 = 0;
@@ -143,7 +143,7 @@ public partial class editControlScript : EditControlBase {
 		return num;
 	}
 
-	public override void onBottomPlayerArrowButtonL(UnityEngine.GameObject button)
+	public virtual void onBottomPlayerArrowButtonL(UnityEngine.GameObject button)
 	{
 		// The flag blocks further taps until some other code sets it back, so a second tap cannot
 		// start a scroll while one is already running.
@@ -163,7 +163,7 @@ public partial class editControlScript : EditControlBase {
 		}
 	}
 
-	public override void onBottomPlayerArrowButtonR(UnityEngine.GameObject button)
+	public virtual void onBottomPlayerArrowButtonR(UnityEngine.GameObject button)
 	{
 		if (this.canTapArrowButton)
 		{
@@ -177,7 +177,7 @@ public partial class editControlScript : EditControlBase {
 		}
 	}
 
-	public override void currentIncrement()
+	public virtual void currentIncrement()
 	{
 		// Bench pages beyond the 11 starters hold 5 players each, so this is the last zero-based
 		// page index. Example: 21 players give 10 on the bench, 10/5 = 2, remainder 0, so the last
@@ -205,7 +205,7 @@ public partial class editControlScript : EditControlBase {
 		this.newBottomPlayersReplace();
 	}
 
-	public override void currentDecrement()
+	public virtual void currentDecrement()
 	{
 		// Same last-page calculation as in currentIncrement; the two must agree or wrapping in one
 		// direction lands on a page the other never reaches.
@@ -228,17 +228,17 @@ public partial class editControlScript : EditControlBase {
 		this.newBottomPlayersReplace();
 	}
 
-	public override void fireLongTapEvent()
+	public virtual void fireLongTapEvent()
 	{
 		this.longTapPopUpOpening = true;
 	}
 
-	public override void firePlayerChangeLongTapEvent()
+	public virtual void firePlayerChangeLongTapEvent()
 	{
 		this.longTapPlayerChangePopUpOpening = true;
 	}
 
-	public override System.Collections.IEnumerator closeLongTapPopUp(UnityEngine.GameObject button)
+	public virtual System.Collections.IEnumerator closeLongTapPopUp(UnityEngine.GameObject button)
 	{
 		this.longTapPopUpOpening = false;
 		// The open flag is cleared before the transition runs, so a strategy tap made during the
@@ -246,13 +246,13 @@ public partial class editControlScript : EditControlBase {
 		yield return this.StartCoroutine(((transitionButtonScript)(System.Object)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
 	}
 
-	public override System.Collections.IEnumerator closeLongTapPlayerChangePopUp(UnityEngine.GameObject button)
+	public virtual System.Collections.IEnumerator closeLongTapPlayerChangePopUp(UnityEngine.GameObject button)
 	{
 		this.longTapPlayerChangePopUpOpening = false;
 		yield return this.StartCoroutine(((transitionButtonScript)(System.Object)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
 	}
 
-	public override void onEditPlayerChangeStrategy(UnityEngine.GameObject button)
+	public virtual void onEditPlayerChangeStrategy(UnityEngine.GameObject button)
 	{
 		// A strategy change is accepted only after both edit tutorials have been recorded in
 		// PlayerPrefs and while the long-tap pop-up is closed.
@@ -289,7 +289,7 @@ public partial class editControlScript : EditControlBase {
 		}
 	}
 
-	public override void editSettingPlayerChangeInit()
+	public virtual void editSettingPlayerChangeInit()
 	{
 		if (this.deckData.ContainsKey("substitution_type"))
 		{
@@ -300,7 +300,7 @@ public partial class editControlScript : EditControlBase {
 		}
 	}
 
-	public override string substitutionTypeToStr(string type)
+	public virtual string substitutionTypeToStr(string type)
 	{
 		if (type == "1")
 		{
@@ -321,7 +321,7 @@ public partial class editControlScript : EditControlBase {
 	/// This is the inverse of substitutionTypeToStr and must keep the same pairs so that a saved
 	/// value reads back unchanged.
 	/// </summary>
-	public override string SubstitutionStrToType(string str)
+	public virtual string SubstitutionStrToType(string str)
 	{
 		if (str == "BL")
 		{
@@ -338,7 +338,7 @@ public partial class editControlScript : EditControlBase {
 		return null;
 	}
 
-	public override System.Collections.IEnumerator closeTutorialPlayrchangePopUp()
+	public virtual System.Collections.IEnumerator closeTutorialPlayrchangePopUp()
 	{
 		if ((bool)(UnityEngine.Object)((UnityEngine.Component)((UnityEngine.Component)this.UIControl.commonPanel).transform.Find("tutorialPanel/dev_tutorialEditPlayerChange2")).gameObject)
 		{
@@ -348,13 +348,13 @@ public partial class editControlScript : EditControlBase {
 		UnityEngine.PlayerPrefs.SetInt("ttrEdit_PlayerChange2", 1);
 	}
 
-	public override void onCancelAwakeReset(UnityEngine.GameObject button)
+	public virtual void onCancelAwakeReset(UnityEngine.GameObject button)
 	{
 		this.StartCoroutine(((transitionInfos)(System.Object)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
 		this.StartCoroutine(((transitionButtonScript)(System.Object)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
 	}
 
-	public override System.Collections.IEnumerator onBackPlayerListFromAwakeReset(UnityEngine.GameObject button)
+	public virtual System.Collections.IEnumerator onBackPlayerListFromAwakeReset(UnityEngine.GameObject button)
 	{
 		UnityEngine.Transform transform = null;
 		UnityEngine.Transform transform2 = null;
@@ -379,7 +379,7 @@ public partial class editControlScript : EditControlBase {
 		}
 	}
 
-	public override System.Collections.IEnumerator onPlayerAwakeReset(UnityEngine.GameObject button)
+	public virtual System.Collections.IEnumerator onPlayerAwakeReset(UnityEngine.GameObject button)
 	{
 		string id = ((labelReplaceScript)(System.Object)((UnityEngine.Component)button.transform.Find("playerUniqueID")).GetComponent(typeof(labelReplaceScript))).id;
 		// Both pre-reset requests must succeed before the reset screen is opened; if either one

@@ -5,6 +5,11 @@ using UnityEngine;
 
 public partial class UIControlScript : UIControlBase
 {
+  public virtual IEnumerator makeInfoPopUp(GameObject popUp, string message, bool keepBlackScreen, int UILayer)
+  {
+    return new PopUpCoroutine(popUp, message, keepBlackScreen, UILayer, this).GetEnumerator();
+  }
+
   [Serializable]
   internal sealed class PopUpCoroutine : Boo.Lang.GenericGenerator<Coroutine>
   {
@@ -254,6 +259,25 @@ public partial class UIControlScript : UIControlBase
         this.id = id;
         self = self_;
       }
+
+      internal IEnumerator steps;
+
+      /// <summary>
+      /// Runs onBannerTipsTypeEvent, the method this generator stands for, one step per call.
+      /// </summary>
+      public override bool MoveNext()
+      {
+        if (steps == null)
+        {
+          steps = self.onBannerTipsTypeEvent(button, newsObj, id);
+        }
+        if (steps.MoveNext())
+        {
+          return Yield(2, steps.Current as Coroutine);
+        }
+        YieldDefault(1);
+        return false;
+      }
     }
   }
 
@@ -338,13 +362,13 @@ public partial class UIControlScript : UIControlBase
   }
 
   [Serializable]
-  internal sealed partial class ButtonCoroutine : Boo.Lang.GenericGenerator<object>
+  internal sealed partial class qy : Boo.Lang.GenericGenerator<object>
   {
     internal GameObject button;
 
     internal UIControlScript self;
 
-    public ButtonCoroutine(GameObject button, UIControlScript self_)
+    public qy(GameObject button, UIControlScript self_)
     {
       this.button = button;
       self = self_;
@@ -352,20 +376,20 @@ public partial class UIControlScript : UIControlBase
 
     public override IEnumerator<object> GetEnumerator()
     {
-      return new ButtonEnumerator(button, self);
+      return new qz(button, self);
     }
 
     [Serializable]
-    internal sealed partial class ButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
+    internal sealed partial class qz : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
     {
-      internal GameObject button;
+      internal GameObject dzc;
 
-      internal UIControlScript self;
+      internal UIControlScript dzd;
 
-      public ButtonEnumerator(GameObject button, UIControlScript self_)
+      public qz(GameObject button, UIControlScript self_)
       {
-        this.button = button;
-        self = self_;
+        dzc = button;
+        dzd = self_;
       }
     }
   }

@@ -406,6 +406,25 @@ public partial class UIControlScript : UIControlBase
                 dzs = button;
                 dzt = self_;
             }
+
+            internal IEnumerator steps;
+
+            /// <summary>
+            /// Runs InterNalLinkButton, the method this generator stands for, one step per call.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                if (steps == null)
+                {
+                    steps = dzt.InterNalLinkButton(dzs);
+                }
+                if (steps.MoveNext())
+                {
+                    return Yield(2, steps.Current as Coroutine);
+                }
+                YieldDefault(1);
+                return false;
+            }
         }
     }
 }

@@ -14,7 +14,7 @@ public partial class UIControlScript : UIControlBase
 /// is not already showing. The cleanup after the branches runs for every tap, whether or not a
 /// screen opened.
 /// </summary>
-public override IEnumerator menuButtonClick(UnityEngine.GameObject button)
+public virtual IEnumerator menuButtonClick(UnityEngine.GameObject button)
 {
 var cupObj = (Dictionary<string, object>) null;
 var mjt = true;

@@ -30,13 +30,13 @@ public partial class UIControlScript : UIControlBase
 		((component7 != null) ? component7 : throw new NullReferenceException()).spriteName = RuntimeServices.op_Addition(RuntimeServices.op_Addition("menu_", menuName), "_ef");
 	}
 
-	public override IEnumerator clearScreenOff()
+	public virtual IEnumerator clearScreenOff()
 	{
 		yield return (object)new WaitForSeconds(waitTime / 4.2f);
 		((Component)clearScreen).gameObject.SetActive(false);
 	}
 
-	public override IEnumerator startHighlightTransition(GameObject[] openUI, GameObject openPopUp, GameObject closePopUp, bool closeStatusWindow, bool closeBotMenu, bool useWaitForResponse, bool keepBlackScreen)
+	public virtual IEnumerator startHighlightTransition(GameObject[] openUI, GameObject openPopUp, GameObject closePopUp, bool closeStatusWindow, bool closeBotMenu, bool useWaitForResponse, bool keepBlackScreen)
 	{
 		// Both animations start, but the old windows are switched off at once rather than after
 		// waitTime. The fast open snaps the new windows to their last frame, so the highlight
@@ -51,7 +51,7 @@ public partial class UIControlScript : UIControlBase
 		yield return null;
 	}
 
-	public override IEnumerator closeWindow(GameObject[] openUI, bool closeStatusWindow, bool closeBotMenu)
+	public virtual IEnumerator closeWindow(GameObject[] openUI, bool closeStatusWindow, bool closeBotMenu)
 	{
 		this.StartCoroutine(closeWindowAnim(openUI, closeStatusWindow, closeBotMenu, fastTransition: false));
 		// The close animations run on their own. The windows are switched off only after waitTime
@@ -63,7 +63,7 @@ public partial class UIControlScript : UIControlBase
 		yield return null;
 	}
 
-	public override void deactivaWindow(GameObject[] openUI, bool closeStatusWindow, bool closeBotMenu)
+	public virtual void deactivaWindow(GameObject[] openUI, bool closeStatusWindow, bool closeBotMenu)
 	{
 		if (!RuntimeServices.EqualityOperator(closeWindowSet, null))
 		{
@@ -92,7 +92,7 @@ public partial class UIControlScript : UIControlBase
 		closeWindowSet = openUI;
 	}
 
-	public override IEnumerator closeWindowAnim(GameObject[] openUI, bool closeStatusWindow, bool closeBotMenu, bool fastTransition)
+	public virtual IEnumerator closeWindowAnim(GameObject[] openUI, bool closeStatusWindow, bool closeBotMenu, bool fastTransition)
 	{
 		if (!RuntimeServices.EqualityOperator(closeWindowSet, null))
 		{
@@ -143,7 +143,7 @@ public partial class UIControlScript : UIControlBase
 		yield return null;
 	}
 
-	public override IEnumerator openWindowAnim(GameObject[] openUIs, bool fastTransition)
+	public virtual IEnumerator openWindowAnim(GameObject[] openUIs, bool fastTransition)
 	{
 		if (!fastTransition)
 		{
@@ -175,7 +175,7 @@ public partial class UIControlScript : UIControlBase
 		yield return null;
 	}
 
-	public override IEnumerator startClosePopUp(GameObject openPopUp, GameObject closePopUp, bool keepBlackScreen)
+	public virtual IEnumerator startClosePopUp(GameObject openPopUp, GameObject closePopUp, bool keepBlackScreen)
 	{
 		if (closePopUp != (UnityEngine.Object)null)
 		{
@@ -197,7 +197,7 @@ public partial class UIControlScript : UIControlBase
 		}
 	}
 
-	public override IEnumerator startOpenPopUp(GameObject openPopUp, GameObject closePopUp)
+	public virtual IEnumerator startOpenPopUp(GameObject openPopUp, GameObject closePopUp)
 	{
 		// When this replaces another pop-up, it waits the same waitTime / 4 that startClosePopUp
 		// waits. That way the new pop-up appears after the old one is gone.
@@ -230,7 +230,7 @@ public partial class UIControlScript : UIControlBase
 		yield return null;
 	}
 
-	public override IEnumerator openInfoPopUpInSPLayer(string message)
+	public virtual IEnumerator openInfoPopUpInSPLayer(string message)
 	{
 		if (dataControlScript.popupCount >= 1)
 		{
@@ -251,13 +251,13 @@ public partial class UIControlScript : UIControlBase
 		yield return null;
 	}
 
-	public override IEnumerator openInfoPopUpWithBSInSPLayer(string message)
+	public virtual IEnumerator openInfoPopUpWithBSInSPLayer(string message)
 	{
 		yield return this.StartCoroutine(makeInfoPopUp(((Component)popUpInfo).gameObject, message, keepBlackScreen: true, 12));
 		yield return null;
 	}
 
-	public override IEnumerator openInfoPopUpSpecial(string message)
+	public virtual IEnumerator openInfoPopUpSpecial(string message)
 	{
 		if (dataControlScript.popupCount >= 1)
 		{
@@ -270,13 +270,13 @@ public partial class UIControlScript : UIControlBase
 		yield return null;
 	}
 
-	public override IEnumerator openInfoPopUpSpecialWithBS(string message)
+	public virtual IEnumerator openInfoPopUpSpecialWithBS(string message)
 	{
 		yield return this.StartCoroutine(makeInfoPopUp(((Component)popUpInfoSpecial).gameObject, message, keepBlackScreen: true, 12));
 		yield return null;
 	}
 
-	public override IEnumerator openNetworkErrorPopUp(string message)
+	public virtual IEnumerator openNetworkErrorPopUp(string message)
 	{
 		if (dataControlScript.popupCount >= 1)
 		{
@@ -289,7 +289,7 @@ public partial class UIControlScript : UIControlBase
 		yield return null;
 	}
 
-	public override void cupDisplaySet()
+	public virtual void cupDisplaySet()
 	{
 		if (dataControlScript.admin.ContainsKey("cupDisplay_name"))
 		{
@@ -331,7 +331,7 @@ public partial class UIControlScript : UIControlBase
 		}
 	}
 
-	public override void onBannerTips(GameObject button)
+	public virtual void onBannerTips(GameObject button)
 	{
 		// type_id "3" opens the external link and stops; an empty externalURL does nothing. "2"
 		// opens a news item, "1" an internal link, and any other value is ignored. A missing
@@ -403,7 +403,7 @@ public partial class UIControlScript : UIControlBase
 		}
 	}
 
-	public override IEnumerator onBannerTipsTypeEvent(GameObject button, Dictionary<string, object> newsObj, int id)
+	public virtual IEnumerator onBannerTipsTypeEvent(GameObject button, Dictionary<string, object> newsObj, int id)
 	{
 		UIPageManagement component = (UIPageManagement)((Component)otherPanel).transform.Find("otherEventDetailPanel/detailPanel").GetComponent(typeof(UIPageManagement));
 		// Page 0 fades in and all other pages fade out over 0.1 seconds before the detail panel
@@ -427,7 +427,7 @@ public partial class UIControlScript : UIControlBase
 		component.moveToPage(id);
 	}
 
-	public override IEnumerator onBannerTipsTypeInfo(GameObject button, Dictionary<string, object> newsObj, int index)
+	public virtual IEnumerator onBannerTipsTypeInfo(GameObject button, Dictionary<string, object> newsObj, int index)
 	{
 		// News are fetched again before the transition. The row is still built from the newsObj
 		// and index taken from the list as it was before this fetch.
@@ -435,6 +435,6 @@ public partial class UIControlScript : UIControlBase
 		yield return this.StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
 		((UILabel)((Component)((Component)otherPanel).transform.Find("otherHeaderPanel/titleLabel")).gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("161");
 		Transform infoPanel = ((Component)((Component)otherPanel).transform.Find("otherInfoPanel/otherInfoListPanel")).transform;
-		this.StartCoroutine(((windowGeneratorScript)this.gameObject.GetComponent(typeof(windowGeneratorScript))).makeInfoWindow2(infoPanel, (UIDraggableCamera)((Component)((Component)infoPanel).transform.Find("Camera")).gameObject.GetComponent(typeof(UIDraggableCamera)), newsObj, index, isUseInfoTable: false));
+		this.StartCoroutine(((windowGeneratorScript)this.gameObject.GetComponent(typeof(windowGeneratorScript))).makeInfoWindow2(infoPanel, (UIDraggableCamera)((Component)((Component)infoPanel).transform.Find("Camera")).gameObject.GetComponent(typeof(UIDraggableCamera)), newsObj, index, fold: false));
 	}
 }

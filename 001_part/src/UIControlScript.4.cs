@@ -3,42 +3,18 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-[Serializable]
-public class UIControlScript : UIControlBase
+public partial class UIControlScript : UIControlBase
 {
-    /// <summary>
-    /// Only mainPanel is set in the inspector. The other panel references are hidden and must be
-    /// assigned elsewhere before a banner is opened, since branches here dereference statusPanel,
-    /// menuBottomPanel, challengePanel and loadingPanel.
-    /// </summary>
-    public Transform mainPanel;
-    [HideInInspector]
-    public Transform statusPanel;
-    [HideInInspector]
-    public Transform menuBottomPanel;
-    [HideInInspector]
-    public Transform commonPanel;
-    [HideInInspector]
-    public Transform loadingPanel;
-    [HideInInspector]
-    public Transform challengePanel;
-    [HideInInspector]
-    public Transform editPanel;
-    [HideInInspector]
-    public Transform otherPanel;
-    [HideInInspector]
-    public Transform userMatchPanel;
-
     // インターナルリンクバナーを開く
-    public override IEnumerator onInternalLinkBanner ( GameObject button )
+    public virtual IEnumerator onInternalLinkBanner ( GameObject button )
     {
         // チャレンジイベントバナー
-        if ( this.dataControlScript.tips [ "link_id" ].ToString () == "0" )
+        if ( dataControlScript.tips [ "link_id" ].ToString () == "0" )
         {
             // The panel name is built from challengeType, e.g. challengeType 2 looks for
             // "challengeTop2panel". A child of challengePanel with that exact name must exist,
             // because Find returns null and the .gameObject access would then throw.
-            GameObject activeWindow=(GameObject)this.challengePanel.transform.Find ( "challengeTop"+this.dataControlScript.challengeType+"panel" ).gameObject;
+            GameObject activeWindow=(GameObject)this.challengePanel.transform.Find ( "challengeTop"+dataControlScript.challengeType+"panel" ).gameObject;
             transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
             // Three entries are opened together: the challenge window, the status bar and the
             // bottom menu. The two close flags below are false so the status bar and bottom menu
@@ -65,7 +41,7 @@ public class UIControlScript : UIControlBase
             this.SendMessage ( "statusWindowInit" );
         }
         // 編成管理内ページ遷移
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "1" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "1" )
         {
             transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
             // This branch only resets the GameObject list to a single empty slot. What actually
@@ -82,29 +58,29 @@ public class UIControlScript : UIControlBase
             // The edit tab is highlighted and editPanelType is reset to 0 so the edit screen opens
             // at its first panel type.
             this.menuButtonSpriteChange ( "edit" );
-            this.editControlScript.editPanelType=0;
+            editControlScript.editPanelType=0;
             // Wait one frame after setting editPanelType before the formation tab is set from
             // mainDeck and the tab replacement is broadcast.
             yield return null;
-            this.editControlScript.currentFormTab = this.dataControlScript.mainDeck;
+            editControlScript.currentFormTab = dataControlScript.mainDeck;
             this.SendMessage ( "editFormationTabReplace" );
             this.SendMessage ( "statusWindowInit" );
             // This is started without waiting, so the method returns while the manager page is
             // still opening.
             StartCoroutine(this.GetComponent<managerControlScript>().onManagerPageButton(button));
         }
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "2" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "2" )
         {
             // Link id 2 deliberately does nothing and ends the coroutine.
             yield break;
         }
         // マルチマッチバナー
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "3" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "3" )
         {
             // User match data is fetched and awaited first. The transition only proceeds when
             // result is 1.
             yield return StartCoroutine ( this.GetComponent<dataControlScript>().getUserMatch(true) );
-            if ( this.dataControlScript.result == 1 )
+            if ( dataControlScript.result == 1 )
             {
                 transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
                 transitionButtonScript.openUI=new GameObject[2];
@@ -134,11 +110,11 @@ public class UIControlScript : UIControlBase
 
         }
         //  カップマッチバナー
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "4" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "4" )
         {
             // Same flow as the friend match branch, but it targets the cup match panels.
             yield return StartCoroutine ( this.GetComponent<dataControlScript>().getUserMatch(true) );
-            if ( this.dataControlScript.result == 1 )
+            if ( dataControlScript.result == 1 )
             {
                 transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
                 transitionButtonScript.openUI=new GameObject[2];
@@ -164,7 +140,7 @@ public class UIControlScript : UIControlBase
 
         }
         //  友好度管理バナー
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "5" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "5" )
         {
             transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
             transitionButtonScript.openUI=new GameObject[2];
@@ -184,7 +160,7 @@ public class UIControlScript : UIControlBase
 
         }
         //  継承バナー
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "6" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "6" )
         {
             transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
             transitionButtonScript.openUI=new GameObject[2];
@@ -202,7 +178,7 @@ public class UIControlScript : UIControlBase
             StartCoroutine ( this.GetComponent<otherControlScript> ().onOtherInheritButton ( button ) );
         }
         //  ヘルプバナー
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "7" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "7" )
         {
             transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
             transitionButtonScript.openUI=new GameObject[2];
@@ -219,7 +195,7 @@ public class UIControlScript : UIControlBase
             StartCoroutine ( this.GetComponent<otherControlScript> ().onOtherHelpButton ( button ) );
         }
         //  キャンペーンバナー
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "8" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "8" )
         {
             transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
             transitionButtonScript.openUI=new GameObject[2];
@@ -236,7 +212,7 @@ public class UIControlScript : UIControlBase
             StartCoroutine ( this.GetComponent<otherControlScript> ().onOtherCampaignButton ( button ) );
         }
         //  設定バナー
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "9" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "9" )
         {
             transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
             transitionButtonScript.openUI=new GameObject[2];
@@ -253,7 +229,7 @@ public class UIControlScript : UIControlBase
             StartCoroutine ( this.GetComponent<otherControlScript> ().onOtherOptionButton ( button ) );
         }
         //  プロフィールバナー
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "10" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "10" )
         {
             transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
             transitionButtonScript.openUI=new GameObject[2];
@@ -271,7 +247,7 @@ public class UIControlScript : UIControlBase
 
         }
         //  BOOKページ遷移=ライブラリが全部おいてある
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "11" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "11" )
         {
             // Link ids 11 and 12 set up exactly the same panels and call the same bookStart. Any
             // difference between them must come from bookStart reading the tips data.
@@ -291,7 +267,7 @@ public class UIControlScript : UIControlBase
 
         }
         //  BOOKページ遷移	=ライブラリ今回のイベントから
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "12" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "12" )
         {
             transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
             transitionButtonScript.openUI=new GameObject[2];
@@ -308,7 +284,7 @@ public class UIControlScript : UIControlBase
             StartCoroutine (  this.GetComponent<bookControlScript> ().bookStart(button)  );
         }
         //  ポップアップを開く報酬の説明
-        else if ( this.dataControlScript.tips [ "link_id" ].ToString () == "13" )
+        else if ( dataControlScript.tips [ "link_id" ].ToString () == "13" )
         {
             transitionButtonScript transitionButtonScript = button.gameObject.GetComponent<transitionButtonScript> ();
             // A popup needs no GameObject list. openUI is null and the only string path is empty,

@@ -10,7 +10,7 @@ public partial class UIControlScript : UIControlBase {
 	/// <summary>
 	/// バトルメニューボタン設定
 	/// </summary>	
-	public override IEnumerator menuBattleButtonInit()
+	public virtual IEnumerator menuBattleButtonInit()
 	{
 		
 		// Holds the "cup" entry of userMatch once it is known to be present and non-null; it stays
@@ -378,7 +378,7 @@ public partial class UIControlScript : UIControlBase {
 	/// <summary>
 	/// その他メニューボタン設定
 	/// </summary>	
-	public override void menuOtherButtonInit()
+	public virtual void menuOtherButtonInit()
 	{	
 		// The sprite is changed first, then the top window is built, then the info count is read
 		// and the status window is initialised. Each message needs a receiver on this object.
@@ -401,7 +401,7 @@ public partial class UIControlScript : UIControlBase {
 	/// <summary>
 	/// メニューボタンのアテンションチェック
 	/// </summary>		
-	public override void menuButtonBadgeCheck()
+	public virtual void menuButtonBadgeCheck()
 	{
 	
 		if( gameObject.gameObject.GetComponent<dataControlScript>().checkBadge("challenge") ) //挑戦状チェック
@@ -435,7 +435,7 @@ public partial class UIControlScript : UIControlBase {
 	/// <summary>
 	/// メニューボタンのアテンション画像のオンオフ
 	/// </summary>		
-	public override void menuButtonBadgeOnOf()
+	public virtual void menuButtonBadgeOnOf()
 	{
 		// The challenge badge reads isChallengeAttention directly, which menuButtonBadgeCheck does
 		// not set.
@@ -465,7 +465,7 @@ public partial class UIControlScript : UIControlBase {
 	/// <summary>
 	/// 編集トップのアテンション画像のオンオフ
 	/// </summary>	
-	public override void editTopBadgeOnOff()
+	public virtual void editTopBadgeOnOff()
 	{
 		NDebug.NDebugLog( dataControlScript.isFormShopAttention.ToString() );
 		// The form shop and manager badges are shown separately here, while the menu combines them
@@ -480,7 +480,7 @@ public partial class UIControlScript : UIControlBase {
 	/// <summary>
 	/// 大会のオンオフ
 	/// </summary>
-	public override void cupBadgeOnOff()
+	public virtual void cupBadgeOnOff()
 	{
 		// The cup button badge and the bottom battle badge are kept in step from the same flag.
 		userMatchTopPanel.transform.Find("matchPanel/cupMatchButton/badge").gameObject.SetActive( dataControlScript.isCupAttention );

@@ -12,10 +12,13 @@ using System.Collections;
 
 public partial class UIControlScript : UIControlBase {
 	
+	// 最後に押されたリンクボタン
+	GameObject checkData;
+
 	//*************************************************
     //内部リンクイベントの実装
 	///リンクボタン押下時の処理
-	public override IEnumerator InterNalLinkButton(GameObject button)
+	public virtual IEnumerator InterNalLinkButton(GameObject button)
 	{
 		// The tapped button is kept on the instance before anything else, so a later tap replaces
 		// it even while this coroutine is still running.

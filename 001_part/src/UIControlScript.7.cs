@@ -3,11 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 
 public partial class UIControlScript : UIControlBase{
-	public override IEnumerator openInfoPopUp(GameObject popUpObject, GameObject callBackObject){
+	public virtual IEnumerator openInfoPopUp(GameObject popUpObject, GameObject callBackObject){
 		yield return StartCoroutine(makeInfoPopUp(popUpObject.gameObject, 0, callBackObject));
 	}
 	
-	public override IEnumerator makeInfoPopUp(GameObject popUp, int UILayer, GameObject callBackObject){
+	public virtual IEnumerator makeInfoPopUp(GameObject popUp, int UILayer, GameObject callBackObject){
 		// All children, including inactive ones, are moved to UILayer so the pop-up draws with the
 		// intended camera. The loop is skipped when the root is already on that layer, so a
 		// root-only mismatch check decides.

@@ -7,7 +7,29 @@ using UnityScript.Lang;
 
 public partial class UIControlScript : UIControlBase {
 	internal sealed partial class pk : GenericGenerator<Coroutine> {
+		internal GameObject dsl;
+
+		internal UIControlScript dsm;
+
+		public pk(GameObject button, UIControlScript self_){
+			dsl = button;
+			dsm = self_;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator(){
+			return new pl(dsl, dsm);
+		}
+
 		internal sealed partial class pl : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator {
+
+			internal GameObject dsl;
+
+			internal UIControlScript dsm;
+
+			public pl(GameObject button, UIControlScript self_){
+				dsl = button;
+				dsm = self_;
+			}
 
 			private IEnumerator<Coroutine> steps;
 

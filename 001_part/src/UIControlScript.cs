@@ -62,7 +62,7 @@ public partial class UIControlScript: UIControlBase {
 	/// unassigned and anything reading them must cope with null. The shared panels below are looked
 	/// up in every scene, and a missing child path throws here.
 	/// </summary>
-	public override void Awake(){
+	public virtual void Awake(){
 		if(Application.loadedLevelName != "guideScene"){
 			leaguePanel = mainPanel.transform.Find("leaguePanel").transform;
 			leagueTopPanel = leaguePanel.Find("leagueTopPanel").transform;
@@ -119,7 +119,7 @@ public partial class UIControlScript: UIControlBase {
 		RenderSettings.fog = false;
 	}
 
-	public override IEnumerator Start(){
+	public virtual IEnumerator Start(){
 		// The special popup and loading prefab are created only if absent. This keeps a second
 		// instance from being built when the hierarchy already holds one, and the field is
 		// assigned only when this method loads it.
@@ -138,7 +138,7 @@ public partial class UIControlScript: UIControlBase {
 	/// A lifted or cancelled first touch shows the blocking screen. Once no touches remain,
 	/// touchEnable runs the countdown that hides it again.
 	/// </summary>
-	public override void Update(){
+	public virtual void Update(){
 		if(Input.touchCount>0){
 			if(Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled){
 				// The 0.04 s lock is set only while no countdown is running. A finger lift during
@@ -163,7 +163,7 @@ public partial class UIControlScript: UIControlBase {
 	/// a 0.04 s lock lasts about 2–3 frames at 60 fps. With the game paused (timeScale &lt;= 0),
 	/// deltaTime stops advancing and the lock would never expire, so it is dropped immediately.
 	/// </summary>
-	public override IEnumerator touchEnable(){
+	public virtual IEnumerator touchEnable(){
 		canTouch = true;
 		while(true){
 			if(disableTime > 0){
@@ -189,7 +189,7 @@ public partial class UIControlScript: UIControlBase {
 		}
 	}
 
-	public override void touchDisable(){
+	public virtual void touchDisable(){
 		touchDisableScreen.gameObject.SetActive(true);
 	}
 
@@ -197,7 +197,7 @@ public partial class UIControlScript: UIControlBase {
 	/// Overlays load one after another into tutorialPanel from the TUTORIAL bundle group. Each
 	/// yield waits for the previous load to finish.
 	/// </summary>
-	public override IEnumerator tutorialWindowInit(){
+	public virtual IEnumerator tutorialWindowInit(){
 		yield return StartCoroutine(((loadControlScript)gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObject("tutorialLeaguePanel", "tutorialLeaguePanel", commonPanel.transform.Find("tutorialPanel").transform, new Vector3(0, 0, 0), new Vector3(1,1,1), "TUTORIAL"));
 		yield return StartCoroutine(((loadControlScript)gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObject("tutorialChallengePanel", "tutorialChallengePanel", commonPanel.transform.Find("tutorialPanel").transform, new Vector3(0, 0, 46), new Vector3(1,1,1), "TUTORIAL"));
 		yield return StartCoroutine(((loadControlScript)gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObject("tutorialScoutPanel", "tutorialScoutPanel", commonPanel.transform.Find("tutorialPanel").transform, new Vector3(0, 0, 46), new Vector3(1,1,1), "TUTORIAL"));
@@ -209,7 +209,7 @@ public partial class UIControlScript: UIControlBase {
 	/// menu opens: league, scout, edit, challenge, then other. When every step key exists but
 	/// ttrEnd does not, the edit-setting tutorial window is closed and the challenge menu opens.
 	/// </summary>
-	public override IEnumerator windowInit(){
+	public virtual IEnumerator windowInit(){
 		menuButtonBadgeCheck();
 
 		NGUITools.SetActive(menuBottomPanel.gameObject, true);
@@ -263,7 +263,7 @@ public partial class UIControlScript: UIControlBase {
 	/// Dims the screen with the 75% black overlay, waits 2 s for its animation, shows the panel,
 	/// then hides the overlay one frame later.
 	/// </summary>
-	public override IEnumerator tutrialWindowOn(GameObject panel){
+	public virtual IEnumerator tutrialWindowOn(GameObject panel){
 		yield return null;
 		commonPanel.Find("tutorialPanel/tutorialBlackScreen75").gameObject.SetActive(true);
 		StartCoroutine(((effectAnimScript)commonPanel.Find("tutorialPanel/tutorialBlackScreen75").gameObject.GetComponent(typeof(effectAnimScript))).startAnim());
@@ -278,7 +278,7 @@ public partial class UIControlScript: UIControlBase {
 	/// panel is shown. If the coroutine is stopped during the wait, the overridden values stay on
 	/// the component.
 	/// </summary>
-	public override IEnumerator tutorialWindowOn(GameObject panel, float waitTime, float animSpeedForBlackScreen, float animDelayForBlackScreen){
+	public virtual IEnumerator tutorialWindowOn(GameObject panel, float waitTime, float animSpeedForBlackScreen, float animDelayForBlackScreen){
 		GameObject blackScreen75 = commonPanel.Find("tutorialPanel/tutorialBlackScreen75").gameObject;
 		effectAnimScript effectAnim = (effectAnimScript)blackScreen75.GetComponent(typeof(effectAnimScript));
 		yield return null;
@@ -296,7 +296,7 @@ public partial class UIControlScript: UIControlBase {
 		commonPanel.Find("tutorialPanel/tutorialBlackScreen75").gameObject.SetActive(false);
 	}
 
-	public override IEnumerator tutorialWindowOnPoupUp(GameObject panel, float waitTime, float animSpeedForBlackScreen, float animDelayForBlackScreen){
+	public virtual IEnumerator tutorialWindowOnPoupUp(GameObject panel, float waitTime, float animSpeedForBlackScreen, float animDelayForBlackScreen){
 		// Any existing popup overlay is destroyed first. Destroy takes effect at frame end, so the
 		// yield below makes sure the later Find calls return the freshly loaded instance.
 		if(commonPanel.Find("tutorialPanel/tutorialBlackScreenPopUp")){
@@ -330,7 +330,7 @@ public partial class UIControlScript: UIControlBase {
 	/// Otherwise the panel is hidden behind the overlay, which then plays endAnim2 for 0.8 s before
 	/// it is turned off.
 	/// </summary>
-	public override IEnumerator tutorialWindowOff(GameObject panel){
+	public virtual IEnumerator tutorialWindowOff(GameObject panel){
 		if(panel.gameObject.activeInHierarchy){
 			commonPanel.Find("tutorialPanel/tutorialBlackScreen75").gameObject.SetActive(true);
 			yield return null;

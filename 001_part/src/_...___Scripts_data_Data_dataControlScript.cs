@@ -6,7 +6,7 @@ using MiniJSON_pksc;
 
 public partial class dataControlScript : DataControlBase
 {
-	public override IEnumerator achievementParse(Dictionary<string, object> l_achievement)
+	public IEnumerator achievementParse(Dictionary<string, object> l_achievement)
 	{	
 		isAttentionAchiveResult = false;
 		
@@ -110,7 +110,7 @@ public partial class dataControlScript : DataControlBase
 	/// The button name must be "group_disp_type", for example "3_0_12". Fewer than three parts
 	/// throws before any request is sent. The middle part is read but not used.
 	/// </summary>
-	public override IEnumerator sendGetAchievementReward(GameObject button)
+	public IEnumerator sendGetAchievementReward(GameObject button)
 	{
 		string buttonName = button.gameObject.name.ToString();
 		string[] keys = buttonName.Split('_');
@@ -172,7 +172,7 @@ public partial class dataControlScript : DataControlBase
 	/// Same flow as the single claim, but the server claims every ready reward, so no item details
 	/// are known and a generic popup is used.
 	/// </summary>
-	public override IEnumerator sendGetALLAchievementReward(GameObject button)
+	public IEnumerator sendGetALLAchievementReward(GameObject button)
 	{
 		url = serverUrl + "Achievement/getAchievementAllItem?user_id=" + userID;
 		
@@ -212,7 +212,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	//友達招待報酬取得
-	public override IEnumerator sendGetInvitedReward()
+	public IEnumerator sendGetInvitedReward()
 	{
 		// Stores the reward list only on success. On failure invitedRewards keeps its earlier
 		// value.
@@ -228,7 +228,7 @@ public partial class dataControlScript : DataControlBase
 	/// The local coach and point data are updated only after the server accepts the unlock, so a
 	/// failed request leaves them unchanged.
 	/// </summary>
-	public override IEnumerator sendUnlockManager(string id)
+	public IEnumerator sendUnlockManager(string id)
 	{
 		url = serverUrl + "coach/unlockCoach?user_id=" + userID + "&coach_id=" + id;
 		
@@ -255,7 +255,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	//未所持の型取得
-	public override IEnumerator getUnpurchasedForm()
+	public IEnumerator getUnpurchasedForm()
 	{
 		// Merges into shop_form and latest_date without clearing them, so forms missing from this
 		// reply stay cached.
@@ -285,7 +285,7 @@ public partial class dataControlScript : DataControlBase
 	/// whose form_id matches the unlocked id are kept in shop_form_purchaseIDs, keyed by
 	/// form_unique_id.
 	/// </summary>
-	public override IEnumerator sendUnlockForm(string id)
+	public IEnumerator sendUnlockForm(string id)
 	{
 		url = serverUrl + "form/unlockFcForm?user_id=" + userID + "&form_id=" + id;
 		
@@ -324,7 +324,7 @@ public partial class dataControlScript : DataControlBase
 	/// and 430 or more gives "5". For example, a cost of 415 returns "3". The null branch is never
 	/// reached because the ranges cover every int.
 	/// </summary>
-	public override string getStandRare(string cost)
+	public string getStandRare(string cost)
 	{
 		int t = int.Parse(cost);
 		return t <= 409 ? "2" : (410 <= t && t <= 419) ? "3" : (420 <= t && t <= 429) ? "4" : 430 <= t ? "5" : null;
@@ -333,13 +333,13 @@ public partial class dataControlScript : DataControlBase
 	/// <summary>
 	/// Ranks "1" to "4" map to "2" to "5". Any other rank gives "3".
 	/// </summary>
-	public override string getStandRare2(string rank)
+	public string getStandRare2(string rank)
 	{
 		return rank == "1" ? "2" : rank == "2" ? "3" : rank == "3" ? "4" : rank == "4" ? "5" : "3";
 	}
 
 	//コラムタイプリストを受け取る
-	public override IEnumerator getColumnTypeList()
+	public IEnumerator getColumnTypeList()
 	{
 		url = serverUrl + "column/getColumnTypeList?user_id=" + userID;
 		
@@ -360,7 +360,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	//コラム記事データを取得
-	public override IEnumerator getColumnContentData(string seq_id)
+	public IEnumerator getColumnContentData(string seq_id)
 	{
 		url = serverUrl + "column/getColumnContentData?seq_id=" + seq_id;
 		
@@ -389,7 +389,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	//コラム記事リストを受け取る
-	public override IEnumerator getColumnContentList(string type_id)
+	public IEnumerator getColumnContentList(string type_id)
 	{
 		url = serverUrl + "column/getColumnContentList?column_type_id=" + type_id;
 		
@@ -421,7 +421,7 @@ public partial class dataControlScript : DataControlBase
 	/// when the article is no older than the saved last date and less than 10 days have passed,
 	/// counted against the device clock plus timeShift.
 	/// </summary>
-	public override IEnumerator checkColumn(string start_date)
+	public IEnumerator checkColumn(string start_date)
 	{
 	    string dateStr = start_date;
 	    string[] dates0 = dateStr.Split(' ');
@@ -479,7 +479,7 @@ public partial class dataControlScript : DataControlBase
 	/// date, or a saved date older than the new one. A zero server date or a missing key always
 	/// returns false.
 	/// </summary>
-	public override bool checkBadge(string key)
+	public bool checkBadge(string key)
 	{
 		if (latest_date.ContainsKey(key))
 		{
@@ -525,7 +525,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	//最新記事日付時刻をキャッシュへ保存
-	public override void latestCache(string key)
+	public void latestCache(string key)
 	{
 		// Saves the server date so that checkBadge returns false until a newer date arrives.
 		if (latest_date.ContainsKey(key) && latest_date[key] != null)

@@ -140,7 +140,7 @@ public class awakeControlScript : MonoBehaviour
             // transition see the screen as closed.
             awakeWindowStatus = (int)(0);
             yield return StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
-            editControlScript.currentFormTab = (string)dataControlScript.mainDeck;
+            editControlScript.currentFormTab = dataControlScript.mainDeck;
             SendMessage("editFormationTabReplace");
         }
         else
@@ -571,6 +571,20 @@ public class awakeControlScript : MonoBehaviour
         if (isGetSkill)
             newSkillEffect();
         yield return (object)(null);
+    }
+
+    /// <summary>
+    /// Sets the bottom buttons of the detail panel after an awakening. The awaken-again button
+    /// shows while awake_cnt is below the master max_awake_cnt; at the maximum the can't-awaken
+    /// button shows in its place.
+    /// </summary>
+    public virtual void botAwakeButtonReplace(Transform panel, string playerUniqueID)
+    {
+        Dictionary<string, System.Object> playerObj = DataControlBase.player[playerUniqueID] as Dictionary<string, System.Object>;
+        Dictionary<string, System.Object> mPlayerObj = playerObj["m_player"] as Dictionary<string, System.Object>;
+        bool canAwake = UnityBuiltins.parseInt(playerObj["awake_cnt"].ToString()) < UnityBuiltins.parseInt(mPlayerObj["max_awake_cnt"].ToString());
+        NGUITools.SetActive(((Component)((Component)panel).transform.Find("awakeBotPanel/awakeAgainButton")).gameObject, canAwake);
+        NGUITools.SetActive(((Component)((Component)panel).transform.Find("awakeBotPanel/cantAwakeButton")).gameObject, !canAwake);
     }
 
     /// <summary>

@@ -165,7 +165,7 @@ public partial class challengeControlScript : UnityEngine.MonoBehaviour {
 			var challengeMaster = (global::System.Collections.Generic.Dictionary<string, object>)challengeObj[("master")];
 			// For non-event challenges, PlayerPrefs keeps the highest challenge ID played. It
 			// never moves backwards, so playing an earlier stage leaves it unchanged.
-			if (TELREDOR.EventChallengeFlag.IsNonEvent(challengeMaster)) {
+			if (PKSC.EventChallengeFlag.IsNonEvent(challengeMaster)) {
 				if (UnityEngine.PlayerPrefs.HasKey("challenge_id")) {
 					var cashedChallengeID = UnityEngine.PlayerPrefs.GetInt("challenge_id");
 					if ((UnityScript.Lang.UnityBuiltins.parseInt(selectChallengeID) > cashedChallengeID)) {
@@ -366,7 +366,7 @@ public partial class challengeControlScript : UnityEngine.MonoBehaviour {
 			}
 		}
 		((windowGeneratorScript)gameObject.GetComponent(typeof(windowGeneratorScript))).tipsPanelReplace(((UnityEngine.Transform)resultWindow.transform.Find("tipsPanel")), dataControlScript.tips);
-		if (TELREDOR.EventChallengeFlag.IsEvent(challengeMaster)) {
+		if (PKSC.EventChallengeFlag.IsEvent(challengeMaster)) {
 			((UILabel)((UnityEngine.GameObject)resultWindow.transform.Find("titleLabel").gameObject).GetComponent(typeof(UILabel))).text = ((languageControlScript.getWord("123")));
 		}
 		// On a defeat, waits for any fade to finish and shows the black screen before opening a

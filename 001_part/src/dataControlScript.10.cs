@@ -14,18 +14,18 @@ public partial class dataControlScript :DataControlBase{
 
 	//コンフェデ戻す
 
-	public override System.Collections.IEnumerator sendCupMatchEntryCancel(string id){
+	public System.Collections.IEnumerator sendCupMatchEntryCancel(string id){
 		url = serverUrl + "cup/cancel?user_id=" + userID+ "&cup_id="+id;
 		yield return StartCoroutine (cupMatchSendRequestsToServer());
 		if (result == 1) {
 		}
 	}
 	// コンフェデレーション制覇カップ
-	public override System.Collections.IEnumerator  sendCupMatchScheduleRequest(string id){//コンフェデ
+	public System.Collections.IEnumerator  sendCupMatchScheduleRequest(string id){//コンフェデ
 		yield return StartCoroutine( sendCupMatchScheduleRequest( id,false));
 	}
 
-	public override System.Collections.IEnumerator  sendCupMatchScheduleRequest(string id,bool multi){//コンフェデ
+	public System.Collections.IEnumerator  sendCupMatchScheduleRequest(string id,bool multi){//コンフェデ
 		url = serverUrl + "cupLeague/getSchedule?user_id=" + userID+ "&cup_id="+id;
 		// multi selects the request helper meant for batched loads. Both paths set result and www,
 		// and the code below reads them.
@@ -39,7 +39,7 @@ public partial class dataControlScript :DataControlBase{
 	}
 
 
-	public override void cupMatchPrimarySchedulesParse(Dictionary<string,object> cupMatchSchedules){
+	public void cupMatchPrimarySchedulesParse(Dictionary<string,object> cupMatchSchedules){
 		// Replaces rather than merges, so the previous schedule is lost even when the key is
 		// missing and the cast gives null.
 		CPSchedule = cupMatchSchedules["schedule"] as List<object>;
@@ -48,7 +48,7 @@ public partial class dataControlScript :DataControlBase{
 
 
 
-	public override System.Collections.IEnumerator  sendCPResultDetail(string cup_id,string cup_number,bool multi){
+	public System.Collections.IEnumerator  sendCPResultDetail(string cup_id,string cup_number,bool multi){
 		url=serverUrl+"getCupResult.php?user_id="+userID+"&cup_id="+cup_id+"&cup_number="+cup_number;
 		if(multi)yield return StartCoroutine (cupMatchMultiSendRequestsToServer());
 		else	yield return StartCoroutine (cupMatchSendRequestsToServer());
@@ -75,7 +75,7 @@ public partial class dataControlScript :DataControlBase{
 	}
 
 
-	public override System.Collections.IEnumerator  sendGetCPEnemyInfo(string enemyUserID ,string cup_id,bool retryFlg){//コンフェデ
+	public System.Collections.IEnumerator  sendGetCPEnemyInfo(string enemyUserID ,string cup_id,bool retryFlg){//コンフェデ
 		if(!retryFlg){
 			yield return StartCoroutine(sendGetUser(enemyUserID,true));
 			if(result==1){
@@ -123,7 +123,7 @@ public partial class dataControlScript :DataControlBase{
 		}
 	}
 
-	public override System.Collections.IEnumerator  sendGetCupMatchHighlight(string cup_id,string cup_number,int cupMode){//コンフェデ
+	public System.Collections.IEnumerator  sendGetCupMatchHighlight(string cup_id,string cup_number,int cupMode){//コンフェデ
 		// cupMode 0 uses the group-stage highlight endpoint. Any other value uses the final-stage
 		// one.
 		if(cupMode==0)url=serverUrl +"cupLeague/getHighlight?user_id=" + userID +"&cup_id="+cup_id+"&cup_num="+cup_number;
@@ -142,11 +142,11 @@ public partial class dataControlScript :DataControlBase{
 	//コンフェデレーション制覇カップ
 	//----------------------------------
 	/**ランキング取得(コンフェデ)*/
-	public override System.Collections.IEnumerator sendGetCPRanking(string cup_id){
+	public System.Collections.IEnumerator sendGetCPRanking(string cup_id){
 		yield return  StartCoroutine( sendGetCPRanking(cup_id,false));
 	}
 
-	public override System.Collections.IEnumerator sendGetCPRanking(string cup_id,bool multi){
+	public System.Collections.IEnumerator sendGetCPRanking(string cup_id,bool multi){
 		url = serverUrl +"cupLeague/getRanking?user_id=" + userID +"&cup_id="+cup_id;
 		if(multi)yield return StartCoroutine (cupMatchMultiSendRequestsToServer());
 		else	yield return StartCoroutine (cupMatchSendRequestsToServer());
@@ -163,7 +163,7 @@ public partial class dataControlScript :DataControlBase{
 	/// user's group in CPMyGroup. An empty list changes nothing, so the previous CPRanking stays.
 	/// Rows whose group_id is outside 1 to 8 are dropped.
 	/// </summary>
-	public override void  CPRankingParse(List<object> list){
+	public void  CPRankingParse(List<object> list){
 		if(list.Count != 0 ){//エラー対策
 			Dictionary<string,object> rankingA = new Dictionary<string, object>(); 
 			Dictionary<string,object> rankingB = new Dictionary<string, object>(); 
@@ -225,7 +225,7 @@ public partial class dataControlScript :DataControlBase{
 	/// entries: fewer leaves null slots that make int.Parse throw, and a fifth overruns the
 	/// four-element arrays.
 	/// </summary>
-	public override List<object> sortRankList(Dictionary<string,object> rankDic){
+	public List<object> sortRankList(Dictionary<string,object> rankDic){
 		List<object> output = new List<object>();
 		string[] array1 = new string[4]; string[] array2 = new string[4];
 		int i =0;
@@ -258,10 +258,10 @@ public partial class dataControlScript :DataControlBase{
 	//----------------------------
 	//コンフェデ最終スケジュール
 
-	public override System.Collections.IEnumerator  sendCupMatchFinalScheduleRequest(string cup_id){//コンフェデ
+	public System.Collections.IEnumerator  sendCupMatchFinalScheduleRequest(string cup_id){//コンフェデ
 		yield return StartCoroutine(sendCupMatchFinalScheduleRequest(cup_id,false));
 	}
-	public override System.Collections.IEnumerator  sendCupMatchFinalScheduleRequest(string cup_id,bool multi){//コンフェデ
+	public System.Collections.IEnumerator  sendCupMatchFinalScheduleRequest(string cup_id,bool multi){//コンフェデ
 		url = serverUrl + "cupLeagueFinal/getSchedule?user_id=" + userID+"&cup_id="+cup_id;
 		if(multi)yield return StartCoroutine (cupMatchMultiSendRequestsToServer());
 		else	yield return StartCoroutine (cupMatchSendRequestsToServer());
@@ -281,7 +281,7 @@ public partial class dataControlScript :DataControlBase{
 		}
 	}
 	
-	public override void  cupMatchFinalSchedulesParse(Dictionary<string,object> dic){
+	public void  cupMatchFinalSchedulesParse(Dictionary<string,object> dic){
 		CTSchedule = dic["schedule"] as List<object>;
 		CTScheduleTime=dic["extension"] as List<object>;
 	}
@@ -291,7 +291,7 @@ public partial class dataControlScript :DataControlBase{
 
 	//----------------------------
 	//コンフェデ最終トーナメント
-	public override System.Collections.IEnumerator sendCTTournament(string cup_id){
+	public System.Collections.IEnumerator sendCTTournament(string cup_id){
 		// Needs CTSchedule from a final schedule request first. Slot 0 must be a dictionary,
 		// because a padded empty string casts to null here. A missing tournament_id falls back to
 		// "0".
@@ -311,7 +311,7 @@ public partial class dataControlScript :DataControlBase{
 	/// tournament list. Both the parsed schedule and CTTournament overwrite the local user's stored
 	/// values.
 	/// </summary>
-	public override System.Collections.IEnumerator  SendDummyTournament(string cup_id,string dummy_id){
+	public System.Collections.IEnumerator  SendDummyTournament(string cup_id,string dummy_id){
 		url = serverUrl + "cupLeagueFinal/getSchedule?user_id=" + dummy_id +"&cup_id="+cup_id;
 		yield return StartCoroutine (cupMatchMultiSendRequestsToServer());
 		if (result == 1) {
@@ -331,7 +331,7 @@ public partial class dataControlScript :DataControlBase{
 
 
 
-	public override System.Collections.IEnumerator  sendGetCTEnemyInfo(string enemyUserID ,string cup_id,bool retryFlg){//コンフェデ
+	public System.Collections.IEnumerator  sendGetCTEnemyInfo(string enemyUserID ,string cup_id,bool retryFlg){//コンフェデ
 		if(!retryFlg){
 			yield return StartCoroutine(sendGetUser(enemyUserID,true));
 			if(result==1){
@@ -367,7 +367,7 @@ public partial class dataControlScript :DataControlBase{
 	
 	
 	//コンフェデ多機能ボタン制覇カップ
-	public override System.Collections.IEnumerator sendCTResultDetail(string cup_id,string cup_number,bool multi){
+	public System.Collections.IEnumerator sendCTResultDetail(string cup_id,string cup_number,bool multi){
 		url=serverUrl+"getCupFinalResult.php?user_id="+userID+"&cup_id="+cup_id+"&cup_number="+cup_number;
 		if(multi)yield return StartCoroutine (cupMatchMultiSendRequestsToServer());
 		else	yield return StartCoroutine (cupMatchSendRequestsToServer());
@@ -395,7 +395,7 @@ public partial class dataControlScript :DataControlBase{
 	
 	
 	//コンフェデ制覇ハイライト
-	public override System.Collections.IEnumerator  sendGetCTHighlight(string user_id,string cup_id,string cup_number){//コンフェデ
+	public System.Collections.IEnumerator  sendGetCTHighlight(string user_id,string cup_id,string cup_number){//コンフェデ
 		url=serverUrl +"cupLeagueFinal/getHighlight?user_id=" + user_id +"&cup_id="+cup_id+"&cup_num="+cup_number;
 		yield return StartCoroutine (cupMatchSendRequestsToServer());
 		if (result == 1) {
@@ -410,7 +410,7 @@ public partial class dataControlScript :DataControlBase{
 	
 	
 	//コンフェデ　カード５枚テーブル取得
-	public override System.Collections.IEnumerator sendGetCPScheduleTable(string cup_id){//コンフェデ
+	public System.Collections.IEnumerator sendGetCPScheduleTable(string cup_id){//コンフェデ
 		url = serverUrl + "cupLeague/getConfrontList?user_id=" + userID +"&cup_id="+cup_id;
 		yield return StartCoroutine (cupMatchSendRequestsToServer());
 		if (result == 1) {
@@ -423,21 +423,21 @@ public partial class dataControlScript :DataControlBase{
 	
 	
 	//TweetEvent（チーム変更イベント）取得
-	public override System.Collections.IEnumerator getTweetEvent (){
+	public System.Collections.IEnumerator getTweetEvent (){
 		url = serverUrl + "TweetEvent/getEvent?";
 		yield return StartCoroutine(sendRequestsToServer());
 		if(result==1)tweetEvent=Json.Deserialize(www.text) as Dictionary<string,object>;
 	}
 	
 	/** TweetEvent（チーム変更イベント）送信 */
-	public override System.Collections.IEnumerator sendOnTweetEventButton(){
+	public System.Collections.IEnumerator sendOnTweetEventButton(){
 		url=serverUrl+"TweetEvent/setData?user_id="+userID;
 		yield return StartCoroutine(sendRequestsToServer());
 		if(result==1){}
 	}
 
 	//アチーブメント
-	public override System.Collections.IEnumerator sendGetAchievement(){
+	public System.Collections.IEnumerator sendGetAchievement(){
 		url=serverUrl+"Achievement/getAchievementList?user_id="+userID;
 		yield return StartCoroutine(sendRequestsToServer());	
 		if(result==1){

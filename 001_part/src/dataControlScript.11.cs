@@ -6,7 +6,7 @@ using UnityScript.Lang;
 
 public partial class dataControlScript : DataControlBase
 {
-	public override IEnumerator sendGetEventInvite()
+	public IEnumerator sendGetEventInvite()
 	{
 		url = serverUrl + "invite/getEventInviteData?user_id=" + userID;
 		yield return StartCoroutine(sendRequestsToServer());
@@ -17,7 +17,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendGetTutorialScout()
+	public IEnumerator sendGetTutorialScout()
 	{
 		url = serverUrl + "scout/getTutorial?user_id=" + userID;
 		yield return StartCoroutine(multiSendRequestsToServer());
@@ -30,7 +30,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendGetStampRallyPlayer(Dictionary<string, object> stampRallyPlayers)
+	public IEnumerator sendGetStampRallyPlayer(Dictionary<string, object> stampRallyPlayers)
 	{
 		// Cleared before the request, so a failed request leaves no entries from an earlier call.
 		stampRallyData.Clear();
@@ -56,7 +56,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendGetPlayerBookPlayerDetailDeta(string id)
+	public IEnumerator sendGetPlayerBookPlayerDetailDeta(string id)
 	{
 		url = serverUrl + "player/getPlayerByPlayerId?player_id=" + id + "&user_id=" + userID;
 		yield return StartCoroutine(sendRequestsToServer());
@@ -68,7 +68,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendGetComboWithPlayer(string id)
+	public IEnumerator sendGetComboWithPlayer(string id)
 	{
 		url = serverUrl + "combo/getComboWithPlayer?player_id=" + id + "&user_id=" + userID;
 		yield return StartCoroutine(sendRequestsToServer());
@@ -83,7 +83,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator ownPlayerComboParce(List<object> comboBookList)
+	public IEnumerator ownPlayerComboParce(List<object> comboBookList)
 	{
 		// Cleared before the null check, so a null list wipes any previously loaded player combos.
 		ownPlayerCombo.Clear();
@@ -101,7 +101,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator ownTeamComboParce(List<object> comboBookList)
+	public IEnumerator ownTeamComboParce(List<object> comboBookList)
 	{
 		ownTeamCombo.Clear();
 		if (comboBookList != null)
@@ -117,7 +117,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator sendGetUserFriendLeague()
+	public IEnumerator sendGetUserFriendLeague()
 	{
 		url = serverUrl + "FriendLeague/getUserFriendLeague?user_id=" + userID;
 		yield return StartCoroutine(sendRequestsToServer());
@@ -128,7 +128,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendCreateFriendLeague(string hold_name, int max_num, string cost, string rare, string playerPower, bool inviteFlg)
+	public IEnumerator sendCreateFriendLeague(string hold_name, int max_num, string cost, string rare, string playerPower, bool inviteFlg)
 	{
 		// Reset first so a failed request or a non-"1" result both leave the flag false.
 		friendCupHoldFlg = false;
@@ -161,7 +161,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendGetSearchFriendLeague(string holdNameOrPass, int max_num, string cost, string rare, string playerPower)
+	public IEnumerator sendGetSearchFriendLeague(string holdNameOrPass, int max_num, string cost, string rare, string playerPower)
 	{
 		// The same search text is sent both as league_name and as password, so one input field
 		// matches either.
@@ -195,7 +195,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendGetFriendLeagueMember(string leaguer_id)
+	public IEnumerator sendGetFriendLeagueMember(string leaguer_id)
 	{
 		// Replaced before the request so a failed call leaves an empty list instead of old
 		// members.
@@ -208,7 +208,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendFriendLeagueParticipating(string leaguer_id)
+	public IEnumerator sendFriendLeagueParticipating(string leaguer_id)
 	{
 		// Joining clears the cached member list, so it has to be loaded again afterwards.
 		friendLeagueMemberList = new List<object>();
@@ -216,7 +216,7 @@ public partial class dataControlScript : DataControlBase
 		yield return StartCoroutine(sendRequestsToServer());
 	}
 
-	public override IEnumerator sendGetNextGameHighlight(string leaguer_id, string leagnuer_num)
+	public IEnumerator sendGetNextGameHighlight(string leaguer_id, string leagnuer_num)
 	{
 		url = serverUrl + "FriendLeague/getTournamentNextGameHighlight?user_id=" + userID + "&friend_league_id=" + leaguer_id + "&league_number=" + leagnuer_num;
 		yield return StartCoroutine(multiSendRequestsToServer());
@@ -229,7 +229,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendGetEndGameHighlight(string leaguer_id, string leaguer_num, string next_leaguer_num)
+	public IEnumerator sendGetEndGameHighlight(string leaguer_id, string leaguer_num, string next_leaguer_num)
 	{
 		url = serverUrl + "FriendLeague/getTournamentFinishGameHighlight?user_id=" + userID + "&friend_league_id=" + leaguer_id + "&league_number=" + leaguer_num + "&next_league_number=" + next_leaguer_num;
 		yield return StartCoroutine(multiSendRequestsToServer());
@@ -240,7 +240,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendGetPokeLiguerHihglight()
+	public IEnumerator sendGetPokeLiguerHihglight()
 	{
 		List<object> friendLeagueSchedule = (List<object>)friendLeagueOpeningData["friend_league_action_schedule"];
 		List<object> friendLeagueMySchedule = (List<object>)friendLeagueOpeningData["my_schedule_number"];
@@ -321,7 +321,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendGetPokeLiguerIndividualHihglight(string pokeligaID, string scheduleNum)
+	public IEnumerator sendGetPokeLiguerIndividualHihglight(string pokeligaID, string scheduleNum)
 	{
 		List<object> friendLeagueSchedule = (List<object>)friendLeagueOpeningData["friend_league_action_schedule"];
 		string leaguer_num = scheduleNum;
@@ -355,7 +355,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendGetFinalGameHighlight(string leaguer_id)
+	public IEnumerator sendGetFinalGameHighlight(string leaguer_id)
 	{
 		pokeLeaguerFinalResult = new Dictionary<string, object>();
 		url = serverUrl + "FriendLeague/getTournamentLastHighlight?user_id=" + userID + "&friend_league_id=" + leaguer_id;
@@ -366,7 +366,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator setnGetPokeleaguerCampaign()
+	public IEnumerator setnGetPokeleaguerCampaign()
 	{
 		pokeleaguerCampaign = new Dictionary<string, object>();
 		url = serverUrl + "FriendLeague/getUserMission?user_id=" + userID;
@@ -377,7 +377,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator setnGetPokeleaguerCampaignMulti()
+	public IEnumerator setnGetPokeleaguerCampaignMulti()
 	{
 		pokeleaguerCampaign = new Dictionary<string, object>();
 		// Each step runs only when the previous one returned result 1; on failure the loading
@@ -413,7 +413,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override string getServerURL()
+	public string getServerURL()
 	{
 		return serverUrl;
 	}

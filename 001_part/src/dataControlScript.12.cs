@@ -6,7 +6,7 @@ using System.Text;
 public partial class dataControlScript : DataControlBase
 {
 	//チーム紹介招待
-	public override IEnumerator sendGetWebInvitedCampaign(){
+	public IEnumerator sendGetWebInvitedCampaign(){
 		// Runs only when all three launch keys are stored; if any one is missing the call does
 		// nothing and the stored keys stay as they are.
 		if(PlayerPrefs.HasKey("customURLLunch") && PlayerPrefs.HasKey("source_invite_id") && PlayerPrefs.HasKey("source_os_id")){
@@ -55,7 +55,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	//日本代表応援イベント
-	public override IEnumerator getSupporterEvent(){
+	public IEnumerator getSupporterEvent(){
 		// Reset before the request so a failed call leaves an empty dictionary rather than the
 		// previous event.
 		japanNationalSupportEvent = new Dictionary<string, object>();
@@ -72,7 +72,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	//日本代表応援イベント
-	public override IEnumerator searchSuppoorterID(string supporter_event_id, string supporter_id){
+	public IEnumerator searchSuppoorterID(string supporter_event_id, string supporter_id){
 		searchedSuppoorterID = new Dictionary<string, object>();
 		
 		url = serverUrl 
@@ -93,7 +93,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	//日本代表応援イベント
-	public override IEnumerator cooperateExec(string supporter_event_id, string to_os_id, string to_user_id, string cooperation_type){
+	public IEnumerator cooperateExec(string supporter_event_id, string to_os_id, string to_user_id, string cooperation_type){
 		
 		url = serverUrl 
 			+ "supporterEvent/cooperate?"
@@ -116,7 +116,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	//日本代表応援イベント
-	public override IEnumerator getSupporterFriendList(string supporter_event_id){
+	public IEnumerator getSupporterFriendList(string supporter_event_id){
 		supporterFriendList = new List<object>();
 		
 		url = serverUrl 
@@ -144,7 +144,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator getRookieBingoData(){
+	public IEnumerator getRookieBingoData(){
 
 		// Clear empties the dictionary other holders may share before it is replaced, so those
 		// holders also see it empty.
@@ -159,7 +159,7 @@ public partial class dataControlScript : DataControlBase
 		if(result==1) bingoData = (Dictionary<string, object>)(MiniJSON_pksc.Json.Deserialize(www.text) as Dictionary<string, object>);
 	}
 
-	public override IEnumerator getBingoData(){
+	public IEnumerator getBingoData(){
 
 		bingoData.Clear();
 		// Same clearing as for the rookie bingo, so a failed call leaves bingoData empty.
@@ -173,7 +173,7 @@ public partial class dataControlScript : DataControlBase
 		if(result==1) bingoData = (Dictionary<string, object>)(MiniJSON_pksc.Json.Deserialize(www.text) as Dictionary<string, object>);
 	}
 
-	public override IEnumerator entryBingo(string bingo_id){
+	public IEnumerator entryBingo(string bingo_id){
 
 		bingoData.Clear();
 		// The reply is never parsed here; bingoData stays empty after an entry and must be fetched
@@ -193,7 +193,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator getOtherTopData(){
+	public IEnumerator getOtherTopData(){
 
 		otherTopData = new Dictionary<string, object>();
 
@@ -205,7 +205,7 @@ public partial class dataControlScript : DataControlBase
 		if(result==1) otherTopData = (Dictionary<string, object>)(MiniJSON_pksc.Json.Deserialize(www.text) as Dictionary<string, object>);
 	}
 
-	public override IEnumerator getEnqueteTopData(){
+	public IEnumerator getEnqueteTopData(){
 		
 		enqueteTopData = new Dictionary<string, object>();
 		
@@ -229,7 +229,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator getEnqueteData(string choice_id){
+	public IEnumerator getEnqueteData(string choice_id){
 		
 		enqueteQuestionData = new Dictionary<string, object>();
 		
@@ -257,7 +257,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator getEnqueteResultData(string choice_id, string choice_type){
+	public IEnumerator getEnqueteResultData(string choice_id, string choice_type){
 		
 		enqueteResultData = new Dictionary<string, object>();
 		
@@ -277,7 +277,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator getEnqueteDetailData(string choice_id){
+	public IEnumerator getEnqueteDetailData(string choice_id){
 		
 		enqueteDetailData = new Dictionary<string, object>();
 		
@@ -294,7 +294,7 @@ public partial class dataControlScript : DataControlBase
 
 
 
-	public override IEnumerator sendVote(string choice_id, string answer_nos){
+	public IEnumerator sendVote(string choice_id, string answer_nos){
 		
 		// Clears the loaded questions, so they must be fetched again after a vote; the vote reply
 		// itself is not kept.
@@ -316,7 +316,7 @@ public partial class dataControlScript : DataControlBase
 
 
 	//QRアプリ
-	public override IEnumerator sendGetQRCampaign(){
+	public IEnumerator sendGetQRCampaign(){
 		// All three keys must be present; ttrEnd is checked but never read or cleared here.
 		if(PlayerPrefs.HasKey("qr_serial_code") && PlayerPrefs.HasKey("customURLLunchQR") && PlayerPrefs.HasKey("ttrEnd")){
 
@@ -340,7 +340,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 
-	public override IEnumerator getPreOneAwakeResetData(string player_unique_id){
+	public IEnumerator getPreOneAwakeResetData(string player_unique_id){
 
 		preAwakeResetDataOne = new Dictionary<string, object>();
 
@@ -362,7 +362,7 @@ public partial class dataControlScript : DataControlBase
 
 	}
 
-	public override IEnumerator getExecOneAwakeResetData(string player_unique_id){
+	public IEnumerator getExecOneAwakeResetData(string player_unique_id){
 
 		ExecAwakeResetDataOne = new Dictionary<string, object>();
 
@@ -379,7 +379,7 @@ public partial class dataControlScript : DataControlBase
 
 	}
 
-	public override IEnumerator getPreAllAwakeResetData(string player_unique_id){
+	public IEnumerator getPreAllAwakeResetData(string player_unique_id){
 
 		preAwakeResetDataAll = new Dictionary<string, object>();
 
@@ -391,7 +391,7 @@ public partial class dataControlScript : DataControlBase
 		if(result==1) preAwakeResetDataAll = (Dictionary<string, object>)(MiniJSON_pksc.Json.Deserialize(www.text) as Dictionary<string, object>);
 	}
 
-	public override IEnumerator getExecAllAwakeResetData(string player_unique_id, int resetType,int skill_id){
+	public IEnumerator getExecAllAwakeResetData(string player_unique_id, int resetType,int skill_id){
 
 		ExecAwakeResetDataAll = new Dictionary<string, object>();
 

@@ -797,14 +797,4 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	[Serializable]
-	internal sealed partial class zk : Boo.Lang.GenericGenerator<Coroutine>
-	{
-		internal dataControlScript fhr;
-
-		public zk(dataControlScript self_)
-		{
-			fhr = self_;
-		}
-	}
 }

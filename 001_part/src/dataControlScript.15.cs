@@ -699,7 +699,7 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed partial class abc : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed partial class LeagueHighlightGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal string userId;
 
@@ -711,7 +711,7 @@ public partial class dataControlScript : DataControlBase
 
         internal dataControlScript owner;
 
-        public abc(string user_id, string leagueID, string leagueNumber, int leagueMode, dataControlScript self_)
+        public LeagueHighlightGenerator(string user_id, string leagueID, string leagueNumber, int leagueMode, dataControlScript self_)
         {
             userId = user_id;
             this.leagueID = leagueID;
@@ -720,6 +720,6 @@ public partial class dataControlScript : DataControlBase
             owner = self_;
         }
 
-        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new abd(userId, leagueID, leagueNumber, leagueMode, owner);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new LeagueHighlightEnumerator(userId, leagueID, leagueNumber, leagueMode, owner);
     }
 }

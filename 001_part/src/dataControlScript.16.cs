@@ -849,20 +849,4 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 	
-	[Serializable]
-	internal sealed partial class ChallengeByUniqueIdGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
-	{
-		internal string challengeUniqueId;
-		
-		internal string challengeId;
-		
-		internal dataControlScript self;
-		
-		public ChallengeByUniqueIdGenerator(string challengeUniqueID, string challengeID, dataControlScript self_) : base()
-		{
-			this.challengeUniqueId = challengeUniqueID;
-			this.challengeId = challengeID;
-			this.self = self_;
-		}
-	}
 }

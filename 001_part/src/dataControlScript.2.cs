@@ -7,7 +7,7 @@ using System.Linq;
 
 public partial class dataControlScript : DataControlBase {
 
-	public override IEnumerator itemParse ( Dictionary<string, System.Object> obj ) {
+	public IEnumerator itemParse ( Dictionary<string, System.Object> obj ) {
 		//user item
 		List<System.Object> itemList= obj["user"] as List<System.Object>;
 		// The user list may be absent, so it is only read when present. The master list has no
@@ -32,7 +32,7 @@ public partial class dataControlScript : DataControlBase {
 	/// </summary>
 	/// <returns>The get player.</returns>
 	/// <param name="async">If set to <c>true</c> async.</param>
-	public override IEnumerator sendGetPlayer ( bool async ) {
+	public IEnumerator sendGetPlayer ( bool async ) {
 		url = serverUrl + "player/getPlayer?user_id=" + userID;
 		// The flag and the call look swapped: true goes through sendRequestsToServer and false
 		// through sendRequestsToServerAsync.
@@ -52,7 +52,7 @@ public partial class dataControlScript : DataControlBase {
 	/// </summary>
 	/// <returns>The parse.</returns>
 	/// <param name="list">List.</param>
-	public override IEnumerator playerParse ( List<System.Object> list ) {
+	public IEnumerator playerParse ( List<System.Object> list ) {
 		// playerCnt is reset here and incremented once per player in playerParseOne, so after a
 		// full parse it equals the list length.
 		playerCnt = 0;
@@ -67,7 +67,7 @@ public partial class dataControlScript : DataControlBase {
 	/// Sets the m_player data one.
 	/// </summary>
 	/// <param name="playerObj">Player object.</param>
-	public override void setMPlayerDataOne(Dictionary<string, System.Object> playerObj){
+	public void setMPlayerDataOne(Dictionary<string, System.Object> playerObj){
 		var playerId = playerObj["player_id"].ToString();
 		var m_player = playerObj["m_player"] as Dictionary<string, System.Object>;
 		DataControlBase.m_player[playerId] =m_player;
@@ -78,7 +78,7 @@ public partial class dataControlScript : DataControlBase {
 	/// </summary>
 	/// <returns>The parse one.</returns>
 	/// <param name="playerObj">Player object.</param>
-	public override void playerParseOne ( Dictionary<string, System.Object> playerObj ) {
+	public void playerParseOne ( Dictionary<string, System.Object> playerObj ) {
 		DataControlBase.player[playerObj["player_unique_id"]]=playerObj as Dictionary<string, System.Object>;
 		
 		var m_player = playerObj["m_player"] as Dictionary<string, System.Object>;
@@ -117,7 +117,7 @@ public partial class dataControlScript : DataControlBase {
 	/// </summary>
 	/// <returns>The parse.</returns>
 	/// <param name="list">List.</param>
-	public override IEnumerator coachParse ( List<System.Object> list ) {
+	public IEnumerator coachParse ( List<System.Object> list ) {
 		foreach ( Dictionary<string, System.Object> co in list ) {
 			string id = co["coach_id"].ToString();
 			
@@ -145,7 +145,7 @@ public partial class dataControlScript : DataControlBase {
 	/// </summary>
 	/// <returns>The parse.</returns>
 	/// <param name="formList">Form list.</param>
-	public override IEnumerator formParse ( List<System.Object> formList ) {
+	public IEnumerator formParse ( List<System.Object> formList ) {
 		// Cleared first so that forms absent from this reply do not stay listed. Only haveFormIDs
 		// is cleared; the form table keeps old entries.
 		haveFormIDs.Clear();
@@ -163,7 +163,7 @@ public partial class dataControlScript : DataControlBase {
 	/// </summary>
 	/// <returns>The parse.</returns>
 	/// <param name="list">List.</param>
-	public override IEnumerator comboParse ( List<System.Object> list ) {
+	public IEnumerator comboParse ( List<System.Object> list ) {
 		comboids = new List<string>();
 		foreach ( Dictionary<string, System.Object> cl in list ) {
 			string id = cl["combo_id"].ToString();
@@ -197,7 +197,7 @@ public partial class dataControlScript : DataControlBase {
 	/// </summary>
 	/// <returns>The player parse from scout.</returns>
 	/// <param name="scoutParsed">Scout parsed.</param>
-	public override IEnumerator m_playerParseFromScout ( List<System.Object> scoutParsed ) {
+	public IEnumerator m_playerParseFromScout ( List<System.Object> scoutParsed ) {
 		foreach ( Dictionary<string, System.Object> sl in scoutParsed ) {
 			// Scout id "4" is skipped entirely. The Equals call matches only when the value is the
 			// string "4", not the number.
@@ -307,7 +307,7 @@ public partial class dataControlScript : DataControlBase {
 	/// </summary>
 	/// <returns>The league parse.</returns>
 	/// <param name="list">List.</param>
-	public override IEnumerator m_leagueParse ( List<System.Object> list ) {
+	public IEnumerator m_leagueParse ( List<System.Object> list ) {
 		//リーグデータの解析
 		( DataControlBase.user as Dictionary<string, System.Object> )["league_id"] = checkThisWeeksLeagueID ( list );//今週のリーグID
 		// Entries that are not dictionaries are skipped here and in checkThisWeeksLeagueID, so a
@@ -328,7 +328,7 @@ public partial class dataControlScript : DataControlBase {
 	/// </summary>
 	/// <returns>The leagu ID.</returns>
 	/// <param name="list">List.</param>
-	public override string checkThisWeeksLeagueID ( List<System.Object> list ) {
+	public string checkThisWeeksLeagueID ( List<System.Object> list ) {
 		for ( int i = 0; i < list.Count; i++ ) {
 			if ( list[i].GetType() == typeof(Dictionary<string, System.Object>) ) {
 				var leagueObj = list[i] as Dictionary<string, System.Object>;
@@ -357,7 +357,7 @@ public partial class dataControlScript : DataControlBase {
 	/// <returns>The get user.</returns>
 	/// <param name="userID">User I.</param>
 	/// <param name="multi">If set to <c>true</c> multi.</param>
-	public override IEnumerator sendGetUser( string userID, bool multi ) {
+	public IEnumerator sendGetUser( string userID, bool multi ) {
 		url = serverUrl + "user/getUser?user_id=" + userID;
 		if ( multi ) {
 			yield return StartCoroutine(multiSendRequestsToServer());
@@ -370,7 +370,7 @@ public partial class dataControlScript : DataControlBase {
 	/// Sends the get myuserinfo.
 	/// </summary>
 	/// <returns>The get myuserinfo.</returns>
-	public override IEnumerator sendGetMyUserinfo() {
+	public IEnumerator sendGetMyUserinfo() {
 		// 戻って来たときに更新する
 		yield return StartCoroutine(sendGetUser(userID, false));
 		if ( result == 1 ) {
@@ -383,7 +383,7 @@ public partial class dataControlScript : DataControlBase {
 	/// Sets the user info with league identifier.
 	/// </summary>
 	/// <param name="newUserData">New user data.</param>
-	public override void setUserInfoWithLeagueId(Dictionary<string, System.Object> newUserData){
+	public void setUserInfoWithLeagueId(Dictionary<string, System.Object> newUserData){
 		// league_id is computed on the client and may be missing from a fresh server reply, so the
 		// previous value is carried over onto the new user data.
 		if ( ( DataControlBase.user as Dictionary<string, System.Object> ).ContainsKey ( "league_id" ) ) {
@@ -401,7 +401,7 @@ public partial class dataControlScript : DataControlBase {
 	/// <returns>The get enemy info.</returns>
 	/// <param name="enemyUserID">Enemy user I.</param>
 	/// <param name="leagueMode">League mode.</param>
-	public override IEnumerator sendGetEnemyInfo ( string enemyUserID, int leagueMode ) {
+	public IEnumerator sendGetEnemyInfo ( string enemyUserID, int leagueMode ) {
 		
 		yield return StartCoroutine(sendGetUser(enemyUserID, true));
 		
@@ -455,7 +455,7 @@ public partial class dataControlScript : DataControlBase {
 	/// </summary>
 	/// <returns>The parse.</returns>
 	/// <param name="deckList">Deck list.</param>
-	public override IEnumerator deckParse(List<System.Object> deckList){
+	public IEnumerator deckParse(List<System.Object> deckList){
 		DataControlBase.deck.Clear();
 	
 		var ids= new UnityScript.Lang.Array();
@@ -497,7 +497,7 @@ public partial class dataControlScript : DataControlBase {
 	/// Gets the deck.
 	/// </summary>
 	/// <returns>The deck.</returns>
-	public override IEnumerator getDeck () {
+	public IEnumerator getDeck () {
 		url = serverUrl + "deck/getDeck?user_id=" + userID;
 		yield return StartCoroutine(sendRequestsToServer());
 		if ( result == 1 ) {
@@ -509,7 +509,7 @@ public partial class dataControlScript : DataControlBase {
 	/// Gets the deck multi.
 	/// </summary>
 	/// <returns>The deck multi.</returns>
-	public override IEnumerator getDeckMulti () {
+	public IEnumerator getDeckMulti () {
 		url = serverUrl + "deck/getDeck?user_id=" + userID;
 		yield return StartCoroutine(multiSendRequestsToServer());
 		if ( result == 1 ) {

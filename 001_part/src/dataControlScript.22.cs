@@ -593,11 +593,4 @@ public partial class dataControlScript : DataControlBase{
 		}
 	}
 	}
-	[System.Serializable]
-	internal sealed partial class aif : Boo.Lang.GenericGenerator<Coroutine> {
-	internal dataControlScript owner;
-	public aif(dataControlScript self_) {
-		this.owner = self_;
-	}
-	}
 }

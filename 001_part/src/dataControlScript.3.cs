@@ -9,7 +9,7 @@ using UnityScript.Lang;
 
 public partial class dataControlScript : DataControlBase
 {
-	public override IEnumerator sendDeck(int deckID, string formUniqueId, string[] playerUniqueIDs)
+	public IEnumerator sendDeck(int deckID, string formUniqueId, string[] playerUniqueIDs)
 	{
 		string setPlayerIds = string.Join(",", playerUniqueIDs);
 		url = serverUrl + "deck/updateDeck?user_id=" + userID + "&deck_id=" + deckID + "&form_unique_id=" + formUniqueId + "&set_player_ids=" + setPlayerIds;
@@ -22,7 +22,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendDeckuseSubstitution(int deckID, string formUniqueId, string[] playerUniqueIDs, string substitution_type)
+	public IEnumerator sendDeckuseSubstitution(int deckID, string formUniqueId, string[] playerUniqueIDs, string substitution_type)
 	{
 		bool editSettingStrategyFlg = false;
 		// substitution_type is sent only when player-change maintenance is "0" and this deck is in
@@ -46,12 +46,12 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendCreateDeck(int deckID, string formUniqueId, string playerUniqueIDs)
+	public IEnumerator sendCreateDeck(int deckID, string formUniqueId, string playerUniqueIDs)
 	{
 		yield return StartCoroutine(sendCreateDeck(deckID, formUniqueId, playerUniqueIDs, false, -1));
 	}
 
-	public override IEnumerator sendCreateDeck(int deckID, string formUniqueId, string playerUniqueIDs, bool isCopy, int copyDeckID)
+	public IEnumerator sendCreateDeck(int deckID, string formUniqueId, string playerUniqueIDs, bool isCopy, int copyDeckID)
 	{
 		url = serverUrl + "deck/createDeck?user_id=" + userID + "&deck_id=" + deckID + "&form_unique_id=" + formUniqueId + "&set_player_ids=" + playerUniqueIDs;
 		if (isCopy)
@@ -84,7 +84,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendDeleteDeck(int deckID)
+	public IEnumerator sendDeleteDeck(int deckID)
 	{
 		url = serverUrl + "deck/deleteDeck?user_id=" + userID + "&deck_id=" + deckID;
 		yield return StartCoroutine(multiSendRequestsToServer());
@@ -94,7 +94,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendUpdateDeckMainFlg(int deckID)
+	public IEnumerator sendUpdateDeckMainFlg(int deckID)
 	{
 		url = serverUrl + "deck/updateDeckMainFlg?user_id=" + userID + "&deck_id=" + deckID;
 		yield return StartCoroutine(multiSendRequestsToServer());
@@ -104,7 +104,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendInit(string teamName, string inviteID)
+	public IEnumerator sendInit(string teamName, string inviteID)
 	{
 		// re_flg tells the server whether local user files already exist, which marks a
 		// re-registration.
@@ -125,7 +125,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendInit2(string question)
+	public IEnumerator sendInit2(string question)
 	{
 		url = serverUrl + "index/init2?user_id=" + userID;
 		if (question != string.Empty)
@@ -136,7 +136,7 @@ public partial class dataControlScript : DataControlBase
 		yield return StartCoroutine(multiSendRequestsToServer());
 	}
 
-	public override IEnumerator sendEndTtr()
+	public IEnumerator sendEndTtr()
 	{
 		url = serverUrl + "User/completionTutorial?user_id=" + userID;
 		// Completion is sent through the single-request path. sendEndTtrCheck posts the same URL
@@ -144,13 +144,13 @@ public partial class dataControlScript : DataControlBase
 		yield return StartCoroutine(sendRequestsToServer());
 	}
 
-	public override IEnumerator sendEndTtrCheck()
+	public IEnumerator sendEndTtrCheck()
 	{
 		url = serverUrl + "User/completionTutorial?user_id=" + userID;
 		yield return StartCoroutine(multiSendRequestsToServer());
 	}
 
-	public override IEnumerator sendChangeLeader(string playerUniqueID)
+	public IEnumerator sendChangeLeader(string playerUniqueID)
 	{
 		url = serverUrl + "user/changeLeaderPlayer?user_id=" + userID + "&leader_player_unique_id=" + playerUniqueID;
 		yield return StartCoroutine(sendRequestsToServer());
@@ -160,7 +160,7 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendawakePlayer(string parentPlayerID, string childPlayerID)
+	public IEnumerator sendawakePlayer(string parentPlayerID, string childPlayerID)
 	{
 		// Keeps a copy of the parent's entry under "awake" before the request runs. The result
 		// screen can then compare it with the upgraded player that playerParseOne writes back.
@@ -174,8 +174,9 @@ public partial class dataControlScript : DataControlBase
 			Dictionary<string, object> mPlayerObj = playerObj["m_player"] as Dictionary<string, object>;
 			scoutplayerRare = mPlayerObj["rare"].ToString();
 			playerParseOne((Dictionary<string, object>)RuntimeServices.Coerce(resultObj["player"], typeof(Dictionary<string, object>)));
-			// The consumed child is counted down here and again inside deletePlayerOne. A single
-			// awake therefore lowers playerCnt by two.
+			// playerParseOne above counted the re-parsed parent as a new player, so it is counted
+			// down here; deletePlayerOne then counts the consumed child down. A single awake
+			// therefore lowers playerCnt by one.
 			playerCnt--;
 			deletePlayerOne(childPlayerID);
 			awakeSuccessFlag = UnityBuiltins.parseInt(resultObj["success"].ToString());
@@ -200,7 +201,7 @@ public partial class dataControlScript : DataControlBase
 		yield return StartCoroutine(sendDeletePlayer(uids));
 	}
 
-	public override IEnumerator sendDeletePlayer(string playerUniqueID)
+	public IEnumerator sendDeletePlayer(string playerUniqueID)
 	{
 		url = serverUrl + "player/deletePlayer?user_id=" + userID + "&player_unique_ids=" + playerUniqueID;
 		yield return StartCoroutine(sendRequestsToServer());
@@ -274,14 +275,14 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
-	public override void deletePlayerOne(string playerUniqueID)
+	public void deletePlayerOne(string playerUniqueID)
 	{
 		player.Remove(playerUniqueID);
 		playerCnt--;
 		playerListFlag = false;
 	}
 
-	public override IEnumerator sendGetScoutDetail(string scoutID, Action<int, List<object>> cbComplete)
+	public IEnumerator sendGetScoutDetail(string scoutID, Action<int, List<object>> cbComplete)
 	{
 		url = serverUrl + "scout/getScoutDetail?user_id=" + userID + "&scout_id=" + scoutID;
 		yield return StartCoroutine(multiSendRequestsToServer());
@@ -307,7 +308,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator sendScoutContinuity(string scoutID, Action<int, Dictionary<string, object>> cbComplete)
+	public IEnumerator sendScoutContinuity(string scoutID, Action<int, Dictionary<string, object>> cbComplete)
 	{
 		url = serverUrl + "scout/executeContinuity?user_id=" + userID;
 		yield return StartCoroutine(multiSendRequestsToServer());
@@ -329,7 +330,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator sendScout(string scoutURL, string scoutID)
+	public IEnumerator sendScout(string scoutURL, string scoutID)
 	{
 		// scoutURL has to end in a query key for the user id such as "...?user_id=", because
 		// userID is appended directly after it.
@@ -342,7 +343,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator sendScoutEvent(string charge)
+	public IEnumerator sendScoutEvent(string charge)
 	{
 		url = serverUrl + "scout/executeSpScout?user_id=" + userID + "&charge=" + charge;
 		yield return StartCoroutine(sendRequestsToServer());
@@ -355,7 +356,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator scoutPlayerParseContinuity(Action<int, object> cbComplete)
+	public IEnumerator scoutPlayerParseContinuity(Action<int, object> cbComplete)
 	{
 		Dictionary<string, object> resultObj = Json.Deserialize(www.text) as Dictionary<string, object>;
 		Dictionary<string, object> obj = null;
@@ -387,7 +388,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator scoutPlayerParse(int scoutType)
+	public IEnumerator scoutPlayerParse(int scoutType)
 	{
 		Dictionary<string, object> resultObj = Json.Deserialize(www.text) as Dictionary<string, object>;
 		Dictionary<string, object> playerObj = (Dictionary<string, object>)RuntimeServices.Coerce(resultObj["player"], typeof(Dictionary<string, object>));
@@ -427,7 +428,7 @@ public partial class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override void scoutedPlayerPreLoad(string player_id)
+	public void scoutedPlayerPreLoad(string player_id)
 	{
 		Dictionary<string, object> playerImgObj = ((Dictionary<string, object>)player_img)[player_id] as Dictionary<string, object>;
 		string playerImgId = playerImgObj["player_img_id"].ToString();

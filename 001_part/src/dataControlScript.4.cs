@@ -6,7 +6,7 @@ using System.Text;
 
 public partial class dataControlScript :DataControlBase {
 	// IosPurchase 処理コイン送付
-	public override IEnumerator sendPurchaseCoin(int coin, string receipt){//Sand
+	public IEnumerator sendPurchaseCoin(int coin, string receipt){//Sand
 		url = purchaseUrl + "index/purchaseCoin?user_id=" + userID + "&coin=" 
 			+ coin + "&receipt=" + receipt + "&sandbox=" + debugMode;
 
@@ -20,7 +20,7 @@ public partial class dataControlScript :DataControlBase {
 		}
 	}
 	// AndroidPurchase 処理コイン送付
-	public override IEnumerator sendPurchaseCoin(int coin, string receipt, string order_id, string json){//Sand
+	public IEnumerator sendPurchaseCoin(int coin, string receipt, string order_id, string json){//Sand
 		url = purchaseUrl + "index/purchaseCoin?user_id=" + userID + "&coin=" 
 			+ coin + "&receipt=" + receipt + "&order_id=" + order_id + "&json=" + json + "&sandbox=" + debugMode;
 		yield return StartCoroutine(sendRequestsToServer());
@@ -34,7 +34,7 @@ public partial class dataControlScript :DataControlBase {
 	}
 	
 	//	フリークラブ確認
-	public override IEnumerator sendExpandMaxPlayer(int addNum){ //PaymentCoinFor MaxPlayer
+	public IEnumerator sendExpandMaxPlayer(int addNum){ //PaymentCoinFor MaxPlayer
 		int newFC = int.Parse(user["fb_point"].ToString()) - 1;
 		int newMaxPlayer = int.Parse(user["max_player_cnt"].ToString()) + addNum;
 		url = serverUrl + "user/updateParam?user_id=" + userID
@@ -51,7 +51,7 @@ public partial class dataControlScript :DataControlBase {
 		}
 		
 	}
-	public override IEnumerator sendExpandMaxPlayer(){
+	public IEnumerator sendExpandMaxPlayer(){
 		url = serverUrl + "user/addMaxPlayer?user_id=" + userID;
 
 		yield return StartCoroutine(sendRequestsToServer());
@@ -65,7 +65,7 @@ public partial class dataControlScript :DataControlBase {
 		
 	}
 
-	public override IEnumerator sendReceivePresent(string seq_id){
+	public IEnumerator sendReceivePresent(string seq_id){
 		
 		// server location
 		url = serverUrl + "present/receivePresent?user_id=" + userID + "&seq_id=" + seq_id;
@@ -80,7 +80,7 @@ public partial class dataControlScript :DataControlBase {
 	}
 	
 	// 選択式プレゼント受け取り showGift Popup
-	public override IEnumerator sendReceivePresentAll(){
+	public IEnumerator sendReceivePresentAll(){
 		this.gameObject.GetComponent<UIControlScript>().clearScreen.gameObject.SetActive(true);
 		// server location
 		url = serverUrl + "present/receivePresentBulk?user_id=" + userID;
@@ -95,7 +95,7 @@ public partial class dataControlScript :DataControlBase {
 		
 	}
 	//プレゼントボックスから受けたとるチェック///
-	public override IEnumerator receivedPresentParse(Dictionary<string, object> resultObj){
+	public IEnumerator receivedPresentParse(Dictionary<string, object> resultObj){
 		
 		userFlag = false;
 		playerFlag = false;
@@ -179,7 +179,7 @@ public partial class dataControlScript :DataControlBase {
 		}
 	}
 	
-	public override void presentCheck(Dictionary<string, object> presentObj){//プレゼントの種類が1,2,4,5,7の場合
+	public void presentCheck(Dictionary<string, object> presentObj){//プレゼントの種類が1,2,4,5,7の場合
 		if(presentObj["item_type"].ToString() == "1"){//アイテム
 			itemFlag = true;
 		}else if(presentObj["item_type"].ToString() == "2"){//プレイヤー
@@ -189,7 +189,7 @@ public partial class dataControlScript :DataControlBase {
 		}
 	}
 	
-	public override void presentFormCheck(Dictionary<string, object> resultObj){//プレゼントがフォーメーションの場合
+	public void presentFormCheck(Dictionary<string, object> resultObj){//プレゼントがフォーメーションの場合
 		List<object> tmpFormList = (List<object>)resultObj["form"];
 		foreach(Dictionary<string, object> tmpForm in tmpFormList){//フォーメーション
 			string key = tmpForm["form_unique_id"].ToString();
@@ -200,7 +200,7 @@ public partial class dataControlScript :DataControlBase {
 	}
 
 	// item情報取得
-	public override IEnumerator sendGetItem(){//Sand
+	public IEnumerator sendGetItem(){//Sand
 
 		// server location
 		url = serverUrl + "item/getItem?user_id=" + userID;
@@ -214,7 +214,7 @@ public partial class dataControlScript :DataControlBase {
 	}
 
 	// プレゼント情報取得
-	public override IEnumerator sendGetPresent(bool async){//Sand
+	public IEnumerator sendGetPresent(bool async){//Sand
 		
 		// server location
 		url = serverUrl + "present/getPresent?user_id=" + userID;
@@ -233,7 +233,7 @@ public partial class dataControlScript :DataControlBase {
 
 	
 	// リーグハイライト取得
-	public override IEnumerator sendGetLeagueHighlight(string user_id,string leagueID,string leagueNumber,int leagueMode){//Sand
+	public IEnumerator sendGetLeagueHighlight(string user_id,string leagueID,string leagueNumber,int leagueMode){//Sand
 		highlight = null;
 		
 		if(leagueMode == 0){
@@ -257,7 +257,7 @@ public partial class dataControlScript :DataControlBase {
 		}
 	}
 	
-	public override IEnumerator leagueHighlightDataCheck(Dictionary<string, object> HLData){
+	public IEnumerator leagueHighlightDataCheck(Dictionary<string, object> HLData){
 		string [] checkKeys = {"league_id","league_number","user_id","enemy_user_id","user_form_id","enemy_form_id","user_player_ids","enemy_player_ids","enemy_form_name","enemy_pos_x_players","enemy_pos_y_players","highlight"};
 		
 		foreach(string key in checkKeys){
@@ -272,7 +272,7 @@ public partial class dataControlScript :DataControlBase {
 		yield return null;
 	}
 	
-	public override bool highlightKeyCheckOne(Dictionary<string, object> HLData,string key){
+	public bool highlightKeyCheckOne(Dictionary<string, object> HLData,string key){
 		if(!HLData.ContainsKey(key)){
 			NDebug.NDebugLog("not::::" + key);
 			return false;
@@ -285,7 +285,7 @@ public partial class dataControlScript :DataControlBase {
 	}
 
 	// スケジュール取得
-	public override IEnumerator sendScheduleWeeks(int week){//Sand
+	public IEnumerator sendScheduleWeeks(int week){//Sand
 
 		int leagueID = int.Parse(user["league_id"].ToString()) - week;
 		url = serverUrl + "getLeagueScheduleWeeks2.php?user_id=" + userID + "&league_id=" + leagueID;
@@ -315,7 +315,7 @@ public partial class dataControlScript :DataControlBase {
 	}
 	
 	// スケジュール取得
-	public override IEnumerator sendWTScheduleWeeks(){//Sand
+	public IEnumerator sendWTScheduleWeeks(){//Sand
 		
 		int leagueID = int.Parse(user["league_id"].ToString()) - 1;
 		url = serverUrl + "getWtScheduleUser.php?user_id=" + userID + "&league_id=" + leagueID;
@@ -337,7 +337,7 @@ public partial class dataControlScript :DataControlBase {
 	}
 	
 	// スケジュール取得
-	public override IEnumerator sendWTTournament(){//Sand
+	public IEnumerator sendWTTournament(){//Sand
 		
 		int leagueID = int.Parse(user["league_id"].ToString()) - 1;
 		Dictionary<string, object> WTscheduleObj = WTschedule[0] as Dictionary<string, object>;
@@ -359,7 +359,7 @@ public partial class dataControlScript :DataControlBase {
 	}
 	
 	// 成績取得
-	public override IEnumerator sendLeagueRanking(){//Sand
+	public IEnumerator sendLeagueRanking(){//Sand
 		url = serverUrl + "league/getLeagueRankingByLeagueId?user_id=" + userID + "&league_id=" + user["league_id"].ToString();
 		
 		yield return StartCoroutine(sendRequestsToServer());
@@ -370,7 +370,7 @@ public partial class dataControlScript :DataControlBase {
 	}
 	
 	// 結果
-	public override IEnumerator sendLeagueDetail(string leagueID,string leagueNumber,bool multi,int leagueMode){//Sand
+	public IEnumerator sendLeagueDetail(string leagueID,string leagueNumber,bool multi,int leagueMode){//Sand
 		if(leagueMode == 0){
 			url = serverUrl + "getLeagueResult.php?user_id=" + userID + "&league_id=" + leagueID + "&league_number=" + leagueNumber;
 		}else{
@@ -416,7 +416,7 @@ public partial class dataControlScript :DataControlBase {
 
 	}
 	
-	public override void checkLeagheMaintenance(int leagueMode){
+	public void checkLeagheMaintenance(int leagueMode){
 		if(leagueMode == 0){
 			if(Convert.ToInt64(maintenance_detail["league"]) != 0) result = -1; //leagueMaintenance
 		}else if(leagueMode == 1){
@@ -425,7 +425,7 @@ public partial class dataControlScript :DataControlBase {
 	}
 	
 	// 週間ポイントヲチェック
-	public override IEnumerator sendCheckChallengePt(){//Sand
+	public IEnumerator sendCheckChallengePt(){//Sand
 		
 		// server location
 		url = serverUrl + "user/checkChallengePt?user_id=" + userID;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 public partial class dataControlScript : DataControlBase {
 
-	public override IEnumerator sendExecuteChallenge (string challengeID) {
+	public IEnumerator sendExecuteChallenge (string challengeID) {
 
 		isChallengeDefeat = false;
 
@@ -121,7 +121,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 
-	public override IEnumerator sendGetChallengeHighlight (string challengeUniqueID, string challengeID) {	
+	public IEnumerator sendGetChallengeHighlight (string challengeUniqueID, string challengeID) {	
 		
 		string tempUserID = "10000000000";
 		
@@ -135,7 +135,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 	
-	public override IEnumerator sendLoginBonus(){
+	public IEnumerator sendLoginBonus(){
 		
 		// The bonus is cleared before the request, so a failed call leaves null rather than the
 		// previous response. The same holds for the two bonus methods below.
@@ -147,7 +147,7 @@ public partial class dataControlScript : DataControlBase {
 	        dataControlScript.loginBonus = MiniJSON_pksc.Json.Deserialize(www.text) as Dictionary<string, object>;
 		}
 	}
-	public override IEnumerator sendEventLoginBonus(){
+	public IEnumerator sendEventLoginBonus(){
 		
 		eventLoginBonus = null;
 
@@ -159,7 +159,7 @@ public partial class dataControlScript : DataControlBase {
 	        dataControlScript.eventLoginBonus = MiniJSON_pksc.Json.Deserialize(www.text) as Dictionary<string, object>;
 		}
 	}
-	public override IEnumerator sendComeBackLoginBonus(){
+	public IEnumerator sendComeBackLoginBonus(){
 		
 		dataControlScript.comeBackLoginBonus = null;
 		url = serverUrl + "ComebackLoginBonus/receiveLoginBonus?user_id=" + userID;
@@ -171,7 +171,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 	
-	public override IEnumerator sendCampaignCode(string campaignCode){
+	public IEnumerator sendCampaignCode(string campaignCode){
 		
 		url = serverUrl + "present/giveIncentiveByCampaignCode?user_id=" + userID + "&campaign_code=" + campaignCode;
 		
@@ -202,7 +202,7 @@ public partial class dataControlScript : DataControlBase {
 			}
 		}
 	}
-	public override IEnumerator sendDMorningCode(string campaignCode){
+	public IEnumerator sendDMorningCode(string campaignCode){
 		
 		url = serverUrl + "campaign/dmornig201310?user_id=" + userID + "&code=" + WWW.EscapeURL(campaignCode);
 		yield return StartCoroutine(multiSendRequestsToServer());
@@ -231,7 +231,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 	
-	public override IEnumerator sendgGeneralCampaignCode(string campaignCode){
+	public IEnumerator sendgGeneralCampaignCode(string campaignCode){
 		
 		url = serverUrl + "campaign/checkItemCode?user_id=" + userID + "&code=" + WWW.EscapeURL(campaignCode);
 		yield return StartCoroutine(multiSendRequestsToServer());
@@ -259,7 +259,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 	
-	public override IEnumerator sendUseItem(string itemID) {
+	public IEnumerator sendUseItem(string itemID) {
 
 		url = serverUrl + "item/useItem?user_id=" + userID +"&item_id=" + itemID;
 		yield return StartCoroutine(sendRequestsToServer());
@@ -276,7 +276,7 @@ public partial class dataControlScript : DataControlBase {
 			dataControlScript.user_item[itemID] = user_item;
 		}
 	}
-	public override IEnumerator sendBuyItem(string itemID, bool multi) {
+	public IEnumerator sendBuyItem(string itemID, bool multi) {
 
 		url = serverUrl + "item/buyItem?user_id=" + dataControlScript.userID + "&item_id=" + itemID ;
 		
@@ -317,7 +317,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 	
-	public override IEnumerator sendChangeName(string teamName) {
+	public IEnumerator sendChangeName(string teamName) {
 		url = serverUrl + "user/updateTeamName?user_id=" + dataControlScript.userID + "&team_name=" + WWW.EscapeURL(teamName);
 		yield return StartCoroutine(multiSendRequestsToServer());
 		if (result == 1) {
@@ -334,7 +334,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 	
-	public override IEnumerator sendGetNews() {
+	public IEnumerator sendGetNews() {
 		url = serverUrl + "index/getNews?user_id=" + userID;
 		yield return StartCoroutine(sendRequestsToServer());
 		if (result == 1) {
@@ -342,7 +342,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 	
-	public override IEnumerator sendGetHelp() {
+	public IEnumerator sendGetHelp() {
 		url = serverUrl + "index/getHelp?user_id=" + userID;
 		yield return StartCoroutine(sendRequestsToServer());
 		if (result == 1) {
@@ -350,7 +350,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 
-	public override IEnumerator sendMakeInheritCode(string pass){
+	public IEnumerator sendMakeInheritCode(string pass){
 		url = serverUrl + "InheritCode/getInheritCode?user_id=" + userID + "&password=" + WWW.EscapeURL(pass);
 		yield return StartCoroutine(sendRequestsToServer());
 		
@@ -368,7 +368,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 	
-	public override IEnumerator sendChangeInheritCodePass(string oldPass, string newPass) {
+	public IEnumerator sendChangeInheritCodePass(string oldPass, string newPass) {
 		url = serverUrl + "InheritCode/ressetUserPassWord?user_id=" + userID + "&old_password=" + WWW.EscapeURL(oldPass) + "&new_password=" + WWW.EscapeURL(newPass);
 		
 		yield return StartCoroutine(sendRequestsToServer());
@@ -376,7 +376,7 @@ public partial class dataControlScript : DataControlBase {
 	}
 	
 	
-	public override IEnumerator sendExecuteInheritCode(string code, string pass) {
+	public IEnumerator sendExecuteInheritCode(string code, string pass) {
 
 		url = serverUrl + "InheritCode/executeInheritCode?user_id=" + userID + "&inherit_code=" + WWW.EscapeURL(code) + "&password=" + WWW.EscapeURL(pass);
 		yield return StartCoroutine(sendRequestsToServer());
@@ -401,7 +401,7 @@ public partial class dataControlScript : DataControlBase {
 		}
 	}
 	
-	public override IEnumerator sendGetCoachList() {
+	public IEnumerator sendGetCoachList() {
 		url = serverUrl + "coach/getCoachList?user_id=" + userID;
 		yield return StartCoroutine(sendRequestsToServer());
 		if (result == 1) {
@@ -412,7 +412,7 @@ public partial class dataControlScript : DataControlBase {
 	
 	
 	//全コーチ取得用 ランキング参照と同時に使う。
-	public override IEnumerator sendGetAllCoachList() {
+	public IEnumerator sendGetAllCoachList() {
 		url = serverUrl + "coach/getAllCoachList?user_id=" + userID;
 		yield return StartCoroutine(multiSendRequestsToServer());
 		if(result == 1){
@@ -426,7 +426,7 @@ public partial class dataControlScript : DataControlBase {
 		yield return null;
 	}
 	
-	public override IEnumerator sendChangeCoachList() {
+	public IEnumerator sendChangeCoachList() {
 		url = serverUrl + "coach/changeCoachList?user_id=" + userID;
 		yield return StartCoroutine(sendRequestsToServer());
 		if(result == 1){
@@ -436,7 +436,7 @@ public partial class dataControlScript : DataControlBase {
 		yield return null;
 	}
 	
-	public override void getCoachList(){
+	public void getCoachList(){
 		coachList = MiniJSON_pksc.Json.Deserialize(www.text) as Dictionary<string, object>;
 		coach_change_count = int.Parse(coachList["list_change_cnt"].ToString());
 		
@@ -450,7 +450,7 @@ public partial class dataControlScript : DataControlBase {
 		coachList["coach_list"] = list;
 	}
 
-	public override IEnumerator getAllCoachList(){
+	public IEnumerator getAllCoachList(){
 		coachList = MiniJSON_pksc.Json.Deserialize(www.text) as Dictionary<string, object>;
 		
 		Dictionary<string, object>  coach_list = new Dictionary<string, object>();
@@ -465,7 +465,7 @@ public partial class dataControlScript : DataControlBase {
 		coachList["coach_list"] = coach_list;
 	}
 
-    public override IEnumerator getBook()
+    public IEnumerator getBook()
     {
         url = serverUrl + "index/getBook?user_id=" + dataControlScript.userID;
         yield return StartCoroutine(sendRequestsToServer());
@@ -483,7 +483,7 @@ public partial class dataControlScript : DataControlBase {
     }
 
 
-    public override IEnumerator getComboBook()
+    public IEnumerator getComboBook()
     {
         url = serverUrl + "index/getComboBook?user_id=" + dataControlScript.userID;
         yield return StartCoroutine(sendRequestsToServer());
@@ -494,7 +494,7 @@ public partial class dataControlScript : DataControlBase {
     }
 
 
-    public override IEnumerator comboBookParce(List<object> comboBookList)
+    public IEnumerator comboBookParce(List<object> comboBookList)
     {
         // The book is cleared even when the list is null, which leaves it empty. A repeated
         // combo_id keeps the last entry.
@@ -515,7 +515,7 @@ public partial class dataControlScript : DataControlBase {
         yield return null;
     }
 
-    public override IEnumerator comboLogParce(List<object> comboLogList)
+    public IEnumerator comboLogParce(List<object> comboLogList)
     {
         // Clear runs on the old list object before it is replaced. Anything else holding that list
         // sees it emptied, and comboLog becomes null when the input is null.
@@ -524,7 +524,7 @@ public partial class dataControlScript : DataControlBase {
         yield return null;
     }
 
-    public override IEnumerator getComboBookPlayer(string id)
+    public IEnumerator getComboBookPlayer(string id)
     {
         url = serverUrl + "index/getComboPlayer?user_id=" + dataControlScript.userID + "&combo_id=" + id;
         yield return StartCoroutine(sendRequestsToServer());
@@ -534,7 +534,7 @@ public partial class dataControlScript : DataControlBase {
         }
     }
 
-    public override IEnumerator getComboDetail(string id)
+    public IEnumerator getComboDetail(string id)
     {
         url = serverUrl + "combo/getComboDetail?user_id=" + dataControlScript.userID + "&combo_id=" + id;
         yield return StartCoroutine(sendRequestsToServer());

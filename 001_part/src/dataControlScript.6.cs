@@ -7,7 +7,7 @@ using System.Collections.Generic;
 //サーバーへの通信　WWWを使う
 public partial class dataControlScript : DataControlBase
 {
-    public override IEnumerator comboDetailParse(Dictionary<string, object> detail)
+    public IEnumerator comboDetailParse(Dictionary<string, object> detail)
     {
         // player_book must be present in detail, or the indexer throws. combo_condition is
         // optional and stays empty when absent.
@@ -38,7 +38,7 @@ public partial class dataControlScript : DataControlBase
     /// </summary>
     /// <param name="players"></param>
     /// <returns></returns>
-    public override IEnumerator comboBookPlayerParse(List<object> players)
+    public IEnumerator comboBookPlayerParse(List<object> players)
     {
         comboBookPlayers.Clear();
         if (players != null)
@@ -56,7 +56,7 @@ public partial class dataControlScript : DataControlBase
     /// 保有選手一覧を取得するメソッド
     /// </summary>
     /// <returns></returns>
-    public override IEnumerator getPlayerBook()
+    public IEnumerator getPlayerBook()
     {
         // サーバーにアクセスし、以下のURLへアクセスする
         url = serverUrl + "PlayerBook/getPlayerBook?user_id=" + userID;
@@ -76,7 +76,7 @@ public partial class dataControlScript : DataControlBase
     /// </summary>
     /// <param name="playerBookList">保有選手一覧</param>
     /// <returns></returns>
-    public override IEnumerator playerBookParse(Dictionary<string, object> playerBookList)
+    public IEnumerator playerBookParse(Dictionary<string, object> playerBookList)
     {
         playerBook.Clear();
 
@@ -100,7 +100,7 @@ public partial class dataControlScript : DataControlBase
     }
 
 
-    public override void playerBookCountParse()
+    public void playerBookCountParse()
     {
         int fwdCount = 0;
         List<string> fwds = new List<string>();
@@ -165,7 +165,7 @@ public partial class dataControlScript : DataControlBase
     /// </summary>
     /// <param name="multi">通信中のポップアップを表示するかどうか</param>
     /// <returns></returns>
-    public override IEnumerator sendDeviceCode(bool multi)
+    public IEnumerator sendDeviceCode(bool multi)
     {
         // サーバーにアクセスし、以下のURLへアクセスする
         url = serverUrl + "device/createDevice?user_id=" + userID + "&device_code=" + deviceCode;
@@ -198,7 +198,7 @@ public partial class dataControlScript : DataControlBase
     /// デバイスコードの存在確認
     /// </summary>
     /// <returns></returns>
-    public override IEnumerator sendCheckDeviceCode()
+    public IEnumerator sendCheckDeviceCode()
     {
         // サーバーにアクセスし、以下のURLへアクセスする
         url = serverUrl + "device/checkDevice?device_code=" + deviceCode;
@@ -225,7 +225,7 @@ public partial class dataControlScript : DataControlBase
     /// 引き継ぎコード発行
     /// </summary>
     /// <returns></returns>
-    public override IEnumerator sendGetInheritCode()
+    public IEnumerator sendGetInheritCode()
     {
         url = serverUrl + "InheritCode/entryInheritCode?user_id=" + userID;
 
@@ -252,7 +252,7 @@ public partial class dataControlScript : DataControlBase
 
     }
 
-    public override IEnumerator sendGetInheritCodeStartScene(string uid)
+    public IEnumerator sendGetInheritCodeStartScene(string uid)
     {
         string url2 = serverUrl + "InheritCode/entryInheritCode?user_id=" + uid;
         www = new WWW(url2);
@@ -287,7 +287,7 @@ public partial class dataControlScript : DataControlBase
     /// 引き継ぎコードの存在確認
     /// </summary>
     /// <returns></returns>
-    public override IEnumerator sendCheckInheritCode()
+    public IEnumerator sendCheckInheritCode()
     {
         url = serverUrl + "InheritCode/checkUserInheritCode?inherit_code=" + existsUserInheritCode;
         yield return StartCoroutine(sendRequestsToServer());
@@ -315,7 +315,7 @@ public partial class dataControlScript : DataControlBase
     /// 初期化処理
     /// </summary>
     /// <returns></returns>
-    public override IEnumerator sendResetGameData()
+    public IEnumerator sendResetGameData()
     {
         // platformがandroidであればスキップ
         bool isAndroid = false;
@@ -342,7 +342,7 @@ public partial class dataControlScript : DataControlBase
 
     }
 
-    public override IEnumerator sendExecuteInheritCode2(string code, string pass)
+    public IEnumerator sendExecuteInheritCode2(string code, string pass)
     {
         // Code and password are URL-escaped, since user input may contain characters that would
         // break the query string.
@@ -367,7 +367,7 @@ public partial class dataControlScript : DataControlBase
     /// </summary>
     /// <param name="coach_id"></param>
     /// <returns></returns>
-    public override IEnumerator sendChangeCoach(int coach_id)
+    public IEnumerator sendChangeCoach(int coach_id)
     {
         // サーバーにアクセスし、以下のURLへアクセスする
         url = serverUrl + "coach/changeCoach?user_id=" + userID + "&coach_id=" + coach_id;
@@ -395,7 +395,7 @@ public partial class dataControlScript : DataControlBase
     /// </summary>
     /// <param name="coach_id"></param>
     /// <returns></returns>
-    public override IEnumerator sendChangeNewCoach(string coach_id)
+    public IEnumerator sendChangeNewCoach(string coach_id)
     {
         // サーバーにアクセスし、以下のURLへアクセスする
         url = serverUrl + "coach/changeNewCoach?user_id=" + userID + "&coach_id=" + coach_id;
@@ -421,7 +421,7 @@ public partial class dataControlScript : DataControlBase
     /// <summary>
     /// UIテクスチャがキャシュされているかどうか
     /// </summary>
-    public override bool checkUIAtlasAssetBundle(string textureName, int version)
+    public bool checkUIAtlasAssetBundle(string textureName, int version)
     {
         // UI atlases live under an Atlases folder named with uiAssetBundleVersion, so changing
         // that value points to a separate cache entry and forces a fresh download.
@@ -433,7 +433,7 @@ public partial class dataControlScript : DataControlBase
     /// <summary>
     /// キャラテクスチャがキャシュされているかどうか
     /// </summary>
-    public override bool checkCharacterAssetBundle(string textureName, int version)
+    public bool checkCharacterAssetBundle(string textureName, int version)
     {
         string url = assetBundleCharacterUrl + "characters" + bundleUnityVersion + "/" + textureName;
         return Caching.IsVersionCached(url, version);
@@ -442,7 +442,7 @@ public partial class dataControlScript : DataControlBase
     /// <summary>
     /// サウンドアセットバンドルがキャシュされているかどうか
     /// </summary>
-    public override bool checkSoundAssetBundle(string soundName, int version)
+    public bool checkSoundAssetBundle(string soundName, int version)
     {
         string url = assetBundleCharacterUrl + "characters" + bundleUnityVersion + "/" + soundName;
         return Caching.IsVersionCached(url, version);
@@ -451,7 +451,7 @@ public partial class dataControlScript : DataControlBase
     /// <summary>
     /// スカウトマンの声のアセットバンドルがキャシュされているかどうか
     /// </summary>
-    public override bool checkoadScoutManAssetBundleAssetBundle(string soundName, int version)
+    public bool checkoadScoutManAssetBundleAssetBundle(string soundName, int version)
     {
         string url = assetBundleCharacterUrl + "characters" + bundleUnityVersion + "/" + soundName;
         return Caching.IsVersionCached(url, version);
@@ -460,13 +460,13 @@ public partial class dataControlScript : DataControlBase
     /// <summary>
     /// ユニフォームアセットバンドルがキャシュされているかどうか
     /// </summary>
-    public override bool checkUniformAssetBundle(string textureName, int version)
+    public bool checkUniformAssetBundle(string textureName, int version)
     {
         string url = assetBundleCharacterUrl + "characters" + bundleUnityVersion + "/" + textureName;
         return Caching.IsVersionCached(url, version);
     }
 
-    public override bool checkComboParamAssetBundle(string textureName, int version)
+    public bool checkComboParamAssetBundle(string textureName, int version)
     {
         string url = assetBundleCharacterUrl + "characters" + bundleUnityVersion + "/" + textureName;
         return Caching.IsVersionCached(url, version);
@@ -475,7 +475,7 @@ public partial class dataControlScript : DataControlBase
     /// キャラのテクスチャやアイコンをサーバーから読み込む
     /// </summary>
     /// <param name="makeUIAtlas">UIAtlasを作るかどうか</param>
-    public override IEnumerator loadCharacterAssetBundle(string textureName, int version, bool makeUIAtlas)
+    public IEnumerator loadCharacterAssetBundle(string textureName, int version, bool makeUIAtlas)
     {
         Transform instancedObj = null;
         if (makeUIAtlas)
@@ -582,7 +582,7 @@ public partial class dataControlScript : DataControlBase
     /// <summary>
     /// スカウトマン喋り等の共通のテクスチャやアイコンをサーバーから読み込む
     /// </summary>
-    public override IEnumerator loadUIAtlasAssetBundle(string textureName, int version)
+    public IEnumerator loadUIAtlasAssetBundle(string textureName, int version)
     {
         // サーバーにアクセスし、以下のURLへアクセスする
         string url = assetBundleCharacterUrl + "characters" + bundleUnityVersion + "/Atlases" + uiAssetBundleVersion + "/" + textureName + "?time=" + WWW.EscapeURL(System.DateTime.Now.ToString());

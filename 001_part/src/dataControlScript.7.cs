@@ -5,7 +5,7 @@ using System;
 using System.Security.Cryptography;
 
 public partial class dataControlScript:DataControlBase {
-	public override IEnumerator loadSoundAssetBundle(string soundName,int version,int index){
+	public IEnumerator loadSoundAssetBundle(string soundName,int version,int index){
 		// The time query makes every request URL different from the last one, since it carries the
 		// current time escaped for use in a URL.
 		string url=assetBundleCharacterUrl+"characters"+bundleUnityVersion+"/"+soundName+"?time="+WWW.EscapeURL(DateTime.Now.ToString());
@@ -72,7 +72,7 @@ public partial class dataControlScript:DataControlBase {
 	/// Book-only variant. Results are tracked in characterAssetBundleBookOnly, and the atlas object
 	/// is also listed in bookOnlyResouces so it can be released as a group.
 	/// </summary>
-	public override IEnumerator loadCharacterAssetBundleBookOnly(string textureName,int version,bool makeUIAtlas){
+	public IEnumerator loadCharacterAssetBundleBookOnly(string textureName,int version,bool makeUIAtlas){
 
 		Transform instancedObj= null;
 		// The atlas object is created before the cache check. A repeated call with makeUIAtlas set
@@ -147,7 +147,7 @@ public partial class dataControlScript:DataControlBase {
 
   
 	
-	public override IEnumerator loadScoutManAssetBundle(string textureName,int version,bool makeUIAtlas){
+	public IEnumerator loadScoutManAssetBundle(string textureName,int version,bool makeUIAtlas){
 	    
 		Transform instancedObj= null;
 		if (makeUIAtlas) {
@@ -212,7 +212,7 @@ public partial class dataControlScript:DataControlBase {
 		}
 	}
 
-	public override IEnumerator loadUniformAssetBundle(string textureName,int version,bool makeUIAtlas){
+	public IEnumerator loadUniformAssetBundle(string textureName,int version,bool makeUIAtlas){
 
 		Transform instancedObj= null;
 		if (makeUIAtlas) {
@@ -276,7 +276,7 @@ public partial class dataControlScript:DataControlBase {
 			allDownLoadCount--;
 		}
 	}
-	public override IEnumerator loadComboParamAssetBundle(string textureName,int version,bool makeUIAtlas){
+	public IEnumerator loadComboParamAssetBundle(string textureName,int version,bool makeUIAtlas){
 		
 		Transform instancedObj= null;
 		if (makeUIAtlas) {
@@ -340,7 +340,7 @@ public partial class dataControlScript:DataControlBase {
 	/// The key is marked before the download starts, and it stays marked if the download fails and
 	/// the method returns early.
 	/// </summary>
-	public override IEnumerator loadScoutmanIconAssetBundle(string textureName,int version,bool makeUIAtlas){
+	public IEnumerator loadScoutmanIconAssetBundle(string textureName,int version,bool makeUIAtlas){
 		var mode = true;
 		Transform instancedObj = null;
 		if (makeUIAtlas) {
@@ -384,7 +384,7 @@ public partial class dataControlScript:DataControlBase {
 		}
 	}
 	
-	public override IEnumerator loadNationalFlagAssetBundle(string textureName,int version,bool makeUIAtlas){
+	public IEnumerator loadNationalFlagAssetBundle(string textureName,int version,bool makeUIAtlas){
 		var mode = true;
 		Transform instancedObj = null;
 		if(makeUIAtlas){
@@ -481,7 +481,7 @@ public partial class dataControlScript:DataControlBase {
 	/// Banners are plain PNG files, not asset bundles. They are fetched with new WWW and are not
 	/// stored in the version cache.
 	/// </summary>
-	public override IEnumerator loadBannerTexture(int width,int height ,string id,bool makeUIAtlas){
+	public IEnumerator loadBannerTexture(int width,int height ,string id,bool makeUIAtlas){
 		Transform instancedObj= null;
 		WWW www = null;
 		if (makeUIAtlas) {

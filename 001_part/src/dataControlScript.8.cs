@@ -6,85 +6,9 @@ using ixledorUS;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityScript.Lang;
 
-[System.Serializable]
-public class dataControlScript : DataControlBase
+public partial class dataControlScript : DataControlBase
 {
-	public Transform baseBannerAtlas2;
-
-	public Transform baseBannerAtlas3;
-
-	public Transform baseBannerAtlas4;
-
-	public Transform resourceManager;
-
-	[System.NonSerialized]
-	public static string userID;
-
-	[System.NonSerialized]
-	public static string accountCode;
-
-	[System.NonSerialized]
-	public static Dictionary<string, object> admin;
-
-	[System.NonSerialized]
-	public static Dictionary<string, object> maintenance_detail;
-
-	[System.NonSerialized]
-	public static Dictionary<string, object> userMatch;
-
-	private string serverUrl; //特別なリクエストじゃないやつ
-
-	private System.Object assetBundleUrl;
-
-	private System.Object assetBundleEventUrl;
-
-	private System.Object assetBundleCharacterUrl;
-
-	[System.NonSerialized]
-	public static string storeUrl;
-
-	private string adminURL = dataScript.assetBundleVersion+"/soccer/admin.php";
-
-	private string specialFlagStringKindle = "specialFlag_kindle";
-
-	[System.NonSerialized]
-	public static bool debugMode = false;
-
-	[System.NonSerialized]
-	public static bool superUserDebbugger;
-
-	[System.NonSerialized]
-	public static bool inheritDebugMode;
-
-	[System.NonSerialized]
-	public static int result;
-
-	[System.NonSerialized]
-	public static int specialFlag;
-
-	[System.NonSerialized]
-	public static int specialFlagKindle;
-
-	private WWW www;
-
-	private string url;
-
-	[System.NonSerialized]
-	public static bool isRestore = false;
-
-	[System.NonSerialized]
-	public static float bundleVersion;
-
-	[System.NonSerialized]
-	public static string restore_target_identifier;
-
-	[System.NonSerialized]
-	public static string bundle_identifier;
-
-	[System.NonSerialized]
-	public static string restore_identifiers;
-
-	public override IEnumerator loadBannerTexture2(int width,int height,string id,bool makeUIAtlas){
+	public IEnumerator loadBannerTexture2(int width,int height,string id,bool makeUIAtlas){
 		
 		Transform instancedObj = null;
 		if (makeUIAtlas) {
@@ -136,7 +60,7 @@ public class dataControlScript : DataControlBase
 		
 	}
 
-	public override IEnumerator loadBannerTexture3(int width,int height,string id,bool makeUIAtlas){
+	public IEnumerator loadBannerTexture3(int width,int height,string id,bool makeUIAtlas){
 		
 		Transform instancedObj = null;
 		if (makeUIAtlas) {
@@ -188,7 +112,7 @@ public class dataControlScript : DataControlBase
 		
 	}
 	
-	public override IEnumerator loadBannerTexture4(int width,int height,string id,bool makeUIAtlas){
+	public IEnumerator loadBannerTexture4(int width,int height,string id,bool makeUIAtlas){
 		
 		Transform instancedObj = null;
 		if (makeUIAtlas) {
@@ -241,7 +165,7 @@ public class dataControlScript : DataControlBase
 	}
 
 
-	public override IEnumerator loadBannerTexture5(int width,int height,string id,bool makeUIAtlas){
+	public IEnumerator loadBannerTexture5(int width,int height,string id,bool makeUIAtlas){
 		
 		Transform instancedObj = null;
 		if (makeUIAtlas) {
@@ -294,14 +218,14 @@ public class dataControlScript : DataControlBase
 	}
 
 
-	public override IEnumerator sendAdmin(){
+	public IEnumerator sendAdmin(){
 		url = serverUrl + adminURL+"?user_id=" + userID;
 		yield return StartCoroutine (multiSendRequestsToServer ());
 		if (result == 1)
 			yield return StartCoroutine (adminParse ());
 	}
 
-	public override IEnumerator sendAdmin(bool multi){
+	public IEnumerator sendAdmin(bool multi){
 		url = serverUrl + adminURL+"?user_id=" + userID;
 		if (multi)
 			yield return StartCoroutine (multiSendRequestsToServer (false));
@@ -311,7 +235,7 @@ public class dataControlScript : DataControlBase
 			yield return StartCoroutine (adminParse ());
 	}
 	
-	public override IEnumerator sendAdminBackGround(){
+	public IEnumerator sendAdminBackGround(){
 		var url = String.Concat(serverUrl, adminURL, "?user_id=", userID, "&account_code=", accountCode);
 		//inherit_debugした時は
 		//  がわれるDebugNG対策
@@ -328,7 +252,7 @@ public class dataControlScript : DataControlBase
 	}
 
 
-	public override IEnumerator sendAdminForStartScene(){
+	public IEnumerator sendAdminForStartScene(){
 		
 		string stringUrl;
 		if (!debugMode) {
@@ -360,7 +284,7 @@ public class dataControlScript : DataControlBase
 		}
 	}
 
-	public override int specialFlgCheck(){
+	public int specialFlgCheck(){
 		//特別フラグ
 		//adminで更新する値
 		//バンドルバージョンが低くて、adminのspecial_flg_versionと値がかわってたらみなす
@@ -380,7 +304,7 @@ public class dataControlScript : DataControlBase
 	
 	
 	//文字列解析
-	public override IEnumerator adminParse(){
+	public IEnumerator adminParse(){
 		Dictionary<string ,object> adminObj = MiniJSON_pksc.Json.Deserialize( www.text) as Dictionary<string,  object>;
 		if (adminObj.ContainsKey ("0")) {
 			admin = adminObj ["0"] as Dictionary<string, object>;
@@ -509,10 +433,10 @@ public class dataControlScript : DataControlBase
 		yield return null;
 	}
 
-	public override IEnumerator multiSendRequestsToServer(){
+	public IEnumerator multiSendRequestsToServer(){
 		yield return StartCoroutine (multiSendRequestsToServer (true));
 	}
-	public override IEnumerator multiSendRequestsToServer(bool useAdmin){
+	public IEnumerator multiSendRequestsToServer(bool useAdmin){
 		//active true
 		NGUITools.SetActive (((UIControlScript)this.gameObject.GetComponent (typeof(UIControlScript))).loadingPanel.gameObject, true);
 
@@ -532,7 +456,7 @@ public class dataControlScript : DataControlBase
 			NGUITools.SetActive (((UIControlScript)this.gameObject.GetComponent (typeof(UIControlScript))).loadingPanel.gameObject, false);
 		}
 	}
-	public override IEnumerator sendRequestsToServer(){
+	public IEnumerator sendRequestsToServer(){
 		//active true
 		NGUITools.SetActive (((UIControlScript)this.gameObject.GetComponent (typeof(UIControlScript))).loadingPanel.gameObject, true);
 
@@ -544,7 +468,7 @@ public class dataControlScript : DataControlBase
 		NGUITools.SetActive (((UIControlScript)this.gameObject.GetComponent (typeof(UIControlScript))).loadingPanel.gameObject, false);
 	}
 
-	public override IEnumerator sendRequestsToServerNoParam(){
+	public IEnumerator sendRequestsToServerNoParam(){
 		//active true
 		
 		NGUITools.SetActive (((UIControlScript)this.gameObject.GetComponent (typeof(UIControlScript))).loadingPanel.gameObject, true);
@@ -555,7 +479,7 @@ public class dataControlScript : DataControlBase
 		NGUITools.SetActive (((UIControlScript)this.gameObject.GetComponent (typeof(UIControlScript))).loadingPanel.gameObject, false);
 	}
 
-	public override IEnumerator multiLoadAssetBundle(int assetVersion){
+	public IEnumerator multiLoadAssetBundle(int assetVersion){
 		//active true
 		NGUITools.SetActive (((UIControlScript)this.gameObject.GetComponent (typeof(UIControlScript))).loadingPanel.gameObject, true);
 		
@@ -572,7 +496,7 @@ public class dataControlScript : DataControlBase
 			NGUITools.SetActive (((UIControlScript)this.gameObject.GetComponent (typeof(UIControlScript))).loadingPanel.gameObject, false);
 		}
 	}
-	public override IEnumerator loadAssetBundle(int assetVersion){
+	public IEnumerator loadAssetBundle(int assetVersion){
 		//active true
 		NGUITools.SetActive (((UIControlScript)this.gameObject.GetComponent (typeof(UIControlScript))).loadingPanel.gameObject, true);
 		
@@ -584,7 +508,7 @@ public class dataControlScript : DataControlBase
 		NGUITools.SetActive (((UIControlScript)this.gameObject.GetComponent (typeof(UIControlScript))).loadingPanel.gameObject, false);
 	}
 
-	public override IEnumerator sendAssetBundle(int assetVersion){
+	public IEnumerator sendAssetBundle(int assetVersion){
 		if (debugMode) {
 			Debug.Log ("url=" + url);
 		}
@@ -598,7 +522,7 @@ public class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator sendRequestsToServerAsync(){
+	public IEnumerator sendRequestsToServerAsync(){
 		url = url + "&account_code=" + accountCode;
 		//inherit_debugした時は
 		//  がわれるDebugNG対策
@@ -613,7 +537,7 @@ public class dataControlScript : DataControlBase
 		yield return StartCoroutine (networkError (www, false));
 	}
 
-	public override IEnumerator sendRequests(){
+	public IEnumerator sendRequests(){
 
 		url = url + "&account_code=" + accountCode;
 		//inherit_debugした時は
@@ -629,7 +553,7 @@ public class dataControlScript : DataControlBase
 		yield return StartCoroutine (networkError (www,true));
 
 	}
-	public override IEnumerator sendRequestsNoParam(){
+	public IEnumerator sendRequestsNoParam(){
 		url = url + "account_code=" + accountCode;
 		//inherit_debugした時は
 		//  がわれるDebugNG対策

@@ -4,62 +4,14 @@ using System.Collections;
 using System.Collections.Generic;
 using MiniJSON_pksc;
 
-[System.Serializable] 
-public class dataControlScript : DataControlBase
+public partial class dataControlScript : DataControlBase
 {
-	
-	public GameObject popUpNetworkError;
-	
-	[NonSerialized]
-	public static string userID;
-	[NonSerialized]
-	public static string accountCode;
-	
-	[NonSerialized]
-	public static Dictionary<string,object> highlight;
-	[NonSerialized]
-	public static Dictionary<string,System.Object> maintenance_detail;
-	[NonSerialized]
-	public static Dictionary<string,object> userMatch;
-	[NonSerialized]
-	public static Dictionary<string,object> searchFriend;
-	[NonSerialized]
-	public static Dictionary<string,object> friendList;
-	[NonSerialized]
-	public static Dictionary<string,object> friendMatchData;
-	[NonSerialized]
-	public static Dictionary<string,object> cupInfo;
-	[NonSerialized]
-	public static Dictionary<string,object> cupPrizes;
-	[NonSerialized]
-	public static Dictionary<string,object> cupEntry;
-	
-	private string serverUrl;
-	
-	private object assetBundleUrl;
-	private object assetBundleEventUrl;
-	private object assetBundleCharacterUrl;
-	
-	private string purchaseUrl;
-	
-	[NonSerialized]
-	public static bool debugMode = false;
-	[NonSerialized]
-	public static int result = 0;
-	
-	private WWW www;
-	private string url;
-	
-    private gameControlScript gameControl;
-	[NonSerialized]
-	public static string propertiesFileName;
-
 	/// <summary>
 	/// Sets the shared result code: 0 on transport failure or no request, 1 on success, otherwise
 	/// the server's "result" value. Pop-ups open only when popUpFlag is set and no network error
 	/// pop-up is already showing, so errors arriving together produce one pop-up.
 	/// </summary>
-	public override IEnumerator networkError(WWW www2, bool popUpFlag)
+	public IEnumerator networkError(WWW www2, bool popUpFlag)
 	{
 		if(www2==null || www2.error!=null)
 		{
@@ -128,7 +80,7 @@ public class dataControlScript : DataControlBase
 	/// <summary>
 	/// Same result codes as networkError, but it never opens a pop-up and never resets or reloads.
 	/// </summary>
-	public override IEnumerator networkErrorStartScene(WWW www2, bool popUpFlag)
+	public IEnumerator networkErrorStartScene(WWW www2, bool popUpFlag)
 	{
 		if(www2==null || www2.error!=null)
 		{
@@ -151,13 +103,13 @@ public class dataControlScript : DataControlBase
 	/// Returns when the request finishes, reports an error, or is null. A request disposed by
 	/// cancelRequestToServer therefore does not block the caller forever.
 	/// </summary>
-	public override IEnumerator waitForResponse(WWW www2)
+	public IEnumerator waitForResponse(WWW www2)
 	{
 		while(www2!=null && !www2.isDone && www2.error==null)
 			yield return null;
 	}
 	
-	public override void cancelRequestToServer()
+	public void cancelRequestToServer()
 	{
 		// Nulling the field after Dispose lets later null checks see that no request is open.
 		if(www!=null)
@@ -185,7 +137,7 @@ public class dataControlScript : DataControlBase
 			return uniqueID;
 	}	
 	
-	public override void changeServer(string serverURLString, string FCserverURLString)
+	public void changeServer(string serverURLString, string FCserverURLString)
 	{
 		serverUrl = serverURLString+"/soccer/";
 		
@@ -277,7 +229,7 @@ public class dataControlScript : DataControlBase
 		}
 	}
 	
-	public override void getUserMatch()
+	public void getUserMatch()
 	{
 		StartCoroutine(getUserMatch(false));
 	}
@@ -286,7 +238,7 @@ public class dataControlScript : DataControlBase
 	/// url is a shared field read by the send coroutines. It must be assigned before the send
 	/// starts, and two overlapping requests overwrite each other's url, www and result.
 	/// </summary>
-	public override IEnumerator getUserMatch(bool multiFlg)
+	public IEnumerator getUserMatch(bool multiFlg)
 	{
 		url = serverUrl+"userMatch/getUserMatchMulti?user_id="+userID;
 
@@ -312,7 +264,7 @@ public class dataControlScript : DataControlBase
 	/// The admin request runs first. Its result gates the real request, so a failed admin call
 	/// skips the feature request.
 	/// </summary>
-	public override IEnumerator friendMatchSendRequestsToServer()
+	public IEnumerator friendMatchSendRequestsToServer()
 	{
 			NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, true);
 			yield return StartCoroutine(sendAdminBackGround());
@@ -328,12 +280,12 @@ public class dataControlScript : DataControlBase
 			NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
 	}
 	
-	public override IEnumerator friendMatchMultiSendRequestsToServer()
+	public IEnumerator friendMatchMultiSendRequestsToServer()
 	{
 		yield return StartCoroutine(friendMatchmultiSendRequestsToServer(true));
 	}
 	
-	public override IEnumerator friendMatchmultiSendRequestsToServer(bool useAdmin)
+	public IEnumerator friendMatchmultiSendRequestsToServer(bool useAdmin)
 	{
 			NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, true);
 			
@@ -365,7 +317,7 @@ public class dataControlScript : DataControlBase
 	}
 
 
-	public override IEnumerator getUserMatchPlayer(string match_id)
+	public IEnumerator getUserMatchPlayer(string match_id)
 	{
 		url = serverUrl+"userMatch/getPlayerMulti?user_id="+userID+"&user_match_id="+WWW.EscapeURL(match_id);
 		
@@ -376,7 +328,7 @@ public class dataControlScript : DataControlBase
 		
 	}
 
-	public override IEnumerator addFriendList(string friend_id,bool multiFlg, string friend_os_id)
+	public IEnumerator addFriendList(string friend_id,bool multiFlg, string friend_os_id)
 	{
 		// friend_id and friend_os_id are concatenated without URL escaping, unlike match_id in
 		// getUserMatchPlayer.
@@ -391,7 +343,7 @@ public class dataControlScript : DataControlBase
 		}
 	}
 	
-	public override IEnumerator deleteFriendList(string friend_id, string friend_os_id)
+	public IEnumerator deleteFriendList(string friend_id, string friend_os_id)
 	{
 		url = serverUrl+"UserMatch/deleteFriend?user_id="+userID+"&friend_user_id="+friend_id+"&friend_os_id="+friend_os_id;
 
@@ -404,7 +356,7 @@ public class dataControlScript : DataControlBase
 		
 	}
 	
-	public override IEnumerator getFriendList()
+	public IEnumerator getFriendList()
 	{
 		url = serverUrl+"UserMatch/getFriendListCount?user_id="+userID;
 
@@ -427,7 +379,7 @@ public class dataControlScript : DataControlBase
 	/// empty list leaves the dictionary empty. Every element must be a JSON object, or the foreach
 	/// cast throws.
 	/// </summary>
-	public override void friendListParse(List<object> list)
+	public void friendListParse(List<object> list)
 	{
 		friendList.Clear();
 		
@@ -438,7 +390,7 @@ public class dataControlScript : DataControlBase
 		}
 	}
 
-	public override IEnumerator getUserMatchRating()
+	public IEnumerator getUserMatchRating()
 	{
 		url = serverUrl+"UserMatch/getUserMatchRating?user_id="+userID;
 		
@@ -450,7 +402,7 @@ public class dataControlScript : DataControlBase
 	}
 	
 	
-	public override IEnumerator getRecommendUser()
+	public IEnumerator getRecommendUser()
 	{
 		url = serverUrl+"UserMatch/recommendUser?user_id="+userID;
 		
@@ -461,7 +413,7 @@ public class dataControlScript : DataControlBase
 		}
 	}
 	
-	public override IEnumerator sendExecuteUserMatch(string friend_id, string friend_os_id)
+	public IEnumerator sendExecuteUserMatch(string friend_id, string friend_os_id)
 	{
 		
 		url = serverUrl+"UserMatch/executeFriendMatch?user_id="+userID+"&enemy_user_id="+friend_id+"&enemy_os_id="+friend_os_id;
@@ -472,7 +424,7 @@ public class dataControlScript : DataControlBase
 			highlight = Json.Deserialize(www.text) as Dictionary<string,object>;
 	}
 	
-	public override IEnumerator cupMatchSendRequestsToServer()
+	public IEnumerator cupMatchSendRequestsToServer()
 	{
 			NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, true);
 			yield return StartCoroutine(sendAdminBackGround());
@@ -481,7 +433,7 @@ public class dataControlScript : DataControlBase
 			yield return StartCoroutine(sendRequests());
 			// Unlike the friend-match check, this compares the flag against specific values rather
 			// than against zero.
-			if(maintenance_detail!=null && maintenance_detail.ContainsKey("cupMatch") && valueEquals(maintenance_detail["cupMatch"], 1)  && valueEquals(maintenance_detail["cupMatch"], 2))
+			if(maintenance_detail!=null && maintenance_detail.ContainsKey("cupMatch") && (valueEquals(maintenance_detail["cupMatch"], 1) || valueEquals(maintenance_detail["cupMatch"], 2)))
 			{
 				result = -1;
 				StartCoroutine(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).openInfoPopUp(languageControlScript.getWord("733")));
@@ -490,7 +442,7 @@ public class dataControlScript : DataControlBase
 			NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
 	}
 	
-	public override IEnumerator cupMatchMultiSendRequestsToServer()
+	public IEnumerator cupMatchMultiSendRequestsToServer()
 	{
 		yield return StartCoroutine(cupMatchMultiSendRequestsToServer(true));
 	}
@@ -499,7 +451,7 @@ public class dataControlScript : DataControlBase
 	/// Mirrors friendMatchmultiSendRequestsToServer, including leaving the loading panel visible on
 	/// success.
 	/// </summary>
-	public override IEnumerator cupMatchMultiSendRequestsToServer(bool useAdmin)
+	public IEnumerator cupMatchMultiSendRequestsToServer(bool useAdmin)
 	{
 			NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, true);
 			
@@ -514,7 +466,7 @@ public class dataControlScript : DataControlBase
 				if(result!=1 && result!=-1)
 					NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
 				else
-				if(maintenance_detail!=null && maintenance_detail.ContainsKey("cupMatch") && valueEquals(maintenance_detail["cupMatch"], 1)  && valueEquals(maintenance_detail["cupMatch"], 2))
+				if(maintenance_detail!=null && maintenance_detail.ContainsKey("cupMatch") && (valueEquals(maintenance_detail["cupMatch"], 1) || valueEquals(maintenance_detail["cupMatch"], 2)))
 				{
 					result = -1;
 					StartCoroutine(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).openInfoPopUp(languageControlScript.getWord("733")));
@@ -525,7 +477,7 @@ public class dataControlScript : DataControlBase
 				NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
 	}
 	
-	public override IEnumerator getCupInfomation()
+	public IEnumerator getCupInfomation()
 	{
 		url = serverUrl+"cup/top?user_id="+userID;
 
@@ -545,7 +497,7 @@ public class dataControlScript : DataControlBase
 	/// <summary>
 	/// Keyed by "cup_id". A repeated id keeps the last entry.
 	/// </summary>
-	public override void cupInfoParse(List<object> list)
+	public void cupInfoParse(List<object> list)
 	{
 		cupInfo.Clear();
 		
@@ -561,7 +513,7 @@ public class dataControlScript : DataControlBase
 	/// with get_item_type "2" come first and others keep their arrival order. For example, arrivals
 	/// item A, type-2 B, item C at one rank give [B, A, C].
 	/// </summary>
-	public override void cupPrizeParse(List<object> list)
+	public void cupPrizeParse(List<object> list)
 	{
 		cupPrizes.Clear();
 		
@@ -623,7 +575,7 @@ public class dataControlScript : DataControlBase
 	/// <summary>
 	/// Keyed by "cup_id" like cupInfo. cupEntry holds only cups the reply lists as entered.
 	/// </summary>
-	public override void cupEntryParse(List<object> list)
+	public void cupEntryParse(List<object> list)
 	{
 		cupEntry.Clear();
 		
@@ -634,7 +586,7 @@ public class dataControlScript : DataControlBase
 		}
 	}
 	
-	public override IEnumerator sendCupMatchEntry(string id)
+	public IEnumerator sendCupMatchEntry(string id)
 	{
 		url = serverUrl+"cup/entry?user_id="+userID+"&cup_id="+id;
 

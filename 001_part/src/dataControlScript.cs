@@ -601,7 +601,7 @@ public partial class dataControlScript : DataControlBase
     [NonSerialized]
     public static Dictionary<string, object> comboCondition;
 
-    public override void Awake()
+    public void Awake()
     {
         DataControlBase.user = new Dictionary<string, object>();
         DataControlBase.player = new Hashtable();
@@ -699,7 +699,7 @@ public partial class dataControlScript : DataControlBase
         GameSettings.instance.GetTimeShift = (() => this.timeShift);
     }
 
-    public override void setURL()
+    public void setURL()
     {
         if (SystemInfo.operatingSystem.Contains("Android"))
         {
@@ -719,12 +719,12 @@ public partial class dataControlScript : DataControlBase
         dataControlScript.storeUrl = "https://itunes.apple.com/jp/app/example-app/id000000000?mt=8";
     }
 
-    public override void getTimeShift(int shiftNum)
+    public void getTimeShift(int shiftNum)
     {
         this.timeShift = shiftNum;
     }
 
-    public override IEnumerator teamParse(List<object> list)
+    public IEnumerator teamParse(List<object> list)
     {
         IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(list);
         while (enumerator.MoveNext())
@@ -744,7 +744,7 @@ public partial class dataControlScript : DataControlBase
         yield return null;
     }
 
-    public override IEnumerator sendGetChallengeData()
+    public IEnumerator sendGetChallengeData()
     {
         this.url = this.serverUrl + "/challenge/getChallenge?user_id=" + dataControlScript.userID;
         yield return base.StartCoroutine(this.sendRequestsToServer());
@@ -756,7 +756,7 @@ public partial class dataControlScript : DataControlBase
         }
     }
 
-    public override IEnumerator challengeParse(List<object> list)
+    public IEnumerator challengeParse(List<object> list)
     {
         dataControlScript.challenge.Clear();
         IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(list);
@@ -777,7 +777,7 @@ public partial class dataControlScript : DataControlBase
         yield return null;
     }
 
-    public override IEnumerator challengeOrderParse(List<object> list)
+    public IEnumerator challengeOrderParse(List<object> list)
     {
         dataControlScript.challengeOrder = new Dictionary<string, object>();
         IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(list);
@@ -798,7 +798,7 @@ public partial class dataControlScript : DataControlBase
         yield return null;
     }
 
-    public override IEnumerator presentParse(List<object> list)
+    public IEnumerator presentParse(List<object> list)
     {
         dataControlScript.present = new Hashtable();
         IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(list);
@@ -819,7 +819,7 @@ public partial class dataControlScript : DataControlBase
         yield return null;
     }
 
-    public override IEnumerator scoutParse(List<object> list)
+    public IEnumerator scoutParse(List<object> list)
     {
         IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(list);
         while (enumerator.MoveNext())

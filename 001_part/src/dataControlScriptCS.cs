@@ -5,9 +5,9 @@ using UnityEngine;
 
 public partial class dataControlScript : DataControlBase
 {
-    internal sealed partial class aez : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed partial class CharacterTextureBundleGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
-        internal sealed partial class afa : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed partial class CharacterTextureBundleEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             public override bool MoveNext()
             {

@@ -8,7 +8,29 @@ using UnityScript.Lang;
 
 public partial class editControlScript : EditControlBase {
     internal sealed partial class aos : GenericGenerator<Coroutine> {
+        internal GameObject button;
+        internal editControlScript self_;
+
+        public aos(GameObject button, editControlScript self_) {
+            this.button = button;
+            this.self_ = self_;
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            return new aot(button, self_);
+        }
+
         internal sealed partial class aot : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
+            internal Transform hgm;
+            internal Transform hgn;
+            internal GameObject hgo;
+            internal editControlScript hgp;
+
+            public aot(GameObject button, editControlScript self_) {
+                hgo = button;
+                hgp = self_;
+            }
+
             /// <summary>
             /// Boo generator state machine. The default branch runs first, Yield(n, x) hands x to
             /// Unity and resumes at case n, and case 1 is the finished state that always returns
@@ -518,6 +540,39 @@ public partial class editControlScript : EditControlBase {
             public aph(GameObject button, editControlScript self_) {
                 hiu = button;
                 hiv = self_;
+            }
+
+            /// <summary>
+            /// States: default checks the player and sends the delete, 2 and 3 close the
+            /// confirmation through the stored delete button, 4 rebuilds the player list, and 1 is
+            /// done.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                case 1:
+                    return false;
+                case 2:
+                    return Yield(3, hiv.StartCoroutine_Auto(((transitionInfos)hiv.deleteButton.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll()));
+                case 3:
+                    return Yield(4, hiv.StartCoroutine_Auto(((transitionButtonScript)hiv.deleteButton.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                case 4:
+                    return Yield(5, hiv.StartCoroutine_Auto(hiv.onPlayerListButtonFromDelete(hiv.UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewDetailPanel").gameObject)));
+                case 5:
+                    YieldDefault(1);
+                    return false;
+                default:
+                    hin = hiv.checkCanDeletePlayer(hiu);
+                    if (hin == 1) {
+                        hiv.StartCoroutine_Auto(hiv.UIControl.openInfoPopUp(languageControlScript.getWord("738")));
+                    } else if (hin == 2) {
+                        hiv.StartCoroutine_Auto(hiv.UIControl.openInfoPopUp(languageControlScript.getWord("739")));
+                    } else {
+                        hik = ((labelReplaceScript)hiu.transform.Find("playerUniqueID").gameObject.GetComponent(typeof(labelReplaceScript))).id;
+                        return Yield(2, hiv.StartCoroutine_Auto(((dataControlScript)hiv.GetComponent(typeof(dataControlScript))).sendDeletePlayer(hik)));
+                    }
+                    YieldDefault(1);
+                    return false;
+                }
             }
         }
     }

@@ -22,7 +22,7 @@ public partial class editControlScript : EditControlBase
             transitionButton.openPopUp = ((Component)((Component)UIControl.editPanel).transform.Find("editPopUpPanel/editPopUpEditReplaceListSave")).gameObject;
             // Not awaited: the save coroutine runs alongside the rest of the frame, and this
             // method returns right after starting it.
-            StartCoroutine_Auto(playerReplaceListSave(button));
+            StartCoroutine_Auto(sendDeckData(button));
         }
     }
 

@@ -111,7 +111,7 @@ public partial class editControlScript : EditControlBase
 
                 // After sorting, index 0 of each list is the strongest candidate for that area,
                 // and the selection loop relies on that.
-                candidates.Sort(owner.totalParamDescendingOrder);
+                candidates.Sort((a, b) => owner.totalParamDescendingOrder((Dictionary<string, object>)a, (Dictionary<string, object>)b));
                 candidateLists.Add(candidates);
             }
 
@@ -481,6 +481,44 @@ public partial class editControlScript : EditControlBase
             {
                 hoc = button;
                 hod = self_;
+            }
+
+            /// <summary>
+            /// States: default loads the formation change panel, 2 points the window generator at
+            /// it and loads the first-time tutorial, 3 shows that tutorial, 4 builds the window
+            /// after the transition, and 1 is done.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+
+                    case 2:
+                        hod.StartCoroutine_Auto(((transitionInfos)hoc.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+                        ((windowGeneratorScript)hod.gameObject.GetComponent(typeof(windowGeneratorScript))).setFormationChangeWindowPanel(hod.UIControl.editPanel.transform.Find("editFormationPanel/editFormationChangePanel/formationChangeWindowPanel").transform);
+                        if (!PlayerPrefs.HasKey("ttrFormation"))
+                        {
+                            return Yield(3, hod.StartCoroutine_Auto(((loadControlScript)hod.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("tutorialEditFormationPanel", "tutorialEditFormationPanel", hod.UIControl.commonPanel.transform.Find("tutorialPanel").transform, "TUTORIAL")));
+                        }
+                        return Yield(4, hod.StartCoroutine_Auto(((transitionButtonScript)hoc.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+
+                    case 3:
+                        PlayerPrefs.SetInt("ttrFormation", 1);
+                        hod.StartCoroutine_Auto(hod.UIControl.tutrialWindowOn(hod.UIControl.commonPanel.transform.Find("tutorialPanel/tutorialEditFormationPanel").gameObject));
+                        return Yield(4, hod.StartCoroutine_Auto(((transitionButtonScript)hoc.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+
+                    case 4:
+                        ((windowGeneratorScript)hod.gameObject.GetComponent(typeof(windowGeneratorScript))).makeFormationChangeWindow(hoc);
+                        hod.StartCoroutine_Auto(hod.deleteComboLine());
+                        hod.comboInfoReplace();
+                        YieldDefault(1);
+                        return false;
+
+                    default:
+                        return Yield(2, hod.StartCoroutine_Auto(((loadControlScript)hod.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("editFormationChangePanel", "editFormationChangePanel", hod.UIControl.editPanel.transform.Find("editFormationPanel").transform, "EDITFOMATION")));
+                }
             }
         }
     }

@@ -9,6 +9,24 @@ public partial class editControlScript : EditControlBase
 {
     internal sealed partial class aro : GenericGenerator<Coroutine>
     {
+        internal GameObject button;
+
+        internal Dictionary<System.String, System.Object> form;
+
+        internal editControlScript owner;
+
+        public aro(GameObject button, Dictionary<System.String, System.Object> form, editControlScript self_)
+        {
+            this.button = button;
+            this.form = form;
+            this.owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+        {
+            return new arp(this.button, this.form, this.owner);
+        }
+
         [System.Serializable]
         internal sealed class arp : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
@@ -196,6 +214,27 @@ public partial class editControlScript : EditControlBase
             {
                 this.button = button;
                 this.owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (this._state)
+                {
+                    case 1:
+                        return false;
+
+                    case 2:
+                        this.YieldDefault(1);
+                        return false;
+
+                    default:
+                        // The list camera is moved 650 units left before the popup closes.
+                        Transform popUp = this.button.gameObject.GetComponent<transitionButtonScript>().openPopUp.transform;
+                        Vector3 cameraPosition = popUp.transform.Find("infoListPanel/Camera").transform.localPosition;
+                        cameraPosition.x = cameraPosition.x - 650;
+                        popUp.transform.Find("infoListPanel/Camera").transform.localPosition = cameraPosition;
+                        return this.Yield(2, this.owner.StartCoroutine_Auto(this.button.gameObject.GetComponent<transitionButtonScript>().doTransition()));
+                }
             }
         }
     }
@@ -795,6 +834,28 @@ public partial class editControlScript : EditControlBase
             {
                 this.button = button;
                 this.owner = self_;
+            }
+
+            /// <summary>
+            /// States: default builds the shop list, 2 runs the button's transition, and 1 is done.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (this._state)
+                {
+                    case 1:
+                        return false;
+
+                    case 2:
+                        return this.Yield(3, this.owner.StartCoroutine_Auto(this.button.gameObject.GetComponent<transitionButtonScript>().doTransition()));
+
+                    case 3:
+                        this.YieldDefault(1);
+                        return false;
+
+                    default:
+                        return this.Yield(2, this.owner.StartCoroutine_Auto(this.owner.onFormShopTopListTabButton(this.button)));
+                }
             }
         }
     }

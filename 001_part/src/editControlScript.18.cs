@@ -60,6 +60,34 @@ public partial class editControlScript : EditControlBase
                 huh = button;
                 hui = self_;
             }
+
+            /// <summary>
+            /// States: default keeps the button and builds the list from shop_form, 2 shows the
+            /// returned "new" icons a frame later, and 1 is done.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+
+                    case 2:
+                        hue = huc.GetEnumerator();
+                        while (hue.MoveNext())
+                        {
+                            hud = (GameObject)hue.Current;
+                            hud.SetActive(true);
+                        }
+                        YieldDefault(1);
+                        return false;
+
+                    default:
+                        hui.keepShopLastButton = huh;
+                        huc = ((windowGeneratorScript)hui.gameObject.GetComponent(typeof(windowGeneratorScript))).makeFormShopTopList(dataControlScript.shop_form);
+                        return YieldDefault(2);
+                }
+            }
         }
     }
 
@@ -822,6 +850,57 @@ public partial class editControlScript : EditControlBase
             {
                 hwl = button;
                 hwm = self_;
+            }
+
+            /// <summary>
+            /// States: default requests the one-player reset data, 2 the all-player data, 3 drops
+            /// an old reset panel, 4 loads the panel, 5 runs Init, 6 starts the transition, and 1
+            /// is done. A result other than 1 ends it with nothing opened.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+
+                    case 2:
+                        if (dataControlScript.result != 1)
+                        {
+                            break;
+                        }
+                        return Yield(3, hwm.StartCoroutine_Auto(((dataControlScript)hwm.gameObject.GetComponent(typeof(dataControlScript))).getPreAllAwakeResetData(hwk)));
+
+                    case 3:
+                        if (dataControlScript.result != 1)
+                        {
+                            break;
+                        }
+                        if ((bool)hwm.UIControl.editPanel.transform.Find("editAwakeResetPanel"))
+                        {
+                            UnityEngine.Object.Destroy(hwm.UIControl.editPanel.transform.Find("editAwakeResetPanel").gameObject);
+                            return YieldDefault(4);
+                        }
+                        goto case 4;
+
+                    case 4:
+                        return Yield(5, hwm.StartCoroutine_Auto(((loadControlScript)hwm.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("editAwakeResetPanel", "editAwakeResetPanel", hwm.UIControl.editPanel, "EDITAWAKERESET")));
+
+                    case 5:
+                        hwm.StartCoroutine_Auto(((transitionInfos)hwl.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+                        hwm.StartCoroutine_Auto(((transitionButtonScript)hwl.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
+                        return Yield(6, hwm.StartCoroutine_Auto(((AwakeResetControl)hwm.UIControl.editPanel.transform.Find("editAwakeResetPanel").gameObject.GetComponent(typeof(AwakeResetControl))).Init(hwm.gameObject, hwk)));
+
+                    case 6:
+                        hwm.StartCoroutine_Auto(((transitionButtonScript)hwl.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
+                        break;
+
+                    default:
+                        hwk = ((labelReplaceScript)hwl.transform.Find("playerUniqueID").GetComponent(typeof(labelReplaceScript))).id;
+                        return Yield(2, hwm.StartCoroutine_Auto(((dataControlScript)hwm.gameObject.GetComponent(typeof(dataControlScript))).getPreOneAwakeResetData(hwk)));
+                }
+                YieldDefault(1);
+                return false;
             }
         }
     }

@@ -7,7 +7,7 @@ using UnityScript.Lang;
 
 public partial class editControlScript : EditControlBase
 {
-    public override void editPlayerDetailInit2(Transform panel, string playerUniqueID)
+    public virtual void editPlayerDetailInit2(Transform panel, string playerUniqueID)
     {
         Dictionary<string, object> playerData = DataControlBase.player[playerUniqueID] as Dictionary<string, object>;
         Dictionary<string, object> masterPlayer = playerData["m_player"] as Dictionary<string, object>;
@@ -31,7 +31,7 @@ public partial class editControlScript : EditControlBase
         widgetControl.fitAreaReplace(playerUniqueID, ((Component)((Component)panel).transform.Find("adjustCenterPanel/playerDetailPrefab/playerDataPanel/playerDetailAreaPanel")).gameObject);
     }
 
-    public override void editPlayerDetailInit3(Transform panel, string playerUniqueID)
+    public virtual void editPlayerDetailInit3(Transform panel, string playerUniqueID)
     {
         Debug.Log(languageControlScript.getWord("1273"));
         Dictionary<string, object> playerData = DataControlBase.player[playerUniqueID] as Dictionary<string, object>;
@@ -49,7 +49,7 @@ public partial class editControlScript : EditControlBase
         ((PlayerDetailControl)((Component)((Component)panel).transform.Find("adjustCenterPanel/playerDetailPrefab")).gameObject.GetComponent(typeof(PlayerDetailControl))).setAll(playerUniqueID, true, spSkill);
     }
 
-    public override void onEditTabButton(GameObject button)
+    public virtual void onEditTabButton(GameObject button)
     {
         // The tab number is read from the button name after the first 15 characters, so tab
         // buttons must keep that fixed-length prefix followed only by digits.
@@ -57,7 +57,7 @@ public partial class editControlScript : EditControlBase
         editFormationTabReplace();
     }
 
-    public override IEnumerator onEditSettingBackButton(GameObject button)
+    public virtual IEnumerator onEditSettingBackButton(GameObject button)
     {
         Debug.Log((string)RuntimeServices.op_Addition("editFlag = ", editFlag.ToString()));
         // With unsaved edits, the back button opens a confirmation popup whose OK button is
@@ -106,7 +106,7 @@ public partial class editControlScript : EditControlBase
         }
     }
 
-    public override IEnumerator onEditSettingSaveButton(GameObject button)
+    public virtual IEnumerator onEditSettingSaveButton(GameObject button)
     {
         Debug.Log("pushed saveButton!!!");
         // The save-tutorial panel is hidden only while the tutorial is still pending, and only if
@@ -129,7 +129,7 @@ public partial class editControlScript : EditControlBase
         }
     }
 
-    public override IEnumerator onEditSettingSaveConfirmButton(GameObject button)
+    public virtual IEnumerator onEditSettingSaveConfirmButton(GameObject button)
     {
         Debug.Log("onEditSettingSaveConfirmButton");
         // Only during the tutorial does confirming the save pop up the back-button tutorial.
@@ -141,7 +141,7 @@ public partial class editControlScript : EditControlBase
         }
     }
 
-    public override IEnumerator editSettingSave(GameObject button)
+    public virtual IEnumerator editSettingSave(GameObject button)
     {
         // The line-up is always sent as exactly 16 entries. playerUniqueIDs must hold at least 16
         // items, or this loop fails before anything is sent.
@@ -211,7 +211,7 @@ public partial class editControlScript : EditControlBase
         }
     }
 
-    public override IEnumerator onFormationCopyButton(GameObject button)
+    public virtual IEnumerator onFormationCopyButton(GameObject button)
     {
         // Copy buttons are named with a 6-character prefix followed by the deck key, and that
         // suffix must also parse as an integer for the last argument.
@@ -232,7 +232,7 @@ public partial class editControlScript : EditControlBase
         }
     }
 
-    public override IEnumerator onFormationDeleteButton(GameObject button)
+    public virtual IEnumerator onFormationDeleteButton(GameObject button)
     {
         // The last remaining deck is never deleted. The -3 branch in that case reads a result left
         // over from an earlier request, not one from this call.
@@ -251,7 +251,7 @@ public partial class editControlScript : EditControlBase
         }
     }
 
-    public override IEnumerator onFormationChangeButton(GameObject button)
+    public virtual IEnumerator onFormationChangeButton(GameObject button)
     {
         // This only changes the formation locally and marks the screen as edited. Nothing is sent
         // until the line-up is saved.
@@ -262,7 +262,7 @@ public partial class editControlScript : EditControlBase
         StartCoroutine(deleteComboLine());
     }
 
-    public override IEnumerator onFormationNewButton(GameObject button)
+    public virtual IEnumerator onFormationNewButton(GameObject button)
     {
         // deckData must already hold the deck being edited, because its player list is reused for
         // the new formation; -1 marks a create without a copy source.
@@ -280,7 +280,7 @@ public partial class editControlScript : EditControlBase
         }
     }
 
-    public override IEnumerator onFormationToMainButton(GameObject button)
+    public virtual IEnumerator onFormationToMainButton(GameObject button)
     {
         if (((leagueControlScript)((Component)this).gameObject.GetComponent(typeof(leagueControlScript))).checkDuringTheGame())
         {
@@ -293,7 +293,7 @@ public partial class editControlScript : EditControlBase
         }
     }
 
-    public override IEnumerator changeMainFormation(GameObject button)
+    public virtual IEnumerator changeMainFormation(GameObject button)
     {
         yield return base.StartCoroutine(((dataControlScript)((Component)this).GetComponent(typeof(dataControlScript))).sendUpdateDeckMainFlg(currentFormTab));
         if (dataControlScript.result == 1)
@@ -313,7 +313,7 @@ public partial class editControlScript : EditControlBase
         }
     }
 
-    public override IEnumerator onPlayerReplaceListBackButton(GameObject button)
+    public virtual IEnumerator onPlayerReplaceListBackButton(GameObject button)
     {
         if (subEditFlag)
         {
@@ -326,7 +326,7 @@ public partial class editControlScript : EditControlBase
         }
     }
 
-    public override IEnumerator onPlayerReplaceListSaveButton(GameObject button)
+    public virtual IEnumerator onPlayerReplaceListSaveButton(GameObject button)
     {
         // Saving the substitute list for the main deck during a match goes through a check popup.
         // Otherwise the save starts at once with the save-done popup attached.
@@ -338,18 +338,18 @@ public partial class editControlScript : EditControlBase
         else
         {
             ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openPopUp = ((Component)((Component)UIControl.editPanel).transform.Find("editPopUpPanel/editPopUpEditReplaceListSave")).gameObject;
-            StartCoroutine(playerReplaceListSave(button));
+            StartCoroutine(sendDeckData(button));
         }
     }
 
-    public override IEnumerator onPlayerReplaceListSaveOKButton(GameObject button)
+    public virtual IEnumerator onPlayerReplaceListSaveOKButton(GameObject button)
     {
         yield return StartCoroutine(((transitionInfos)((Component)button.transform.Find("back")).gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
         yield return StartCoroutine(((transitionButtonScript)((Component)button.transform.Find("back")).gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
         backToEditSetting();
     }
 
-    public override void backToEditSetting()
+    public virtual void backToEditSetting()
     {
         // After a substitute edit, the local player list is reloaded from the stored deck so that
         // unsaved swaps are dropped. The list is split from the comma-separated IDs.
@@ -366,7 +366,7 @@ public partial class editControlScript : EditControlBase
         editSettingInit2();
     }
 
-    public override IEnumerator backToEditSetting2(GameObject button)
+    public virtual IEnumerator backToEditSetting2(GameObject button)
     {
         yield return StartCoroutine(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
         yield return StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
@@ -382,7 +382,7 @@ public partial class editControlScript : EditControlBase
         editSettingInit2();
     }
 
-    public override IEnumerator subChangeInit(GameObject button)
+    public virtual IEnumerator subChangeInit(GameObject button)
     {
         yield return StartCoroutine(((loadControlScript)((Component)this).gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("editPlayerReplaceListPanel", "editPlayerReplaceListPanel", ((Component)((Component)UIControl.editPanel).transform.Find("editFormationPanel")).transform, "EDIT"));
         StartCoroutine(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
@@ -422,7 +422,7 @@ public partial class editControlScript : EditControlBase
         StartCoroutine(deleteComboLine());
     }
 
-    public override void subChangeInfoReplace()
+    public virtual void subChangeInfoReplace()
     {
         Transform center = ((Component)((Component)UIControl.editPanel).transform.Find("editFormationPanel/editPlayerReplaceListPanel/editPlayerReplaceListCenterPanel")).transform;
         // getTotalCost must run first so that totalCost is up to date; the label reads
@@ -431,11 +431,11 @@ public partial class editControlScript : EditControlBase
         ((UILabel)((Component)((Component)center).transform.Find("infoPanel/costPanel/costNumLabel")).GetComponent(typeof(UILabel))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(totalCost, "/"), dataControlScript.coach["cost_limit"]);
     }
 
-    public override void editComboReplace()
+    public virtual void editComboReplace()
     {
     }
 
-    public override void subPanelSwap()
+    public virtual void subPanelSwap()
     {
         GameObject obj = playerDetailCard[0];
         playerDetailCard[0] = playerDetailCard[2];
@@ -445,7 +445,7 @@ public partial class editControlScript : EditControlBase
         playerDetailCard[3] = obj;
     }
 
-    public override void onPlayerReplaceList(GameObject obj)
+    public virtual void onPlayerReplaceList(GameObject obj)
     {
         // Cards named with a leading "L" belong to the left list and select slot 0; every other
         // name selects slot 1.

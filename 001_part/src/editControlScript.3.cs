@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 public partial class editControlScript : EditControlBase {
-	public override IEnumerator onPlayerReplaceListSwap(GameObject button) {
+	public virtual IEnumerator onPlayerReplaceListSwap(GameObject button) {
 		if(selectedPlayer[0] != null && selectedPlayer[1] != null) {
 			var playerObj = (Dictionary<string, object>)DataControlBase.player[((labelReplaceScript)selectedPlayer[0].transform.Find("playerUniqueID").gameObject.GetComponent(typeof(labelReplaceScript))).id.ToString()];
 			var m_playerObjL = (Dictionary<string, object>)playerObj["m_player"];
@@ -49,7 +49,7 @@ public partial class editControlScript : EditControlBase {
 			}
 		}
 	}
-	public override IEnumerator editDataInit() {
+	public virtual IEnumerator editDataInit() {
 		deckData = (Dictionary<string, object>)DataControlBase.deck[currentFormTab.ToString()];
 		// The deck string is split on commas into slot ids; the code that reads it expects at
 		// least 16 entries, one for each slot.
@@ -62,11 +62,11 @@ public partial class editControlScript : EditControlBase {
 		getTotalCost();
 		yield return StartCoroutine(checkDeck());
 	}
-	public override void getFormationData(string formUniqueID) {
+	public virtual void getFormationData(string formUniqueID) {
 		formData = (Dictionary<string, object>)dataControlScript.form[formUniqueID];
 		m_formData = (Dictionary<string, object>)formData["form"];
 	}
-	public override IEnumerator checkDeck() {
+	public virtual IEnumerator checkDeck() {
 		var deckBrokenFlag = false;
 		// Any slot whose id has no player entry marks the deck as broken; an empty id string
 		// counts as broken too.
@@ -90,7 +90,7 @@ public partial class editControlScript : EditControlBase {
 		}
 		yield return null;
 	}
-	public override void getTotalCost() {
+	public virtual void getTotalCost() {
 		totalCost = 0;
 		// Cost counts all 16 slots, bench included; slots whose ids are missing add nothing.
 		for(int i = 0; i < 16; i++) {
@@ -101,7 +101,7 @@ public partial class editControlScript : EditControlBase {
 			}
 		}
 	}
-	public override void getTotalPower() {
+	public virtual void getTotalPower() {
 		totalPower = 0;
 		// Power counts only the first 11 slots, the players on the pitch. The sum is then divided
 		// by 10 using integer division, so e.g. 23456 becomes 2345 and the remainder is dropped
@@ -112,7 +112,7 @@ public partial class editControlScript : EditControlBase {
 		}
 		totalPower = (int)Mathf.RoundToInt(totalPower /10);
 	}
-	public override int getTotalParamInFormation(Dictionary<string, object> playerObj, int index) {
+	public virtual int getTotalParamInFormation(Dictionary<string, object> playerObj, int index) {
 		int calcParam;
 		if(playerObj != null){
 			var areaID = getAreaID(index);
@@ -141,7 +141,7 @@ public partial class editControlScript : EditControlBase {
 		}
 		return calcParam;
 	}
-	public override void setTotalPower() {
+	public virtual void setTotalPower() {
 		string rankSpriteNameBase = string.Empty;
 		string rankSpriteNamePlus = string.Empty;
 		string rankStarSpriteName = string.Empty;
@@ -217,7 +217,7 @@ public partial class editControlScript : EditControlBase {
 			((UISprite)((Transform)editSetting.transform.Find("editSettingCenterPanel/infoPanel/totalPowerPanel/rankPlusSprite")).gameObject.GetComponent(typeof(UISprite))).MakePixelPerfect();
 		}
 	}
-	public override int getAreaID(int index) {
+	public virtual int getAreaID(int index) {
 		string[] pos_x_players = m_formData["pos_x_players"].ToString().Split(char.Parse(","));
 		string[] pos_y_players = m_formData["pos_y_players"].ToString().Split(char.Parse(","));
 		int areaID = default(int);
@@ -255,7 +255,7 @@ public partial class editControlScript : EditControlBase {
 		}
 		return areaID;
 	}
-	public override IEnumerator onAutoReplaceButton(GameObject button) {
+	public virtual IEnumerator onAutoReplaceButton(GameObject button) {
 		yield return StartCoroutine(autoReplaceDeck());
 		getTotalCost();
 		editSettingReplace();
@@ -269,7 +269,7 @@ public partial class editControlScript : EditControlBase {
 			StartCoroutine(UIControl.tutorialWindowOn(((Transform)UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialEditSavePanel")).gameObject, 1, 0.88f, 0));
 		}
 	}
-	public override IEnumerator autoReplaceDeck() {
+	public virtual IEnumerator autoReplaceDeck() {
 		for(int i = 0; i < 16; i++) {
 			if(playerUniqueIDs[i] != null) {
 				var playerObj = (Dictionary<string, object>)DataControlBase.player[playerUniqueIDs[i]];
@@ -320,7 +320,7 @@ public partial class editControlScript : EditControlBase {
 		deckData["set_player_ids"] = String.Join(",", playerUniqueIDs.ToBuiltin(typeof(string)) as string[]);
 		yield break;
 	}
-	public override bool checkAlreadyExistInList(Dictionary<string, object> bestPlayer) {
+	public virtual bool checkAlreadyExistInList(Dictionary<string, object> bestPlayer) {
 		for(int i = 0; i < 16; i++) {
 			if(playerUniqueIDs[i] != null) {
 				var playerObj = (Dictionary<string, object>)DataControlBase.player[playerUniqueIDs[i]];
@@ -336,14 +336,14 @@ public partial class editControlScript : EditControlBase {
 		}
 		return false;
 	}
-	public override int totalParamDescendingOrder(Dictionary<string, object> arg0, Dictionary<string, object> arg1) {
+	public virtual int totalParamDescendingOrder(Dictionary<string, object> arg0, Dictionary<string, object> arg1) {
 		// The comparison is negated so higher total_param sorts first.
 		return int.Parse(arg0["total_param"].ToString()).CompareTo(int.Parse(arg1["total_param"].ToString())) * -1;
 	}
-	public override int costOrder(Dictionary<string, object> arg0, Dictionary<string, object> arg1) {
+	public virtual int costOrder(Dictionary<string, object> arg0, Dictionary<string, object> arg1) {
 		return int.Parse(arg0["cost"].ToString()).CompareTo(int.Parse(arg1["cost"].ToString()));
 	}
-	public override void editFormationTabReplace() {
+	public virtual void editFormationTabReplace() {
 		((loadControlScript)gameObject.GetComponent(typeof(loadControlScript))).destroyCheck("EDITSETTINGPANEL");
 		editFlag = false;
 		var editTopPanel = UIControl.editTopPanel;

@@ -6,7 +6,7 @@ using UnityScript.Lang;
 
 public partial class editControlScript : EditControlBase
 {
-    override public void formationInfoCardReplace(Transform infoCard, String formUniqueID)
+    virtual public void formationInfoCardReplace(Transform infoCard, String formUniqueID)
     {
         getFormationData(formUniqueID);
 
@@ -66,7 +66,7 @@ public partial class editControlScript : EditControlBase
         }
     }
     
-    override public IEnumerator onEditSettingButton(GameObject button)
+    virtual public IEnumerator onEditSettingButton(GameObject button)
     {
         //-------------------------------------------------------------
         // Destroyチェック
@@ -158,7 +158,7 @@ public partial class editControlScript : EditControlBase
     /// Caches references into the freshly loaded settings panel. The player-change transforms exist
     /// only in the new2EditSettingPanel prefab, so they stay null otherwise.
     /// </summary>
-    override public void editSettingPanelCreateInit(bool isPlayerChange)
+    virtual public void editSettingPanelCreateInit(bool isPlayerChange)
     {
 
         editSetting = UIControl.editPanel.transform.Find("editFormationPanel/editSettingPanel").transform;
@@ -183,7 +183,7 @@ public partial class editControlScript : EditControlBase
         firstEditFlg = false;
     }
 
-    override public IEnumerator  editSettingInit()
+    virtual public IEnumerator  editSettingInit()
     {
         Transform changeTarget;
 
@@ -287,7 +287,7 @@ public partial class editControlScript : EditControlBase
     /// This is a lighter refresh than editSettingInit. It skips the back-button wiring, the
     /// player-change setup, the name labels and the tutorials.
     /// </summary>
-    override public void  editSettingInit2()
+    virtual public void  editSettingInit2()
     {
         if (dataControlScript.admin.ContainsKey("comboMaintenance"))
         {
@@ -320,17 +320,17 @@ public partial class editControlScript : EditControlBase
         editSettingReplace();
     }
 
-    override public void  closeTutrialFormationWindow()
+    virtual public void  closeTutrialFormationWindow()
     {
         StartCoroutine(UIControl.tutorialWindowOff(UIControl.commonPanel.transform.Find("tutorialPanel/tutorialEditFormationPanel").gameObject));
     }
 
-    override public void closeTutrialSubChangeWindow()
+    virtual public void closeTutrialSubChangeWindow()
     {
         StartCoroutine(UIControl.tutorialWindowOff(UIControl.commonPanel.transform.Find("tutorialPanel/tutorialSubChangePanel").gameObject));
     }
 
-    override public IEnumerator onFormationSelectButton(GameObject button)
+    virtual public IEnumerator onFormationSelectButton(GameObject button)
     {
         yield return StartCoroutine(gameObject.GetComponent<loadControlScript>().LoadAndCreateObjectParamDefault("editFormationChangePanel", "editFormationChangePanel", UIControl.editPanel.transform.Find("editFormationPanel").transform, "EDITFOMATION"));
         
@@ -357,7 +357,7 @@ public partial class editControlScript : EditControlBase
     }
     
     /// <summary>Player各人の配置座標を完成させます。</summary>
-    override public void  makeFormationPos()
+    virtual public void  makeFormationPos()
     {
         // currentFormTab is 1-based, so subtract 1 to get the index into currentFormUniqueIDs.
         getFormationData(((String)currentFormUniqueIDs[currentFormTab - 1]));
@@ -377,7 +377,7 @@ public partial class editControlScript : EditControlBase
     /// <param name="formationCamera">Formation camera.</param>
     /// <param name="posX">Position x. カンマ区切りで入力すること</param>
     /// <param name="posY">Position y. カンマ区切りで入力すること</param>
-    override public void  placePlayerToFormationPos(Camera formationCamera, String posX, String posY, GameObject playersPanel)
+    virtual public void  placePlayerToFormationPos(Camera formationCamera, String posX, String posY, GameObject playersPanel)
     {
         String[] targetPosXArray = posX.Split(char.Parse(","));
         String[] targetPosYArray = posY.Split(char.Parse(","));
@@ -413,7 +413,7 @@ public partial class editControlScript : EditControlBase
     }
 
     /// <summary>編成中のパーフェクトを計算します。</summary>
-    override public void  getParfection()
+    virtual public void  getParfection()
     {
         // Each rule names a 1-based position and a required value for each key stat. A nonzero
         // value makes that stat count toward the total.
@@ -525,7 +525,7 @@ public partial class editControlScript : EditControlBase
     /// This refresh reads totalCost before getTotalPower runs, so the cost label shows whatever
     /// totalCost held on entry.
     /// </summary>
-    override public void  editSettingReplace()
+    virtual public void  editSettingReplace()
     {
         // コスト制限
         editSetting.transform.Find("editSettingCenterPanel/infoPanel/costPanel/costNumLabel").gameObject.GetComponent<UILabel>().text = ("[a4e800]" + totalCost + "[ffffff] / " + dataControlScript.coach["cost_limit"]);

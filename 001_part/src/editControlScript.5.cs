@@ -3,7 +3,7 @@ using UnityEngine;
 
 public partial class editControlScript : EditControlBase
 {
-	public override void playerInfoReplace()
+	public virtual void playerInfoReplace()
 	{
 		// The id list starts and ends with a comma, so each id appears as ",id,". A check for one
 		// id then cannot match part of another id.
@@ -52,7 +52,7 @@ public partial class editControlScript : EditControlBase
 		setComboCountLabel();
 	}
 
-	public override void arrotButtonReplace(int maxIndex)
+	public virtual void arrotButtonReplace(int maxIndex)
 	{
 		Transform editPanel = UIControl.editPanel.transform;
 		string bottomPanelPath = "editFormationPanel/editSettingPanel/editSettingCenterPanel/playersPanel/bottomPanel/";
@@ -102,7 +102,7 @@ public partial class editControlScript : EditControlBase
 		}
 	}
 
-	public override void newBottomPlayersReplace()
+	public virtual void newBottomPlayersReplace()
 	{
 		// Bench players are those after the eleven starters, shown five per page. With 23 players
 		// the bench holds 12, so 12 / 5 gives 2 here and the remainder below is 2.

@@ -9,7 +9,7 @@ public partial class editControlScript : EditControlBase
 	/// wrapping around. Reserves start at index 11 in playerUniqueIDs, so page p covers indices 11
 	/// + p*5 up to 15 + p*5.
 	/// </summary>
-	public override void newBottomPlayersRetryReplace(){
+	public virtual void newBottomPlayersRetryReplace(){
 		// Example: playerCnt 23 gives 12 reserves, so retryNum is 2 and the remainder is 2. Pages
 		// 0 and 1 hold five players each and page 2 holds two.
 		int retryNum = (dataControlScript.playerCnt - 11) / 5;
@@ -215,7 +215,7 @@ public partial class editControlScript : EditControlBase
 	}
 
 	// 下部リスト内のみのプレイヤーIDを作成
-	public override void createSubPlayerUniqueIDs () {
+	public virtual void createSubPlayerUniqueIDs () {
 		Dictionary<string, object> d = null;
 		string[] allPlayerUniqueIDs = new string[DataControlBase.player.Count];
 		((windowGeneratorScript)gameObject.GetComponent(typeof(windowGeneratorScript))).sortPlayerList(0);
@@ -240,7 +240,7 @@ public partial class editControlScript : EditControlBase
 
 	
 	// 結合
-	public override void createMargePlayerUniqueIDs () {
+	public virtual void createMargePlayerUniqueIDs () {
 		UnityScript.Lang.Array tmpPlayerIDs = new UnityScript.Lang.Array(16);
 		for(int i = 0; i < 16; i++){
 			tmpPlayerIDs[i] = playerUniqueIDs[i];
@@ -257,7 +257,7 @@ public partial class editControlScript : EditControlBase
 		}
 	}
 
-	public override void deleteBottomPlayer () {
+	public virtual void deleteBottomPlayer () {
 
 		// Removes every object whose name contains "dummy" under the grid, then removes the slots
 		// for indices that disappeared when the player count dropped from oldPlayerCnt.
@@ -281,7 +281,7 @@ public partial class editControlScript : EditControlBase
 		}
 	}
 
-	public override void deleteGroup () {
+	public virtual void deleteGroup () {
 		Transform blayerGroup = editSetting.transform.FindChild ("editSettingCenterPanel/playersPanel/bottomScrollPanel/grid").transform;
 		// Number of five-player groups, rounded up. With 12 reserves this gives 3.
 		int groupCnt = (dataControlScript.playerCnt-11) / 5;
@@ -297,7 +297,7 @@ public partial class editControlScript : EditControlBase
 		}
 	}
 
-	public override void createBottomPlayers () {
+	public virtual void createBottomPlayers () {
 		Transform blayerPanel = editSetting.transform.Find ("editSettingCenterPanel/playersPanel").transform;
 		List<Transform> dummyList = new List<Transform>();
 		foreach (Transform tc in blayerPanel.gameObject.GetComponentsInChildren(typeof(Transform))) {
@@ -339,7 +339,7 @@ public partial class editControlScript : EditControlBase
 	/// which is deferred, so for the rest of the frame it can still be found by name beside the new
 	/// panel.
 	/// </summary>
-	public override void newCreateBottomPlayers () {
+	public virtual void newCreateBottomPlayers () {
 		if (editSetting.transform.Find ("editSettingCenterPanel/playersPanel/bottomScrollPanel") != null) {
 			Destroy(editSetting.transform.Find("editSettingCenterPanel/playersPanel/bottomScrollPanel").gameObject);
 		}
@@ -358,7 +358,7 @@ public partial class editControlScript : EditControlBase
 		((bottomScrollReplaceer)newPanel.gameObject.GetComponent (typeof(bottomScrollReplaceer))).currentNum = newBottomPlayersCurrentIndex;
 		canTapArrowButton = true;
 	}
-	public override void createBottomGroup () {
+	public virtual void createBottomGroup () {
 		Transform blayerGroup = editSetting.transform.Find ("editSettingCenterPanel/playersPanel/bottomScrollPanel/grid").transform;
 		int groupCnt = (dataControlScript.playerCnt-11) / 5;
 		if ((dataControlScript.playerCnt - 11) % 5 != 0) {
@@ -377,7 +377,7 @@ public partial class editControlScript : EditControlBase
 		}
 	}
 	
-	public override void setBottomPlayersToGroup () {
+	public virtual void setBottomPlayersToGroup () {
 		// k is the 1-based name suffix, so 12 is the first reserve at index 11.
 		int k = 12;
 		int groupCnt = (dataControlScript.playerCnt-11) / 5;
@@ -433,7 +433,7 @@ public partial class editControlScript : EditControlBase
 	/// Indices 0 to 10 sit directly in playersPanel. Index 11 and up sit in group 1 + (index - 11)
 	/// / 5, so index 16 is in BottomGroupPrefab2 as editSettingCharacterPrefab17.
 	/// </summary>
-	public override string getFindString (int index) {
+	public virtual string getFindString (int index) {
 		string will_find_string = string.Empty;
 		if (index <= 10) {
 			will_find_string = "editSettingCenterPanel/playersPanel/editSettingCharacterPrefab" + (index + 1);
@@ -443,7 +443,7 @@ public partial class editControlScript : EditControlBase
 		}
 		return will_find_string;
 	}
-	public override void nameLabelInit () {
+	public virtual void nameLabelInit () {
 		Debug.Log("nameLabelInit");
 		Transform obj = editSetting.Find ("editSettingTopPanel/editSettingTopNameButton/animObj").transform;
 		// Jumps the animation to its end state without a visible transition: speed 1 from the end
@@ -458,7 +458,7 @@ public partial class editControlScript : EditControlBase
 			obj.animation.Play();
 		}
 	}
-	public override void nameLabelChange () {
+	public virtual void nameLabelChange () {
 		Transform obj = editSetting.Find ("editSettingTopPanel/editSettingTopNameButton/animObj").transform;
 		// Plays the animation backward from the end to hide the labels, or forward from 0 to show
 		// them. It then flips nameLabel before nameLabelOnOff runs, which should read the new

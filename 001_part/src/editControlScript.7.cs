@@ -10,7 +10,7 @@ public partial class editControlScript : EditControlBase
     /// each of the current, next and back bench groups; every path must exist, or Find returns null
     /// and the call throws.
     /// </summary>
-    public override void nameLabelOnOff()
+    public virtual void nameLabelOnOff()
     {
         Transform target = null;
         for (int i = 0; i < 11; i++)
@@ -80,7 +80,7 @@ public partial class editControlScript : EditControlBase
             this.playerInfoReplace();
         }
     }
-    public override IEnumerator onPlayerSwap(GameObject button)
+    public virtual IEnumerator onPlayerSwap(GameObject button)
     {
         // A swap needs both slots filled, each by a shown card object or by a stored unique ID;
         // otherwise only the sound plays and nothing changes.
@@ -217,7 +217,7 @@ public partial class editControlScript : EditControlBase
     /// Tapping a card that is already chosen clears it only if it sits in the active slot; a card
     /// chosen in the other slot stays as it is.
     /// </summary>
-    public override IEnumerator selectPlayerIcon(GameObject obj)
+    public virtual IEnumerator selectPlayerIcon(GameObject obj)
     {
         if (!this.longTapPopUpOpening)
         {
@@ -284,7 +284,7 @@ public partial class editControlScript : EditControlBase
             this.areaPanelReplace();
         }
     }
-    public override IEnumerator cardPlayerCombo()
+    public virtual IEnumerator cardPlayerCombo()
     {
         if ((bool)this.editSetting.Find("editSettingCenterPanel/playersPanel/comboLineGroupParent"))
         {
@@ -305,7 +305,7 @@ public partial class editControlScript : EditControlBase
     /// <summary>
     /// Only "editSettingPlayerDetailCardPrefab1" picks slot 0; any other detail card picks slot 1.
     /// </summary>
-    public override void editSettingSelectPlayer(GameObject obj)
+    public virtual void editSettingSelectPlayer(GameObject obj)
     {
         if (obj.name == "editSettingPlayerDetailCardPrefab1")
         {
@@ -326,7 +326,7 @@ public partial class editControlScript : EditControlBase
         this.areaPanelReplace();
         this.playerCardLightChange();
     }
-    public override void playerCardLightChange()
+    public virtual void playerCardLightChange()
     {
         if (this.selectedCard == 0)
         {
@@ -343,7 +343,7 @@ public partial class editControlScript : EditControlBase
     /// Removes highlights before clearing the slot references, since the references are needed to
     /// find them; empty slots use ID string.Empty and number -1.
     /// </summary>
-    public override void playerCardInit()
+    public virtual void playerCardInit()
     {
         GameObject[] selectedPlayerGroup = this.selectedPlayer;
         int i = 0;
@@ -371,7 +371,7 @@ public partial class editControlScript : EditControlBase
     /// A slot counts as empty only when it has neither a card object nor an ID, so a selection kept
     /// just by ID still shows its details.
     /// </summary>
-    public override void playerCardReplace()
+    public virtual void playerCardReplace()
     {
         if ((this.selectedPlayer[this.selectedCard] == null) && (this.selectedPlayerID[this.selectedCard] == string.Empty))
         {
@@ -418,7 +418,7 @@ public partial class editControlScript : EditControlBase
     /// Same as playerCardReplace, but reads the ID from the card object, so a slot held only by ID
     /// counts as empty here.
     /// </summary>
-    public override void playerCardReplaceSub()
+    public virtual void playerCardReplaceSub()
     {
         if (this.selectedPlayer[this.selectedCard] == null)
         {
@@ -446,7 +446,7 @@ public partial class editControlScript : EditControlBase
             this.widgetControl.spriteReplace(id, this.playerDetailCard[this.selectedCard].transform.Find("onCharacterPanel").gameObject, 1);
         }
     }
-    public override void areaPanelReplace()
+    public virtual void areaPanelReplace()
     {
         // The area panel follows the star label of the active slot's card and is hidden when that
         // slot has no card object.
@@ -464,7 +464,7 @@ public partial class editControlScript : EditControlBase
     /// Places the 11 formation dots from the comma lists in the form data, which must each hold at
     /// least 11 entries, then marks key positions with a star sprite.
     /// </summary>
-    public override void formationDotReplace(GameObject formation, string form_unique_id)
+    public virtual void formationDotReplace(GameObject formation, string form_unique_id)
     {
         Transform FormDotPanel = formation.transform.Find("formationDotPanel");
         GameObject FormDotP = FormDotPanel.gameObject;

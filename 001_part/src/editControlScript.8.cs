@@ -9,7 +9,7 @@ public partial class editControlScript : EditControlBase {
 		/// Shop variant that takes the formation dictionary directly instead of looking it up by
 		/// id.
 		/// </summary>
-		public override void formationDotReplaceForShop(GameObject formation,Dictionary<string,object> form){
+		public virtual void formationDotReplaceForShop(GameObject formation,Dictionary<string,object> form){
 				GameObject formationParentPanel = formation.transform.Find("formationDotPanel").gameObject;//フォーメンPOPUPのイメージパネルオブジェクト取得
 
 				string[] pos_x_players = form["pos_x_players"].ToString().Split(","[0]);
@@ -58,7 +58,7 @@ public partial class editControlScript : EditControlBase {
 		/// shade when X is within 30 to 70 inclusive. Y values below 0 or at 80 and above get the
 		/// grey fallback.
 		/// </summary>
-		public override void changeKeyPosColor (UISprite dotSprite,int formPosX,int formPosY){
+		public virtual void changeKeyPosColor (UISprite dotSprite,int formPosX,int formPosY){
 				//色指定
 				if(0 <= formPosY && formPosY < 20){
 						dotSprite.color = new Color(0.87f,0.25f,0.27f,1.0f);
@@ -76,14 +76,14 @@ public partial class editControlScript : EditControlBase {
 				}
 		}
 
-		public override void onFormationPopUpButton(GameObject button){
+		public virtual void onFormationPopUpButton(GameObject button){
 				GameObject formPopUp = UIControl.editPanel.transform.Find("editPopUpPanel/editPopUpFormationInfo").gameObject;
 				((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openPopUp = formPopUp;
 				string id = ((UILabel)button.transform.Find("formUniqueID").gameObject.GetComponent(typeof(UILabel))).text;
 				StartCoroutine(formationPopUpReplace(button,id));//フォーメーション表示
 		}
 	
-		public override void onFormationPopUpButtonForShop(GameObject button){
+		public virtual void onFormationPopUpButtonForShop(GameObject button){
 				GameObject formPopUp = UIControl.editPanel.transform.Find("editPopUpPanel/editPopUpFormationInfoForShop").gameObject;
 				((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openPopUp = formPopUp;
 				string id = ((UILabel)button.transform.Find("formUniqueID").gameObject.GetComponent(typeof(UILabel))).text;
@@ -93,7 +93,7 @@ public partial class editControlScript : EditControlBase {
 				StartCoroutine(formationPopUpReplaceForShop(button,form));//フォーメーション表示
 		}
 
-		public override IEnumerator formationPopUpReplace(GameObject button,string id){
+		public virtual IEnumerator formationPopUpReplace(GameObject button,string id){
 				//１ページ目フォメーション詳細画面のポップアップ（設定画面のフォーメーションごと）
 				GameObject formPopUp = UIControl.editPanel.transform.Find("editPopUpPanel/editPopUpFormationInfo").gameObject;
 
@@ -130,7 +130,7 @@ public partial class editControlScript : EditControlBase {
 
 		}
 
-		public override IEnumerator formationPopUpReplace2(GameObject button,string id){
+		public virtual IEnumerator formationPopUpReplace2(GameObject button,string id){
 				//２ページ目フォメーション詳細画面のポップアップ（設定画面のフォーメーションごと）
 				GameObject formPopUp = UIControl.editPanel.transform.Find("editPopUpPanel/editPopUpFormationInfo2").gameObject;
 
@@ -163,7 +163,7 @@ public partial class editControlScript : EditControlBase {
 				}
 		}
 		
-		public override IEnumerator formationPopUpReplaceForShop(GameObject button,Dictionary<string,object>form){
+		public virtual IEnumerator formationPopUpReplaceForShop(GameObject button,Dictionary<string,object>form){
 				//ショップのフォメーション詳細画面のポップアップ（ショップのフォーメーションごと）
 				GameObject formPopUp = UIControl.editPanel.transform.Find("editPopUpPanel/editPopUpFormationInfoForShop").gameObject;
 						
@@ -194,7 +194,7 @@ public partial class editControlScript : EditControlBase {
 
 		}
 
-		public override int changePlayerListSortTypeReplace(GameObject textLabel,int sortTypeNum){
+		public virtual int changePlayerListSortTypeReplace(GameObject textLabel,int sortTypeNum){
 
 				// Cycles through 0 to 5 and wraps 5 back to 0. Any value above 5 also resets to 0.
 				sortTypeNum++;
@@ -206,7 +206,7 @@ public partial class editControlScript : EditControlBase {
 				return sortTypeNum;
 		}
 		
-		public override void playerListSortTypeReplace(GameObject textLabel,int sortTypeNum){
+		public virtual void playerListSortTypeReplace(GameObject textLabel,int sortTypeNum){
 
 				// Values outside 0 to 5 leave the label text unchanged.
 				if(sortTypeNum == 0){
@@ -226,14 +226,14 @@ public partial class editControlScript : EditControlBase {
 		}
 
 		//フォーメーションデータベースからidをもとに取得
-		public override object getFormData(string formUniqueID){
+		public virtual object getFormData(string formUniqueID){
 				// Player formations are wrapped, and the fields sit under the "form" key.
 				Dictionary<string,object> formObj = (Dictionary<string,object>)dataControlScript.form[formUniqueID];
 				Dictionary<string,object> form = (Dictionary<string,object>)formObj["form"];
 				return form["strategy"];//id渡し
 		}
 	
-		public override void playerActiveCombo(GameObject obj){
+		public virtual void playerActiveCombo(GameObject obj){
 				// When comboMainte is 1, no combo lines are built.
 				if(comboMainte == 1){
 						//何もしない
@@ -265,7 +265,7 @@ public partial class editControlScript : EditControlBase {
 				}
 		}
 	
-		public override void listSeparateCreate(GameObject currentObj,List<int> list,string comboId){
+		public virtual void listSeparateCreate(GameObject currentObj,List<int> list,string comboId){
 				string current = currentObj.name.Replace("editSettingCharacterPrefab",string.Empty);//選手名
 				// The object name must end in a number after the prefix, or Int32.Parse throws.
 				int currentInt = System.Int32.Parse (current);//選手番号intに型変換ばらばらに分ける処理に必要
@@ -320,7 +320,7 @@ public partial class editControlScript : EditControlBase {
 				newList.Clear();//念のため上書きしないように初期化
 		}
 	
-		public override void createActiveComboLine(List<int> list,string comboId,int vec){
+		public virtual void createActiveComboLine(List<int> list,string comboId,int vec){
 				Transform parentObj = editSetting.Find("editSettingCenterPanel/playersPanel/comboLineGroupParent").transform;
 				List<Transform> linesList = new List<Transform>();
 				
@@ -336,7 +336,7 @@ public partial class editControlScript : EditControlBase {
 				((comboLineControlScript)parentObj.gameObject.GetComponent(typeof(comboLineControlScript))).comboLineList.Add(linesList);//アニメーション命令に必要
 		}
 	
-		public override void createComboLine(Transform current,Transform target,Transform parent,List<Transform> list,string comboId,int vec,int index){
+		public virtual void createComboLine(Transform current,Transform target,Transform parent,List<Transform> list,string comboId,int vec,int index){
 				string name = getLineNameString(current.name,target.name);
 
 				// Names are directional, so 1to2 and 2to1 count as different lines. An existing
@@ -369,7 +369,7 @@ public partial class editControlScript : EditControlBase {
 				((comboLineControlScript)parent.gameObject.GetComponent(typeof(comboLineControlScript))).setComboIds(comboId);
 		}
 
-		public override string getLineNameString(string currentName,string targetName){
+		public virtual string getLineNameString(string currentName,string targetName){
 				string cname = currentName.Replace("editSettingCharacterPrefab",string.Empty);//番号だけ取得
 				string tname = targetName.Replace("editSettingCharacterPrefab",string.Empty);
 				// For example, editSettingCharacterPrefab1 and editSettingCharacterPrefab2 give
@@ -377,7 +377,7 @@ public partial class editControlScript : EditControlBase {
 				return "comboLine" + cname + "to" + tname;//2.comboline1to2
 		}
 
-		public override IEnumerator onComboCountPanel(GameObject button){
+		public virtual IEnumerator onComboCountPanel(GameObject button){
 				Transform popUp = ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openPopUp.transform;
 				// The list camera stays hidden during the transition and is shown 0.34 seconds
 				// after being moved to y = 16.
@@ -395,7 +395,7 @@ public partial class editControlScript : EditControlBase {
 				popUp.transform.Find("infoListPanel/Camera").gameObject.SetActive(true);
 		}
 	
-		public override IEnumerator onComboInfoBackButton(GameObject button){
+		public virtual IEnumerator onComboInfoBackButton(GameObject button){
 				//一つ前のポップアップへ移行する処理
 				Transform popUp = ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openPopUp.transform;
 				//offsetが分かりづらいので長めに
@@ -404,10 +404,10 @@ public partial class editControlScript : EditControlBase {
 				// Moves the list camera 650 units left before the popup closes.
 				tmpPos.x = posX - 650;
 				popUp.transform.Find("infoListPanel/Camera").transform.localPosition = tmpPos;
-				yield return StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).endTransition());//ポップアップ画面の遷移
+				yield return StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());//ポップアップ画面の遷移
 		}
 
-		public override IEnumerator createComboInfoList(){
+		public virtual IEnumerator createComboInfoList(){
 				Transform parentPanel = editSetting.transform.parent.parent.Find("editPopUpPanel/editPopUpComboListInfo/infoListPanel").transform;
 				// With no combos, the grid is hidden and the empty-state label is shown instead.
 				if(deckCombo.Count <= 0){

@@ -10,7 +10,7 @@ public partial class editControlScript : EditControlBase
 	/// Builds one info panel per found combo, in deckCombo key order. Each entry holds the lineup
 	/// slot indices (0–10) of its members.
 	/// </summary>
-	public override void setComboInfoList(Transform parentGrid)
+	public virtual void setComboInfoList(Transform parentGrid)
 	{
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(deckCombo.Keys);
 		while (enumerator.MoveNext())
@@ -33,7 +33,7 @@ public partial class editControlScript : EditControlBase
 		}
 	}
 
-	public override Transform createComboInfoPanel(Transform parentGrid, List<int> comboMemList, string comboId)
+	public virtual Transform createComboInfoPanel(Transform parentGrid, List<int> comboMemList, string comboId)
 	{
 		Transform transform = (Transform)Instantiate(comboInfoPrefab);
 		((UnityEngine.Object)transform).name = "comboInfoPanel" + comboId;
@@ -45,7 +45,7 @@ public partial class editControlScript : EditControlBase
 		return ((Component)transform).transform;
 	}
 
-	public override void setInfo(Transform infoPanel, List<int> comboMemList, string comboId)
+	public virtual void setInfo(Transform infoPanel, List<int> comboMemList, string comboId)
 	{
 		Dictionary<string,object> comboData = (Dictionary<string,object>)dataControlScript.combo[comboId];
 		string comboMem = string.Empty;
@@ -62,7 +62,7 @@ public partial class editControlScript : EditControlBase
 		comboInfoPlayersReplace(parentPanel, comboMemList);
 	}
 
-	public override void createComboInfoPlayers(Transform parentPanel, List<int> comboMemList)
+	public virtual void createComboInfoPlayers(Transform parentPanel, List<int> comboMemList)
 	{
 		int num = 0;
 		int num2 = 10;
@@ -95,7 +95,7 @@ public partial class editControlScript : EditControlBase
 		((Component)((Component)parentPanel).transform.Find("line")).transform.localPosition = new Vector3(-27f, (float)(num2-50), -25f);
 	}
 
-	public override void comboInfoPlayersReplace(Transform parentPanel, List<int> comboMemList)
+	public virtual void comboInfoPlayersReplace(Transform parentPanel, List<int> comboMemList)
 	{
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(comboMemList);
 		while (enumerator.MoveNext())
@@ -143,7 +143,7 @@ public partial class editControlScript : EditControlBase
 	/// Looks for the combos of the player in lineup slot index. When comboMainte is 1, or no combo
 	/// data is loaded, nothing is searched.
 	/// </summary>
-	public override void sarchCombo(int index)
+	public virtual void sarchCombo(int index)
 	{
 		if (comboMainte != 1 && dataControlScript.combo.Count > 0)
 		{
@@ -178,7 +178,7 @@ public partial class editControlScript : EditControlBase
 	/// <summary>
 	/// Only tier 1 ("combo1_*") is checked, and no tier is recorded in deckTeamComboCounter.
 	/// </summary>
-	public override void normalCombo(Dictionary<string,object> comboObj, string comboId)
+	public virtual void normalCombo(Dictionary<string,object> comboObj, string comboId)
 	{
 		string[] array = comboObj["player_ids"].ToString().Split(new char[]
 		{
@@ -217,7 +217,7 @@ public partial class editControlScript : EditControlBase
 	/// Counts how many of the combo's player ids are in the lineup. The combo is recorded when that
 	/// count reaches a tier's required number.
 	/// </summary>
-	public override void teamCombo(Dictionary<string,object> comboObj, string comboId)
+	public virtual void teamCombo(Dictionary<string,object> comboObj, string comboId)
 	{
 		string[] array = comboObj["player_ids"].ToString().Split(new char[]
 		{
@@ -276,7 +276,7 @@ public partial class editControlScript : EditControlBase
 	/// Turns matched player ids into lineup slot indices, in slot order 0–10 rather than combo
 	/// order. The break adds each slot at most once, even if several ids match it.
 	/// </summary>
-	public override List<int> sortdeckComboList(UnityScript.Lang.Array list)
+	public virtual List<int> sortdeckComboList(UnityScript.Lang.Array list)
 	{
 		List<int> list2 = new List<int>();
 		for (int i = 0; i < 11; i++)
@@ -297,7 +297,7 @@ public partial class editControlScript : EditControlBase
 		return list2;
 	}
 
-	public override void setComboCountLabel()
+	public virtual void setComboCountLabel()
 	{
 		((UILabel)((Component)((Component)this.editSetting).transform.Find("editSettingCenterPanel/infoPanel/comboCountPanel/comboCountLabel")).gameObject.GetComponent(typeof(UILabel))).text = comboCountColorString(this.deckCombo.Count);
 	}
@@ -306,7 +306,7 @@ public partial class editControlScript : EditControlBase
 	/// NGUI colour prefix by count: 0, 1–2, 3–4, 5–6, 7–9, 10 and more each get their own colour. A
 	/// negative count gets no prefix.
 	/// </summary>
-	public override string comboCountColorString(int count)
+	public virtual string comboCountColorString(int count)
 	{
 		string text = count.ToString();
 		if (count == 0)
@@ -354,7 +354,7 @@ public partial class editControlScript : EditControlBase
 	/// <summary>
 	/// Rebuilds every combo from the current eleven players and refreshes the count label.
 	/// </summary>
-	public override void comboInfoReplace()
+	public virtual void comboInfoReplace()
 	{
 		string text = ",";
 		for (int i = 0; i < 11; i++)
@@ -395,7 +395,7 @@ public partial class editControlScript : EditControlBase
 		this.setComboCountLabel();
 	}
 	
-	public override IEnumerator deleteComboLine()
+	public virtual IEnumerator deleteComboLine()
 	{
 		// Clears the line list before destroying the group object. The yield lets the frame end,
 		// which completes the Destroy before the caller resumes.
@@ -407,14 +407,14 @@ public partial class editControlScript : EditControlBase
 		}
 	}
 
-	public override IEnumerator onPlayerListButton2(GameObject button)
+	public virtual IEnumerator onPlayerListButton2(GameObject button)
 	{
 		// Waits for the button transition to finish before opening the player detail panel.
 		yield return StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
 		StartCoroutine(this.onPlayerListButtonFromDelete(((Component)((Component)UIControl.editPanel).transform.Find("editPlayerPanel/editPlayerNewDetailPanel")).gameObject));
 	}
 	
-	public override void editFormationTabReplace2()
+	public virtual void editFormationTabReplace2()
 	{
 		((loadControlScript)((Component)this).gameObject.GetComponent(typeof(loadControlScript))).destroyCheck("EDITSETTINGPANEL");
 		this.editFlag = false;
@@ -490,7 +490,7 @@ public partial class editControlScript : EditControlBase
 		}
 	}
 	
-	public override void onEditTabButton2(GameObject button)
+	public virtual void onEditTabButton2(GameObject button)
 	{
 		// The tab number is read from the button name starting at character 15, so button names
 		// must keep that fixed-length prefix.

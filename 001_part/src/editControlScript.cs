@@ -140,7 +140,7 @@ public partial class editControlScript : EditControlBase {
 	/// The form tab is reset to 1 on every Awake because it is static and would otherwise carry
 	/// over from an earlier screen.
 	/// </summary>
-	public override void Awake () {
+	public virtual void Awake () {
 		currentFormTab = 1;
 		widgetControl = (widgetControlScript)gameObject.GetComponent(typeof(widgetControlScript));
 		UIControl = (UIControlScript)gameObject.GetComponent(typeof(UIControlScript));
@@ -157,10 +157,10 @@ public partial class editControlScript : EditControlBase {
 		deckTeamComboCounter = new Dictionary<string, int>();
 	}
 	
-	public override void Update () {
+	public virtual void Update () {
 	}
 
-	public override IEnumerator onSkillButton(GameObject button) {
+	public virtual IEnumerator onSkillButton(GameObject button) {
 		string word = languageControlScript.getWord ("736");
 		// Buttons whose label still shows word "736" have no skill to show, so no pop-up opens for
 		// them.
@@ -173,7 +173,7 @@ public partial class editControlScript : EditControlBase {
 		}
 	}
 
-	public override void skillPopUpReplace (string id, GameObject panel, string skillNO) {
+	public virtual void skillPopUpReplace (string id, GameObject panel, string skillNO) {
 		// Only "1" selects the first skill keys; any other slot value falls through to the second
 		// skill.
 		if(skillNO == "1"){
@@ -186,7 +186,7 @@ public partial class editControlScript : EditControlBase {
 		widgetControl.setTextInChildren(id, panel.gameObject);
 	}
 	
-	public override void onPlayerListPosButton(GameObject button) {
+	public virtual void onPlayerListPosButton(GameObject button) {
 		// Tapping the tab that is already active does nothing, so the list is not rebuilt and the
 		// page is not reset.
 		if (this.tabName != button.name) {
@@ -202,7 +202,7 @@ public partial class editControlScript : EditControlBase {
 	   	}
 	}
 
-	public override void onPlayerListChangeSortTypeButton(GameObject button) {
+	public virtual void onPlayerListChangeSortTypeButton(GameObject button) {
 		Transform listPanel = UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewListPanel/playerListCenterPrefab/listPanel").transform;
 		sortType = changePlayerListSortTypeReplace(button.transform.Find("whiteLabel").gameObject, sortType);
 
@@ -213,7 +213,7 @@ public partial class editControlScript : EditControlBase {
 		playerListPagerReplace();
 	}
 
-	public override IEnumerator onPlayerListButton(GameObject button){
+	public virtual IEnumerator onPlayerListButton(GameObject button){
 		yield return StartCoroutine(((loadControlScript)(gameObject.GetComponent(typeof(loadControlScript)))).LoadAndCreateObjectParamDefault("editPlayerPanel", "editPlayerPanel", UIControl.editPanel, "EDIT"));
 		
 		StartCoroutine(((transitionInfos)(button.gameObject.GetComponent(typeof(transitionInfos)))).SetTransitionAll());
@@ -268,7 +268,7 @@ public partial class editControlScript : EditControlBase {
 	/// Unlike the other list openers, this does not reset the page index, so returning from a
 	/// detail card keeps the page the user was on.
 	/// </summary>
-	public override IEnumerator onPlayerListButtonFromDetail(GameObject button){
+	public virtual IEnumerator onPlayerListButtonFromDetail(GameObject button){
 		yield return StartCoroutine(((loadControlScript)(gameObject.GetComponent(typeof(loadControlScript)))).LoadAndCreateObjectParamDefault("editPlayerPanel", "editPlayerPanel", UIControl.editPanel, "EDIT"));
 		
 		StartCoroutine(((transitionInfos)(button.gameObject.GetComponent(typeof(transitionInfos)))).SetTransitionAll());
@@ -292,7 +292,7 @@ public partial class editControlScript : EditControlBase {
 	/// <summary>
 	/// Keeps the current page index as well, so the list reopens on the same page after a delete.
 	/// </summary>
-	public override IEnumerator onPlayerListButtonFromDelete(GameObject button){
+	public virtual IEnumerator onPlayerListButtonFromDelete(GameObject button){
 		yield return StartCoroutine(((loadControlScript)(gameObject.GetComponent(typeof(loadControlScript)))).LoadAndCreateObjectParamDefault("editPlayerPanel", "editPlayerPanel", UIControl.editPanel, "EDIT"));
 		
 		StartCoroutine(((transitionInfos)(button.gameObject.GetComponent(typeof(transitionInfos)))).SetTransitionAll());
@@ -313,11 +313,11 @@ public partial class editControlScript : EditControlBase {
 
 	}
 
-	public override void playerCuntLabelReplace (GameObject countLabel) {
+	public virtual void playerCuntLabelReplace (GameObject countLabel) {
 		((UILabel)(countLabel.gameObject.GetComponent(typeof(UILabel)))).text = languageControlScript.getWord("737") + dataControlScript.playerCnt + " / " + ((Dictionary<string,object>)DataControlBase.user)["max_player_cnt"].ToString();
 	}
 	
-	public override IEnumerator onPlayerListCardOld(GameObject button){
+	public virtual IEnumerator onPlayerListCardOld(GameObject button){
 		yield return StartCoroutine(((transitionButtonScript)(button.transform.parent.parent.parent.gameObject.GetComponent(typeof(transitionButtonScript)))).doTransition());
 		Transform panel = UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerDetailPanel").transform;
 		String id = ((labelReplaceScript)(button.transform.Find("playerUniqueID").GetComponent(typeof(labelReplaceScript)))).id;
@@ -342,7 +342,7 @@ public partial class editControlScript : EditControlBase {
 		editPlayerDetailInit2(panel, id);
     }	
 
-	public override IEnumerator onPlayerListCard(GameObject button){
+	public virtual IEnumerator onPlayerListCard(GameObject button){
 		((transitionButtonScript)(button.transform.parent.parent.parent.gameObject.GetComponent(typeof(transitionButtonScript)))).openUI[0] = UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewDetailPanel").gameObject;
 		yield return StartCoroutine(((transitionButtonScript)(button.transform.parent.parent.parent.gameObject.GetComponent(typeof(transitionButtonScript)))).doTransition());
 		Transform panel = UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewDetailPanel").transform;
@@ -378,7 +378,7 @@ public partial class editControlScript : EditControlBase {
 		
     }	
     
-    public override IEnumerator onLeaderChangeButton(GameObject button){
+    public virtual IEnumerator onLeaderChangeButton(GameObject button){
 		string playerUniqueID = ((labelReplaceScript)(button.transform.Find("playerUniqueID").gameObject.GetComponent(typeof(labelReplaceScript)))).id;
 		yield return StartCoroutine(((dataControlScript)(GetComponent(typeof(dataControlScript)))).sendChangeLeader(playerUniqueID));
 		// The button swaps to the "now leader" panel only when the server reports result 1; on any
@@ -390,7 +390,7 @@ public partial class editControlScript : EditControlBase {
 		}
 	}	
 
-	public override IEnumerator onPlayerDeleteButton(GameObject button){
+	public virtual IEnumerator onPlayerDeleteButton(GameObject button){
 		// Kept so playerDelete can close the confirmation pop-up opened from this button after the
 		// server call.
 		this.deleteButton = button;
@@ -423,7 +423,7 @@ public partial class editControlScript : EditControlBase {
 	/// Returns 1 for the leader, 2 for a player listed in usingPlayerUnituqIDs, else 0. The leader
 	/// check runs first, so a leader who is also in use reports 1.
 	/// </summary>
-	public override int checkCanDeletePlayer (GameObject button) {
+	public virtual int checkCanDeletePlayer (GameObject button) {
 		string playerUniqueID = ((labelReplaceScript)(button.transform.Find("playerUniqueID").gameObject.GetComponent(typeof(labelReplaceScript)))).id;
 		if(object.Equals(playerUniqueID, ((Dictionary<string,object>)DataControlBase.user)["leader_player_unique_id"])){
 			return 1;
@@ -440,7 +440,7 @@ public partial class editControlScript : EditControlBase {
 	/// Checks again before sending, because the leader or the in-use list may have changed while
 	/// the confirmation pop-up was open.
 	/// </summary>
-	public override IEnumerator playerDelete (GameObject button) {
+	public virtual IEnumerator playerDelete (GameObject button) {
 		int delStatus = checkCanDeletePlayer(button);
 
 		if (delStatus == 1) {
@@ -452,16 +452,16 @@ public partial class editControlScript : EditControlBase {
 			yield return StartCoroutine(((dataControlScript)(GetComponent(typeof(dataControlScript)))).sendDeletePlayer(playerUniqueID));
 			// Uses the stored deleteButton rather than the confirm button, so onPlayerDeleteButton
 			// must have run first or deleteButton is null.
-			yield return StartCoroutine(((transitionInfos)(deleteButton.gameObject.GetComponent(typeof(transitionInfos)))).SetTransition(0));
-			yield return StartCoroutine(((transitionButtonScript)(deleteButton.gameObject.GetComponent(typeof(transitionButtonScript)))).popUpTransition(0));
+			yield return StartCoroutine(((transitionInfos)(deleteButton.gameObject.GetComponent(typeof(transitionInfos)))).SetTransitionAll());
+			yield return StartCoroutine(((transitionButtonScript)(deleteButton.gameObject.GetComponent(typeof(transitionButtonScript)))).doTransition());
 
-			// The menu windows are reloaded only after the server delete and the pop-up close, so
-			// the list is rebuilt from the updated data.
-			yield return StartCoroutine(menuControl.reloadMenuWindows("EDIT_PLAYER_DELETE", true));
+			// The player list is rebuilt only after the server delete and the pop-up close, so it
+			// shows the updated data.
+			yield return StartCoroutine(onPlayerListButtonFromDelete(UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewDetailPanel").gameObject));
 		}
 	}
 	
-	public override void editPlayerDetailInit (Transform panel, string playerUniqueID) {
+	public virtual void editPlayerDetailInit (Transform panel, string playerUniqueID) {
 		// SR以上は秘伝欄が出る
 		int scoutPlayerRare = UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.scoutplayerRare);
 		// Rarity 6 and above shows the special skill panel in place of the normal skill panel; the

@@ -6,10 +6,10 @@ using UnityScript.Lang;
 
 public partial class gameControlScript : MonoBehaviour
 {
-    internal sealed partial class CheckPromotionGenerator : GenericGenerator<Coroutine>
+    internal sealed partial class avg : GenericGenerator<Coroutine>
     {
         [System.Serializable]
-        internal sealed class CheckPromotionEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed class avh : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             internal Dictionary<string, object> lastWeekResult;
             internal Dictionary<string, object> league;
@@ -17,7 +17,7 @@ public partial class gameControlScript : MonoBehaviour
             internal int leagueRank;
             internal int rankChange;
             internal gameControlScript owner;
-            public CheckPromotionEnumerator(gameControlScript self_)
+            public avh(gameControlScript self_)
             { owner = self_; }
             public override bool MoveNext()
             {
@@ -265,6 +265,10 @@ public partial class gameControlScript : MonoBehaviour
             }
         }
     }
+    public virtual System.Collections.IEnumerator openTutorialWindow1()
+    {
+        return new Tutorial1Generator(this).GetEnumerator();
+    }
     [System.Serializable]
     internal sealed class Tutorial1Generator : GenericGenerator<YieldInstruction>
     {
@@ -443,30 +447,30 @@ public partial class gameControlScript : MonoBehaviour
         }
     }
     [System.Serializable]
-    internal sealed partial class ButtonRoutineGenerator : GenericGenerator<YieldInstruction>
+    internal sealed partial class avq : GenericGenerator<YieldInstruction>
     {
         internal GameObject button;
         internal gameControlScript owner;
-        public ButtonRoutineGenerator(GameObject button, gameControlScript self_)
+        public avq(GameObject button, gameControlScript self_)
         {
             this.button = button;
             owner = self_;
         }
         public override IEnumerator<YieldInstruction> GetEnumerator()
-        { return new ButtonRoutineEnumerator(button, owner); }
+        { return new avr(button, owner); }
         [System.Serializable]
-        internal sealed partial class ButtonRoutineEnumerator : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
+        internal sealed partial class avr : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
         {
-            internal Dictionary<string, object> data;
-            internal string name;
-            internal Transform panel;
-            internal System.Collections.IEnumerator iterator;
-            internal GameObject button;
-            internal gameControlScript owner;
-            public ButtonRoutineEnumerator(GameObject button, gameControlScript self_)
+            internal Dictionary<string, object> ifn;
+            internal string ifo;
+            internal Transform ifp;
+            internal System.Collections.IEnumerator ifq;
+            internal GameObject ifr;
+            internal gameControlScript ifs;
+            public avr(GameObject button, gameControlScript self_)
             {
-                this.button = button;
-                owner = self_;
+                ifr = button;
+                ifs = self_;
             }
         }
     }

@@ -693,5 +693,35 @@ public partial class gameControlScript : MonoBehaviour
         {
             return new gameControlScript.awk.awl(owner);
         }
+
+        [System.Serializable]
+        internal sealed class awl : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        {
+            internal gameControlScript owner;
+
+            internal System.Collections.IEnumerator steps;
+
+            public awl(gameControlScript self_)
+            {
+                this.owner = self_;
+            }
+
+            /// <summary>
+            /// Runs inheritTransferStart, the method this generator stands for, one step per call.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                if (this.steps == null)
+                {
+                    this.steps = this.owner.inheritTransferStart();
+                }
+                if (this.steps.MoveNext())
+                {
+                    return this.Yield(2, this.steps.Current as UnityEngine.Coroutine);
+                }
+                this.YieldDefault(1);
+                return false;
+            }
+        }
     }
 }

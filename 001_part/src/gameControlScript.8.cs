@@ -7,6 +7,20 @@ public partial class gameControlScript : UnityEngine.MonoBehaviour
 {
 	internal sealed partial class aty : Boo.Lang.GenericGenerator<object>
 	{
+		internal System.Collections.Generic.Dictionary<string, object> downloadData;
+		internal gameControlScript self;
+		
+		public aty(System.Collections.Generic.Dictionary<string, object> downloadData, gameControlScript self_)
+		{
+			this.downloadData = downloadData;
+			this.self = self_;
+		}
+		
+		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
+		{
+			return new gameControlScript.aty.AssetBundleLoadEnumerator(this.downloadData, this.self);
+		}
+		
 		/// <summary>
 		/// Walks the download map and starts one loader coroutine per key. The key's marker text
 		/// picks the loader. The map value is the version number for every loader except the combo

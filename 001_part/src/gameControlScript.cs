@@ -478,44 +478,6 @@ public partial class gameControlScript: MonoBehaviour
 		this.gameObject.GetComponent<leagueControlScript>().getDateForTwoWeeks();
 	}
 
-	// 初回起動画面
-	public virtual IEnumerator firstTimeWindowInit()
-	{
-		// 新認証
-		if(!dataControlScript.maintenance_detail.ContainsKey("remand_entry")) {
-			yield return StartCoroutine(this.gameObject.GetComponent<loadControlScript>().LoadAndCreateObject("popUpNewEntry", "popUpEntry", UIControl.commonPanel.transform.Find("commonPopUpPanel"), new Vector3(-2000, 1984, 0), new Vector3(1, 1, 1), "LOGIN"));
-			// 認証フォーム
-			yield return StartCoroutine(this.gameObject.GetComponent<loadControlScript>().LoadAndCreateObjectParamDefault("entryNewPanel", "entryPanel", UIControl.commonPanel.transform, "LOGIN"));
-		} else if(dataControlScript.maintenance_detail.ContainsKey("remand_entry") && dataControlScript.maintenance_detail["remand_entry"].ToString() == "0") {
-			yield return StartCoroutine(this.gameObject.GetComponent<loadControlScript>().LoadAndCreateObject("popUpPanel", "entryPanel", UIControl.commonPanel.transform.Find("commonPopUpPanel"), new Vector3(-2000, 1984, 0), new Vector3(1, 1, 1), "LOGIN"));
-			// 認証フォーム
-			yield return StartCoroutine(this.gameObject.GetComponent<loadControlScript>().LoadAndCreateObjectParamDefault("entryPanel", "entryPanel", UIControl.commonPanel.transform, "LOGIN"));
-		}
-		
-		UIControl.commonPanel.transform.Find("entryPanel").gameObject.SetActive(true);
-
-		yield return StartCoroutine(UIControl.commonPanel.transform.Find("entryPanel").gameObject.GetComponent<transitionButtonScript>().doTransition());
-
-		// 招待ID入力パネル生成
-		if(dataControlScript.specialFlag == 1) {
-			// The invite field appears only when friend_invite_start is missing or "0".
-			if(!dataControlScript.maintenance_detail.ContainsKey("friend_invite_start") || dataControlScript.maintenance_detail["friend_invite_start"].ToString() == "0") {
-				Transform instancedWindow = Instantiate(inviteIDPrefab) as Transform;
-				instancedWindow.name = "inviteIDPrefab";
-				instancedWindow.transform.parent = UIControl.commonPanel.transform.Find("entryPanel/centerPanel").transform;
-				instancedWindow.transform.Find("IDInput").gameObject.GetComponent<UIInput>().eventReceiver = this.gameObject;
-				
-				instancedWindow.transform.localPosition = new Vector3(0, 0, 0);
-				instancedWindow.transform.localScale = new Vector3(1, 1, 1);
-
-				if(SystemInfo.operatingSystem.Contains("Android")) {
-					instancedWindow.transform.Find("attentionLabel").gameObject.GetComponent<UILabel>().text = languageControlScript.getWord("770");
-				} else {
-					instancedWindow.transform.Find("attentionLabel").gameObject.GetComponent<UILabel>().text = languageControlScript.getWord("771");
-				}
-			}
-		}
-	}
 
 	// ゲーム開始ボタン
 	public virtual IEnumerator onEntryStartButton(GameObject button)

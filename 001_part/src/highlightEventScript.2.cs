@@ -2,7 +2,6 @@ using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
 
-[Serializable]
 public partial class highlightEventScript : MonoBehaviour
 {
     public virtual System.Collections.IEnumerator highlightEventList(int currentIndex)

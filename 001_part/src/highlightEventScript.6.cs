@@ -296,13 +296,13 @@ public partial class highlightEventScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class HighlightEventGenerator : GenericGenerator<WaitForSeconds>
+    internal sealed partial class bqi : GenericGenerator<WaitForSeconds>
     {
         internal bool isEnemy;
 
         internal highlightEventScript self;
 
-        public HighlightEventGenerator(bool isEnemy, highlightEventScript self_)
+        public bqi(bool isEnemy, highlightEventScript self_)
         {
             this.isEnemy = isEnemy;
             self = self_;
@@ -310,134 +310,134 @@ public partial class highlightEventScript : MonoBehaviour
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new HighlightEventEnumerator(isEnemy, self);
+            return new bqj(isEnemy, self);
         }
 
         [Serializable]
-        internal sealed partial class HighlightEventEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class bqj : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
-            internal string text1;
+            internal string lvt;
 
-            internal string text2;
+            internal string lvu;
 
-            internal string text3;
+            internal string lvv;
 
-            internal string text4;
+            internal string lvw;
 
-            internal string text5;
+            internal string lvx;
 
-            internal string text6;
+            internal string lvy;
 
-            internal string text7;
+            internal string lvz;
 
-            internal string text8;
+            internal string lwa;
 
-            internal string text9;
+            internal string lwb;
 
-            internal string text10;
+            internal string lwc;
 
-            internal string text11;
+            internal string lwd;
 
-            internal System.Collections.Generic.List<object> itemList;
+            internal System.Collections.Generic.List<object> lwe;
 
-            internal Dictionary<string, object> itemData;
+            internal Dictionary<string, object> lwf;
 
-            internal Dictionary<string, object> itemData2;
+            internal Dictionary<string, object> lwg;
 
-            internal IEnumerator itemEnumerator;
+            internal IEnumerator lwh;
 
-            internal Transform targetTransform;
+            internal Transform lwi;
 
-            internal string[] parts1;
+            internal string[] lwj;
 
-            internal int partIndex1;
+            internal int lwk;
 
-            internal GameObject targetObject;
+            internal GameObject lwl;
 
-            internal Transform targetTransform2;
+            internal Transform lwm;
 
-            internal string[] parts2;
+            internal string[] lwn;
 
-            internal string text12;
+            internal string lwo;
 
-            internal Transform targetTransform3;
+            internal Transform lwp;
 
-            internal string text13;
+            internal string lwq;
 
-            internal string[] parts3;
+            internal string[] lwr;
 
-            internal int partIndex2;
+            internal int lws;
 
-            internal string text14;
+            internal string lwt;
 
-            internal Dictionary<string, object> itemData3;
+            internal Dictionary<string, object> lwu;
 
-            internal Transform targetTransform4;
+            internal Transform lwv;
 
-            internal Transform[] transforms;
+            internal Transform[] lww;
 
-            internal string text15;
+            internal string lwx;
 
-            internal string text16;
+            internal string lwy;
 
-            internal Transform targetTransform5;
+            internal Transform lwz;
 
-            internal int loopIndex1;
+            internal int lxa;
 
-            internal string[] loopArray1;
+            internal string[] lxb;
 
-            internal int loopCount1;
+            internal int lxc;
 
-            internal int loopIndex2;
+            internal int lxd;
 
-            internal string[] loopArray2;
+            internal string[] lxe;
 
-            internal int loopCount2;
+            internal int lxf;
 
-            internal int loopIndex3;
+            internal int lxg;
 
-            internal string[] loopArray3;
+            internal string[] lxh;
 
-            internal int loopCount3;
+            internal int lxi;
 
-            internal int loopIndex4;
+            internal int lxj;
 
-            internal string[] loopArray4;
+            internal string[] lxk;
 
-            internal int loopCount4;
+            internal int lxl;
 
-            internal float tweenValue1;
+            internal float lxm;
 
-            internal Vector3 tweenPosition1;
+            internal Vector3 lxn;
 
-            internal float tweenValue2;
+            internal float lxo;
 
-            internal Vector3 tweenPosition2;
+            internal Vector3 lxp;
 
-            internal float tweenValue3;
+            internal float lxq;
 
-            internal Vector3 tweenPosition3;
+            internal Vector3 lxr;
 
-            internal float tweenValue4;
+            internal float lxs;
 
-            internal Vector3 tweenPosition4;
+            internal Vector3 lxt;
 
-            internal float tweenValue5;
+            internal float lxu;
 
-            internal Vector3 tweenPosition5;
+            internal Vector3 lxv;
 
-            internal float tweenValue6;
+            internal float lxw;
 
-            internal Vector3 tweenPosition6;
+            internal Vector3 lxx;
 
-            internal bool isEnemy;
+            internal bool lxy;
 
-            internal highlightEventScript self;
+            internal highlightEventScript lxz;
 
-            public HighlightEventEnumerator(bool isEnemy, highlightEventScript self_)
+            public bqj(bool isEnemy, highlightEventScript self_)
             {
-                this.isEnemy = isEnemy;
-                self = self_;
+                lxy = isEnemy;
+                lxz = self_;
             }
         }
     }

@@ -28,7 +28,7 @@ public class languageControlScript : LanguageControlBase
 	[System.NonSerialized]
 	public static string LocalizePrefabsPath = "/Prefabs/LocalizePrefabs/";
 
-	public override void Awake()
+	public virtual void Awake()
 	{
 		// This must run before loading, because the column index is read while parsing.
 		languageIndex = setLanguageIndex;
@@ -63,7 +63,7 @@ public class languageControlScript : LanguageControlBase
 		return languageControlScript.getWord(wordID);
 	}
 
-	public override void loadLocalizeCSV()
+	public virtual void loadLocalizeCSV()
 	{
 		// The static flag makes later instances skip reloading, so their language index never
 		// changes the table.

@@ -16,20 +16,20 @@ public class loadControlScript : LoadControlBase {
 	/// Awake replaces the shared static dictionary, so a second instance drops every category
 	/// tracked by the first.
 	/// </summary>
-	public override void Awake() {
+	public void Awake() {
 		load_Instanced_Objects = new Dictionary<string, object>();
 		// Throws a NullReferenceException if no object named destroysPanel exists when this
 		// component wakes.
 		destroyPanel = GameObject.Find ("destroysPanel").transform;
 	}
 
-	public override GameObject LoadPrefab (string resouceName)
+	public GameObject LoadPrefab (string resouceName)
 	{
 		GameObject loadPrefab;
 		loadPrefab =  Resources.Load (resouceName, typeof(GameObject)) as GameObject;
 		return loadPrefab;
 	}
-	public override Transform LoadTPrefab(string resouceName){
+	public Transform LoadTPrefab(string resouceName){
 		Transform loadPrefab;
 		loadPrefab =  Resources.Load (resouceName, typeof(Transform)) as Transform;
 		return loadPrefab;
@@ -39,7 +39,7 @@ public class loadControlScript : LoadControlBase {
 	// Load And Create Object
 	// Usage : If you do not want to specify the position, scale, etc.
 	//========================================================================================================
-	public override IEnumerator LoadAndCreateObjectParamDefault(string resouceName, string instanceName,  Transform parent, string category)
+	public IEnumerator LoadAndCreateObjectParamDefault(string resouceName, string instanceName,  Transform parent, string category)
 	{ 
 		// Zero position and unit scale place the object exactly at its parent's origin.
 		yield return StartCoroutine(LoadAndCreateObject(resouceName,instanceName,parent,new Vector3(0,0,0),new Vector3(1,1,1),category));
@@ -97,7 +97,7 @@ public class loadControlScript : LoadControlBase {
 	//===============================================================
 	// Set Object Transition
 	//===============================================================
-	public override void setObjectTransition(GameObject instancedObject){
+	public void setObjectTransition(GameObject instancedObject){
 		// Passing true includes inactive children, so their transitions start too.
 		Component[] tr_list = instancedObject.gameObject.GetComponentsInChildren(typeof(Transform), true);
 		foreach (Transform t in tr_list){
@@ -110,7 +110,7 @@ public class loadControlScript : LoadControlBase {
 	//===============================================================
 	// Destroy Object
 	//===============================================================
-	public override void destroyCheck(string category){
+	public void destroyCheck(string category){
 		// An unknown category is ignored.
 		if(load_Instanced_Objects.ContainsKey(category)){ // category key check
 			List<Transform> categories_list = load_Instanced_Objects[category] as List<Transform>; 

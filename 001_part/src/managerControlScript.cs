@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityScript.Lang;
 using System;
+using Array = System.Array;
 /// <summary>
 /// Controller for the coach screen. It opens the page, fills coach cards and detail panels from
 /// dataControlScript.coachList, and handles list refresh, unlock, change and back navigation. Coach

@@ -685,6 +685,35 @@ public partial class matchControlScript : MonoBehaviour
             internal GameObject button;
 
             internal matchControlScript self_;
+
+            public baz(GameObject button, matchControlScript self_)
+            {
+                this.button = button;
+                this.self_ = self_;
+            }
+
+            // The generator form of onDeletedOKButton: lowers the friend count on the top panel's
+            // list button, then runs the button's transition.
+            public override bool MoveNext()
+            {
+                switch (this._state)
+                {
+                    case 1:
+                        return false;
+
+                    case 2:
+                        YieldDefault(1);
+                        return false;
+
+                    default:
+                        self_.friend_count--;
+                        if ((bool)self_.userMatch.transform.Find("friendMatchPanel/friendMatchTopPanel/friendListButton/doubleDigitPanelLeft"))
+                        {
+                            ((threeDigitReplaceScript)self_.friendMatchTop.transform.Find("friendListButton/doubleDigitPanelLeft").gameObject.GetComponent(typeof(threeDigitReplaceScript))).setNum2(self_.friend_count);
+                        }
+                        return Yield(2, self_.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                }
+            }
         }
     }
 }

@@ -205,28 +205,4 @@ public partial class matchControlScript : MonoBehaviour {
 				yield return null;
 				yield return StartCoroutine(button.gameObject.GetComponent<transitionButtonScript>().doTransition());
 		}
-		/// <summary>
-		/// Old prize members are removed first so the five sections don't pile up on repeat visits.
-		/// </summary>
-		private IEnumerator createPrizeList(string cup_id){
-				removePrizeFieldMenber();
-				cupMatchDialyTop = userMatch.transform.Find("cupMatchPanel/cupMatchPrizesPanel/draggablePanel/cupMatchPage").transform;
-				// All five section positions are read before any card is built, so adding cards
-				// cannot shift the positions passed in.
-				for(int n = 0;n<5;n++){
-						cupMatchDialyVector3[n] = cupMatchDialyTop.transform.Find(cup_dialy[n]).transform.localPosition;
-				}
-				// Each section gets its own position and the next section's position. Sections are
-				// built in order, with a frame between them.
-				yield return StartCoroutine(createPrizeCard(cupMatchDialyTop.transform.Find(cup_dialy[0]).transform, cupMatchDialyVector3[0],cupMatchDialyVector3[1],cup_id));
-				yield return null;
-				yield return StartCoroutine(createPrizeCard(cupMatchDialyTop.transform.Find(cup_dialy[1]).transform, cupMatchDialyVector3[1],cupMatchDialyVector3[2],cup_id));
-				yield return null;
-				yield return StartCoroutine(createPrizeCard(cupMatchDialyTop.transform.Find(cup_dialy[2]).transform,cupMatchDialyVector3[2], cupMatchDialyVector3[3],cup_id));
-				yield return null;
-				yield return StartCoroutine(createPrizeCard(cupMatchDialyTop.transform.Find(cup_dialy[3]).transform,cupMatchDialyVector3[3], cupMatchDialyVector3[4],cup_id));
-				yield return null;
-				// The last section has no successor, so 3500,0,0 is passed as its end position.
-				yield return StartCoroutine(createPrizeCard(cupMatchDialyTop.transform.Find(cup_dialy[4]).transform,cupMatchDialyVector3[4], new Vector3(3500,0,0),cup_id));
-		}
 }

@@ -9,10 +9,91 @@ using UnityScript.Lang;
 
 public partial class matchControlScript : MonoBehaviour
 {
+    [Serializable]
     internal sealed partial class DrawCupPrizeListGenerator : GenericGenerator<object>
     {
+        internal string jbz;
+
+        internal matchControlScript jca;
+
+        public DrawCupPrizeListGenerator(string cup_id, matchControlScript self_)
+        {
+            jbz = cup_id;
+            jca = self_;
+        }
+
+        public override IEnumerator<object> GetEnumerator()
+        {
+            return new Enumerator(jbz, jca);
+        }
+
+        [Serializable]
         internal sealed partial class Enumerator : GenericGeneratorEnumerator<object>, IEnumerator
         {
+            internal Transform jcb;
+
+            internal int jcc;
+
+            internal float jcd;
+
+            internal Dictionary<string, object> jce;
+
+            internal string jcf;
+
+            internal List<object> jcg;
+
+            internal Transform jch;
+
+            internal Transform jci;
+
+            internal int jcj;
+
+            internal int jck;
+
+            internal Dictionary<string, object> jcl;
+
+            internal Transform jcm;
+
+            internal string[] jcn;
+
+            internal int jco;
+
+            internal int jcp;
+
+            internal Dictionary<string, object> jcq;
+
+            internal GameObject jcr;
+
+            internal IEnumerator jcs;
+
+            internal IEnumerator jct;
+
+            internal float jcu;
+
+            internal Vector3 jcv;
+
+            internal float jcw;
+
+            internal Vector3 jcx;
+
+            internal float jcy;
+
+            internal Vector3 jcz;
+
+            internal int jda;
+
+            internal Vector3 jdb;
+
+            internal string jdc;
+
+            internal matchControlScript jdd;
+
+            public Enumerator(string cup_id, matchControlScript self_)
+            {
+                jdc = cup_id;
+                jdd = self_;
+            }
+
             public override bool MoveNext()
             {
                 switch (_state)
@@ -600,6 +681,224 @@ public partial class matchControlScript : MonoBehaviour
             {
                 this.button = button;
                 self = self_;
+            }
+
+            /// <summary>
+            /// The generator form of CupMatchButton. States 3 to 7 load the five group-stage
+            /// panels, 8 receives the ranking, 9 to 14 load the six tournament panels and 15 to 19
+            /// the group-stage panels of a player who did not advance; the ranking walk resumes
+            /// after each of the last two.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        self.CTDataReady = false;
+                        self.CPDataReady = false;
+                        self.CPRankingCheck = false;
+                        self.CTTournamentCheckFlag = false;
+                        panelName = button.transform.parent.parent.parent.gameObject.name;
+                        nameParts = panelName.Split(char.Parse("_"));
+                        dataControlScript.currentCup_id = nameParts[1];
+                        cupData = ToDictionary(dataControlScript.cupInfo[dataControlScript.currentCup_id]);
+                        cupId = cupData["cup_name"].ToString();
+                        text = cupId.Replace(languageControlScript.getWord("907"), " ");
+                        textParts = text.Split(char.Parse(" "));
+                        if (textParts.Length > 1)
+                        {
+                            dataControlScript.currentCup_Name = textParts[0];
+                        }
+                        if (self.scheduleControl.duringCupMatchCheck(cupData) == 1 || self.scheduleControl.duringCupMatchCheck(cupData) == 2)
+                        {
+                            return Yield(3, LoadCPPanel(0));
+                        }
+                        self.cupMatchMode = 1;
+                        if (!self.CPRankingCheck)
+                        {
+                            return Yield(8, self.StartCoroutine_Auto(self.dataControl.sendGetCPRanking(dataControlScript.currentCup_id, true)));
+                        }
+                        // The ranking of an earlier load is reused, with the panels it loaded.
+                        key = dataControlScript.CPMyGroup;
+                        itemList = dataControlScript.CPRanking[key] as List<object>;
+                        itemEnumerator = UnityRuntimeServices.GetEnumerator(itemList);
+                        while (itemEnumerator.MoveNext())
+                        {
+                            entry = ToDictionary(itemEnumerator.Current);
+                            if (dataControlScript.userID == entry["user_id"].ToString())
+                            {
+                                if (UnityBuiltins.parseInt(entry["group_ranking"].ToString()) <= 2)
+                                {
+                                    Transition.openUI[0] = self.CTTop.gameObject;
+                                    self.StartCoroutine_Auto(self.CTTOPPanelActive(button));
+                                    self.CTFlag = true;
+                                    self.noTournament = false;
+                                }
+                                else
+                                {
+                                    Transition.openUI[0] = self.CPTop.gameObject;
+                                    self.StartCoroutine_Auto(self.CPTOPPanelActive(button));
+                                    self.CTFlag = false;
+                                }
+                            }
+                        }
+                        break;
+                    case 3:
+                    case 4:
+                    case 5:
+                    case 6:
+                        return Yield(_state + 1, LoadCPPanel(_state - 2));
+                    case 7:
+                        self.cupMatchMode = 0;
+                        OpenCPTop();
+                        self.noTournament = false;
+                        break;
+                    case 8:
+                        if (dataControlScript.result != 1)
+                        {
+                            break;
+                        }
+                        self.CPRankingCheck = true;
+                        key = dataControlScript.CPMyGroup;
+                        itemList = dataControlScript.CPRanking[key] as List<object>;
+                        itemKey = null;
+                        keyEnumerator = UnityRuntimeServices.GetEnumerator(itemList);
+                        return ContinueRanking();
+                    case 9:
+                    case 10:
+                    case 11:
+                    case 12:
+                    case 13:
+                        return Yield(_state + 1, LoadCTPanel(_state - 8));
+                    case 14:
+                        OpenCTTop();
+                        self.CTFlag = true;
+                        self.noTournament = false;
+                        return ContinueRanking();
+                    case 15:
+                    case 16:
+                    case 17:
+                    case 18:
+                        return Yield(_state + 1, LoadCPPanel(_state - 14));
+                    case 19:
+                        OpenCPTop();
+                        self.CTFlag = false;
+                        return ContinueRanking();
+                    default:
+                        return Yield(2, self.StartCoroutine_Auto(((gameControlScript)self.gameObject.GetComponent(typeof(gameControlScript))).checkDate(true)));
+                }
+                YieldDefault(1);
+                return false;
+            }
+
+            // Walks the fresh ranking: the group leader's id is kept, and the player's own entry
+            // loads the tournament panels (rank 1 or 2) or the group-stage panels.
+            private bool ContinueRanking()
+            {
+                while (keyEnumerator.MoveNext())
+                {
+                    itemData = ToDictionary(keyEnumerator.Current);
+                    if (1 == UnityBuiltins.parseInt(itemData["group_ranking"].ToString()))
+                    {
+                        itemKey = (string)RuntimeServices.Coerce(itemData["user_id"], typeof(string));
+                        UnityRuntimeServices.Update(keyEnumerator, itemData);
+                    }
+                    if (!(dataControlScript.userID == itemData["user_id"].ToString()))
+                    {
+                        continue;
+                    }
+                    if (UnityBuiltins.parseInt(itemData["group_ranking"].ToString()) <= 2)
+                    {
+                        return Yield(9, LoadCTPanel(0));
+                    }
+                    self.noTournament = true;
+                    self.noTournamentDummyID = itemKey;
+                    return Yield(15, LoadCPPanel(0));
+                }
+                YieldDefault(1);
+                return false;
+            }
+
+            private transitionButtonScript Transition
+            {
+                get { return (transitionButtonScript)button.GetComponent(typeof(transitionButtonScript)); }
+            }
+
+            private void OpenCPTop()
+            {
+                self.CPTop = self.userMatch.transform.Find("cupMatchPanel/CPTopPanel");
+                self.CPCenterCardPanel = self.CPTop.Find("CPCenterPanel/CPCenterCardPanel");
+                ((windowGeneratorScript)self.gameObject.GetComponent(typeof(windowGeneratorScript))).setCPCenterCardPanel(self.userMatch.transform.Find("cupMatchPanel/CPTopPanel/CPCenterPanel/CPCenterCardPanel"));
+                Transition.openUI[0] = self.CPTop.gameObject;
+                Transition.openUI[1] = self.UIControl.statusPanel.gameObject;
+                Transition.openUI[2] = self.UIControl.menuBottomPanel.gameObject;
+                self.StartCoroutine_Auto(self.CPTOPPanelActive(button));
+            }
+
+            private void OpenCTTop()
+            {
+                self.CTTop = self.userMatch.transform.Find("cupMatchPanel/CTTopPanel");
+                self.CTCenterCardPanel = self.userMatch.transform.Find("cupMatchPanel/CTTopPanel/CTCenterPanel/CTCenterCardPanel");
+                ((windowGeneratorScript)self.gameObject.GetComponent(typeof(windowGeneratorScript))).setCTCenterCardPanel(self.userMatch.transform.Find("cupMatchPanel/CTTopPanel/CTCenterPanel/CTCenterCardPanel"));
+                Transition.openUI[0] = self.CTTop.gameObject;
+                Transition.openUI[1] = self.UIControl.statusPanel.gameObject;
+                Transition.openUI[2] = self.UIControl.menuBottomPanel.gameObject;
+                self.StartCoroutine_Auto(self.CTTOPPanelActive(button));
+            }
+
+            // The five group-stage panels, in the order they are loaded.
+            private Coroutine LoadCPPanel(int index)
+            {
+                switch (index)
+                {
+                    case 0:
+                        return LoadCupPanel("CPTopPanel", -9f);
+                    case 1:
+                        return LoadCupPanel("CPEnemyTeamInfoPanel", -1f);
+                    case 2:
+                        return LoadCupPanelDefault("CPMatchTableHedderPanel");
+                    case 3:
+                        return LoadCupPanelDefault("CPMatchTablePanel");
+                    default:
+                        return LoadCupPanel("CPResultPanel", 9f);
+                }
+            }
+
+            // The six tournament panels, in the order they are loaded.
+            private Coroutine LoadCTPanel(int index)
+            {
+                switch (index)
+                {
+                    case 0:
+                        return LoadCupPanel("CTTopPanel", -9f);
+                    case 1:
+                        return LoadCupPanel("CTCeremonyPanel", -1f);
+                    case 2:
+                        return LoadCupPanel("CTEnemyTeamInfoPanel", -1f);
+                    case 3:
+                        return LoadCupPanel("CTFinalResultPanel", -1f);
+                    case 4:
+                        return LoadCupPanel("CTResultPanel", 9f);
+                    default:
+                        return LoadCupPanel("CTTournamentPanel", -9f);
+                }
+            }
+
+            private Coroutine LoadCupPanel(string panelName, float depth)
+            {
+                return self.StartCoroutine_Auto(((loadControlScript)self.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObject(panelName, panelName, self.cupMatchPanel, new Vector3(0f, 0f, depth), new Vector3(1f, 1f, 1f), "USERMATCH"));
+            }
+
+            private Coroutine LoadCupPanelDefault(string panelName)
+            {
+                return self.StartCoroutine_Auto(((loadControlScript)self.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault(panelName, panelName, self.cupMatchPanel, "USERMATCH"));
+            }
+
+            private static Dictionary<string, object> ToDictionary(object value)
+            {
+                return (Dictionary<string, object>)((!(value is Dictionary<string, object>)) ? RuntimeServices.Coerce(value, typeof(Dictionary<string, object>)) : value);
             }
         }
     }

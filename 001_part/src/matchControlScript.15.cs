@@ -794,13 +794,13 @@ public partial class matchControlScript : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class Match3rdMatchResultGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed partial class bcs : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal GameObject button;
 
 		internal matchControlScript owner;
 
-		public Match3rdMatchResultGenerator(GameObject button, matchControlScript self_)
+		public bcs(GameObject button, matchControlScript self_)
 		{
 			this.button = button;
 			owner = self_;
@@ -808,24 +808,24 @@ public partial class matchControlScript : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new matchControlScript.Match3rdMatchResultGenerator.Enumerator(button, owner);
+			return new matchControlScript.bcs.bct(button, owner);
 		}
 
 		[Serializable]
-		internal sealed partial class Enumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class bct : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
-			internal Transform nowCPCard2;
+			internal Transform jhp;
 
-			internal int matchIndex;
+			internal int jhq;
 
-			internal GameObject button;
+			internal GameObject jhr;
 
-			internal matchControlScript owner;
+			internal matchControlScript jhs;
 
-			public Enumerator(GameObject button, matchControlScript self_)
+			public bct(GameObject button, matchControlScript self_)
 			{
-				this.button = button;
-				owner = self_;
+				jhr = button;
+				jhs = self_;
 			}
 		}
 	}

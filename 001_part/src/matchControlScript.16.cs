@@ -614,6 +614,49 @@ public partial class matchControlScript : MonoBehaviour
                 jkb = self_;
             }
 
+            /// <summary>
+            /// The generator form of onCPRankingButton: loads the ranking panel, fetches the
+            /// ranking once (CPRankingCheck caches it), then opens the player's own group.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        jkb.StartCoroutine_Auto(((transitionInfos)jka.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+                        if (!jkb.CPRankingCheck)
+                        {
+                            return Yield(3, jkb.StartCoroutine_Auto(jkb.dataControl.sendGetCPRanking(dataControlScript.currentCup_id)));
+                        }
+                        break;
+                    case 3:
+                        // A failed request leaves the flag false and opens nothing, so the next
+                        // press fetches again.
+                        if (dataControlScript.result != 1)
+                        {
+                            YieldDefault(1);
+                            return false;
+                        }
+                        jkb.CPRankingCheck = true;
+                        break;
+                    case 4:
+                        jkb.setCPRankingSelectGroup(jjz, jjy.transform.Find("CPRankingWindowPanel/rankingCenterCardPanel").transform);
+                        jkb.CPRankingSelectGroupButtonReplace(jjz, jjy.transform.Find("CPRankingSelectPanel").transform);
+                        YieldDefault(1);
+                        return false;
+                    default:
+                        jkb.userMatch = ((UnityEngine.Component)jka.transform.parent.parent.parent.gameObject.GetComponentInChildren(typeof(UnityEngine.Transform))).transform.parent;
+                        jkb.cupMatchPanel = jkb.userMatch.transform.Find("cupMatchPanel").transform;
+                        return Yield(2, jkb.StartCoroutine_Auto(((loadControlScript)jkb.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObject("CPRankingPanel", "CPRankingPanel", jkb.cupMatchPanel, new UnityEngine.Vector3(0, 0, -9), new UnityEngine.Vector3(1, 1, 1), "USERMATCH")));
+                }
+                // The panel is filled only after the transition has shown it.
+                jjy = ((transitionButtonScript)jka.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[0];
+                jjz = dataControlScript.CPMyGroup;
+                return Yield(4, jkb.StartCoroutine_Auto(((transitionButtonScript)jka.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+            }
+
         }
     }
 

@@ -5,10 +5,49 @@ using System.Collections.Generic;
 
 public partial class matchControlScript : MonoBehaviour
 {
+    [Serializable]
     internal sealed partial class bdi : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
+        internal UnityEngine.GameObject jlr;
+
+        internal matchControlScript jls;
+
+        public bdi(UnityEngine.GameObject button, matchControlScript self_)
+        {
+            this.jlr = button;
+            this.jls = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+        {
+            return new bdj(this.jlr, this.jls);
+        }
+
+        [Serializable]
         internal sealed partial class bdj : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, IEnumerator
         {
+            internal string jlt;
+
+            internal List<object> jlu;
+
+            internal Dictionary<string, object> jlv;
+
+            internal IEnumerator jlw;
+
+            internal Dictionary<string, object> jlx;
+
+            internal IEnumerator jly;
+
+            internal UnityEngine.GameObject jlz;
+
+            internal matchControlScript jma;
+
+            public bdj(UnityEngine.GameObject button, matchControlScript self_)
+            {
+                this.jlz = button;
+                this.jma = self_;
+            }
+
             /// <summary>
             /// States 2-3 open the bracket directly (cupMatchMode 0); states 4-12 load the cup
             /// panels, then choose bracket or group view from the player's group ranking. Every

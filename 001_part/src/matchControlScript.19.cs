@@ -705,6 +705,70 @@ public partial class matchControlScript : MonoBehaviour
 				this.button = button;
 				this.self_ = self_;
 			}
+
+			/// <summary>
+			/// The generator form of CTCeremonyInit: fetches the tournament, wipes into the
+			/// ceremony, places the top eight leaders and the rank board, starts the effect and
+			/// turns on the fireworks 20 seconds later.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+					case 1:
+						return false;
+					case 2:
+						if (dataControlScript.result == 1)
+						{
+							self_.CTTournamentCheckFlag = true;
+							PlayerPrefs.SetInt(dataControlScript.currentCup_id + "CTCeremony", 1);
+							exchangeBackPanel = self_.userMatch.transform.Find("cupMatchPanel/CTCeremonyPanel/rankInfoPanel").transform;
+							backPanel = self_.userMatch.transform.Find("cupMatchPanel/CTCeremonyPanel/CTCeremonyPrefab/frontCamPanel/centerPanel/effectPanel").transform;
+							exchangePanel = self_.userMatch.transform.Find("cupMatchPanel/CTCeremonyPanel/CTCeremonyPrefab/3DPanel/playerPanel").transform;
+							return Yield(3, self_.StartCoroutine_Auto(((highlightControlScript)self_.gameObject.GetComponent(typeof(highlightControlScript))).wipe(button, true, 4)));
+						}
+						if (dataControlScript.result == -1)
+						{
+							return Yield(5, self_.StartCoroutine_Auto(self_.UIControl.openInfoPopUp(languageControlScript.getWord("921"))));
+						}
+						break;
+					case 3:
+						self_.userMatch.transform.Find("cupMatchPanel/CTCeremonyPanel/rankInfoPanel").gameObject.SetActive(false);
+						((highlightControlScript)self_.gameObject.GetComponent(typeof(highlightControlScript))).timeScaleTextReplace(backPanel.transform.parent.Find("info/timeScale").gameObject);
+						number = 0;
+						for (loopIndex = 0; loopIndex < 16; loopIndex++)
+						{
+							rankData = dataControlScript.CTTournament[(loopIndex + 1).ToString()] as Dictionary<string, object>;
+							rankIndex = int.Parse(rankData["tournament_rank"].ToString());
+							if (rankIndex >= 1 && rankIndex <= 4)
+							{
+								((widgetControlScript)self_.gameObject.GetComponent(typeof(widgetControlScript))).spriteReplace(rankData["user_leader_player_id"].ToString(), exchangePanel.transform.Find("playerPrefab0" + rankIndex).gameObject, 1);
+								if (rankIndex <= 3)
+								{
+									((UILabel)backPanel.transform.Find("rankText" + rankIndex + "/teamNamePanel/Label").gameObject.GetComponent(typeof(UILabel))).text = rankData["team_name"].ToString();
+								}
+							}
+							else if (rankIndex >= 5 && rankIndex <= 8)
+							{
+								((widgetControlScript)self_.gameObject.GetComponent(typeof(widgetControlScript))).spriteReplace(rankData["user_leader_player_id"].ToString(), exchangePanel.transform.Find("playerPrefab0" + (number + 5)).gameObject, 1);
+								number++;
+							}
+						}
+						self_.CTFinalResultReplace(exchangeBackPanel);
+						eventControl = (eventControlScript)self_.gameObject.GetComponent(typeof(eventControlScript));
+						eventControl.effectAnimStart(self_.userMatch.transform.Find("cupMatchPanel/CTCeremonyPanel/CTCeremonyPrefab").transform);
+						return Yield(4, new WaitForSeconds(20f));
+					case 4:
+						self_.userMatch.transform.Find("cupMatchPanel/CTCeremonyPanel/CTCeremonyPrefab/3DPanel/fireWorks").gameObject.SetActive(true);
+						break;
+					case 5:
+						break;
+					default:
+						return Yield(2, self_.StartCoroutine_Auto(self_.dataControl.sendCTTournament(dataControlScript.currentCup_id)));
+				}
+				YieldDefault(1);
+				return false;
+			}
 		}
 	}
 }

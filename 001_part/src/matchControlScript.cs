@@ -14,6 +14,7 @@ public partial class matchControlScript : MonoBehaviour
 	public Transform cupGridPrefab;
 	public Transform prizeGridPrefab;
 	public Transform prizeCardPrefab;
+	public Transform prizePanelPrefab;
 	public Transform cup_enemyMatchCardPrefab;
 	public Transform cup_enemyMatchCardPrefab2;
 	public Transform CPMatchTablePrefab;

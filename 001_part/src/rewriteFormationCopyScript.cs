@@ -21,7 +21,7 @@ base.name = RuntimeServices.op_Addition("formationCopyWindowPrefab", deckObj["de
 ((UnityEngine.Component)this).transform.localPosition = new UnityEngine.Vector3((float)0, (float)(-344 * i), (float)(-1));
 ((UnityEngine.Component)this).transform.localScale = new UnityEngine.Vector3((float)1, (float)1, (float)1);
 ((UIButtonMessage)((UnityEngine.Component)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("animPanel/formationCopyButton")).gameObject.GetComponent(typeof(UIButtonMessage)))).target = gameController;
-((transitionButtonScript)((UnityEngine.Component)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("animPanel/formationCopyButton")).gameObject.GetComponent(typeof(transitionButtonScript)))).openUI[0] = ((UnityEngine.Component)((UnityEngine.Component)((UnityEngine.Component)((UIControlScript)gameController.GetComponent(typeof(UIControlScript)))).editPanel).transform.Find("editFormationPanel/editSettingPanel")).gameObject;
-((UnityEngine.Component)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("animPanel/formationCopyButton")).gameObject).name = RuntimeServices.op_Addition("Button", deckObj["deck_id"]);
+((transitionButtonScript)((UnityEngine.Component)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("animPanel/formationCopyButton")).gameObject.GetComponent(typeof(transitionButtonScript)))).openUI[0] = ((UnityEngine.Component)((UnityEngine.Component)((UIControlScript)gameController.GetComponent(typeof(UIControlScript))).editPanel).transform.Find("editFormationPanel/editSettingPanel")).gameObject;
+((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("animPanel/formationCopyButton")).gameObject.name = RuntimeServices.op_Addition("Button", deckObj["deck_id"]);
 }
 }

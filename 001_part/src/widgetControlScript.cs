@@ -17,7 +17,7 @@ public class widgetControlScript : WidgetControlBase
 
     private string [] spriteTypeString = new string[]{"player" , "manager"};
 
-	public override void Awake()
+	public virtual void Awake()
 	{
 		labelReplace = (labelReplaceScript)gameObject.GetComponent(typeof(labelReplaceScript));
 		statusPanel = ((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).statusPanel;
@@ -27,7 +27,7 @@ public class widgetControlScript : WidgetControlBase
 	/// Manager portrait ids are offset by 9000, e.g. coach "5" uses atlas "9005_00". An empty id
 	/// maps to the placeholder "9999".
 	/// </summary>
-	public override void managerSpriteReplace(string id, GameObject obj)
+	public virtual void managerSpriteReplace(string id, GameObject obj)
 	{
 		// m_coach is indexed with the raw id before the empty-string check, so an empty id is used
 		// as a lookup key too.
@@ -45,7 +45,7 @@ public class widgetControlScript : WidgetControlBase
 		}
 	}
 
-	public override void managerSpriteReplaceWithStand(string id, GameObject obj)
+	public virtual void managerSpriteReplaceWithStand(string id, GameObject obj)
 	{
         NDebug.NDebugLog(id);
 		Dictionary<string, object> mData = dataControlScript.m_coach[id] as Dictionary<string, object>;
@@ -103,7 +103,7 @@ public class widgetControlScript : WidgetControlBase
     /// Same lookup as playerSpriteReplace, but a newly created overlay panel is placed at z = -16
     /// instead of -0.4.
     /// </summary>
-    public override void playerSpriteReplace3D(string id, GameObject obj, int suffix)
+    public virtual void playerSpriteReplace3D(string id, GameObject obj, int suffix)
     {
         if (id == string.Empty || id == "0") id = "9999";
         Dictionary<string, object> mData = null;
@@ -135,7 +135,7 @@ public class widgetControlScript : WidgetControlBase
 	/// exactly spriteTypeString[spriteType] ("player" for 0, "manager" for 1) is changed; every
 	/// other sprite passed in is left as it is.
 	/// </summary>
-	public override void doSpriteReplace(UISprite player, Dictionary<string, object> mData, int spriteType, string id, GameObject obj, int suffix)
+	public virtual void doSpriteReplace(UISprite player, Dictionary<string, object> mData, int spriteType, string id, GameObject obj, int suffix)
 	{
 		int version;
 		string originalId = id;
@@ -330,7 +330,7 @@ public class widgetControlScript : WidgetControlBase
 	/// Same steps as the overload above, except that a newly created overlay panel is placed at z =
 	/// offset3d. playerSpriteReplace3D passes -16.
 	/// </summary>
-	public override void doSpriteReplace(UISprite player, Dictionary<string, object> mData, int spriteType, string id, GameObject obj, int suffix , float offset3d)
+	public virtual void doSpriteReplace(UISprite player, Dictionary<string, object> mData, int spriteType, string id, GameObject obj, int suffix , float offset3d)
 	{
 		int version;
 		string originalId = id;
@@ -477,7 +477,7 @@ public class widgetControlScript : WidgetControlBase
     /// Same steps as doSpriteReplace, used for manager portraits shown with a stand. The caller
     /// passes spriteType 1, so the facing fix is always skipped.
     /// </summary>
-    public override void doManagerSpriteReplace(UISprite player, Dictionary<string, object> mData, int spriteType, string id, GameObject obj, int suffix)
+    public virtual void doManagerSpriteReplace(UISprite player, Dictionary<string, object> mData, int spriteType, string id, GameObject obj, int suffix)
 	{
 		int version;
 		string originalId = id;
@@ -625,7 +625,7 @@ public class widgetControlScript : WidgetControlBase
     /// <summary>
     /// Plain alias for playerSpriteReplace.
     /// </summary>
-    public override void spriteReplace(string id, GameObject obj, int suffix)
+    public virtual void spriteReplace(string id, GameObject obj, int suffix)
 	{
 		playerSpriteReplace(id, obj, suffix);
 	}
@@ -635,7 +635,7 @@ public class widgetControlScript : WidgetControlBase
 	/// caller's original id, then re-fixes its facing. This overrides the facing doSpriteReplace
 	/// just set.
 	/// </summary>
-	public override void spriteReplace2(string id, GameObject obj, int suffix, bool isRightSide)
+	public virtual void spriteReplace2(string id, GameObject obj, int suffix, bool isRightSide)
 	{
 		playerSpriteReplace(id, obj, suffix);
 		UnityEngine.Component[] dArr = obj.gameObject.GetComponentsInChildren(typeof(playerDirectionScript));
@@ -764,7 +764,7 @@ public class widgetControlScript : WidgetControlBase
 	/// Colours up to 13 position areas from the digits of fit_area_id. Nothing happens if the id is
 	/// in neither player nor m_player.
 	/// </summary>
-	public override void fitAreaReplace(string id, GameObject areaPanel)
+	public virtual void fitAreaReplace(string id, GameObject areaPanel)
 	{
         Dictionary<string, object> mData = DataControlBase.player[id] as Dictionary<string, object>;
 		if (mData == null)
@@ -834,7 +834,7 @@ public class widgetControlScript : WidgetControlBase
 	/// Same digit mapping as fitAreaReplace, but a 0 digit or an area outside the digit range is
 	/// shown green instead of hidden, so all 13 areas stay visible.
 	/// </summary>
-	public override void fitAreaReplaceAwakeReset(string id, GameObject areaPanel)
+	public virtual void fitAreaReplaceAwakeReset(string id, GameObject areaPanel)
     {
         Dictionary<string, object> mData = DataControlBase.player[id] as Dictionary<string, object>;
         if (mData == null)
@@ -897,7 +897,7 @@ public class widgetControlScript : WidgetControlBase
 	/// <summary>
 	/// Refreshes every label in the status panel with its own stored id.
 	/// </summary>
-	public override void statusWindowInit()
+	public virtual void statusWindowInit()
 	{
 		Component[] lArr = (statusPanel).gameObject.GetComponentsInChildren(typeof(labelReplaceScript));
 		Component[] arr = lArr;
@@ -908,7 +908,7 @@ public class widgetControlScript : WidgetControlBase
 		}
 	}
 
-	public override void statusWindowChallengePointInit()
+	public virtual void statusWindowChallengePointInit()
 	{
 		// Challenge points are shown out of 20, e.g. 10 gives a half-full meter.
 		float nowVal = UnityBuiltins.parseFloat(labelReplace.getData("user", null, "challenge_point")) / 20;
@@ -928,7 +928,7 @@ public class widgetControlScript : WidgetControlBase
 	/// <summary>
 	/// The result is discarded, so this overload has no effect.
 	/// </summary>
-	public override void getItemSpriteName(int itemType)
+	public virtual void getItemSpriteName(int itemType)
 	{
 		getItemSpriteName(itemType, 0);
 	}
@@ -937,7 +937,7 @@ public class widgetControlScript : WidgetControlBase
 	/// Maps item type and id to an icon sprite name. Any unlisted combination, including an
 	/// unmatched type-7 id, falls back to "item_present".
 	/// </summary>
-	public override string getItemSpriteName(int itemType,int itemID)
+	public virtual string getItemSpriteName(int itemType,int itemID)
 	{
 		if (itemType == 1)
 		{
@@ -1029,7 +1029,7 @@ public class widgetControlScript : WidgetControlBase
 	/// <summary>
 	/// The result is discarded, so this overload has no effect.
 	/// </summary>
-	public override void getItemName(int itemType)
+	public virtual void getItemName(int itemType)
 	{
 		getItemName(itemType, 0);
 	}
@@ -1038,7 +1038,7 @@ public class widgetControlScript : WidgetControlBase
 	/// Type 1 takes its name from the item table. An id missing there falls back to the icon sprite
 	/// name as its text. Unlisted types return an empty string.
 	/// </summary>
-	public override object getItemName(int itemType,int itemID)
+	public virtual object getItemName(int itemType,int itemID)
 	{
 		if (itemType == 1)
 		{
@@ -1068,7 +1068,7 @@ public class widgetControlScript : WidgetControlBase
 	/// Same id resolution as playerSpriteReplace, but the sprites are filled from the book-only
 	/// resources as well.
 	/// </summary>
-	public override void playerSpriteReplaceBook(string id, GameObject obj, int suffix)
+	public virtual void playerSpriteReplaceBook(string id, GameObject obj, int suffix)
 	{
         if (id == string.Empty || id == "0") id = "9999";
         Dictionary<string, object> mData = null;
@@ -1099,7 +1099,7 @@ public class widgetControlScript : WidgetControlBase
 	/// Searches resourceManager, then resourceManagerBookOnly. A missing atlas is loaded into the
 	/// book-only set, and that set is the only one checked after the load.
 	/// </summary>
-	public override void doSpriteReplaceBook(UISprite player, Dictionary<string, object> mData, int spriteType, string id, GameObject obj, int suffix)
+	public virtual void doSpriteReplaceBook(UISprite player, Dictionary<string, object> mData, int spriteType, string id, GameObject obj, int suffix)
 	{
 		int version;
 		string originalId = id;
@@ -1252,7 +1252,7 @@ public class widgetControlScript : WidgetControlBase
 	/// Coroutine. Unlike the portrait methods it waits for the load and only then assigns the
 	/// sprite.
 	/// </summary>
-	public override IEnumerator uniformSpriteReplace(string id, GameObject obj)
+	public virtual IEnumerator uniformSpriteReplace(string id, GameObject obj)
 	{
 		UISprite uniform = (UISprite)obj.gameObject.GetComponent(typeof(UISprite));
 		// An empty id becomes team "999". Ids are padded to three digits, e.g. "7" becomes
@@ -1294,7 +1294,7 @@ public class widgetControlScript : WidgetControlBase
 	/// Same pattern as uniformSpriteReplace. An empty id becomes "99" and ids are padded to two
 	/// digits, e.g. "3" becomes "param_03".
 	/// </summary>
-	public override IEnumerator comboParamSpriteReplace(string id, GameObject obj)
+	public virtual IEnumerator comboParamSpriteReplace(string id, GameObject obj)
 	{
 		UISprite combo = (UISprite)obj.gameObject.GetComponent(typeof(UISprite));
 
@@ -1334,7 +1334,7 @@ public class widgetControlScript : WidgetControlBase
     /// The id is appended unpadded to "9000_01_scout". It is otherwise the same lookup, load and
     /// wait as the uniform.
     /// </summary>
-    public override IEnumerator scoutmanSpriteReplace(string id, GameObject obj)
+    public virtual IEnumerator scoutmanSpriteReplace(string id, GameObject obj)
 	{
 		UISprite scoutman = (UISprite)obj.gameObject.GetComponent(typeof(UISprite));
 
@@ -1366,7 +1366,7 @@ public class widgetControlScript : WidgetControlBase
 	/// The id is zero-padded to four digits, e.g. 12 becomes "flag_0012". Only resourceManager is
 	/// searched, both before and after loading.
 	/// </summary>
-	public override IEnumerator NationalFlagSpriteReplace(int id, UISprite sprite)
+	public virtual IEnumerator NationalFlagSpriteReplace(int id, UISprite sprite)
 	{
 		if (sprite == null)
 		{

@@ -162,7 +162,7 @@ public partial class windowGeneratorScript : MonoBehaviour
         var insCnt = 0;
 
         // sort news by start time desc
-        dataControlScript.news.Sort(newsDateDescendingOrder);
+        dataControlScript.news.Sort((object arg0, object arg1) => newsDateDescendingOrder((Dictionary<string, object>)arg0, (Dictionary<string, object>)arg1));
 
         // hide_news_ids
         string hideNewsIdList = string.Empty;

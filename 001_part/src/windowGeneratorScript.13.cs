@@ -7,8 +7,52 @@ public partial class windowGeneratorScript : MonoBehaviour
 {
     internal sealed partial class boo : Boo.Lang.GenericGenerator<object>
     {
+        internal Transform lhv;
+        internal UIDraggableCamera lhw;
+        internal Dictionary<string, object> lhx;
+        internal int lhy;
+        internal bool lhz;
+        internal windowGeneratorScript lia;
+        public boo(Transform otherInfoPanel, UIDraggableCamera camera, Dictionary<string, object> newsObj, int index, bool fold, windowGeneratorScript self_)
+        {
+            lhv = otherInfoPanel;
+            lhw = camera;
+            lhx = newsObj;
+            lhy = index;
+            lhz = fold;
+            lia = self_;
+        }
+        public override IEnumerator<object> GetEnumerator()
+        {
+            return new bop(lhv, lhw, lhx, lhy, lhz, lia);
+        }
         internal sealed partial class bop : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
         {
+            internal Transform lhl;
+            internal Transform lhm;
+            internal Transform lhn;
+            internal int lho;
+            internal string lhp;
+            internal bool lhq;
+            internal Transform lhr;
+            internal DateTime lhs;
+            internal DateTime lht;
+            internal IEnumerator lhu;
+            internal Transform lhv;
+            internal UIDraggableCamera lhw;
+            internal Dictionary<string, object> lhx;
+            internal int lhy;
+            internal bool lhz;
+            internal windowGeneratorScript lia;
+            public bop(Transform otherInfoPanel, UIDraggableCamera camera, Dictionary<string, object> newsObj, int index, bool fold, windowGeneratorScript self_)
+            {
+                lhv = otherInfoPanel;
+                lhw = camera;
+                lhx = newsObj;
+                lhy = index;
+                lhz = fold;
+                lia = self_;
+            }
             /// <summary>
             /// The first call builds the news list and pauses once. The second call optionally
             /// clicks every row, then lays out the table and finishes. State 1 means finished, so
@@ -26,7 +70,7 @@ public partial class windowGeneratorScript : MonoBehaviour
                     lho = 0;
                     // Sorts the shared dataControlScript.news in place, so other code reading that
                     // list sees the new order as well.
-                    dataControlScript.news.Sort(lia.newsDateDescendingOrder);
+                    dataControlScript.news.Sort((object arg0, object arg1) => lia.newsDateDescendingOrder((Dictionary<string, object>)arg0, (Dictionary<string, object>)arg1));
                     lhp = string.Empty;
                     if (dataControlScript.maintenance_detail.ContainsKey("hide_news_ids"))
                         lhp = dataControlScript.maintenance_detail["hide_news_ids"].ToString();
@@ -163,7 +207,7 @@ public partial class windowGeneratorScript : MonoBehaviour
                     {
                         // The order of the sort decides the item indexes below, so the sort must
                         // come before the loop.
-                        dataControlScript.news.Sort(self.newsDateDescendingOrder);
+                        dataControlScript.news.Sort((object arg0, object arg1) => self.newsDateDescendingOrder((Dictionary<string, object>)arg0, (Dictionary<string, object>)arg1));
                         hideNewsIds = string.Empty;
                         if (dataControlScript.maintenance_detail.ContainsKey("hide_news_ids"))
                             hideNewsIds = dataControlScript.maintenance_detail["hide_news_ids"].ToString();

@@ -582,6 +582,44 @@ public partial class windowGeneratorScript : MonoBehaviour
                 this.scheduleNum = scheduleNum;
                 this.owner = self_;
             }
+
+            /// <summary>
+            /// Fills the two cards of one CP holder. The holder "CPCard0004" shows schedule
+            /// entries 8 (upper card) and 9 (lower card), the numbering getIDFromButton reads back.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                if (this._state == 1)
+                {
+                    return false;
+                }
+                if (this._state != 2)
+                {
+                    this.firstNumber = int.Parse(this.instancedWindow.gameObject.name.Substring(6)) * 2;
+                    this.firstTransform = this.instancedWindow.Find("upperCardPrefab");
+                    this.secondTransform = this.instancedWindow.Find("lowerCardPrefab");
+                    if (this.firstNumber < dataControlScript.CPSchedule.Count)
+                    {
+                        this.firstData = dataControlScript.CPSchedule[this.firstNumber] as Dictionary<string, object>;
+                        if (this.firstData != null)
+                        {
+                            this.owner.CPCardReplace(this.firstNumber.ToString(), this.firstTransform.gameObject, this.firstData);
+                        }
+                    }
+                    this.secondNumber = this.firstNumber + 1;
+                    if (this.secondNumber < dataControlScript.CPSchedule.Count)
+                    {
+                        this.secondData = dataControlScript.CPSchedule[this.secondNumber] as Dictionary<string, object>;
+                        if (this.secondData != null)
+                        {
+                            this.owner.CPCardReplace(this.secondNumber.ToString(), this.secondTransform.gameObject, this.secondData);
+                        }
+                    }
+                    return this.YieldDefault(2);
+                }
+                this.YieldDefault(1);
+                return false;
+            }
         }
 	}
 
@@ -685,6 +723,11 @@ public partial class windowGeneratorScript : MonoBehaviour
                 return false;
             }
         }
+	}
+
+	public virtual IEnumerator makeCTCard(Transform instancedWindow)
+	{
+		return new bpk(instancedWindow, this).GetEnumerator();
 	}
 
 	[Serializable]
@@ -814,6 +857,44 @@ public partial class windowGeneratorScript : MonoBehaviour
                 this.instancedWindow = instancedWindow;
                 this.owner = self_;
             }
+
+            /// <summary>
+            /// Fills the two cards of one CT holder. The holder "CTCard0001" shows schedule
+            /// entries 2 (upper card) and 3 (lower card).
+            /// </summary>
+            public override bool MoveNext()
+            {
+                if (this._state == 1)
+                {
+                    return false;
+                }
+                if (this._state != 2)
+                {
+                    this.firstNumber = int.Parse(this.instancedWindow.gameObject.name.Substring(6)) * 2;
+                    this.firstTransform = this.instancedWindow.Find("upperCardPrefab");
+                    this.secondTransform = this.instancedWindow.Find("lowerCardPrefab");
+                    if (this.firstNumber < dataControlScript.CTSchedule.Count)
+                    {
+                        this.firstData = dataControlScript.CTSchedule[this.firstNumber] as Dictionary<string, object>;
+                        if (this.firstData != null)
+                        {
+                            this.owner.CTCardReplace(this.firstNumber.ToString(), this.firstTransform.gameObject, this.firstData);
+                        }
+                    }
+                    this.secondNumber = this.firstNumber + 1;
+                    if (this.secondNumber < dataControlScript.CTSchedule.Count)
+                    {
+                        this.secondData = dataControlScript.CTSchedule[this.secondNumber] as Dictionary<string, object>;
+                        if (this.secondData != null)
+                        {
+                            this.owner.CTCardReplace(this.secondNumber.ToString(), this.secondTransform.gameObject, this.secondData);
+                        }
+                    }
+                    return this.YieldDefault(2);
+                }
+                this.YieldDefault(1);
+                return false;
+            }
         }
 	}
 
@@ -836,6 +917,39 @@ public partial class windowGeneratorScript : MonoBehaviour
 		public override IEnumerator<object> GetEnumerator()
 		{
 			return new windowGeneratorScript.bpm.bpn(this.formId, this.owner);
+		}
+
+		[Serializable]
+		internal sealed class bpn : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
+		{
+			internal string formId;
+
+			internal windowGeneratorScript owner;
+
+			internal IEnumerator steps;
+
+			public bpn(string form_id, windowGeneratorScript self_)
+			{
+				this.formId = form_id;
+				this.owner = self_;
+			}
+
+			/// <summary>
+			/// Runs makeFormShopWindow, the method this generator stands for, one step per call.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				if (this.steps == null)
+				{
+					this.steps = this.owner.makeFormShopWindow(this.formId);
+				}
+				if (this.steps.MoveNext())
+				{
+					return this.Yield(2, this.steps.Current);
+				}
+				this.YieldDefault(1);
+				return false;
+			}
 		}
 	}
 }

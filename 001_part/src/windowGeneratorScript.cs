@@ -270,6 +270,14 @@ public partial class windowGeneratorScript : MonoBehaviour
 		return (olddate.CompareTo(date) != 0) ? olddate.CompareTo(date) : playerListCostDescendingOrder(arg0, arg1);
 	}
 
+	/// <summary>
+	/// Sets the sort type remembered by sortPlayerList; -1 means no sort has been chosen yet.
+	/// </summary>
+	public virtual void setSorted(int sortType)
+	{
+		sorted = sortType;
+	}
+
 	private string oldEditNewStrategy = "カウンター";
 
 	private string oldEditChangeStrategy = "カウンター";

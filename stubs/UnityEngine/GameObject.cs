@@ -1,0 +1,194 @@
+// Stand-in for the engine (UnityEngine.GameObject): an object of the scene with its components,
+// active state, tag and layer. Messages are delivered by reflection; lifecycle calls go through the
+// host loop (Stubs.Engine).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool activeSelfField = true;
+		internal bool placeholder;
+		internal bool dontDestroyOnLoad;
+
+		public string tag { get; set; } = "Untagged";
+		public int layer { get; set; }
+		public bool isStatic { get; set; }
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name) : this(name, new Type[0]) { }
+		public GameObject(string name, params Type[] components)
+		{
+			this.name = name;
+			Stubs.Engine.Register(this);
+			AddComponentUnwoken(typeof(Transform));
+			foreach (Type t in components) AddComponent(t);
+		}
+
+		// An object made by the engine itself (a clone, a scene's placeholder): not woken here.
+		internal static GameObject Create(string name)
+		{
+			GameObject go = new GameObject(name, new Type[0]);
+			return go;
+		}
+
+		public GameObject gameObject { get { return this; } }
+		public Transform transform { get { return (Transform)components[0]; } }
+
+		public bool activeSelf { get { return activeSelfField; } internal set { activeSelfField = value; } }
+		public bool activeInHierarchy
+		{
+			get { return activeSelfField && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+		}
+		[Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+
+		public void SetActive(bool value)
+		{
+			if (activeSelfField == value) return;
+			Stubs.Engine.ChangeActive(this, value);
+		}
+		[Obsolete] public void SetActiveRecursively(bool state)
+		{
+			foreach (Transform t in transform.children.ToList()) t.gameObject.SetActiveRecursively(state);
+			SetActive(state);
+		}
+
+		public bool CompareTag(string tag) { return this.tag == tag; }
+		// The decompiled scripts cast an object to Component to reach its transform, gameObject or
+		// components: the object's Transform stands for it.
+		public static explicit operator Component(GameObject go) { return go?.transform; }
+		// The old shortcuts to a component of the object (null where there is none).
+		public Animation animation { get { return GetComponent<Animation>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+
+		public Component AddComponent(Type type)
+		{
+			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+				foreach (Type required in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
+					if (required != null && components.FirstOrDefault(x => required.IsInstanceOfType(x) && !x.destroyed) == null) AddComponent(required);
+			Component c = AddComponentUnwoken(type);
+			Stubs.Engine.Added(c);
+			return c;
+		}
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(string className) { return AddComponent(Stubs.Engine.FindType(className)); }
+
+		internal Component AddComponentUnwoken(Type type)
+		{
+			if (type == typeof(Transform) && components.Count > 0) return transform;
+			Component c = (Component)Activator.CreateInstance(type, true);
+			c.gameObjectField = this;
+			components.Add(c);
+			return c;
+		}
+
+		public Component GetComponent(Type type)
+		{
+			Component found = components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
+			if (found == null && placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+			{
+				found = AddComponentUnwoken(type);
+				Stubs.Engine.Added(found);
+			}
+			return found;
+		}
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component GetComponent(string type) { return GetComponent(Stubs.Engine.FindType(type)); }
+
+		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
+		public Component GetComponentInChildren(Type type, bool includeInactive)
+		{
+			return GetComponentsInChildren(type, includeInactive).FirstOrDefault() ?? (placeholder ? GetComponent(type) : null);
+		}
+		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
+		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
+
+		public Component GetComponentInParent(Type type)
+		{
+			for (Transform t = transform; t != null; t = t.parent)
+			{
+				Component c = t.gameObject.components.FirstOrDefault(x => type.IsInstanceOfType(x) && !x.destroyed);
+				if (c != null) return c;
+			}
+			return null;
+		}
+		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
+
+		public Component[] GetComponents(Type type) { return components.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
+		public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
+
+		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
+		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+		{
+			List<Component> found = new List<Component>();
+			Collect(type, includeInactive, found);
+			return found.ToArray();
+		}
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) { return GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray(); }
+
+		void Collect(Type type, bool includeInactive, List<Component> found)
+		{
+			if (!includeInactive && !activeInHierarchy) return;
+			found.AddRange(components.Where(c => type.IsInstanceOfType(c) && !c.destroyed));
+			foreach (Transform child in transform.children) child.gameObject.Collect(type, includeInactive, found);
+		}
+
+		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			if (!Stubs.Engine.Deliver(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			bool received = false;
+			for (Transform t = transform; t != null; t = t.parent) received |= Stubs.Engine.Deliver(t.gameObject, methodName, value);
+			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
+		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+		{
+			bool received = false;
+			foreach (GameObject go in new[] { this }.Concat(transform.GetComponentsInChildren<Transform>().Select(t => t.gameObject)).Distinct().ToList())
+				received |= Stubs.Engine.Deliver(go, methodName, parameter);
+			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+		}
+
+		// Finds an active object by name, or by path from a root ("/a/b" or "a/b"); placeholders
+		// stand for scene content that was never written, and are never found.
+		public static GameObject Find(string name)
+		{
+			if (name == null) return null;
+			if (name.Contains("/"))
+			{
+				string[] parts = name.TrimStart('/').Split(new[] { '/' }, 2);
+				foreach (GameObject root in Stubs.Engine.Objects.Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy && !g.placeholder).ToList())
+				{
+					Transform t = parts.Length > 1 ? root.transform.FindExisting(parts[1]) : root.transform;
+					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+				}
+				return null;
+			}
+			return Stubs.Engine.Objects.FirstOrDefault(g => g.name == name && !g.placeholder && g.activeInHierarchy);
+		}
+		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			return Stubs.Engine.Objects.Where(g => g.tag == tag && !g.placeholder && g.activeInHierarchy).ToArray();
+		}
+	}
+
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+}

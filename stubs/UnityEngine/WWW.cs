@@ -1,0 +1,188 @@
+// Stand-in for the engine (UnityEngine.WWW, WWWForm): real HTTP with System.Net.Http.HttpClient. The
+// request runs in the background from the moment the WWW is made. Game time is simulated (frames
+// take no real time), so the first look at the WWW (isDone, error, text..., or the host loop asking
+// whether a coroutine that yields it may go on) waits for the answer: to the game the network
+// answers within the frame, and runs repeat exactly. file:// addresses read the file.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class WWW : CustomYieldInstruction, IDisposable
+	{
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+
+		class Result { public byte[] bytes = new byte[0]; public string error; public Dictionary<string, string> headers = new Dictionary<string, string>(); }
+
+		readonly Task<Result> task;
+		readonly CancellationTokenSource cancel = new CancellationTokenSource();
+		AssetBundle bundle;
+
+		public WWW(string url) : this(url, null, null) { }
+		public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
+		public WWW(string url, byte[] postData) : this(url, postData, new Dictionary<string, string>()) { }
+		public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData, headers, null) { }
+		// done runs in the request's task, before isDone turns true.
+		WWW(string url, byte[] postData, Dictionary<string, string> headers, Action<Result> done)
+		{
+			this.url = url;
+			task = Task.Run(async () => { Result r = await Fetch(url, postData, headers, cancel.Token); done?.Invoke(r); return r; });
+		}
+
+		public string url { get; }
+		public override bool keepWaiting { get { return !isDone; } }
+		public bool isDone { get { return Done != null; } }
+		public float progress { get { return isDone ? 1f : 0f; } }
+		public float uploadProgress { get { return isDone ? 1f : 0f; } }
+		// The answer, once the request has ended (it does not throw: a failure is an error).
+		Result Done { get { task.Wait(); return task.Result; } }
+
+		public byte[] bytes { get { return Done.bytes; } }
+		public int bytesDownloaded { get { return bytes.Length; } }
+		public string text { get { return Encoding.UTF8.GetString(Done.bytes); } }
+		public string error { get { return Done.error; } }
+		public Dictionary<string, string> responseHeaders { get { return Done.headers; } }
+		// The engine's asset bundles cannot be read here: a bundle that downloaded is a blank one
+		// whose assets are placeholders (missing art).
+		public AssetBundle assetBundle
+		{
+			get
+			{
+				if (Done.error != null) return null;
+				return bundle ?? (bundle = new AssetBundle { name = url });
+			}
+		}
+		// An image: a texture of the image's size (read from its PNG or JPEG header), blank.
+		public Texture2D texture { get { Texture2D t = new Texture2D(2, 2); LoadImageIntoTexture(t); return t; } }
+		public void LoadImageIntoTexture(Texture2D tex)
+		{
+			if (Done.error != null || tex == null) return;
+			int[] size = ImageSize(Done.bytes);
+			if (size != null) tex.Resize(size[0], size[1]);
+		}
+
+		public void Dispose() { cancel.Cancel(); }
+
+		static async Task<Result> Fetch(string url, byte[] postData, Dictionary<string, string> headers, CancellationToken token)
+		{
+			Result r = new Result();
+			try
+			{
+				if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+				{
+					string path = Uri.UnescapeDataString(url.Substring(7));
+					if (File.Exists(path)) r.bytes = await File.ReadAllBytesAsync(path, token);
+					else r.error = "Couldn't open file " + path;
+					return r;
+				}
+				using (HttpRequestMessage req = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url))
+				{
+					string type = null;
+					if (headers != null)
+						foreach (KeyValuePair<string, string> h in headers)
+						{
+							if (string.Equals(h.Key, "Content-Type", StringComparison.OrdinalIgnoreCase)) type = h.Value;
+							else req.Headers.TryAddWithoutValidation(h.Key, h.Value);
+						}
+					if (postData != null)
+					{
+						req.Content = new ByteArrayContent(postData);
+						req.Content.Headers.TryAddWithoutValidation("Content-Type", type ?? "application/x-www-form-urlencoded");
+					}
+					using (HttpResponseMessage resp = await client.SendAsync(req, token))
+					{
+						r.bytes = await resp.Content.ReadAsByteArrayAsync(token);
+						r.headers["STATUS"] = "HTTP/1.1 " + (int)resp.StatusCode + " " + resp.ReasonPhrase;
+						foreach (KeyValuePair<string, IEnumerable<string>> h in resp.Headers.Concat(resp.Content.Headers))
+							r.headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
+						if (!resp.IsSuccessStatusCode) r.error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
+					}
+				}
+			}
+			catch (OperationCanceledException) { r.error = token.IsCancellationRequested ? "Request aborted" : "Request timeout"; }
+			catch (Exception e) { r.error = e is HttpRequestException && e.InnerException != null ? e.InnerException.Message : e.Message; }
+			return r;
+		}
+
+		// Width and height from a PNG (IHDR) or JPEG (SOFn) header; null for anything else.
+		static int[] ImageSize(byte[] b)
+		{
+			if (b.Length >= 24 && b[0] == 0x89 && b[1] == 'P' && b[2] == 'N' && b[3] == 'G')
+				return new[] { (b[16] << 24) | (b[17] << 16) | (b[18] << 8) | b[19], (b[20] << 24) | (b[21] << 16) | (b[22] << 8) | b[23] };
+			if (b.Length < 4 || b[0] != 0xFF || b[1] != 0xD8) return null;
+			for (int i = 2; i + 9 < b.Length;)
+			{
+				if (b[i] != 0xFF) { i++; continue; }
+				int marker = b[i + 1], len = (b[i + 2] << 8) | b[i + 3];
+				if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC)
+					return new[] { (b[i + 7] << 8) | b[i + 8], (b[i + 5] << 8) | b[i + 6] };
+				i += 2 + len;
+			}
+			return null;
+		}
+
+		public static string EscapeURL(string s) { return WebUtility.UrlEncode(s); }
+		public static string EscapeURL(string s, Encoding e) { return WebUtility.UrlEncode(s); }
+		public static string UnEscapeURL(string s) { return WebUtility.UrlDecode(s); }
+		public static string UnEscapeURL(string s, Encoding e) { return WebUtility.UrlDecode(s); }
+
+		// The same request as new WWW(url); once it has succeeded, that version counts as cached.
+		public static WWW LoadFromCacheOrDownload(string url, int version) { return LoadFromCacheOrDownload(url, version, 0u); }
+		public static WWW LoadFromCacheOrDownload(string url, int version, uint crc)
+		{
+			return new WWW(url, null, null, r => { if (r.error == null) Caching.Cached(url, version); });
+		}
+	}
+
+	public sealed class WWWForm
+	{
+		readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+		readonly List<Tuple<string, byte[], string, string>> files = new List<Tuple<string, byte[], string, string>>();
+		readonly string boundary = "----" + Guid.NewGuid().ToString("N");
+
+		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
+		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+		public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
+		public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
+		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
+		{
+			files.Add(Tuple.Create(fieldName, contents, fileName ?? fieldName + ".dat", mimeType ?? "application/octet-stream"));
+		}
+
+		// A form of fields only goes as application/x-www-form-urlencoded; one with binary data as
+		// multipart/form-data.
+		public Dictionary<string, string> headers
+		{
+			get
+			{
+				return new Dictionary<string, string> { { "Content-Type", files.Count == 0 ? "application/x-www-form-urlencoded" : "multipart/form-data; boundary=\"" + boundary + "\"" } };
+			}
+		}
+		public byte[] data
+		{
+			get
+			{
+				if (files.Count == 0) return Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => WWW.EscapeURL(f.Key) + "=" + WWW.EscapeURL(f.Value))));
+				MemoryStream m = new MemoryStream();
+				void Put(string s) { byte[] b = Encoding.UTF8.GetBytes(s); m.Write(b, 0, b.Length); }
+				foreach (KeyValuePair<string, string> f in fields)
+					Put("--" + boundary + "\r\nContent-Type: text/plain; charset=\"utf-8\"\r\nContent-disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
+				foreach (Tuple<string, byte[], string, string> f in files)
+				{
+					Put("--" + boundary + "\r\nContent-Type: " + f.Item4 + "\r\nContent-disposition: form-data; name=\"" + f.Item1 + "\"; filename=\"" + f.Item3 + "\"\r\n\r\n");
+					m.Write(f.Item2, 0, f.Item2.Length);
+					Put("\r\n");
+				}
+				Put("--" + boundary + "--\r\n");
+				return m.ToArray();
+			}
+		}
+	}
+}
