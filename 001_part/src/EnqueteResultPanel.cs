@@ -140,7 +140,7 @@ public class EnqueteResultPanel : MonoBehaviour
 			// The link is set only when "link_id" is non-empty; "url" must then be present too.
 			if (this.resultData.ContainsKey("link_id") && this.resultData["link_id"].ToString() != System.String.Empty)
 			{
-				((link_id)this.repTarget.transform.Find("goto").gameObject.GetComponent(typeof(link_id))).linkId = this.resultData["link_id"].ToString();
+				((link_id)this.repTarget.transform.Find("goto").gameObject.GetComponent(typeof(link_id))).cgy = this.resultData["link_id"].ToString();
 				((link_id)this.repTarget.transform.Find("goto").gameObject.GetComponent(typeof(link_id))).link_url = this.resultData["url"].ToString();
 			}
 		}

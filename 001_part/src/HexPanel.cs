@@ -277,6 +277,15 @@ public class HexPanel : MonoBehaviour {
 	{
 		return movePos;
 	}
+	//塗りと枠のマテリアルを差し替える (枠は親の下の hexFrame)
+	public virtual void setMaterial(Material mat)
+	{
+		((Renderer)GetComponent(typeof(Renderer))).material = mat;
+	}
+	public virtual void setFrameMaterial(Material mat)
+	{
+		((Renderer)transform.parent.Find("hexFrame").gameObject.GetComponent(typeof(Renderer))).material = mat;
+	}
 	public virtual void Main () {
 		
 	}

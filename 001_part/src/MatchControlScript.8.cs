@@ -45,12 +45,12 @@ public partial class matchControlScript :MonoBehaviour {
 			// Maps cup_number to its time entry so each game can find its kickoff date. A repeated
 			// cup_number keeps the last entry.
 			Dictionary<string ,object> scheduleTime = new Dictionary<string ,object>();
-			foreach(Dictionary<string ,object> timeObj in (ArrayList)dataControlScript.CPScheduleTime){
+			foreach(Dictionary<string ,object> timeObj in dataControlScript.CPScheduleTime){
 				NDebug.NDebugLog(timeObj["cup_number"].ToString());
 				scheduleTime[timeObj["cup_number"].ToString()] = timeObj;
 			}
 			int index = 0;
-			foreach(Dictionary<string ,object> scheduleObj in (ArrayList)dataControlScript.CPScheduleTable){
+			foreach(Dictionary<string ,object> scheduleObj in dataControlScript.CPScheduleTable){
 				Transform replace = null;
 				Transform instancedCard = Instantiate(CPMatchTablePrefab) as Transform;
 				// Cards are named by their index in list order, which gives each one a unique name

@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class MultiplePayingScoutEffectExec : MultiplePayingScoutEffectExecCS {
-	public override void InitEffect () {
+	public virtual void InitEffect () {
 		base.gameObject.SetActive (true);
 
 		Transform scoutEventObject = base.transform.Find("scoutEventObject");

@@ -58,7 +58,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		ReplaceReScoutButtonEvent("scoutDetailPanel/playerDetail2Panel/adjustPanel/playerDetailBotPrefab/scoutAgainButton");
 	}
 
-	protected override void ReplaceReScoutButtonEvent(string path)
+	protected virtual void ReplaceReScoutButtonEvent(string path)
 	{
 		// Paths are resolved from the parent of the top panel.
 		Transform reScoutButton = _scoutTopPanel.transform.parent.Find(path);
@@ -81,14 +81,14 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		}
 	}
 
-	public override void OnClickUseTicketScoutOKButton(GameObject button)
+	public virtual void OnClickUseTicketScoutOKButton(GameObject button)
 	{
 		Log("OnClickUseTicketScoutOKButton");
 		transitionButtonScript transitionButton = button.GetComponent<transitionButtonScript>();
 		StartCoroutine(transitionButton.doTransition());
 	}
 
-	public override void OnClickUseFCScoutOKButton(GameObject button)
+	public virtual void OnClickUseFCScoutOKButton(GameObject button)
 	{
 		Log("OnClickUseFCScoutOKButton");
 		transitionButtonScript transitionButton = button.GetComponent<transitionButtonScript>();
@@ -98,7 +98,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 	/// <summary>
 	/// Repeats the last scout started from this screen, through the same checks as a fresh draw.
 	/// </summary>
-	public override void onScoutAgainButton() { StartSingleScout(_prevScoutId); }
+	public virtual void onScoutAgainButton() { StartSingleScout(_prevScoutId); }
 
 	public override IEnumerator OpenShortageSpPopup(int scout_id)
 	{
@@ -116,7 +116,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		widgetControl.setTextInChildren(scout_id.ToString(), targetPopup.gameObject);
 	}
 
-	public override IEnumerator OpenShortageTicketPopup(int scout_id, int item_id)
+	public virtual IEnumerator OpenShortageTicketPopup(int scout_id, int item_id)
 	{
 		GameObject targetPopup = scoutPopUpNoTicket;
 		yield return StartCoroutine(UIControl.startTransition(new GameObject[0], targetPopup, null, false, false, true, false));
@@ -177,7 +177,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		yield return null;
 	}
 
-	public override IEnumerator OpenMultipleScoutConfirmUseFcPopup(int scout_id)
+	public virtual IEnumerator OpenMultipleScoutConfirmUseFcPopup(int scout_id)
 	{
 		GameObject targetPopup = confirmMultipleScoutPopup;
 		Dictionary<string, object> scoutEventData = GetScoutEventDataByScoutId(scout_id);
@@ -556,7 +556,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		}
 	}
 
-	protected override IEnumerator SendMultipleScout(int scout_id, System.Action<int, Dictionary<string, object>> cbSuccess)
+	protected virtual IEnumerator SendMultipleScout(int scout_id, System.Action<int, Dictionary<string, object>> cbSuccess)
 	{
 		string scoutURL = "scout/executeContinuity?user_id=";
 		dataControlScript.scoutEvent = 0;
@@ -590,7 +590,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		}));
 	}
 
-	protected override IEnumerator SendSingleSPScout(Dictionary<string, object> scoutData, System.Action<int> cbSuccess)
+	protected virtual IEnumerator SendSingleSPScout(Dictionary<string, object> scoutData, System.Action<int> cbSuccess)
 	{
 		string scoutURL = "scout/execute?user_id=";
 		// A missing scout_id is logged, but the request is still sent, using "-1".
@@ -614,7 +614,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		}));
 	}
 
-	protected override IEnumerator SendSingleFCScout(Dictionary<string, object> scoutData, System.Action<int> cbSuccess)
+	protected virtual IEnumerator SendSingleFCScout(Dictionary<string, object> scoutData, System.Action<int> cbSuccess)
 	{
 		string scoutURL = "scout/execute?user_id=";
 		int scout_id = ObdaFen.ArrayUtil.GetValueInt(scoutData, "scout_id", -1);
@@ -635,7 +635,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		}));
 	}
 
-	protected override IEnumerator SendSingleTicketScout(Dictionary<string, object> scoutData, System.Action<int> cbSuccess)
+	protected virtual IEnumerator SendSingleTicketScout(Dictionary<string, object> scoutData, System.Action<int> cbSuccess)
 	{
 		string scoutURL = "scout/executeItem?user_id=";
 		int scout_id = ObdaFen.ArrayUtil.GetValueInt(scoutData, "scout_id", -1);
@@ -657,7 +657,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		}));
 	}
 
-	protected override IEnumerator SendScoutResultError(int resultCode, Dictionary<string, object> scoutData)
+	protected virtual IEnumerator SendScoutResultError(int resultCode, Dictionary<string, object> scoutData)
 	{
 		// Hide the input blocker and the loading panel first, so the error popup can be seen and
 		// tapped.
@@ -685,7 +685,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		}
 	}
 
-	protected override IEnumerator SendSingleScoutCommon(string scoutURL, string currentScoutID, System.Action<int> cbComplete)
+	protected virtual IEnumerator SendSingleScoutCommon(string scoutURL, string currentScoutID, System.Action<int> cbComplete)
 	{
 		// Same reset as the multi-draw, so a stale player id from a previous draw is never shown.
 		dataControlScript.scoutEvent = 0;
@@ -715,7 +715,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		yield return StartCoroutine(dataCtrl.sendDeletePlayers(uid_list));
 	}
 
-	protected override void DidInitSendSingleScoutCommon()
+	protected virtual void DidInitSendSingleScoutCommon()
 	{
 		// 結果待ちの間に tutorial が終了された場合、（略
 		if (!PlayerPrefs.HasKey("ttrScout"))
@@ -743,7 +743,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 	}
 
 	// item_id からスカウト名を取得する
-	protected override string GetScoutNameByItemID(int item_id)
+	protected virtual string GetScoutNameByItemID(int item_id)
 	{
 		switch (item_id)
 		{
@@ -767,7 +767,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		}
 	}
 
-	protected override string GetScoutEventKeyByItemID(int item_id)
+	protected virtual string GetScoutEventKeyByItemID(int item_id)
 	{
 		switch (item_id)
 		{
@@ -791,7 +791,7 @@ public class ScoutSceneManagerJS : ScoutSceneManager
 		}
 	}
 
-	protected override void AdjustTrackEventByItemID(int item_id)
+	protected virtual void AdjustTrackEventByItemID(int item_id)
 	{
 		switch (item_id)
 		{

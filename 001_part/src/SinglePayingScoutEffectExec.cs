@@ -16,7 +16,7 @@ public class SinglePayingScoutEffectExec : ScoutEffectExecBase
 	/// Shows this object and clears every child of scoutEventObject, so no event object from an
 	/// earlier reveal is left behind. Throws if that child is missing.
 	/// </summary>
-	public override void InitEffect()
+	public virtual void InitEffect()
 	{
 		this.gameObject.SetActive(true);
 		Transform scoutEventObj = this.transform.Find("scoutEventObject");

@@ -12,7 +12,7 @@ public class SingleSpScoutEffectExec : ScoutEffectExecBase
 	// SPガチャ
 	public string scoutPlayerUniqueId;
 
-	public override void InitEffect()
+	public virtual void InitEffect()
 	{
 		this.gameObject.SetActive(true);
 		Transform scoutEventObj = this.transform.Find("scoutEventObject");

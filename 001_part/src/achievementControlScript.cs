@@ -491,7 +491,7 @@ public class achievementControlScript : MonoBehaviour
 
 				((UISprite)((Component)((Component)((Component)targetTypeWindow).transform.Find("emblemPanel/emblemFrame")).gameObject.GetComponent(typeof(UISprite)))).color = setGroupColor(groupKey);
 				((UISprite)((Component)((Component)((Component)targetTypeWindow).transform.Find("emblemPanel/bar")).gameObject.GetComponent(typeof(UISprite)))).color = setGroupColor(groupKey);
-				convertTypeKeyToSpriteName(((Component)((Component)((Component)targetTypeWindow).transform.Find("emblemPanel/mark")).gameObject), typeKey);
+				convertTypeKeyToSpriteName((((Component)((Component)targetTypeWindow).transform.Find("emblemPanel/mark")).gameObject), typeKey);
 
 
 				((UILabel)((Component)((Component)((Component)targetTypeWindow).transform.Find("titlePanel/title")).gameObject.GetComponent(typeof(UILabel)))).text = typeObj["title"].ToString();

@@ -5,16 +5,16 @@ using System.Collections.Generic;
 public partial class bookControlScript : MonoBehaviour {
 	
 	//ボタンの状態管理フラグ
-	private bool nFlg = true;	//通常コンボ
+	public bool nFlg = true;	//通常コンボ
 	/// <summary>
 	/// These six flags are all set back to true whenever a position is opened from the position
 	/// screen.
 	/// </summary>
-	private bool npFlg = true;	//通常コンボページャ
-	private bool rFlg = true;	//レアコンボ
-	private bool rpFlg = true;	//レアコンボページャ
-	private bool srFlg = true;	//超レアコンボ	
-	private bool srpFlg = true;	//超レアコンボページャ	
+	public bool npFlg = true;	//通常コンボページャ
+	public bool rFlg = true;	//レアコンボ
+	public bool rpFlg = true;	//レアコンボページャ
+	public bool srFlg = true;	//超レアコンボ	
+	public bool srpFlg = true;	//超レアコンボページャ	
 
 	private float openPageAnimTime;	//開いてるペインらのアニメ時間
 	private Transform currentInnerPage;	//次に表示するコンボページ
@@ -161,14 +161,6 @@ public partial class bookControlScript : MonoBehaviour {
 		yield return null;
 	}
 
-	public IEnumerator playerBookGrid(){
-		GridID gridID_ = (GridID)playerBookPlayerGrid.gameObject.GetComponent("GridID");
-		// The ID replacement must finish before Reposition, so the layout uses the new children.
-		yield return StartCoroutine(gridID_.IDGridReplacement());
-		
-		playerBookPlayerGrid.gameObject.GetComponent<UIGrid>().Reposition();
-	}
-
 	/*ページを戻るボタンOnClick()*/
 	//ポジション切り替え（ポジション切り替えブロックでタイミングズレがおきて折れる)
 	public IEnumerator backPosiToOnClick(){
@@ -292,30 +284,6 @@ public partial class bookControlScript : MonoBehaviour {
 	}
 
 
-	/*選手一覧ページャ-制御*/
-	public void playerBookPagerInit(){
-		//現在のページ数の算出
-		if(currentDic.Keys.Count%60 == 0){
-			pageMax = currentDic.Keys.Count/60;
-		}else{
-			pageMax = currentDic.Keys.Count/60+1;
-		}
-
-		//表示限界値
-		minIndex = 0;
-		// Shows ten entries, 0 to 9, which is the first page.
-		maxIndex = 9;
-		
-		//デフォルトページ値
-		pageNum = 1;
-
-		//現在のページ位置を初期化
-		otherPlayerBook.transform.Find("playerBookPanel/pager/grid").transform.localPosition = new Vector3(
-			0,
-			0,0
-			);	
-	}
-
 	public IEnumerator playerBookSelectPage(GameObject button){
 		transitionInfos transitionInfoHozon = button.gameObject.GetComponent<transitionInfos>();
 		
@@ -351,28 +319,6 @@ public partial class bookControlScript : MonoBehaviour {
 	}
 	
 
-
-	public void playerBookSetIndex(int pageNum_){
-		//表示可能値の更新
-		if(pageNum_ <=1){
-			minIndex = 0;
-			maxIndex = 9;
-		}else{
-			// Each page covers ten list entries. For example page 3 gives minIndex 20 and maxIndex
-			// 29.
-			minIndex = (pageNum_-1)*10;
-			maxIndex = pageNum_*10-1;
-		}
-		
-		//表示情報更新(ページャが選ばれた表記になるように)
-		pageNum = pageNum_;
-		
-		//ページバー移動
-		float posY = ((playerBookPanel.transform.Find("playerList/controlPanel/pagerPanel/pager/bar").gameObject.GetComponent<UISlider>().numberOfSteps -2.0f)/((float)pageMax-1.0f))*((float)pageNum-1.0f);
-		// A slider value of exactly 1 is turned into 0.999 so the bar stays just short of its end.
-		if(posY == 1f)posY = 0.999f;
-		playerBookPanel.transform.Find("playerList/controlPanel/pagerPanel/pager/bar").gameObject.GetComponent<UISlider>().sliderValue = posY;
-	}
 
 	//もろ書き換え
 	//ソートページの1ページ目にこれをもってくる

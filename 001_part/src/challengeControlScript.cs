@@ -322,7 +322,7 @@ public partial class challengeControlScript : UnityEngine.MonoBehaviour {
 		((labelReplaceScript)((UnityEngine.GameObject)db.transform.Find("playerUniqueID").gameObject).GetComponent(typeof(labelReplaceScript))).id = dataControlScript.scoutPlayerUniqueID;
 		// The delete button is set up only when the detail view left it active.
 		if (db.gameObject.activeSelf) {
-			playerDeleteButtonInit(db);
+			((editControlScript)gameObject.GetComponent(typeof(editControlScript))).editDeleteButtonInit2(db);
 		}
 	}
 	

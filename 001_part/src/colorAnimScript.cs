@@ -84,6 +84,33 @@ public partial class colorAnimScript : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Stores the colour of the object's widget (UISprite, UILabel...) as baseColor[index]. An
+	/// object without a widget keeps the default entry and is never tinted.
+	/// </summary>
+	public virtual void getBaseColor(GameObject obj, int index)
+	{
+		UIWidget widget = (UIWidget)obj.GetComponent(typeof(UIWidget));
+		if ((UnityEngine.Object)widget != (UnityEngine.Object)null)
+		{
+			this.baseColor[index] = widget.color;
+		}
+	}
+
+	/// <summary>
+	/// Gives the widget its base colour with each channel multiplied by colR, colG and colB. The
+	/// alpha is the base alpha times alpha, or alpha alone when alphaMultiply is off.
+	/// </summary>
+	public virtual void setNewColor(GameObject obj, int index)
+	{
+		UIWidget widget = (UIWidget)obj.GetComponent(typeof(UIWidget));
+		if ((UnityEngine.Object)widget != (UnityEngine.Object)null)
+		{
+			Color color = this.baseColor[index];
+			widget.color = new Color(color.r * this.colR, color.g * this.colG, color.b * this.colB, this.alphaMultiply ? (color.a * this.alpha) : this.alpha);
+		}
+	}
+
 	public virtual void Main()
 	{
 	}

@@ -35,6 +35,9 @@ public partial class gameControlScript: MonoBehaviour
 	// InviteID
 	public static string inviteID = string.Empty;
 
+	// 生成したオブジェクトの通し番号（名前の重複を避ける）
+	public static int instantiateNumber = 0;
+
 	// UIControl
 	UIControlScript UIControl = null;
 	// EditControl
@@ -712,6 +715,37 @@ public partial class gameControlScript: MonoBehaviour
 		}
 	}
 	
+	// アセットバンドルを1件ダウンロードする（execDownlaodから起動）
+	public virtual IEnumerator loadStart(string url, string assetName)
+	{
+		WWW www = new WWW(url);
+		yield return www;
+
+		// A failed download is counted in errorNum, which DownloadingAssetBundle watches; either
+		// way the bundle leaves the count of downloads still running.
+		if(www.error != null) {
+			if(dataControlScript.debugMode == true) Debug.Log("error= " + www.error + " url=" + url);
+			dataControlScript.errorNum += 1;
+		}
+		dataControlScript.allDownLoadCount -= 1;
+	}
+
+	// "a.b.c"のようなドット区切りのキーで入れ子の辞書に値を設定する
+	public virtual void setDictionaryValueRecursively(Dictionary<string, object> dictionary, string keyPath, object value)
+	{
+		string[] keys = keyPath.Split(char.Parse("."));
+		Dictionary<string, object> current = dictionary;
+		// A level that is missing on the way is created, so "12.version" adds an entry for slot
+		// "12" if the dictionary has none yet.
+		for(int i = 0 ; i < keys.Length - 1 ; i++) {
+			if(!current.ContainsKey(keys[i]) || !(current[keys[i]] is Dictionary<string, object>)) {
+				current[keys[i]] = new Dictionary<string, object>();
+			}
+			current = (Dictionary<string, object>)current[keys[i]];
+		}
+		current[keys[keys.Length - 1]] = value;
+	}
+
 	// ダウンロード処理（孫executダウンロード）
 	public virtual IEnumerator DownloadingAssetBundle(int downloadSize)
 	{

@@ -23,6 +23,7 @@ public partial class highlightEventScript : MonoBehaviour
     private Dictionary<string, object> highlightObj;
     private eventDriverScript eventDriver;
     private bool isEnemyAttack = false;
+    private string timeString;
     /// <summary>
     /// Fixed at five slots each; an index outside 0 to 4 throws.
     /// </summary>

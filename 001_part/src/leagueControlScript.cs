@@ -59,12 +59,6 @@ public class leagueControlScript : MonoBehaviour {
 			leagueDataReady = true;
 			scheduleNum = 1;
 
-			// The ranking is kept for the ranking screen until it goes stale.
-			if (!rankingCheckFlag) {
-				yield return StartCoroutine(dataControl.sendLeagueRanking());
-				if (dataControlScript.result == 1) rankingCheckFlag = true;
-			}
-
 			StartCoroutine(transition.activeWindow());
 
 			// The card list is moved to today's page, and the pager follows it.

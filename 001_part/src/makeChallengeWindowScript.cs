@@ -61,7 +61,7 @@ public class makeChallengeWindowScript :	MonoBehaviour {
 	}
 
 	public virtual void makeStandardWindow(){
-		List<object> windows = new List<object>();
+		List<Dictionary<string,object>> windows = new List<Dictionary<string,object>>();
 		Dictionary<string,object> window = null;
 		UIControlScript uiControl = (UIControlScript)GameObject.Find("gameController").GetComponent(typeof(UIControlScript));
 		Transform challengeFormationSelectPanel = uiControl.challengePanel.transform.Find("challengeFormationSelectPanel");
@@ -115,7 +115,7 @@ public class makeChallengeWindowScript :	MonoBehaviour {
 	}
 
 	public virtual void makeEventWindow(){
-		List<object> windows = new List<object>();
+		List<Dictionary<string,object>> windows = new List<Dictionary<string,object>>();
 		Dictionary<string,object> window = null;
 		UIControlScript uiControl = (UIControlScript)GameObject.Find("gameController").GetComponent(typeof(UIControlScript));
 		Transform challengeFormationSelectPanel = uiControl.challengePanel.transform.Find("challengeFormationSelectPanel");

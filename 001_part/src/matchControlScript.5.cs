@@ -72,12 +72,12 @@ public partial class matchControlScript : MonoBehaviour
                         }
                         else
                         {
-                                ((Component)((Transform)((Transform)animPanel).transform.Find("descPanel1")).gameObject).SetActive(false);
+                                (((Transform)((Transform)animPanel).transform.Find("descPanel1")).gameObject).SetActive(false);
                                 // The other branch leaves descPanel1's active state untouched, so
                                 // these panels are assumed to start in the state that branch
                                 // expects.
                                 descPanel = ((Transform)((Transform)animPanel).transform.Find("descPanel2")).transform;
-                                ((Component)((Transform)descPanel).gameObject).SetActive(true);
+                                (((Transform)descPanel).gameObject).SetActive(true);
                                 ((UILabel)((Component)((Transform)((Transform)descPanel).transform.Find("name")).gameObject.GetComponent(typeof(UILabel)))).text = (string)((widgetControlScript)((Component)this).gameObject.GetComponent(typeof(widgetControlScript)))
                                                                                                                                                                   .getItemName(UnityScript.Lang.UnityBuiltins.parseInt(((Dictionary<string, object>)prize)["get_item_type"].ToString()), UnityScript.Lang.UnityBuiltins.parseInt(((Dictionary<string, object>)prize)["get_item_id"].ToString()));
                                 ((UISprite)((Component)((Transform)((Transform)descPanel).transform.Find("item")).gameObject.GetComponent(typeof(UISprite)))).spriteName = ((widgetControlScript)((Component)this).gameObject.GetComponent(typeof(widgetControlScript)))
@@ -143,8 +143,8 @@ public partial class matchControlScript : MonoBehaviour
                 // the server returns result 1. On any other result the card is left as it was.
                 if (dataControlScript.result == 1)
                 {
-                        ((Component)((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/back")).gameObject).SetActive(false);
-                        ((Component)((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/back2")).gameObject).SetActive(true);
+                        (((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/back")).gameObject).SetActive(false);
+                        (((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/back2")).gameObject).SetActive(true);
                         ((UILabel)((Component)((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/label")).gameObject.GetComponent(typeof(UILabel)))).text = languageControlScript.getWord("900");
                         ((UISprite)((Component)((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/libon")).gameObject.GetComponent(typeof(UISprite)))).spriteName = "ribbon_matching";
                         ((UILabel)((Component)((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/label")).gameObject.GetComponent(typeof(UILabel)))).effectStyle = UILabel.Effect.None;
@@ -206,8 +206,8 @@ public partial class matchControlScript : MonoBehaviour
                         // The card is found again by its stored name under the top grid, because
                         // the button here is not a child of that card.
                         parent = ((Transform)((Transform)userMatch).transform.Find("cupMatchPanel/cupMatchTopPanel/draggablePanel/grid/" + currentCupPanelName)).transform;
-                        ((Component)((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/back")).gameObject).SetActive(true);
-                        ((Component)((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/back2")).gameObject).SetActive(false);
+                        (((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/back")).gameObject).SetActive(true);
+                        (((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/back2")).gameObject).SetActive(false);
                         ((UILabel)((Component)((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/label")).gameObject.GetComponent(typeof(UILabel)))).text = languageControlScript.getWord("664");
                         ((UISprite)((Component)((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/libon")).gameObject.GetComponent(typeof(UISprite)))).spriteName = "ribbon_accepting";
                         ((UILabel)((Component)((Transform)((Transform)parent).transform.Find("animPanel/titlePanel/entryButton/label")).gameObject.GetComponent(typeof(UILabel)))).effectStyle = UILabel.Effect.Shadow;
@@ -236,7 +236,7 @@ public partial class matchControlScript : MonoBehaviour
                 if (dataControlScript.maintenance_detail.ContainsKey("cupMatch_list") && !(((dataControlScript.maintenance_detail["cupMatch_list"].ToString() == "1"))))
                 {
                         ((BoxCollider)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton")).gameObject.GetComponent(typeof(BoxCollider)))).enabled = true;
-                        ((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject).SetActive(false);
+                        (((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject).SetActive(false);
                         ((UILabel)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/Label")).gameObject.GetComponent(typeof(UILabel)))).text = languageControlScript.getWord("557");
                         ((UILabel)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/Label")).gameObject.GetComponent(typeof(UILabel))))
                                 .color = new Color((float)1, (float)1, (float)1, (float)1);
@@ -244,7 +244,7 @@ public partial class matchControlScript : MonoBehaviour
                 else
                 {
                         ((BoxCollider)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton")).gameObject.GetComponent(typeof(BoxCollider)))).enabled = false;
-                        ((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject).SetActive(true);
+                        (((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject).SetActive(true);
                         ((UISprite)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject.GetComponent(typeof(UISprite))))
                                 .color = new Color((float)0.26f, (float)0.26f, (float)0.26f, (float)0.5f);
                         ((UILabel)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/Label")).gameObject.GetComponent(typeof(UILabel)))).text = "Coming Soon...";
@@ -304,7 +304,7 @@ public partial class matchControlScript : MonoBehaviour
                 if (dataControlScript.maintenance_detail.ContainsKey("cupMatch_list") && !(((dataControlScript.maintenance_detail["cupMatch_list"].ToString() == "1"))))
                 {
                         ((BoxCollider)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton")).gameObject.GetComponent(typeof(BoxCollider)))).enabled = true;
-                        ((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject).SetActive(false);
+                        (((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject).SetActive(false);
                         ((UILabel)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/Label")).gameObject.GetComponent(typeof(UILabel)))).text = languageControlScript.getWord("557");
                         ((UILabel)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/Label")).gameObject.GetComponent(typeof(UILabel))))
                                 .color = new Color((float)1, (float)1, (float)1, (float)1);
@@ -312,7 +312,7 @@ public partial class matchControlScript : MonoBehaviour
                 else
                 {
                         ((BoxCollider)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton")).gameObject.GetComponent(typeof(BoxCollider)))).enabled = false;
-                        ((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject).SetActive(true);
+                        (((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject).SetActive(true);
                         ((UISprite)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject.GetComponent(typeof(UISprite))))
                                 .color = new Color((float)0.26f, (float)0.26f, (float)0.26f, (float)0.5f);
                         ((UILabel)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/Label")).gameObject.GetComponent(typeof(UILabel)))).text = "Coming Soon...";
@@ -394,11 +394,11 @@ public partial class matchControlScript : MonoBehaviour
                 // The ranking button stays dimmed up to and including rankEndDate.
                 if (rankEndDate >= now)
                 {
-                        ((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPRankingButton/blackScreen")).gameObject).SetActive(true);
+                        (((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPRankingButton/blackScreen")).gameObject).SetActive(true);
                 }
                 else
                 {
-                        ((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPRankingButton/blackScreen")).gameObject).SetActive(false);
+                        (((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPRankingButton/blackScreen")).gameObject).SetActive(false);
                 }
         }
 

@@ -97,6 +97,69 @@ public partial class matchControlScript : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// The bracket before its teams are known: the block of the type (2 is the best four) with the
+	/// pre-label of every slot shown in place of a team name.
+	/// </summary>
+	public virtual void cupTournamentTableInit(int type)
+	{
+		CTBlockType = type;
+		Transform tournamentPanel = userMatch.transform.Find("cupMatchPanel/CTTournamentPanel/centerPanel/tournamentPanel").transform;
+		tournamentPanel.transform.Find("AtoBBlockPanel").gameObject.SetActive(type != 2);
+		tournamentPanel.transform.Find("BEST4Panel").gameObject.SetActive(type == 2);
+		Transform panel = tournamentPanel.transform.Find((type == 2 ? "BEST4Panel" : "AtoBBlockPanel") + "/teamInfoPanel").transform;
+		int slotCount = type == 2 ? 4 : 8;
+		for (int i = 0; i < slotCount; i++)
+		{
+			panel.transform.Find("team0" + i + "/Label").gameObject.SetActive(false);
+			panel.transform.Find("team0" + i + "/preLabelPanel").gameObject.SetActive(true);
+		}
+	}
+
+	/// <summary>
+	/// Lights the select button (select0Button to select2Button) of the block shown.
+	/// </summary>
+	public virtual void CTBlockSelectButtonReplace()
+	{
+		Transform selectPanel = userMatch.transform.Find("cupMatchPanel/CTTournamentPanel/centerPanel/selectPanel").transform;
+		for (int i = 0; i < 3; i++)
+		{
+			selectPanel.transform.Find("select" + i + "Button/buttonLightPanel").gameObject.SetActive(i == CTBlockType);
+		}
+	}
+
+	/// <summary>
+	/// Writes the teams of the block shown into the bracket: block 0 holds bracket keys 1 to 8,
+	/// block 1 keys 9 to 16, and block 2 the best four (tournament ranks 1 to 4) in bracket order.
+	/// </summary>
+	public virtual void cupTournamentWindowReplace()
+	{
+		bool best4 = CTBlockType == 2;
+		Transform tournamentPanel = userMatch.transform.Find("cupMatchPanel/CTTournamentPanel/centerPanel/tournamentPanel").transform;
+		tournamentPanel.transform.Find("AtoBBlockPanel").gameObject.SetActive(!best4);
+		tournamentPanel.transform.Find("BEST4Panel").gameObject.SetActive(best4);
+		Transform panel = tournamentPanel.transform.Find((best4 ? "BEST4Panel" : "AtoBBlockPanel") + "/teamInfoPanel").transform;
+		int slot = 0;
+		for (int key = 1; key <= 16; key++)
+		{
+			Dictionary<string, object> tournamentObj = dataControlScript.CTTournament[key.ToString()] as Dictionary<string, object>;
+			int rank = UnityBuiltins.parseInt(tournamentObj["tournament_rank"].ToString());
+			if (best4 ? (rank < 1 || rank > 4) : ((key - 1) / 8 != CTBlockType))
+			{
+				continue;
+			}
+			if (slot >= (best4 ? 4 : 8))
+			{
+				break;
+			}
+			Transform team = panel.transform.Find("team0" + slot).transform;
+			((UILabel)team.transform.Find("Label").gameObject.GetComponent(typeof(UILabel))).text = tournamentObj["team_name"].ToString();
+			team.transform.Find("Label").gameObject.SetActive(true);
+			team.transform.Find("preLabelPanel").gameObject.SetActive(false);
+			slot++;
+		}
+	}
+
 	public virtual void onCTBlockSelectButton(GameObject button)
 	{
 		// The seventh character of the button name is read as the block digit, so the names must

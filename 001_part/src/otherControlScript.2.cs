@@ -165,7 +165,7 @@ public partial class otherControlScript : MonoBehaviour
     /// Fills one reward row and returns which layout was used: 2 for a character reward (type "2",
     /// descPanel1), 1 for the item2 layout, and 0 for the item1 layout.
     /// </summary>
-    public virtual int tweetItemReplace(Transform target, Dictionary<string, object> itemObj, int nowTweetCount, bool isToday)
+    public virtual int tweetItemReplace(Transform target, Dictionary<string, object> itemObj, int nowTweetCount, bool onlydrag)
     {
         Transform targetPanel = null;
         int trueOrFalse = 0;

@@ -1,9 +1,38 @@
 public partial class otherControlScript : UnityEngine.MonoBehaviour
 {
+	[System.Serializable]
 	internal sealed partial class bfl : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
+		internal UnityEngine.GameObject button;
+		
+		internal otherControlScript owner;
+		
+		public bfl(UnityEngine.GameObject button, otherControlScript self_)
+		{
+			this.button = button;
+			this.owner = self_;
+		}
+		
+		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			return new bfm(this.button, this.owner);
+		}
+		
+		[System.Serializable]
 		internal sealed partial class bfm : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
+			internal UnityEngine.Transform jta;
+			
+			internal UnityEngine.GameObject jtb;
+			
+			internal otherControlScript jtc;
+			
+			public bfm(UnityEngine.GameObject button, otherControlScript self_)
+			{
+				this.jtb = button;
+				this.jtc = self_;
+			}
+			
 			public override bool MoveNext()
 			{
 				switch (this._state)
@@ -328,6 +357,33 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 			{
 				this.button = button;
 				this.owner = self_;
+			}
+			
+			public override bool MoveNext()
+			{
+				// The steps of this coroutine are not among the pieces; they are those of its twin
+				// onOtherEventBunner: the transition, then the list of the event banner panel.
+				switch (this._state)
+				{
+					case 1:
+					{
+						return false;
+					}
+					
+					case 2:
+					{
+						this.panelTransform = this.owner.UIControl.otherPanel.transform.Find("otherEventBunnerPanel/otherEventListPanel").transform;
+						this.owner.StartCoroutine_Auto(((windowGeneratorScript)this.owner.gameObject.GetComponent(typeof(windowGeneratorScript))).makeEventBunnerWindow(this.panelTransform, (UIDraggableCamera)this.panelTransform.transform.Find("Camera").gameObject.GetComponent(typeof(UIDraggableCamera))));
+						break;
+					}
+					
+					default:
+					{
+						return this.Yield(2, this.owner.StartCoroutine_Auto(((transitionButtonScript)this.button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+					}
+				}
+				this.YieldDefault(1);
+				return false;
 			}
 		}
 	}

@@ -531,6 +531,41 @@ public partial class otherControlScript : MonoBehaviour
                 jyp = button;
                 jyq = self_;
             }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 4:
+                        jyq.StartCoroutine_Auto(((transitionInfos)jyp.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+                        jyq.StartCoroutine_Auto(((transitionButtonScript)jyp.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
+                        // The normal bingo: Init gets 1 here, where the rookie bingo (bgm) passes 0.
+                        jyq.StartCoroutine_Auto(((bingoEventControl)((Component)((Component)jyq.UIControl.otherPanel).transform.Find("bingoEventPanel")).gameObject.GetComponent(typeof(bingoEventControl))).Init(((Component)jyq).gameObject, 1));
+                        jyq.StartCoroutine_Auto(((transitionButtonScript)jyp.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
+                        YieldDefault(1);
+                        return false;
+                    case 2:
+                        if (dataControlScript.result != 1)
+                        {
+                            YieldDefault(1);
+                            return false;
+                        }
+                        if ((bool)((UnityEngine.Object)((Component)jyq.UIControl.otherPanel).transform.Find("bingoEventPanel")))
+                        {
+                            UnityEngine.Object.Destroy((UnityEngine.Object)((Component)((Component)jyq.UIControl.otherPanel).transform.Find("bingoEventPanel")).gameObject);
+                            loadControlScript.load_Instanced_Objects.Remove("OTHERBINGOEVENT");
+                            return YieldDefault(3);
+                        }
+                        break;
+                    case 3:
+                        break;
+                    default:
+                        return Yield(2, jyq.StartCoroutine_Auto(((dataControlScript)((Component)jyq).gameObject.GetComponent(typeof(dataControlScript))).getBingoData()));
+                }
+                return Yield(4, jyq.StartCoroutine_Auto(((loadControlScript)((Component)jyq).gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("bingoEventPanel", "bingoEventPanel", jyq.UIControl.otherPanel, "OTHERBINGOEVENT")));
+            }
         }
     }
 }

@@ -4,55 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Boo.Lang.Runtime;
 
-public partial class otherControlScript : MonoBehaviour
-{
-	public virtual IEnumerator openBingoPanel (GameObject button)
-	{
-		// The panel is rebuilt only after the bingo data loads with result 1; on any other result
-		// nothing opens and the button stays as it was.
-		yield return StartCoroutine(((dataControlScript)gameObject.GetComponent(typeof(dataControlScript))).getBingoData());
-		if (dataControlScript.result == 1) {
-			// An existing panel is destroyed and its key removed from the instanced-object list so
-			// the load below creates a fresh copy under the same name. The yield waits one frame
-			// because Destroy takes effect at frame end; without it Find could still return the
-			// old panel.
-			if ((UnityEngine.Object)((Component)((Component)UIControl.otherPanel).transform.Find("bingoEventPanel"))) {
-				UnityEngine.Object.Destroy(((Component)((Component)((Component)UIControl.otherPanel).transform.Find("bingoEventPanel")).gameObject));
-				loadControlScript.load_Instanced_Objects.Remove("OTHERBINGOEVENT");
-				yield return 0;
-			}
-			yield return StartCoroutine(((loadControlScript)gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("bingoEventPanel", "bingoEventPanel", UIControl.otherPanel, "OTHERBINGOEVENT"));
-			StartCoroutine(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-			StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
-			// Init runs on the newly created panel; starting it without waiting lets the
-			// transition begin while it is still running.
-			StartCoroutine(((bingoEventControl)((Component)((Component)UIControl.otherPanel).transform.Find("bingoEventPanel")).gameObject.GetComponent(typeof(bingoEventControl))).Init(gameObject, 1));
-			StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
-		}
-	}
-	
-	public virtual IEnumerator openEnquetePanel (GameObject button)
-	{
-		yield return StartCoroutine(((dataControlScript)gameObject.GetComponent(typeof(dataControlScript))).getEnqueteTopData());
-		if (dataControlScript.result == 1) {
-			if ((UnityEngine.Object)((Component)((Component)UIControl.otherPanel).transform.Find("enqueteTopPanel"))) {
-				UnityEngine.Object.Destroy(((Component)((Component)((Component)UIControl.otherPanel).transform.Find("enqueteTopPanel")).gameObject));
-				// The enquete panel is destroyed without removing its "OTHERENQUETE" entry from
-				// the instanced-object list.
-				yield return 0;
-			}
-			yield return StartCoroutine(((loadControlScript)gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("enqueteTopPanel", "enqueteTopPanel", UIControl.otherPanel, "OTHERENQUETE"));
-			StartCoroutine(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-			StartCoroutine(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-			StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
-			// Unlike the bingo panel, Init is awaited so the survey data is in place before the
-			// transition plays.
-			yield return StartCoroutine(((EnqueteTopPanel)((Component)((Component)UIControl.otherPanel).transform.Find("enqueteTopPanel")).gameObject.GetComponent(typeof(EnqueteTopPanel))).Init(gameObject));
-			yield return StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
-		}
-	}
-}
-
 [Serializable]
 public class otherControlScript_inherit : MonoBehaviour
 {

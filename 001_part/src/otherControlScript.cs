@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 [System.Serializable]
-public class otherControlScript : MonoBehaviour
+public partial class otherControlScript : MonoBehaviour
 {
 	public Transform otherInfoPrefab;
 	public GameObject presentInfo;
@@ -21,7 +21,7 @@ public class otherControlScript : MonoBehaviour
 	
 	private string linkURL;
 	
-	private bgr instanceRewriteInherit;
+	private otherControlScript_inherit instanceRewriteInherit;
 	
 	public Transform tweetEventGridPrefab;
 	public Transform tweetEventItemCardPrefab;
@@ -195,10 +195,10 @@ public class otherControlScript : MonoBehaviour
 		StartCoroutine((button.gameObject.GetComponent(typeof(transitionInfos)) as transitionInfos).SetTransitionAll());
 		// The inherit panel is kept so the password input callbacks below can forward text to it;
 		// those callbacks assume this button has been pressed first.
-		instanceRewriteInherit = (UIControl.otherPanel.transform.Find("otherInheritPanel").GetComponent(typeof(bgr)) as bgr);
+		instanceRewriteInherit = (UIControl.otherPanel.transform.Find("otherInheritPanel").GetComponent(typeof(otherControlScript_inherit)) as otherControlScript_inherit);
 		StartCoroutine((button.gameObject.GetComponent(typeof(transitionButtonScript)) as transitionButtonScript).activeWindow());
 
-		StartCoroutine((UIControl.otherPanel.transform.Find("otherInheritPanel").GetComponent(typeof(bgr)) as bgr).
+		StartCoroutine((UIControl.otherPanel.transform.Find("otherInheritPanel").GetComponent(typeof(otherControlScript_inherit)) as otherControlScript_inherit).
 			rewriteInherit(
 				button, 
 				UIControl.otherPanel.transform.Find("otherHeaderPanel/titleLabel").gameObject, 
@@ -255,8 +255,8 @@ public class otherControlScript : MonoBehaviour
 		
 		StartCoroutine((button.gameObject.GetComponent(typeof(transitionButtonScript)) as transitionButtonScript).activeWindow());
 		
-		bgw instanceRewriteOption 
-            			= ((UIControl.otherPanel.transform.Find("otherOptionPanel").GetComponent(typeof(bgw))) as bgw);
+		otherControlScript_option instanceRewriteOption 
+            			= ((UIControl.otherPanel.transform.Find("otherOptionPanel").GetComponent(typeof(otherControlScript_option))) as otherControlScript_option);
 		// optionReady is passed by value, so the option panel gets whatever this field holds at
 		// the time it opens.
 		instanceRewriteOption.setAll(UIControl, optionReady, audioController, gameObject, 
@@ -384,9 +384,9 @@ public class otherControlScript : MonoBehaviour
 		StartCoroutine((button.gameObject.GetComponent(typeof(transitionInfos)) as transitionInfos).SetTransitionAll());
 		StartCoroutine((button.gameObject.GetComponent(typeof(transitionButtonScript)) as transitionButtonScript).activeWindow());
 		
-		bei instanceRewriteCampaign 
+		campaignControlScript instanceRewriteCampaign 
             			= ((UIControl.otherPanel.transform.Find(
-            "otherCampaignPanel").gameObject.GetComponent(typeof(bei))) as bei);
+            "otherCampaignPanel").gameObject.GetComponent(typeof(campaignControlScript))) as campaignControlScript);
 		instanceRewriteCampaign.setAll(UIControl, gameObject.GetComponent(typeof(dataControlScript)) as dataControlScript,
                         gameObject.GetComponent(typeof(otherControlScript)) as otherControlScript);
 		
@@ -429,7 +429,7 @@ public class otherControlScript : MonoBehaviour
         // The leader unique id from the user data is turned into the id shown on the profile
         // panel.
         string id = (dataControlScript.playerUniqueIDToID(DataControlBase.user["leader_player_unique_id"].ToString())) as string;
-		StartCoroutine((otherProfileEditPanel.gameObject.GetComponent(typeof(bhn)) as bhn).rewriteProfile(button, UIControl.otherPanel, id));
+		StartCoroutine((otherProfileEditPanel.gameObject.GetComponent(typeof(teamProfileScript)) as teamProfileScript).rewriteProfile(button, UIControl.otherPanel, id));
 	}
 
 	/// <summary>
@@ -539,14 +539,14 @@ public class otherControlScript : MonoBehaviour
 		// Row i of the table is found by its child name, so the table needs children named "0",
 		// "1", ... for every reward entry; a missing row makes Find return null and the setters
 		// that follow fail.
-		for(int i = 0; i < dataControlScript.inviteReward.Count; i++)
+		for(int i = 0; i < dataControlScript.invitedRewards.Count; i++)
 		{
-			Hashtable data = dataControlScript.inviteReward[i] as Hashtable;
-			// Entries whose reward_data is neither a Hashtable nor an ArrayList are skipped,
+			Dictionary<string, object> data = dataControlScript.invitedRewards[i] as Dictionary<string, object>;
+			// Entries whose reward_data is neither an object nor a list are skipped,
 			// leaving that row as the prefab left it.
-			if(data["reward_data"] is Hashtable)
+			if(data["reward_data"] is Dictionary<string, object>)
 			{
-				Hashtable rewardItem = data["reward_data"] as Hashtable;
+				Dictionary<string, object> rewardItem = data["reward_data"] as Dictionary<string, object>;
 				(gameObject.GetComponent(typeof(widgetControlScript)) as widgetControlScript).setTextInChildren(
 					rewardItem["name"].ToString(), panel.Find(i.ToString()+"/rewardPanel/name").gameObject
 					);
@@ -564,9 +564,9 @@ public class otherControlScript : MonoBehaviour
 															panel.Find(i.ToString()+"/rewardPanel/rewardItemSprite/attributeSprite").gameObject)
 							);	
 			}
-			else if(data["reward_data"] is ArrayList)
+			else if(data["reward_data"] is List<object>)
 			{
-				ArrayList rewardItems = data["reward_data"] as ArrayList;
+				List<object> rewardItems = data["reward_data"] as List<object>;
 				
 				(panel.Find(i.ToString()) as Transform).localScale = new Vector3(2, 2, 2);
 				

@@ -5,7 +5,6 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
-[Serializable]
 public partial class pokeLeaguerControlScript : MonoBehaviour
 {
 	/// <summary>

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 public partial class pokeLeaguerControlScript : MonoBehaviour {
-	public IEnumerator onPokeLeaguerButtonMulti(GameObject button){
+	public IEnumerator onPokeLeaguerCampaignBanner(GameObject button){
 		// The feature opens only when pokeleaguerMainte is present and equal to "0". A missing key
 		// is treated as under maintenance.
 		if(dataControlScript.maintenance_detail.ContainsKey("pokeleaguerMainte") && dataControlScript.maintenance_detail["pokeleaguerMainte"].ToString() == "0"){
@@ -188,29 +188,5 @@ public partial class pokeLeaguerControlScript : MonoBehaviour {
 		}else{
 			StartCoroutine_Auto(((UIControlScript) gameObject.GetComponent(typeof(UIControlScript))).openInfoPopUp(languageControlScript.getWord("1284")));
 		}
-	}
-
-	/// <summary>
-	/// Points the league panel's transition at the opening screen, then runs the ceremony setup to
-	/// completion before returning.
-	/// </summary>
-	public IEnumerator onPokeLeaguerGo(){
-		Dictionary<string, object> unit = dataControlScript.friendLeagueOpeningData;
-
-		List<object> my_schedule_number = (List<object>) unit["my_schedule_number"];
-		List<object> friend_league_action_schedule = (List<object>) unit["friend_league_action_schedule"];
-		List<object> friend_league_members = (List<object>) unit["friend_league_members"];
-
-		NDebug.NDebugLog(languageControlScript.getWord("1285") + dataControlScript.highlightCheckCount);
-
-		// Logs the member count minus one, which leaves out one entry of friend_league_members.
-		NDebug.NDebugLog(languageControlScript.getWord("1286") + (friend_league_members.Count - 1).ToString());
-
-		((transitionInfos) ((Component) ((UIControlScript) gameObject.GetComponent(typeof(UIControlScript))).pokeLeaguerPanel).gameObject.GetComponent(typeof(transitionInfos))).openUI = new string[1];
-		((transitionInfos) ((Component) ((UIControlScript) gameObject.GetComponent(typeof(UIControlScript))).pokeLeaguerPanel).gameObject.GetComponent(typeof(transitionInfos))).openUI[0] = "mainPanel/userMatchPanel/pokeLeaguerPanel/pokeLeaguerOpening";
-		StartCoroutine_Auto(((transitionInfos) ((Component) ((UIControlScript) gameObject.GetComponent(typeof(UIControlScript))).pokeLeaguerPanel).gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-
-		// Waits on the ceremony init so that callers resume only after it has finished.
-		yield return StartCoroutine_Auto(onPokeLeaguerCeremonyInit());
 	}
 }

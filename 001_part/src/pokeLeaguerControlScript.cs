@@ -289,11 +289,10 @@ public partial class pokeLeaguerControlScript : MonoBehaviour
 		// the deck list is present and not empty; otherwise the plain panel is kept.
 		if (dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance") && !RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_maintenance"], null) && RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_maintenance"], "0") && dataControlScript.maintenance_detail.ContainsKey("player_change_target_decks") && !RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_target_decks"], null) && !RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_target_decks"], string.Empty))
 		{
-			// Commas are put around the list so a lookup can match a whole entry; note IndexOf
-			// still looks for "5" alone, so any entry containing the digit 5 selects the strategy
-			// panel.
+			// Commas are put around the list and around the tab so a lookup matches a whole entry
+			// only: with "3,15" the text becomes ",3,15," and ",5," does not match 15.
 			string player_change_target_decks = RuntimeServices.op_Addition(RuntimeServices.op_Addition(",", dataControlScript.maintenance_detail["player_change_target_decks"].ToString()), ",");
-			if (player_change_target_decks.IndexOf(editControlScript.currentFormTab.ToString()) != -1)
+			if (player_change_target_decks.IndexOf("," + editControlScript.currentFormTab.ToString() + ",") != -1)
 			{
 				editSettingPanelPrefabName = "new2EditSettingPanel";
 				editSettingStrategyFlg = true;
@@ -319,7 +318,7 @@ public partial class pokeLeaguerControlScript : MonoBehaviour
 		if (dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance") && !RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_maintenance"], null) && RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_maintenance"], "0") && dataControlScript.maintenance_detail.ContainsKey("player_change_target_decks") && !RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_target_decks"], null) && !RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_target_decks"], string.Empty))
 		{
 			string player_change_target_decks = RuntimeServices.op_Addition(RuntimeServices.op_Addition(",", dataControlScript.maintenance_detail["player_change_target_decks"].ToString()), ",");
-			if (player_change_target_decks.IndexOf(editControlScript.currentFormTab.ToString()) != -1)
+			if (player_change_target_decks.IndexOf("," + editControlScript.currentFormTab.ToString() + ",") != -1)
 			{
 				editSettingPanelPrefabName = "new2EditSettingPanel";
 				editSettingStrategyFlg = true;

@@ -193,4 +193,16 @@ public partial class presentBoxControlScript : MonoBehaviour
 	{
 		otherPresentPanel = panel;
 	}
+
+	/// <summary>
+	/// The get-all button works only while the box holds presents; with an empty box it is
+	/// greyed and its collider is off, as a claimed row is.
+	/// </summary>
+	public void changeGetAllButton()
+	{
+		Transform getAllButton = otherPresentPanel.transform.Find("otherPresentSelecterPanel/allGetButton");
+		bool hasPresent = dataControlScript.present.Count != 0;
+		getAllButton.gameObject.collider.enabled = hasPresent;
+		getAllButton.gameObject.GetComponent<UISprite>().color = hasPresent ? new Color(1, 1, 1, 1) : new Color(0.68f, 0.68f, 0.68f, 1);
+	}
 }

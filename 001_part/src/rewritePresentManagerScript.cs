@@ -335,6 +335,32 @@ public partial class rewritePresentManagerScript : MonoBehaviour
 		return otherPopUpPanel;
 	}
 
+	/// <summary>
+	/// The tab of the current selectMode (0 players, 1 items) is lit and cannot be pressed again;
+	/// the other tab is greyed and can be pressed.
+	/// </summary>
+	public virtual void changeSelectButtonStatus()
+	{
+		Transform playerButton = ((Component)otherPresentPanel).transform.Find("otherPresentSelecterPanel/playerButton");
+		Transform itemButton = ((Component)otherPresentPanel).transform.Find("otherPresentSelecterPanel/otherItemButton");
+		((Component)playerButton).gameObject.collider.enabled = selectMode != 0;
+		((Component)itemButton).gameObject.collider.enabled = selectMode != 1;
+		((UIWidget)(UISprite)((Component)playerButton).gameObject.GetComponent(typeof(UISprite))).color = (selectMode == 0) ? new Color(1f, 1f, 1f, 1f) : new Color(0.5f, 0.5f, 0.5f, 1f);
+		((UIWidget)(UISprite)((Component)itemButton).gameObject.GetComponent(typeof(UISprite))).color = (selectMode == 1) ? new Color(1f, 1f, 1f, 1f) : new Color(0.5f, 0.5f, 0.5f, 1f);
+	}
+
+	/// <summary>
+	/// The get-all button works only while the box holds presents; with an empty box it is
+	/// greyed and its collider is off, as a claimed row is.
+	/// </summary>
+	public virtual void changeGetAllButton()
+	{
+		Transform getAllButton = ((Component)otherPresentPanel).transform.Find("otherPresentSelecterPanel/allGetButton");
+		bool hasPresent = dataControlScript.present.Count != 0;
+		((Component)getAllButton).gameObject.collider.enabled = hasPresent;
+		((UIWidget)(UISprite)((Component)getAllButton).gameObject.GetComponent(typeof(UISprite))).color = hasPresent ? new Color(1f, 1f, 1f, 1f) : new Color(0.68f, 0.68f, 0.68f, 1f);
+	}
+
 	public virtual void Main()
 	{
 	}

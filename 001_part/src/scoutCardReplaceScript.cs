@@ -53,7 +53,7 @@ public class scoutCardReplaceScript : MonoBehaviour
         arrayLength = playerIDs.Count;
         int i = 0;
         Transform[] _to = playerCard;
-        for (int _toLength = ((Array)_to).Length; i < _toLength; i++)
+        for (int _toLength = ((System.Array)_to).Length; i < _toLength; i++)
         {
             // All cards start from the same index, so before the rotation begins they briefly show
             // the same player.
@@ -72,7 +72,7 @@ public class scoutCardReplaceScript : MonoBehaviour
         while (true)
         {
             Transform[] _from = playerCard;
-            int _fromLength = ((Array)_from).Length;
+            int _fromLength = ((System.Array)_from).Length;
             for (int card = 0; card < _fromLength; card++)
             {
                 // Wrap before use, since currentSpriteIndex is incremented after each card and

@@ -77,7 +77,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	public GameObject scoutEffectPlayer;
 	public GameObject spotLightPanel;
 	
-	public override void Awake () {
+	public virtual void Awake () {
 		
 		eventControl = gameObject.GetComponent<eventControlScript>();
 		widgetControl = gameObject.GetComponent<widgetControlScript>();
@@ -97,11 +97,11 @@ public partial class scoutControlScript : ScoutControlBase {
 		
 	}
 	
-	public override void onScoutAgainButton(GameObject button){
+	public virtual void onScoutAgainButton(GameObject button){
 		StartCoroutine(getScoutType(button));
 	}
 	
-	public override void onScoutCardButton(GameObject button){
+	public virtual void onScoutCardButton(GameObject button){
 		currentScoutID = button.name;
 		StartCoroutine(getScoutType(button));
 	}
@@ -112,7 +112,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	/// "1", which spends scout_point and is the only one that goes straight to the effect with no
 	/// confirmation popup.
 	/// </summary>
-	public override IEnumerator getScoutType(GameObject button){
+	public virtual IEnumerator getScoutType(GameObject button){
 		Dictionary<string, object> scoutObj = DataControlBase.scout[currentScoutID] as Dictionary<string, object>;
 		
 		GameObject openUI = button.gameObject.GetComponent<transitionButtonScript>().openUI[0];
@@ -219,7 +219,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	/// an error. With -4 it also reloads the game, and any other result only hides the loading and
 	/// blocker overlays.
 	/// </summary>
-	public override IEnumerator scoutEffectInit(GameObject button){
+	public virtual IEnumerator scoutEffectInit(GameObject button){
 		
 		// Resets the event state and the scouted-player slots before the request so that an
 		// earlier draw's player cannot show up if the response leaves them unset.
@@ -453,7 +453,7 @@ public partial class scoutControlScript : ScoutControlBase {
 		}
 	}
 	
-	public override IEnumerator onMessageCancelButton(){
+	public virtual IEnumerator onMessageCancelButton(){
 		UIControl.clearScreen.gameObject.SetActive(true);
 		StartCoroutine(selectMessageWindow.gameObject.GetComponent<effectAnimScript>().endAnim());
 		yield return new WaitForSeconds(0.4f);
@@ -461,7 +461,7 @@ public partial class scoutControlScript : ScoutControlBase {
 		UIControl.clearScreen.gameObject.SetActive(false);
 	}
 	
-	public override void onPlayerDetailNextButton(){
+	public virtual void onPlayerDetailNextButton(){
 		UIControl.clearScreen.gameObject.SetActive(true);
 		
 		StartCoroutine(playerDetailPanelReplace(playerDetail1Panel, playerDetail2Panel, 1));
@@ -469,7 +469,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	}
 	
 	//詳細ウィンドウ書きかえ
-	public override IEnumerator playerDetailPanelReplace (GameObject button, GameObject panel, int no){
+	public virtual IEnumerator playerDetailPanelReplace (GameObject button, GameObject panel, int no){
 		
 		if (button != null) {
 			
@@ -509,14 +509,14 @@ public partial class scoutControlScript : ScoutControlBase {
 
 	}
 	
-	public override void destroyDetailWindow(GameObject panel){
+	public virtual void destroyDetailWindow(GameObject panel){
 		if(panel.transform.Find("adjustCenterPanel/playerDetailPrefab") != null){
 			Destroy(panel.transform.Find("adjustCenterPanel/playerDetailPrefab").gameObject);
 		}
 	}
 	
 	
-	public override IEnumerator makePlayerDetailWindow(GameObject panel, Transform prefab){
+	public virtual IEnumerator makePlayerDetailWindow(GameObject panel, Transform prefab){
 		Transform instancedWindow = Instantiate(prefab) as Transform;
 		instancedWindow.name = "playerDetailPrefab";
 		// The name has to be "playerDetailPrefab" because destroyDetailWindow and the delete
@@ -531,7 +531,25 @@ public partial class scoutControlScript : ScoutControlBase {
 		yield return null;
 	}
 	
-	public override void onAwakeButtonInScoutDetail(GameObject button){
+	//詳細ウィンドウを parent の下に用意して、スカウトした選手の内容に書きかえ
+	//（スカウトイベントで獲得できなかった選手は scoutPlayer に player_id が入るので、マスターの内容で書きかえ）
+	public virtual void GetChildWindow(string playerID, Transform parent){
+		Transform instancedWindow = parent.Find("playerDetailPrefab");
+		if (instancedWindow == null) {
+			instancedWindow = Instantiate(playerDetailPrefab) as Transform;
+			instancedWindow.name = "playerDetailPrefab";
+			instancedWindow.transform.parent = parent;
+			Vector3 position = instancedWindow.transform.position;
+			position.z = 0;
+			instancedWindow.transform.position = position;
+			instancedWindow.transform.localScale = new Vector3(1,1,1);
+		}
+		bool isPlayerUnique = DataControlBase.player.ContainsKey(playerID);
+		var mp = isPlayerUnique ? (DataControlBase.player[playerID] as Dictionary<string, object>)["m_player"] as Dictionary<string, object> : DataControlBase.m_player[playerID] as Dictionary<string, object>;
+		instancedWindow.gameObject.GetComponent<PlayerDetailControl>().setAll(playerID, isPlayerUnique, int.Parse(mp["rare"].ToString()) >= 6);
+	}
+	
+	public virtual void onAwakeButtonInScoutDetail(GameObject button){
 		gameObject.GetComponent<awakeControlScript>().selectedAwakePlayer[0] = dataControlScript.scoutPlayer[0];
 		StartCoroutine(gameObject.GetComponent<awakeControlScript>().onAwakeAgainButton(button));
 	}
@@ -540,7 +558,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	/// Rare 3 and 4 ask for confirmation with the plain delete popup, and rare 5 or above uses the
 	/// separate high-rarity popup. Rare 2 or below goes straight to the release warning.
 	/// </summary>
-	public override IEnumerator onPlayerDeleteButtonInScoutDetail(GameObject button){
+	public virtual IEnumerator onPlayerDeleteButtonInScoutDetail(GameObject button){
 		
 		yield return StartCoroutine(button.gameObject.GetComponent<transitionInfos>().SetTransitionAll());
 		
@@ -577,7 +595,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	/// for rare 3 and 4, and only when blackTicketMainte is 0. In every other case openPopUp is
 	/// cleared through the pass-through call with rare 1.
 	/// </summary>
-	public override IEnumerator playerDeleteOkButton(GameObject button){
+	public virtual IEnumerator playerDeleteOkButton(GameObject button){
 		
 		string id = deleteButton.transform.Find("playerUniqueID").gameObject.GetComponent<labelReplaceScript>().id;
 		
@@ -612,7 +630,7 @@ public partial class scoutControlScript : ScoutControlBase {
 		}
 	}
 	
-	public override IEnumerator playerDeleteInScoutDetail(GameObject button) {
+	public virtual IEnumerator playerDeleteInScoutDetail(GameObject button) {
 		var player = playerDetail0Panel.transform.Find("adjustCenterPanel/playerDetailPrefab").gameObject;
 		
 		// The master player id is read from the rank label's replace id on the detail window, not
@@ -629,7 +647,7 @@ public partial class scoutControlScript : ScoutControlBase {
 		yield return StartCoroutine(UIControl.commonPanel.transform.Find("stopWarningPopUpWindow").GetComponent<windowTransitionScript>().transitionInit());
 	}
 	
-	public override IEnumerator playerDeleteInScoutDetail2(GameObject button) {
+	public virtual IEnumerator playerDeleteInScoutDetail2(GameObject button) {
 		var player = playerDetail0Panel.transform.Find("adjustCenterPanel/playerDetailPrefab").gameObject;
 		
 		var mPlayerId = player.transform.Find("playerRank/playerRankLabel").gameObject.GetComponent<labelReplaceScript>().id;
@@ -643,7 +661,7 @@ public partial class scoutControlScript : ScoutControlBase {
 		yield return StartCoroutine(UIControl.commonPanel.transform.Find("stopWarningPopUpWindow").GetComponent<windowTransitionScript>().transitionInit());
 	}
 	
-	public override IEnumerator onSelectMethodButton(GameObject button){
+	public virtual IEnumerator onSelectMethodButton(GameObject button){
 		UIControl.clearScreen.gameObject.SetActive(true);
 		if(button.name == "FPButton"){
 			eventType = 1;
@@ -677,7 +695,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	/// success, and -1 continues at flow 24 with failure. Any other result stops here and leaves
 	/// the clear screen active.
 	/// </summary>
-	public override IEnumerator onSoutEventOkButton(){
+	public virtual IEnumerator onSoutEventOkButton(){
 		UIControl.clearScreen.gameObject.SetActive(true);
 		int flowIndex;
 		yield return StartCoroutine(GetComponent<dataControlScript>().sendScoutEvent(eventType.ToString()));
@@ -727,7 +745,7 @@ public partial class scoutControlScript : ScoutControlBase {
 		win.gameObject.GetComponent<scoutBlackTicketScript>().setCount(dataControlScript.blackTicketCount);
 		win.gameObject.GetComponent<scoutBlackTicketScript>().blackTicetPopupInit(parentType);
 	}
-	public override IEnumerator getBlackTicketTerm(GameObject button) {
+	public virtual IEnumerator getBlackTicketTerm(GameObject button) {
 		if(button.name == "goToScoutButton") SingletonMonoBehaviour<ScoutSceneManager>.instance.showScoutTopCenterScoutId = 7;
 	
 		if(keepButton != null) keepButton.gameObject.GetComponent<transitionButtonScript>().openPopUp = null;
@@ -738,7 +756,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	/*黒チケット系関数ここまで*/
 	
 	/*金チケット系関数*/
-	public override void getGoldTicketInit(GameObject button , int rare, int type){
+	public virtual void getGoldTicketInit(GameObject button , int rare, int type){
 		keepButton = null;
 		parentType = type;
 		if(rare == 5){
@@ -751,13 +769,13 @@ public partial class scoutControlScript : ScoutControlBase {
 		}
 	}
 
-	public override void getGoldTicketStart () {
+	public virtual void getGoldTicketStart () {
 		var win = UIControl.scoutPanel.transform.Find("scoutPopUpPanel/scoutPopupGetGoldTicket").gameObject;
 		win.gameObject.GetComponent<scoutGoldTicketScript>().setGoldCount(dataControlScript.goldTicketCount);
 		StartCoroutine(win.gameObject.GetComponent<scoutGoldTicketScript>().goldTicetPopupInit(parentType));
 	}
 	
-	public override IEnumerator getGoldTicketTerm(GameObject button) {
+	public virtual IEnumerator getGoldTicketTerm(GameObject button) {
 		if(keepButton != null)keepButton.gameObject.GetComponent<transitionButtonScript>().openPopUp = null;
 		yield return StartCoroutine(button.gameObject.GetComponent<transitionButtonScript>().doTransition());
 		Debug.Log("click!!");
@@ -766,7 +784,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	/*金チケット*/
 	
 	// tpでの通常ガチャ、F抽選機会ガチャ切り替え
-	public override IEnumerator onChangeScoutTypeButton(GameObject button) {
+	public virtual IEnumerator onChangeScoutTypeButton(GameObject button) {
 		// Toggles between page types 1 and 2 and rebuilds the window. Any other value leaves the
 		// page unchanged.
 		if(dataControlScript.scoutPageType == 1){
@@ -786,7 +804,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	/// Returns true when any of items 11 to 14 has a count of 10 or more, which is enough for a
 	/// ten-draw of that ticket.
 	/// </summary>
-	public override bool checkChangeButtonIsLight() {
+	public virtual bool checkChangeButtonIsLight() {
 		var flag = false;
 		foreach(string key in DataControlBase.user_item.Keys){
 			if(key == "11" ||key == "12" ||key == "13" ||key == "14"){
@@ -800,7 +818,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	}
 	
 	/*チュートリアル　ガチャ結果１の閉じるボタン*/
-	public override IEnumerator onScoutResultPanel1Button(GameObject button) {
+	public virtual IEnumerator onScoutResultPanel1Button(GameObject button) {
 		// "subPanel" is looked up by a global name, so this depends on exactly one object with
 		// that name being active.
 		GameObject.Find("subPanel").transform.Find("clearScreen").gameObject.SetActive(true);
@@ -811,7 +829,7 @@ public partial class scoutControlScript : ScoutControlBase {
 	}
 	
 	/*チュートリアル ガチャ結果２の二ページ目のNextボタン*/
-	public override IEnumerator onScoutEvent2NextButton(GameObject button) {
+	public virtual IEnumerator onScoutEvent2NextButton(GameObject button) {
 		//ヘッダーのボタンを無効化
 		button.collider.enabled = false;
 		//ヘッダーアニメーション実行

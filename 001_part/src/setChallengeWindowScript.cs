@@ -59,6 +59,18 @@ public class setChallengeWindowScript :	MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// Event cards: the card's challengeTimeScript gets the event's period, and its label the time
+	/// left that makeEventWindow worked out.
+	/// </summary>
+	public virtual void setVal ( string remainTime , System.Collections.Generic.Dictionary<string, object> challengeMaster ){
+		foreach (challengeTimeScript timeScript in GetComponentsInChildren(typeof(challengeTimeScript), true)) {
+			timeScript.startTimeString = challengeMaster["start_time"].ToString();
+			timeScript.endTimeString = challengeMaster["end_time"].ToString();
+			((UILabel)timeScript.transform.Find("Label").gameObject.GetComponent(typeof(UILabel))).text = remainTime;
+		}
+	}
+
     public virtual void Main () {}
     
 }

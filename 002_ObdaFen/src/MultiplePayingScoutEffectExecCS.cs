@@ -488,7 +488,7 @@ public class MultiplePayingScoutEffectExecCS : ScoutEffectExecBase {
 		if(mPlayer == null) { return string.Empty; }
 
 		return ArrayUtil.GetValueString(
-			ArrayUtil.GetValueDictionary(mPlayer, "base"), 
+			ArrayUtil.GetValueDictionary((Dictionary<string, object>)mPlayer, "base"), 
 			"display_name", string.Empty);
 	}
 
@@ -508,7 +508,7 @@ public class MultiplePayingScoutEffectExecCS : ScoutEffectExecBase {
 			return EffectLevelEnum.Good;
 		}
 
-		int rare = ArrayUtil.GetValueInt(mPlayer, "rare", 0);
+		int rare = ArrayUtil.GetValueInt((Dictionary<string, object>)mPlayer, "rare", 0);
 
 		switch(rare)
 		{

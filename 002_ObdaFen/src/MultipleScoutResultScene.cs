@@ -218,7 +218,7 @@ public class MultipleScoutResultScene : MonoBehaviour {
         bool isSpecial = playerImg.rare > 5;
 
         UpdatePlayerInfoUI(instancedPopupPrefab, player_unique_id, true, isSpecial);
-        yield return StartCoroutine(SingletonMonoBehaviour<UIControlBase>.instance.startTransition(new GameObject[0], instancedPopupPrefab, null, false, false, true));
+        yield return StartCoroutine(SingletonMonoBehaviour<UIControlBase>.instance.startTransition(new GameObject[0], instancedPopupPrefab, null, false, false, true, false));
 	}
 
     // 二重呼出禁止
@@ -246,7 +246,7 @@ else {
         yield return StartCoroutine(SingletonMonoBehaviour<ScoutSceneManager>.instance.SendDeletePlayers(uidList));
         if (isGetBlackTicket) {
             // ブラックチケット獲得のポップアップを表示する
-            yield return StartCoroutine(SingletonMonoBehaviour<UIControlBase>.instance.startTransition(new GameObject[0], transform.parent.Find("scoutPopUpPanel/scoutPopupGetBlackTicket").gameObject, null, false, false, true));
+            yield return StartCoroutine(SingletonMonoBehaviour<UIControlBase>.instance.startTransition(new GameObject[0], transform.parent.Find("scoutPopUpPanel/scoutPopupGetBlackTicket").gameObject, null, false, false, true, false));
         }
         if (cbComplete != null) {
             cbComplete();
@@ -272,7 +272,7 @@ else {
 
             var obj = player.gameObject;
             obj.SetActive(true);
-            SingletonMonoBehaviour<WidgetControlBase>.instance.playerSpriteReplace(scoutPlayer.player_id.ToString(), obj);
+            SingletonMonoBehaviour<WidgetControlBase>.instance.playerSpriteReplace(scoutPlayer.player_id.ToString(), obj, 1);
 
             // 新規獲得の選手にはNEWを表示する
             if (scoutPlayer.new_player > 0) {
@@ -407,13 +407,13 @@ else {
         // Cancel gets no callback, so closing the popup leaves selection and mode unchanged.
         popup.onClickCancelButton = null;
         popup.deletePlayerUids = uidList;
-        yield return StartCoroutine(SingletonMonoBehaviour<UIControlBase>.instance.startTransition(new GameObject[0], popup.gameObject, null, false, false, true));
+        yield return StartCoroutine(SingletonMonoBehaviour<UIControlBase>.instance.startTransition(new GameObject[0], popup.gameObject, null, false, false, true, false));
     }
 
     // 解雇する選手が一人も選択されていない警告メッセージをポップアップ
     IEnumerator OpenRefectWarningPopup () {
         var popup = _popupPanel.FindObject("ScoutMultipleRefectErrorPopup");
-        yield return StartCoroutine(SingletonMonoBehaviour<UIControlBase>.instance.startTransition(new GameObject[0], popup, null, false, false, true));
+        yield return StartCoroutine(SingletonMonoBehaviour<UIControlBase>.instance.startTransition(new GameObject[0], popup, null, false, false, true, false));
     }
 
     private bool IsRejectedPlayerByIndex (int index) {

@@ -736,7 +736,7 @@ public class ScoutInfoPanel : MonoBehaviour
             playerRootObj.SetActive(true);// 一瞬だけプレイヤー画像を表示
             // スプライトを編集する
             SingletonMonoBehaviour<WidgetControlBase>.instance.playerSpriteReplace(
-                mPlayer.player_id.ToString(), playerRootObj);
+                mPlayer.player_id.ToString(), playerRootObj, 1);
             playerRootObj.SetActive(false);
         }
 
@@ -744,7 +744,7 @@ public class ScoutInfoPanel : MonoBehaviour
         UpdateFitAreaColor(mPlayer.fit_area_id, this._objFitPosition);
 
         // -- Status Value --
-        SetText(_objCostLabel, "cost" + ArrayUtil.GetValueInt(mPlayer, "cost"));
+        SetText(_objCostLabel, "cost" + ArrayUtil.GetValueInt((Dictionary<string, object>)mPlayer, "cost"));
         SetText(_objPositionLabel, mPlayer.GetPositionStr());
         SetText(_objPageMaxLabel, _pageMax.ToString());
         SetText(_objPageLabel, (pageNum + 1).ToString());
@@ -1242,7 +1242,7 @@ public class ScoutInfoPanel : MonoBehaviour
         PlayerImgAccessor playerImg = (PlayerImgAccessor)ArrayUtil.GetValueDictionary(DataControlBase.player_img, mPlayer.player_id.ToString());
         if (playerImg == null)
         {
-            UnityEngine.Debug.LogError(ArrayUtil.Dump(playerImg, "playerImg", true));
+            UnityEngine.Debug.LogError(ArrayUtil.Dump((Dictionary<string, object>)playerImg, "playerImg", true));
             return COLOR_PARAM_NORMAL;
         }
 

@@ -113,7 +113,7 @@ public class ScoutMultiplePlayerDeleteConfirm : MonoBehaviour {
             // missing player_img entry is logged and then fails on the rare access below.
             var playerImg = (PlayerImgAccessor)ArrayUtil.GetValueDictionary(dicPlayerImgs, playerId.ToString());
             if (playerImg == null) {
-                Debug.LogError(ArrayUtil.Dump(playerImg, "playerImg"));
+                Debug.LogError(ArrayUtil.Dump((Dictionary<string, object>)playerImg, "playerImg"));
             }
             // Only rarities 3, 4 and 5 are listed; any other value, including ones not named in
             // the cases, is silently dropped from the popup.

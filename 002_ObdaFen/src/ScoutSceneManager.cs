@@ -398,7 +398,7 @@ public class ScoutSceneManager : SingletonMonoBehaviour<ScoutSceneManager>
         popupScript.UpdateLabel(scout_id, jsonData);
 
         // The empty array means no existing object is transitioned out.
-        StartCoroutine(UIControlBase.instance.startTransition(new GameObject[] { }, obj));
+        StartCoroutine(UIControlBase.instance.startTransition(new GameObject[] { }, obj, null, false, false, true, false));
     }
 
 	#endregion
@@ -457,7 +457,7 @@ public class ScoutSceneManager : SingletonMonoBehaviour<ScoutSceneManager>
 		yield return null;
     }
 
-    public virtual IEnumerator OpenConfirmUseFCPopup(int scout_id)
+    public virtual IEnumerator OpenConfirmUseFcPopup(int scout_id)
     {
         Debug.LogError("本来ここがコールされることは想定されていない。継承先のJSクラス内でoverrideされる想定。");
 		yield return null;
@@ -476,7 +476,7 @@ public class ScoutSceneManager : SingletonMonoBehaviour<ScoutSceneManager>
 		yield return null;
     }
 
-    public virtual IEnumerator OpenConfirmChargeFCPopup(int scout_id)
+    public virtual IEnumerator OpenConfirmChargeFcPopup(int scout_id)
     {
         Debug.LogError("本来ここがコールされることは想定されていない。継承先のJSクラス内でoverrideされる想定。");
 		yield return null;
