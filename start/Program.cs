@@ -1,6 +1,7 @@
 // The start: the engine host's part and no more. It serves the game server's answers (the
 // stand-in on start/data, unless --server names a server), loads the main scene as the engine
-// would, runs the frame loop through the startup, prints the log and exits.
+// would, points the data layer at the server, runs the frame loop through the startup, prints the
+// log and exits.
 using System;
 using System.IO;
 using Stubs;
@@ -8,14 +9,83 @@ using UnityEngine;
 
 public static class Boot
 {
-	// The objects of the main scene that the code looks up by name.
+	// The scenes by build index: the title scene, then the main scene.
+	public static readonly string[] Levels = { "startScene", "mainScene" };
+
+	// The controllers that the code finds on "gameController"; UIControlScript wakes first, as
+	// the others read its panels in their Awake.
+	static readonly Type[] Controllers = {
+		typeof(UIControlScript), typeof(gameControlScript), typeof(dataControlScript), typeof(loadControlScript),
+		typeof(TextureHolder), typeof(widgetControlScript), typeof(windowGeneratorScript), typeof(editControlScript),
+		typeof(eventControlScript), typeof(highlightControlScript), typeof(leagueControlScript), typeof(matchControlScript),
+		typeof(scheduleControlScript), typeof(challengeControlScript), typeof(scoutControlScript), typeof(bookControlScript),
+		typeof(managerControlScript), typeof(awakeControlScript), typeof(otherControlScript), typeof(presentBoxControlScript),
+		typeof(achievementControlScript), typeof(pokeLeaguerControlScript), typeof(labelReplaceScript) };
+
+	public static string ServerUrl;
+
+	// The engine's setup: the scenes, and the device the game runs on (its package name and its
+	// private storage, from the start's device folder unless the settings name others).
+	public static void Setup(string serverUrl)
+	{
+		ServerUrl = serverUrl;
+		Settings.Levels = Levels;
+		Engine.SceneLoader = LoadScene;
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("ANDROID_PACKAGE_NAME")))
+			Environment.SetEnvironmentVariable("ANDROID_PACKAGE_NAME", "game");
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("ANDROID_USER_DATA_DIR")))
+		{
+			string device = Path.Combine(Settings.DataPath, "device");
+			foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "device"), "*", SearchOption.AllDirectories))
+			{
+				string copy = Path.Combine(device, Path.GetRelativePath(Path.Combine(AppContext.BaseDirectory, "device"), file));
+				Directory.CreateDirectory(Path.GetDirectoryName(copy));
+				File.Copy(file, copy, true);
+			}
+			Environment.SetEnvironmentVariable("ANDROID_USER_DATA_DIR", device);
+		}
+	}
+
+	public static void LoadScene(string name)
+	{
+		if (name == Levels[1]) LoadMainScene();
+		else Engine.LoadScene(name, () => new GameObject("startSceneHub").AddComponent<startSceneHubScript>());
+	}
+
+	// The main scene with the objects the code looks up by name (those that gameController's
+	// controllers use in their Awake wake first); the data layer is then pointed at the server with
+	// its own changeServer.
 	public static void LoadMainScene()
 	{
-		Engine.LoadScene("main", () =>
+		Engine.LoadScene(Levels[1], () =>
 		{
-			new GameObject("gameController");
-			new GameObject("startSceneHub");
+			new GameObject("destroysPanel");
+			GameObject audio = new GameObject("audioController");
+			new GameObject("BGM", typeof(AudioSource)).transform.parent = audio.transform;
+			new GameObject("SE", typeof(AudioSource)).transform.parent = audio.transform;
+			audioControlScript sounds = audio.AddComponent<audioControlScript>();
+			// Its tracks and sounds, by the highest index the code plays: missing art, blank.
+			sounds.BGMSource = Blank<AudioClip>("BGM", 5);
+			sounds.SESource = Blank<AudioClip>("SE", 4);
+			new GameObject("languageController").AddComponent<languageControlScript>();
+			if (GameObject.Find("startSceneHub") == null) new GameObject("startSceneHub").AddComponent<startSceneHubScript>();
+			GameObject gameController = new GameObject("gameController");
+			foreach (Type controller in Controllers) gameController.AddComponent(controller);
 		});
+		GameObject.Find("gameController").GetComponent<dataControlScript>().changeServer(ServerUrl, ServerUrl);
+	}
+
+	static T[] Blank<T>(string name, int count) where T : UnityEngine.Object
+	{
+		T[] assets = new T[count];
+		for (int i = 0; i < count; i++) assets[i] = (T)Resources.Load(name + i, typeof(T));
+		return assets;
+	}
+
+	// The startup has loaded the start data and startGame has stored its date.
+	public static bool Started()
+	{
+		return dataControlScript.dataReady && PlayerPrefs.HasKey("chashedDateTime2");
 	}
 
 	public static int Main(string[] args)
@@ -26,11 +96,18 @@ public static class Boot
 		int port = int.TryParse(Environment.GetEnvironmentVariable("GAME_SERVER_PORT"), out int p) ? p : 0;
 		using (GameServer stand_in = server == null ? new GameServer(Path.Combine(AppContext.BaseDirectory, "data"), port) : null)
 		{
-			server = server ?? stand_in.Url;
-			Console.WriteLine("game server: " + server);
+			Setup(server ?? stand_in.Url);
+			Console.WriteLine("game server: " + ServerUrl);
 			LoadMainScene();
-			Engine.Run(5f);
-			Console.WriteLine("ran " + Time.frameCount + " frames");
+			bool started = Engine.RunUntil(Started, 120f);
+			Engine.Run(1f);
+			if (!started)
+			{
+				Console.WriteLine("startup did not complete");
+				return 1;
+			}
+			Console.WriteLine("startup completed: user " + dataControlScript.userID + ", " + DataControlBase.player.Count + " players, "
+				+ DataControlBase.deck.Count + " decks, " + DataControlBase.item.Count + " items");
 			return 0;
 		}
 	}

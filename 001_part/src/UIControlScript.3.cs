@@ -421,8 +421,8 @@ public partial class UIControlScript : UIControlBase
 		}
 		this.StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
 		((UILabel)((Component)((Component)otherPanel).transform.Find("otherEventHeaderPanel/detailTitleLabel")).gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("161");
-		yield return this.StartCoroutine(((windowGeneratorScript)this.gameObject.GetComponent(typeof(windowGeneratorScript))).makeEventWindows((UIPanel)((Component)((Component)otherPanel).transform.Find("otherEventListPanel/Camera/ClippingObj")).gameObject.GetComponent(typeof(UIPanel)), (UIDraggablePanel)((Component)((Component)otherPanel).transform.Find("otherEventListPanel/Camera/ClippingObj")).gameObject.GetComponent(typeof(UIDraggablePanel)), (UIDraggableCamera)((Component)((Component)otherPanel).transform.Find("otherEventListPanel/Camera")).gameObject.GetComponent(typeof(UIDraggableCamera)), (UIGrid)((Component)((Component)otherPanel).transform.Find("otherEventListPanel/Camera/ClippingObj/grid")).gameObject.GetComponent(typeof(UIGrid)), true, 99));
-		// The page move waits until makeEventWindows finishes, so the target page exists; id is
+		yield return this.StartCoroutine(((windowGeneratorScript)this.gameObject.GetComponent(typeof(windowGeneratorScript))).makeEventWindow(((Component)otherPanel).transform.Find("otherEventListPanel/Camera/ClippingObj"), (UIDraggableCamera)((Component)((Component)otherPanel).transform.Find("otherEventListPanel/Camera")).gameObject.GetComponent(typeof(UIDraggableCamera))));
+		// The page move waits until makeEventWindow finishes, so the target page exists; id is
 		// the news position found in onBannerTips.
 		component.moveToPage(id);
 	}

@@ -68,6 +68,18 @@ public partial class dataControlScript : DataControlBase
 		}
 	}
 
+	/// <summary>
+	/// Records the player as discovered in the player book (discovery_flg "1"), then fetches the
+	/// player's detail into playerBookPlayerDetailData as sendGetPlayerBookPlayerDetailDeta does.
+	/// </summary>
+	public IEnumerator sendSetPlayerBookPlayerDiscovery(string discoveryFlg, string id)
+	{
+		url = serverUrl + "PlayerBook/setPlayerDiscovery?user_id=" + userID + "&player_id=" + id + "&discovery_flg=" + discoveryFlg;
+		yield return StartCoroutine(sendRequestsToServer());
+		if (result == 1)
+			yield return StartCoroutine(sendGetPlayerBookPlayerDetailDeta(id));
+	}
+
 	public IEnumerator sendGetComboWithPlayer(string id)
 	{
 		url = serverUrl + "combo/getComboWithPlayer?player_id=" + id + "&user_id=" + userID;

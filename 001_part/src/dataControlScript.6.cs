@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using MiniJSON_pksc;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 //サーバーへの通信　WWWを使う
 public partial class dataControlScript : DataControlBase
@@ -470,6 +471,32 @@ public partial class dataControlScript : DataControlBase
     {
         string url = assetBundleCharacterUrl + "characters" + bundleUnityVersion + "/" + textureName;
         return Caching.IsVersionCached(url, version);
+    }
+
+    /// <summary>
+    /// アセットのダウンロード情報をサーバーから取得する（種類、必要なバージョン、アセットID）
+    /// The answer is kept in useAssetData, and its text in assetCachedData.
+    /// </summary>
+    public IEnumerator sendGetAssetInfo(string assetType, int version, string assetId, bool multi)
+    {
+        url = serverUrl + "asset/getAssetInfo?user_id=" + userID + "&asset_type=" + assetType + "&version=" + version + "&assets_id=" + assetId;
+        if (multi)
+            yield return StartCoroutine(multiSendRequestsToServer());
+        else
+            yield return StartCoroutine(sendRequestsToServer());
+        if (result == 1)
+        {
+            assetCachedData = www.text;
+            useAssetData = Json.Deserialize(www.text) as Dictionary<string, object>;
+        }
+    }
+
+    /// <summary>
+    /// URLをアセットURLとの照合用にする: BOMとスキーム（"https://"など）を除き、正規表現として使えるようにする
+    /// </summary>
+    public static string getChkURLWithBOMSchema(string url)
+    {
+        return Regex.Escape(Regex.Replace(url.TrimStart('\uFEFF'), "^[A-Za-z]+://", string.Empty));
     }
     /// <summary>
     /// キャラのテクスチャやアイコンをサーバーから読み込む

@@ -138,6 +138,38 @@ public partial class dataControlScript : DataControlBase
     [NonSerialized]
     public static int allDownLoadCount;
 
+    // アセット情報の種類（sendGetAssetInfoに渡す。ASSET_CHARA_ALLはallAssetIDListのキー）
+    public const string ASSET_CHARA_ALL = "CHARA_ALL";
+
+    public const string ASSET_CHARA = "CHARA";
+
+    public const string ASSET_MANUAL = "MANUAL";
+
+    [NonSerialized]
+    public static Dictionary<string, object> allAssetIDList = new Dictionary<string, object>();
+
+    [NonSerialized]
+    public static Dictionary<string, object> masterAllData = new Dictionary<string, object>();
+
+    // sendGetAssetInfoの答え（useAssetDataは解析したもの、assetCachedDataは受け取った文字列）
+    [NonSerialized]
+    public static Dictionary<string, object> useAssetData;
+
+    [NonSerialized]
+    public static object assetCachedData;
+
+    [NonSerialized]
+    public static string imageServerUrl = string.Empty;
+
+    [NonSerialized]
+    public static string execBundleCachedName;
+
+    [NonSerialized]
+    public static int cacheVersion;
+
+    [NonSerialized]
+    public static bool showErrorLog;
+
     [NonSerialized]
     public static Dictionary<string, object> combo;
 

@@ -276,7 +276,7 @@ public partial class editControlScript : EditControlBase {
 				var m_playerObj = (Dictionary<string, object>)playerObj["m_player"];
 				// All slots are cleared except one that holds the manager's own unique id or base
 				// id, so the manager is never auto-replaced.
-				if(playerUniqueIDs[i].ToString() != dataControlScript.managerData["player_unique_id"].ToString() && m_playerObj["player_base_id"].ToString() != dataControlScript.managerData["player_base_id"].ToString()) {
+				if(playerUniqueIDs[i].ToString() != dataControlScript.coach["player_unique_id"].ToString() && m_playerObj["player_base_id"].ToString() != dataControlScript.coach["player_base_id"].ToString()) {
 					playerUniqueIDs[i] = null;
 				}
 			}
@@ -314,7 +314,7 @@ public partial class editControlScript : EditControlBase {
 		}
 		// This Add throws if the manager id was added earlier without keepPlayerIDs being cleared
 		// in between.
-		keepPlayerIDs.Add(dataControlScript.managerData["player_unique_id"].ToString(), dataControlScript.managerData["player_unique_id"].ToString());
+		keepPlayerIDs.Add(dataControlScript.coach["player_unique_id"].ToString(), dataControlScript.coach["player_unique_id"].ToString());
 		// The slot array is written back to deckData as a comma-separated string; slots still null
 		// are joined as empty entries.
 		deckData["set_player_ids"] = String.Join(",", playerUniqueIDs.ToBuiltin(typeof(string)) as string[]);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Boo.Lang.Runtime;
 
 [System.Serializable]
-public class languageControlScript : LanguageControlBase
+public partial class languageControlScript : LanguageControlBase
 {
 	[System.NonSerialized]
 	public static int languageIndex;

@@ -23,6 +23,18 @@ public class loadControlScript : LoadControlBase {
 		destroyPanel = GameObject.Find ("destroysPanel").transform;
 	}
 
+	// The window parts that hold the last loaded images (the scene's object).
+	public Transform targetData;
+
+	// The image of that kind (e.g. "player") and id from the resources folder of that kind.
+	public UnityEngine.Object Load(string id, string kind)
+	{
+		ResourceDataSet resData = new ResourceDataSet();
+		resData.name = kind + "/" + id;
+		resData.texture = Resources.Load (resData.name, typeof(Texture)) as Texture;
+		return resData;
+	}
+
 	public GameObject LoadPrefab (string resouceName)
 	{
 		GameObject loadPrefab;

@@ -12,6 +12,7 @@ public class spriteReplaceScript : MonoBehaviour
     public bool autoActive = true;
     public bool withStand = true;
     public bool isReverseDirection;
+    public string chara_name;
     private GameObject gameController;
     public virtual void Awake()
     {

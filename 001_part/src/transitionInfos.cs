@@ -8,7 +8,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 /// transitionButtonScript. Object names are resolved under "Anchor".
 /// </summary>
 [Serializable()]
-public class transitionInfos : MonoBehaviour
+public partial class transitionInfos : MonoBehaviour
 {
     public string[] openUI;
     public string openPopUp;

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [Serializable]
-public class widgetControlScript : WidgetControlBase
+public partial class widgetControlScript : WidgetControlBase
 {
 
 	public Transform particlePrefab;

@@ -363,7 +363,8 @@ public partial class windowGeneratorScript : MonoBehaviour
 	
 	
 	/*	MAIN WINDOW	起動時に1度だけ表示	*/
-	public virtual IEnumerator makeInfoWindow (Transform otherInfoPanel , UIDraggableCamera camera , bool fold){
+	// The older main-screen form; makeInfoWindow (windowGeneratorScript.16.cs) builds the list.
+	public virtual IEnumerator makeInfoWindowOld (Transform otherInfoPanel , UIDraggableCamera camera , bool fold){
 				
 		Transform otherInfoTemplatePanel = GetComponent<loadControlScript>().LoadTPrefab("mainInfoGridPrefab");
 		Transform grid = Instantiate(otherInfoTemplatePanel) as Transform;
@@ -374,13 +375,13 @@ public partial class windowGeneratorScript : MonoBehaviour
 
 
 		//新着の_に番号を振っていき、一致した場合はウィンドウを開く
-		if (!dataControlScript.news.ContainsKey("new0"))  evel.Clear();
+		if (dataControlScript.news.Count == 0)  evel.Clear();
 
 
-		// News is built only when a "new0" entry exists. Otherwise the default banner is shown
+		// News is built only when a first news entry exists. Otherwise the default banner is shown
 		// with an empty news object and download set to true.
 		if(evel.Count > 0){
-			StartCoroutine(makeInfoWindow2(grid, camera , (Dictionary<string, object>) dataControlScript.news["new0"], 0 , fold));
+			StartCoroutine(makeInfoWindow2Old(grid, camera , (Dictionary<string, object>) dataControlScript.news[0], 0 , fold));
 		}else{
 			StartCoroutine(bannerReplace(760,170 , new Dictionary<string, object>() , otherInfoPanel.transform.Find("defaultBaner").GetComponent(typeof(UISprite)) as UISprite , true));
 		}
@@ -393,7 +394,8 @@ public partial class windowGeneratorScript : MonoBehaviour
 
 	
 	/*	運営からのお知らせ	*/
-	public virtual IEnumerator makeInfoWindow2 (Transform otherInfoPanel , UIDraggableCamera camera , Dictionary<string, object> newsObj , int index , bool fold){
+	// The older form; makeInfoWindow2 (windowGeneratorScript.16.cs) builds the row with boo.
+	public virtual IEnumerator makeInfoWindow2Old (Transform otherInfoPanel , UIDraggableCamera camera , Dictionary<string, object> newsObj , int index , bool fold){
 		
 		Transform otherInfoTemplatePanel = GetComponent<loadControlScript>().LoadTPrefab("mainInfoUnderPanelPrefab");
 		Transform infoPanel = Instantiate(otherInfoTemplatePanel) as Transform;
@@ -431,7 +433,9 @@ public partial class windowGeneratorScript : MonoBehaviour
 	
 	
 	
-	public virtual IEnumerator makeEventWindow(Transform otherEventWindowPanel , UIDraggableCamera camera)
+	// The older form over DataControlBase.events; makeEventWindow (windowGeneratorScript.16.cs)
+	// builds the list from dataControlScript.news with boq.
+	public virtual IEnumerator makeEventWindowOld(Transform otherEventWindowPanel , UIDraggableCamera camera)
 	{		
 		
 		// Events are listed in sorted key order, not in time order.
@@ -506,7 +510,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 				((UISprite)sprite.gameObject.GetComponent(typeof(UISprite))).spriteName = "banner";
 				// Each banner is loaded before the next event is handled. The resource name
 				// searched below ("banner" + image_num + "1") must match the name loaded here.
-				yield return StartCoroutine(GetComponent<dataControlScript>().loadBannerTexture(200 , 200 , System.String.Concat(eventsData["image_num"].ToString(),"1"),false,"events_" + eventsData["image_num"].ToString() ));
+				yield return StartCoroutine(GetComponent<dataControlScript>().loadBannerTexture(200 , 200 , System.String.Concat(eventsData["image_num"].ToString(),"1"),false));
 				
 				text = GetComponent<dataControlScript>().replaceMasterData("banner" , System.String.Concat(eventsData["image_num"].ToString(),"1"));
 				windowResourceScript banner = GetComponent<dataControlScript>().resourceManager.transform.Find(System.String.Concat("banner" , eventsData["image_num"].ToString() , "1")).gameObject.GetComponent(typeof(windowResourceScript)) as windowResourceScript;

@@ -15,6 +15,8 @@ public class DataControlBase : SingletonMonoBehaviour<DataControlBase>
     public static Hashtable scout = new Hashtable();
     public static Hashtable user_item = new Hashtable();
     public static Hashtable item = new Hashtable();
+    // Event entries by key, each with start_time, end_time, title and image_num.
+    public static Hashtable events = new Hashtable();
 
     public static Dictionary<string, object> player_img;
 

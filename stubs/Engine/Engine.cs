@@ -35,6 +35,8 @@ namespace Stubs
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 		static List<GameObject> loading;
+		static GameObject sceneRoot;
+		static int blankDepth;
 		static string pendingLevel;
 
 		class Invocation
@@ -114,6 +116,7 @@ namespace Stubs
 			destroyQueue.Clear();
 			pendingLevel = null;
 			loading = null;
+			sceneRoot = null;
 			Time.time = Time.unscaledTime = 0f;
 			Time.frameCount = 0;
 			Time.timeScale = 1f;
@@ -132,14 +135,17 @@ namespace Stubs
 			finally { loading = outer; }
 			Application.loadedLevelName = name;
 			levelLoadTime = Time.time;
+			// The scene's unwritten objects sit under one blank root, as a scene's objects sit under
+			// its UI root.
+			sceneRoot = null;
 			foreach (GameObject go in loaded)
-				foreach (Component c in go.components.ToList())
-					if (c is MonoBehaviour && c.GetType().Assembly != typeof(Engine).Assembly) FillScene(c, loaded);
+				foreach (Component c in go.components.ToList()) FillScene(c);
 			foreach (GameObject go in loaded) Woken(go);
 		}
 
-		static void FillScene(Component c, List<GameObject> loaded)
+		static void FillScene(Component c)
 		{
+			if (!(c is MonoBehaviour) || c.GetType().Assembly == typeof(Engine).Assembly) return;
 			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
@@ -147,32 +153,49 @@ namespace Stubs
 					Type ft = f.FieldType;
 					if (ft == typeof(string)) f.SetValue(c, "");
 					else if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType())) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
-					else if (typeof(Object).IsAssignableFrom(ft)) f.SetValue(c, Placeholder(ft, f.Name, loaded));
+					else if (typeof(Object).IsAssignableFrom(ft)) f.SetValue(c, Placeholder(ft, f.Name));
 				}
 		}
 
-		static Object Placeholder(Type type, string name, List<GameObject> loaded)
+		static Object Placeholder(Type type, string name)
 		{
 			if (typeof(Component).IsAssignableFrom(type) && type.Assembly != typeof(Engine).Assembly)
 			{
 				// The scene's own controller of that type, where the scene holds one.
-				Component own = loaded.SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
+				Component own = objects.Where(g => !g.destroyed && !g.placeholder).SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
 				if (own != null) return own;
 			}
 			if (type.IsAbstract && type != typeof(Object)) return null;
 			if (type == typeof(GameObject) || type == typeof(Object) || typeof(Component).IsAssignableFrom(type))
 			{
+				if (sceneRoot == null)
+				{
+					sceneRoot = GameObject.Create("(scene)");
+					sceneRoot.placeholder = true;
+				}
 				GameObject go = GameObject.Create(name);
 				go.placeholder = true;
+				go.transform.SetParent(sceneRoot.transform, false);
 				if (type == typeof(GameObject) || type == typeof(Object)) return go;
-				Component c = go.GetComponent(type);
-				Wake(c);
-				return c;
+				return go.GetComponent(type);
 			}
 			if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
 			Object asset = (Object)Activator.CreateInstance(type, true);
 			asset.name = name;
 			return asset;
+		}
+
+		// A blank component that a placeholder gives: its serialized fields are filled as a scene's
+		// would be (a few levels deep, as placeholders hold placeholders), and it wakes.
+		internal static void Blank(Component c)
+		{
+			if (blankDepth < 3)
+			{
+				blankDepth++;
+				try { FillScene(c); }
+				finally { blankDepth--; }
+			}
+			Added(c);
 		}
 
 		internal static void Register(GameObject go)
@@ -195,20 +218,18 @@ namespace Stubs
 
 		static void Wake(Component c)
 		{
-			if (!(c is Behaviour b) || b.awoken || b.destroyed || !b.gameObject.activeInHierarchy || Inert(b)) return;
+			if (!(c is Behaviour b) || b.awoken || b.destroyed || !b.gameObject.activeInHierarchy) return;
 			b.awoken = true;
 			Call(b, "Awake");
 			if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "OnEnable");
 		}
 
-		// A scene placeholder holds blank components: the project's scripts on it do not run.
-		static bool Inert(Behaviour b) { return b.gameObject.placeholder && b.GetType().Assembly != typeof(Engine).Assembly; }
 
 		static IEnumerable<Behaviour> Live()
 		{
 			foreach (GameObject go in Objects)
 				foreach (Component c in go.components.ToList())
-					if (c is Behaviour b && !b.destroyed && b.enabled && go.activeInHierarchy && !Inert(b)) yield return b;
+					if (c is Behaviour b && !b.destroyed && b.enabled && go.activeInHierarchy) yield return b;
 		}
 
 		internal static void ChangeActive(GameObject go, bool value)
@@ -237,8 +258,8 @@ namespace Stubs
 				foreach (Component c in g.components.ToList())
 				{
 					if (!(c is Behaviour b)) continue;
-					if (now) { if (!b.awoken) Wake(b); else if (b.enabled && !Inert(b)) Call(b, "OnEnable"); }
-					else if (b.awoken && b.enabled && !Inert(b))
+					if (now) { if (!b.awoken) Wake(b); else if (b.enabled) Call(b, "OnEnable"); }
+					else if (b.awoken && b.enabled)
 					{
 						Call(b, "OnDisable");
 						if (b is MonoBehaviour mb) StopCoroutines(mb, x => true);
@@ -249,7 +270,7 @@ namespace Stubs
 
 		internal static void ChangeEnabled(Behaviour b)
 		{
-			if (!b.gameObject.activeInHierarchy || Inert(b)) return;
+			if (!b.gameObject.activeInHierarchy) return;
 			if (!b.awoken) { if (b.enabled) Wake(b); return; }
 			Call(b, b.enabled ? "OnEnable" : "OnDisable");
 		}
@@ -273,7 +294,7 @@ namespace Stubs
 			else if (obj is Component c)
 			{
 				if (c is Transform) { DestroyNow(c.gameObject); return; }
-				if (c is Behaviour b && b.awoken && !Inert(b))
+				if (c is Behaviour b && b.awoken)
 				{
 					if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnDisable");
 					Call(b, "OnDestroy");
@@ -356,7 +377,7 @@ namespace Stubs
 			bool received = false;
 			foreach (Component c in go.components.ToList())
 			{
-				if (c.destroyed || (c is Behaviour b && Inert(b))) continue;
+				if (c.destroyed) continue;
 				MethodInfo m = FindMethod(c.GetType(), method, value);
 				if (m == null) continue;
 				received = true;

@@ -94,7 +94,7 @@ namespace UnityEngine
 			if (found == null && placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
 			{
 				found = AddComponentUnwoken(type);
-				Stubs.Engine.Added(found);
+				Stubs.Engine.Blank(found);
 			}
 			return found;
 		}
