@@ -20,7 +20,8 @@ public static class Boot
 		typeof(eventControlScript), typeof(highlightControlScript), typeof(leagueControlScript), typeof(matchControlScript),
 		typeof(scheduleControlScript), typeof(challengeControlScript), typeof(scoutControlScript), typeof(bookControlScript),
 		typeof(managerControlScript), typeof(awakeControlScript), typeof(otherControlScript), typeof(presentBoxControlScript),
-		typeof(achievementControlScript), typeof(pokeLeaguerControlScript), typeof(labelReplaceScript) };
+		typeof(achievementControlScript), typeof(pokeLeaguerControlScript), typeof(labelReplaceScript), typeof(storeControlScript),
+		typeof(columnControlScript), typeof(comboDetailControlScript), typeof(discoveryComboScript) };
 
 	public static string ServerUrl;
 
@@ -65,7 +66,7 @@ public static class Boot
 			new GameObject("SE", typeof(AudioSource)).transform.parent = audio.transform;
 			audioControlScript sounds = audio.AddComponent<audioControlScript>();
 			// Its tracks and sounds, by the highest index the code plays: missing art, blank.
-			sounds.BGMSource = Blank<AudioClip>("BGM", 5);
+			sounds.BGMSource = Blank<AudioClip>("BGM", 7);
 			sounds.SESource = Blank<AudioClip>("SE", 4);
 			new GameObject("languageController").AddComponent<languageControlScript>();
 			if (GameObject.Find("startSceneHub") == null) new GameObject("startSceneHub").AddComponent<startSceneHubScript>();

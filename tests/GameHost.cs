@@ -34,6 +34,7 @@ public sealed class GameHost : IDisposable
 		foreach (string overlay in overlays) Copy(Path.Combine(AppContext.BaseDirectory, "data", overlay), server);
 		Environment.SetEnvironmentVariable("ANDROID_USER_DATA_DIR", null);
 		dataControlScript.dataReady = false;
+		gameControlScript.timeShift = 0;
 		GameHost host = new GameHost { Server = new GameServer(server) };
 		Boot.Setup(host.Server.Url);
 		Boot.LoadMainScene();

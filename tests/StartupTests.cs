@@ -25,4 +25,139 @@ public class StartupTests
 			Assert.Equal("201,202,203,204", deck["set_player_ids"].ToString());
 		}
 	}
+
+	// Issue 16: the first launch of a device with no stored inherit code, through the entry window.
+	[Fact]
+	public void ANewDeviceRegistersThroughTheEntryWindow()
+	{
+		using (GameHost host = DataUi.Load("startup"))
+		{
+			string device = System.IO.Path.Combine(Settings.DataPath, "new-device");
+			System.IO.Directory.CreateDirectory(device);
+			System.Environment.SetEnvironmentVariable("ANDROID_USER_DATA_DIR", device);
+			DataUi.Words("772");
+			UIControlScript ui = host.Get<UIControlScript>();
+			Transform entry = ui.commonPanel.Find("entryPanel"), popUp = ui.commonPanel.Find("commonPopUpPanel/popUpEntry");
+			Assert.True(Engine.RunUntil(() => entry.gameObject.activeSelf && host.Requests("files/admin_json.php").Count == 1, 10f));
+			Engine.Run(1f);
+			Assert.Empty(host.Requests("InheritCode/checkUserInheritCode"));
+
+			// No team name yet: word 772; then the name, shown in the confirmation pop-up.
+			host.GameController.SendMessage("onEntryStartButton", entry.Find("centerPanel/startButton").gameObject);
+			Assert.True(DataUi.Shown(ui.popUpInfo));
+			Assert.Equal("<772>", DataUi.Text(ui.popUpInfo, "Label"));
+			DataUi.Ok(host, ui.popUpInfo);
+			host.GameController.SendMessage("inputName", "Lions");
+			host.GameController.SendMessage("onEntryStartButton", entry.Find("centerPanel/startButton").gameObject);
+			Engine.Run(1f);
+			Assert.Equal("Lions", DataUi.Text(popUp, "namePanel/inputNameLabel"));
+
+			host.GameController.SendMessage("onEntryPopUpOKButton", popUp.Find("okButton").gameObject);
+			Assert.True(Engine.RunUntil(() => dataControlScript.dataReady, 20f));
+			Engine.Run(3f);
+			Assert.Equal("Lions/0", host.Requests("index/init")[0].Query["team_name"] + "/" + host.Requests("index/init")[0].Query["re_flg"]);
+			Assert.Equal("5", host.Requests("index/init2")[0].Query["question"]);
+			Assert.Single(host.Requests("InheritCode/entryInheritCode"));
+			Assert.Empty(host.Requests("login_bonus/receiveLoginBonus"));
+			Assert.Equal("A0000001", System.IO.File.ReadAllText(System.IO.Path.Combine(device, "pokesakaProperties/data/properties")));
+			Assert.Equal("1", PlayerPrefs.GetString("user_id"));
+			Assert.True(PlayerPrefs.HasKey("gameInit") && PlayerPrefs.HasKey("ttrEnd") && !PlayerPrefs.HasKey("ttrGameInfo"));
+			Assert.True(ui.commonPanel.Find("tutorialPanel/tutorial1Panel").gameObject.activeSelf);
+			DataUi.Forget();
+		}
+	}
+
+	// Maintenance: the maintenance word, then the title scene; a user on the free list plays on
+	// with the features opened.
+	[Fact]
+	public void MaintenanceSendsThePlayerToTheTitleUnlessTheUserIsOnTheFreeList()
+	{
+		using (GameHost host = DataUi.Load("startup", "startup-maintenance"))
+		{
+			UIControlScript ui = host.Get<UIControlScript>();
+			Assert.True(DataUi.Shown(ui.popUpInfo));
+			Assert.Equal("Closed for works", DataUi.Text(ui.popUpInfo, "Label"));
+			Assert.Equal(Boot.Levels[1], Application.loadedLevelName);
+			DataUi.Ok(host, ui.popUpInfo);
+			Assert.True(Engine.RunUntil(() => Application.loadedLevelName == Boot.Levels[0], 2f));
+			Assert.Empty(host.Requests("InheritCode/checkUserInheritCode"));
+		}
+		using (GameHost host = DataUi.Load("startup", "startup-maintenance"))
+		{
+			PlayerPrefs.SetString("user_id", "1");
+			Assert.True(Engine.RunUntil(Boot.Started, 30f));
+			Assert.True(dataControlScript.superUserDebbugger);
+			Assert.Equal("0", dataControlScript.admin["maintenance_flg"].ToString());
+			Assert.Equal("0", dataControlScript.maintenance_detail["league"].ToString());
+			Assert.Equal("0", dataControlScript.maintenance_detail["cup"].ToString());
+			Assert.Equal("1", dataControlScript.maintenance_detail["enquete"].ToString());
+		}
+	}
+
+	// A version above the code's bundleVersion: word 724 (Android), the store, then the title.
+	[Fact]
+	public void AForcedUpdateOpensTheStoreAndReturnsToTheTitle()
+	{
+		using (GameHost host = DataUi.Load("startup"))
+		{
+			DataUi.Answer(host, "files/admin_json.php", "{\"maintenance_flg\":\"0\",\"maintenance_detail\":{},\"app_version\":\"4.1\",\"server_time\":\"2024-04-01 12:00:00\"}");
+			DataUi.Words("724");
+			UIControlScript ui = host.Get<UIControlScript>();
+			Assert.True(DataUi.Shown(ui.popUpInfo));
+			Assert.Equal("<724>", DataUi.Text(ui.popUpInfo, "Label"));
+			Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Application.OpenURL"));
+			DataUi.Ok(host, ui.popUpInfo);
+			Assert.True(Engine.RunUntil(() => Application.loadedLevelName == Boot.Levels[0], 2f));
+			Assert.Contains("Application.OpenURL: " + dataControlScript.storeUrl, Engine.Log);
+			Assert.StartsWith("https://play.google.com/", dataControlScript.storeUrl);
+			DataUi.Forget();
+		}
+	}
+
+	// networkError's codes on the start data: -7 reloads, -9 also wipes the account.
+	[Fact]
+	public void ServerCodeMinus7ReloadsAndMinus9AlsoWipesTheAccount()
+	{
+		foreach (int code in new[] { -7, -9 })
+			using (GameHost host = DataUi.Load("startup"))
+			{
+				DataUi.Answer(host, "index/start", "{\"result\":" + code + "}");
+				DataUi.Words("729", "730");
+				Transform net = host.Get<UIControlScript>().popUpNetworkError;
+				Assert.True(DataUi.Shown(net));
+				Assert.Equal(code == -7 ? "<730>" : "<729>", DataUi.Text(net, "Label"));
+				DataUi.Ok(host, net);
+				Assert.True(Engine.RunUntil(() => Application.loadedLevelName == Boot.Levels[0], 2f));
+				Assert.Single(host.Requests("index/start"));
+				string stored = System.IO.File.ReadAllText(System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("ANDROID_USER_DATA_DIR"), "pokesakaProperties/data/properties"));
+				Assert.Equal(code == -7, PlayerPrefs.HasKey("user_id"));
+				Assert.Equal(code == -7 ? "A0000001" : "", stored);
+				Assert.Equal(code == -7 ? "1" : "", dataControlScript.userID);
+				DataUi.Forget();
+			}
+	}
+
+	// A request that fails (404) shows word 721 and is sent again once the player has pressed OK.
+	[Fact]
+	public void AFailedRequestIsSentAgainAfterThePlayerConfirms()
+	{
+		using (GameHost host = DataUi.Load("startup"))
+		{
+			string start = System.IO.Path.Combine(host.Server.DataFolder, "soccer/index/start.json"), kept = System.IO.File.ReadAllText(start);
+			System.IO.File.Delete(start);
+			DataUi.Words("721");
+			Transform net = host.Get<UIControlScript>().popUpNetworkError;
+			Assert.True(DataUi.Shown(net));
+			Assert.Equal("<721>", DataUi.Text(net, "Label"));
+			Engine.Run(2f);
+			Assert.Single(host.Requests("index/start"));
+			Assert.False(dataControlScript.dataReady);
+			System.IO.File.WriteAllText(start, kept);
+			DataUi.Ok(host, net);
+			Assert.True(Engine.RunUntil(Boot.Started, 10f));
+			Assert.Equal(2, host.Requests("index/start").Count);
+			Assert.Equal(4, DataControlBase.player.Count);
+			DataUi.Forget();
+		}
+	}
 }

@@ -118,7 +118,7 @@ public partial class bookControlScript : MonoBehaviour {
 		//選手数
 		currentAlreadyPlayerCount = alreadyPlayerCount[int.Parse(currentPosID)-1];
 
-		currentPlayerCount = (float)dataControlScript.playerBookPos[currentPosID];
+		currentPlayerCount = System.Convert.ToSingle(dataControlScript.playerBookPos[currentPosID]);
 		
 		
 		otherPlayerBook.transform.Find("playerBookListHeaderPanel/animPanel/leftCountLabel").gameObject.GetComponent<UILabel>().text =currentAlreadyPlayerCount.ToString()+" / "+currentPlayerCount;
@@ -188,7 +188,7 @@ public partial class bookControlScript : MonoBehaviour {
 			currentAlreadyPlayerCount = alreadyPlayerCount[2];
 		}
 		
-		currentPlayerCount = (float)dataControlScript.playerBookPos[currentPosID];
+		currentPlayerCount = System.Convert.ToSingle(dataControlScript.playerBookPos[currentPosID]);
 		
 		otherPlayerBook.transform.Find("playerBookListHeaderPanel/animPanel/leftCountLabel").gameObject.GetComponent<UILabel>().text =currentAlreadyPlayerCount.ToString()+" / "+currentPlayerCount;
 		otherPlayerBook.transform.Find("playerBookListHeaderPanel/animPanel/titleLabel").gameObject.GetComponent<UILabel>().text =currentPosName;
@@ -228,7 +228,7 @@ public partial class bookControlScript : MonoBehaviour {
 		}
 		
 		
-		currentPlayerCount = (float)dataControlScript.playerBookPos[currentPosID];
+		currentPlayerCount = System.Convert.ToSingle(dataControlScript.playerBookPos[currentPosID]);
 
 		otherPlayerBook.transform.Find("playerBookListHeaderPanel/animPanel/leftCountLabel").gameObject.GetComponent<UILabel>().text =currentAlreadyPlayerCount.ToString()+" / "+currentPlayerCount;
 		otherPlayerBook.transform.Find("playerBookListHeaderPanel/animPanel/titleLabel").gameObject.GetComponent<UILabel>().text =currentPosName;

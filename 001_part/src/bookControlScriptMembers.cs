@@ -406,22 +406,10 @@ public partial class bookControlScript : MonoBehaviour
 			{
 				continue;
 			}
-			if (fillterString != string.Empty)
+			//コンボ名は comboParse が ",名前1,名前2," の形でまとめている
+			if (fillterString != string.Empty && ((Dictionary<string, object>)dataControlScript.combo[comboID])["combo_book_filltered_names"].ToString().IndexOf(fillterString) == -1)
 			{
-				Dictionary<string, object> comboData = (Dictionary<string, object>)dataControlScript.combo[comboID];
-				bool match = false;
-				for (int level = 1; level <= 3; level++)
-				{
-					string comboName = comboData["combo" + level + "_name"] as string;
-					if (!string.IsNullOrEmpty(comboName) && comboName.IndexOf(fillterString) != -1)
-					{
-						match = true;
-					}
-				}
-				if (!match)
-				{
-					continue;
-				}
+				continue;
 			}
 			comboList.Add(comboID);
 		}

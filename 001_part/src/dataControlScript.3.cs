@@ -310,7 +310,7 @@ public partial class dataControlScript : DataControlBase
 
 	public IEnumerator sendScoutContinuity(string scoutID, Action<int, Dictionary<string, object>> cbComplete)
 	{
-		url = serverUrl + "scout/executeContinuity?user_id=" + userID;
+		url = serverUrl + "scout/executeContinuity?user_id=" + userID + "&scout_id=" + scoutID;
 		yield return StartCoroutine(multiSendRequestsToServer());
 		if (result == 1)
 		{

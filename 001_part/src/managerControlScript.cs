@@ -36,7 +36,7 @@ public class managerControlScript : MonoBehaviour
             newManagerProccess = false;
             if (dataControlScript.maintenance_detail.ContainsKey("managerProcessMode"))
             {
-                if (object.Equals(dataControlScript.maintenance_detail["managerProcessMode"], 1))
+                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["managerProcessMode"], 1))
                 {
                     newManagerProccess = true;
                 } else
@@ -55,7 +55,7 @@ public class managerControlScript : MonoBehaviour
         {
             // Each page version has its own closed flag. edit_coach2 blocks the new list page and
             // edit_coach blocks the old top page. Both show a popup and open nothing.
-            if ((dataControlScript.maintenance_detail.ContainsKey("edit_coach2") && object.Equals(dataControlScript.maintenance_detail["edit_coach2"], 1)))
+            if ((dataControlScript.maintenance_detail.ContainsKey("edit_coach2") && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["edit_coach2"], 1)))
             {
                 NGUITools.SetActive(((UIControlScript)(gameObject.GetComponent(typeof(UIControlScript)))).loadingPanel.gameObject, false);
                 yield return StartCoroutine(UIControl.openInfoPopUp(languageControlScript.getWord("857")));
@@ -107,7 +107,7 @@ public class managerControlScript : MonoBehaviour
                     }
                 }
             }
-        } else if ((dataControlScript.maintenance_detail.ContainsKey("edit_coach") && object.Equals(dataControlScript.maintenance_detail["edit_coach"], 1)))
+        } else if ((dataControlScript.maintenance_detail.ContainsKey("edit_coach") && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["edit_coach"], 1)))
         {
             NGUITools.SetActive(((UIControlScript)(gameObject.GetComponent(typeof(UIControlScript)))).loadingPanel.gameObject, false);
             yield return StartCoroutine(UIControl.openInfoPopUp(languageControlScript.getWord("858")));

@@ -110,55 +110,14 @@ public partial class otherControlScript : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Opens the tweet event panel: its banner, title, counts, today's reward and the list of the
+    /// others (the generator bfx); the panel's own button posts the tweet
+    /// (onTweetEventCampaignButton).
+    /// </summary>
     public virtual IEnumerator onTweetEventButton(GameObject button)
     {
-        // The counter labels are found by walking exactly four parents up from the button, so this
-        // depends on the button's depth in the panel hierarchy.
-        Transform targetPanel = button.transform.parent.parent.parent.parent;
-
-        yield return StartCoroutine(((dataControlScript)gameObject.GetComponent(typeof(dataControlScript))).sendOnTweetEventButton());
-
-        if(dataControlScript.result == 1)
-        {
-            // The tweeted event IDs are kept as one comma-separated string in PlayerPrefs. Today's
-            // ID is appended only if it is not already listed, so the list never holds duplicates.
-            // tweetItemReplace reads the same key to decide which rewards are marked as claimed.
-            if(PlayerPrefs.HasKey("tweetEventIDs2"))
-            {
-                string event_id_str = PlayerPrefs.GetString("tweetEventIDs2");
-                string[] event_ids = event_id_str.Split(',');
-                bool search_flg = false;
-                for(int i=0;i<event_ids.Length;i++)
-                    if(event_ids[i]==dataControlScript.todaysTweetEventID)
-                        search_flg = true;
-                if(!search_flg)
-                    event_id_str = event_id_str + "," + dataControlScript.todaysTweetEventID;
-
-                PlayerPrefs.SetString("tweetEventIDs2", event_id_str);
-            }
-            else
-                PlayerPrefs.SetString("tweetEventIDs2", dataControlScript.todaysTweetEventID);
-
-            Dictionary<string, object> tweetEvent = dataControlScript.tweetEvent["tweet_event"] as Dictionary<string, object>;
-            string preText = "ポケサカRTキャンペーン！\n【6/24迄】RTで10名様に10,000円分のiTunes/Google Playギフトコードが当たる！\n新人応援キャンペーン開催中！\n \nサッカーゲーム #ポケサカ\nhttp://www.site.example/";
-            // The built-in text is used unless the server sends a tweet_pre_text that is present,
-            // not null and not empty.
-            if(tweetEvent.ContainsKey("tweet_pre_text") && tweetEvent["tweet_pre_text"] != null && tweetEvent["tweet_pre_text"].ToString() != string.Empty)
-                preText = tweetEvent["tweet_pre_text"].ToString();
-            this.linkURL = "https://twitter.com/intent/tweet?text=" + WWW.EscapeURL(preText);
-
-            Application.OpenURL(this.linkURL);
-
-            // The counts shown are the server's values plus one, so the tweet just sent is
-            // reflected without fetching again. int.Parse throws if tweet_cnt is missing or not an
-            // integer string.
-            int count = int.Parse(dataControlScript.tweetEvent["tweet_cnt"].ToString());
-            count ++;
-            ((UILabel)targetPanel.transform.Find("todayTweetCountAndItemPanel/todaysTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = count.ToString();
-            count = int.Parse(dataControlScript.tweetEvent["total_tweet_cnt"].ToString());
-            count ++;
-            ((UILabel)targetPanel.transform.Find("totalTweetCountAndItemPanel/totalTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = count.ToString();
-        }
+        return new bfx(button, this).GetEnumerator();
     }
     
     /// <summary>
@@ -294,14 +253,12 @@ public partial class otherControlScript : MonoBehaviour
     public virtual IEnumerator onTweetEventCampaignButton(GameObject button)
     {
         Debug.Log("OnTweet!!!!");
-        // Same flow as onTweetEventButton: the button must sit four levels below the panel that
-        // holds the count labels.
+        // The button must sit four levels below the panel that holds the count labels.
         Transform targetPanel = button.transform.parent.parent.parent.parent;
         
         yield return StartCoroutine(((dataControlScript)gameObject.GetComponent(typeof(dataControlScript))).sendOnTweetEventButton());
         
-        // The saved event list below is updated exactly as in onTweetEventButton, so both buttons
-        // feed the same claimed-reward check.
+        // The saved event list below feeds the claimed-reward check of tweetItemReplace.
         if(dataControlScript.result == 1)
         {
             if(PlayerPrefs.HasKey("tweetEventIDs2"))

@@ -503,7 +503,7 @@ public partial class scoutControlScript : ScoutControlBase {
 			}
 			
 			// This is not yielded, so the coroutine ends while the transition is still running.
-			panel.GetComponent<transitionButtonScript>().doTransition();
+			StartCoroutine(panel.GetComponent<transitionButtonScript>().doTransition());
 			
 			yield return null;
 

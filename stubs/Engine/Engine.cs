@@ -126,7 +126,9 @@ namespace Stubs
 
 		// What the engine does when it opens a scene: build() makes the scene's objects; the scene's
 		// content that was never written (serialized reference fields left null) gets blank
-		// placeholders named after the fields; then every behaviour wakes (Awake, OnEnable).
+		// placeholders named after the fields, and serialized strings, arrays, lists and plain
+		// serializable classes left null are empty, as the engine's deserialization leaves them;
+		// then every behaviour wakes (Awake, OnEnable).
 		public static void LoadScene(string name, Action build)
 		{
 			List<GameObject> outer = loading;
@@ -152,7 +154,10 @@ namespace Stubs
 					if (!Object.Serialized(f) || f.IsInitOnly || f.GetValue(c) != null) continue;
 					Type ft = f.FieldType;
 					if (ft == typeof(string)) f.SetValue(c, "");
-					else if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType())) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
+					else if (ft.IsClass && !ft.IsAbstract && ft.IsSerializable && ft.Assembly == c.GetType().Assembly && !typeof(Object).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
+						f.SetValue(c, Activator.CreateInstance(ft));
 					else if (typeof(Object).IsAssignableFrom(ft)) f.SetValue(c, Placeholder(ft, f.Name));
 				}
 		}

@@ -165,15 +165,15 @@ namespace UnityEngine
 			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
 		}
 
-		// Finds an active object by name, or by path from a root ("/a/b" or "a/b"); placeholders
-		// stand for scene content that was never written, and are never found.
+		// Finds an active object by name, or by path ("/a/b" from a root, "a/b" where a may have a
+		// parent); placeholders stand for scene content that was never written, and are never found.
 		public static GameObject Find(string name)
 		{
 			if (name == null) return null;
 			if (name.Contains("/"))
 			{
 				string[] parts = name.TrimStart('/').Split(new[] { '/' }, 2);
-				foreach (GameObject root in Stubs.Engine.Objects.Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy && !g.placeholder).ToList())
+				foreach (GameObject root in Stubs.Engine.Objects.Where(g => (g.transform.parent == null || name[0] != '/') && g.name == parts[0] && g.activeInHierarchy && !g.placeholder).ToList())
 				{
 					Transform t = parts.Length > 1 ? root.transform.FindExisting(parts[1]) : root.transform;
 					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;

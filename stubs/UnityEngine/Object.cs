@@ -122,7 +122,7 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) continue;
+					if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized || t == typeof(Behaviour)) continue; // a clone wakes on its own
 					if (t.Assembly == typeof(Object).Assembly || Serialized(f))
 						f.SetValue(to, CopyValue(f.GetValue(from), map));
 				}

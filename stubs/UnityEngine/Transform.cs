@@ -61,17 +61,20 @@ namespace UnityEngine
 		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
 		// A child by name or by path ("a/b/c"), active or not. Under a scene's placeholder, a path that
-		// is not there gives a blank placeholder child, as the missing scene would have held it.
+		// is not there gives a blank placeholder child, as the missing scene would have held it; under
+		// an object the code made, it gives null.
 		public Transform Find(string name)
 		{
 			Transform found = FindExisting(name);
-			if (found != null || !gameObject.placeholder) return found;
+			if (found != null) return found;
 			Transform t = this;
 			foreach (string part in name.Split('/'))
 			{
 				Transform next = t.children.FirstOrDefault(c => c.name == part);
 				if (next == null)
 				{
+					// An object the code made itself holds only what the code put under it.
+					if (!t.gameObject.placeholder) return null;
 					GameObject child = GameObject.Create(part);
 					child.placeholder = true;
 					child.transform.SetParent(t, false);

@@ -1,0 +1,463 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Stubs;
+using UnityEngine;
+using Xunit;
+
+// Issue 20, part K: the scout screens on the started game. The scout panel is not in the start's scene: it is
+// built here as the main scene holds it, and the prefabs the code loads get the content their inspectors hold.
+[Collection("engine")]
+public class ScoutTests
+{
+	static string[] Popups = { "scoutPopUpBuyPoint", "scoutPopUseFC", "scoutPopUseTicket", "scoutPopUpNoTicket", "scoutPopUpNoSP",
+		"scoutPopUpPlayerFull", "scoutEventPopUseFC", "scoutLineupPopup", "ConfirmMultipleScoutPopup", "scoutPopupGetBlackTicket", "scoutPopupGetGoldTicket" };
+
+	// UImainRoot/Camera/Anchor/mainPanel/scoutPanel: the manager, the top panel (off until the menu opens it), the
+	// popups, detail panels, SP effect and result scene; the UI and old scout controllers then look it up as on load.
+	static ScoutTopPanel Scene(GameHost host)
+	{
+		Transform scout = null;
+		Engine.LoadScene("mainScene", () =>
+		{
+			scout = Make(new GameObject("UImainRoot").transform, "Camera/Anchor/mainPanel/scoutPanel/scoutPopUpPanel", typeof(UIPanel)).transform.parent;
+			scout.gameObject.AddComponent<UIPanel>();
+			Make(scout, "ScoutTopPanel_v4.0").SetActive(false);
+			ScoutTopPanel top = Make(scout, "ScoutTopPanel_v4.0", typeof(ScoutTopPanel)).GetComponent<ScoutTopPanel>();
+			top._scoutInfoScroll = Make(top.transform, "ScoutInfoScroll/ScrollOffset/Scroll").transform.parent.parent.gameObject.AddComponent<ScoutInfoScroll>();
+			top._scoutManScroll = Make(top.transform, "ScoutManScroll/ScrollOffset/Scroll").transform.parent.parent.gameObject.AddComponent<ScoutManScroll>();
+			Make(scout, "ScoutSceneManager", typeof(ScoutSceneManagerJS)).GetComponent<ScoutSceneManagerJS>()._scoutTopPanel = top.gameObject;
+			foreach (string p in Popups) Make(scout, "scoutPopUpPanel/" + p, typeof(Animation), typeof(popUpWindowAnimScript));
+			Make(scout, "scoutPopUpPanel/ConfirmMultipleScoutPopup", typeof(ConfirmMultipleScoutPopupInterface));
+			Make(scout, "scoutPopUpPanel/scoutPopupGetBlackTicket", typeof(scoutBlackTicketScript));
+			Make(scout, "scoutPopUpPanel/scoutPopupGetGoldTicket/ticketCountPanel/countLabel", typeof(UILabel));
+			Make(scout, "scoutPopUpPanel/scoutPopupGetGoldTicket", typeof(scoutGoldTicketScript));
+			foreach (string b in new[] { "scoutPopUseFC/okButton", "scoutPopUseTicket/okButton" }) Make(scout, "scoutPopUpPanel/" + b, typeof(transitionButtonScript));
+			foreach (string l in new[] { "scoutPopUseTicket/label2", "scoutPopUseTicket/label3", "scoutPopUpNoTicket/label2", "scoutPopUpNoTicket/label3", "scoutPopUpBuyPoint/label" })
+			{
+				labelReplaceScript r = Make(scout, "scoutPopUpPanel/" + l, typeof(UILabel), typeof(labelReplaceScript)).GetComponent<labelReplaceScript>();
+				r.table = l.EndsWith("3") ? "item" : "scout";
+				r.key = l.EndsWith("3") ? "item_name" : l.EndsWith("2") ? "scout_name" : "short";
+			}
+			foreach (string d in new[] { "0", "1", "2" })
+			{
+				string panel = "scoutDetailPanel/playerDetail" + d + "Panel";
+				Make(scout, panel + "/adjustPanel/playerDetailBotPrefab/scoutAgainButton", typeof(UIButtonMessage), typeof(autoSetTargetScript));
+				Make(scout, panel + "/adjustCenterPanel");
+				transitionInfos trans = Make(scout, panel, typeof(transitionButtonScript)).GetComponent<transitionInfos>();
+				trans.openUI = new[] { "mainPanel/scoutPanel/" + panel + "/adjustCenterPanel" };
+				trans.closeUI = new GameObject[4];
+			}
+			GameObject sp = Make(scout, "scoutEffectPanel", typeof(SingleSpScoutEffectExec));
+			sp.GetComponent<SingleSpScoutEffectExec>().targetEffectPanel = sp;
+			Make(sp.transform, "BGPrefab/scoutSkipButton");
+			Make(sp.transform, "stagetPanel/botPanel/adjustPanel/effectPanel");
+			Make(sp.transform, "stagetPanel/curtainPanel/curtainAnimPanel", typeof(Animation), typeof(effectAnimScript));
+			Make(sp.transform, "stagetPanel/topPanel/textLabel", typeof(UILabel));
+			Make(sp.transform, "scoutEventObject", typeof(eventDriverScript), typeof(scoutEventScript));
+			Make(scout, "ScoutMultipleScoutResult").SetActive(false);
+			Make(scout, "ScoutMultipleScoutResult", typeof(MultipleScoutResultSceneJS));
+		});
+		// Hidden as the UI controller leaves the screens once they have woken.
+		foreach (string h in Popups.Select(p => "scoutPopUpPanel/" + p).Concat(new[] { "0", "1", "2" }.Select(d => "scoutDetailPanel/playerDetail" + d + "Panel/adjustCenterPanel")).Concat(new[] { "scoutEffectPanel" }))
+			scout.Find(h).gameObject.SetActive(false);
+		MultipleScoutResultScene result = scout.Find("ScoutMultipleScoutResult").GetComponent<MultipleScoutResultScene>();
+		for (int i = 0; i < 3; i++) Make(result._objPlayers.transform, "Player_" + i + "/PlayerImage");
+		foreach (string p in new[] { "ScoutMultiplePlayerDeleteConfirm", "ScoutMultipleRefectErrorPopup" }) Make(result._popupPanel.transform, p).SetActive(false);
+		scoutBlackTicketScript black = scout.Find("scoutPopUpPanel/scoutPopupGetBlackTicket").GetComponent<scoutBlackTicketScript>();
+		scoutGoldTicketScript gold = scout.Find("scoutPopUpPanel/scoutPopupGetGoldTicket").GetComponent<scoutGoldTicketScript>();
+		foreach (Transform b in new[] { black.panel1.Find("OKButton"), black.panel2.Find("CancelButton"), gold.panel1.Find("OKButton"), gold.panel2.Find("CancelButton") })
+			b.GetComponent<transitionButtonScript>().openUI = new GameObject[1];
+		UIControlScript ui = host.Get<UIControlScript>();
+		ui.scoutPanel = scout;
+		ui.scoutTopPanel = scout.Find("ScoutTopPanel_v4.0");
+		scoutControlScript old = host.Get<scoutControlScript>();
+		old.Awake();
+		Transform hex = old.playerDetailPrefab.Find("hexGraphPanel");
+		hex.GetComponent<PlayerDetailHexControl>().hexObjects = Enumerable.Range(0, 6).Select(i => Make(hex, "hex" + i)).ToArray();
+		foreach (GameObject d in new[] { old.playerDetail0Panel, old.playerDetail1Panel, old.playerDetail2Panel })
+		{
+			Transform window = UnityEngine.Object.Instantiate(old.playerDetailPrefab);
+			window.name = "playerDetailPrefab";
+			window.parent = d.transform.Find("adjustCenterPanel");
+		}
+		ScoutInfoPanel info = Prefab<ScoutInfoPanel>("ScoutInfoPanel");
+		info._animStatusValueLabels = Enumerable.Range(0, 6).Select(i => new AnimationInfo()).ToList();
+		info._objFitPosition = Enumerable.Range(0, 13).Select(i => Make(info.transform, "fit" + i)).ToArray();
+		foreach (string l in new[] { "_objMultipleScoutButton/Multiple_CostLabel", "_objMultipleScoutButton/Multiple_RestCountLabel", "_objMultipleScoutButton/Single_RestCountLabel", "_objSingleScoutButton/RestCountLabel", "_objSingleScoutButton/CostLabel" })
+			Make(info.transform, l, typeof(ReplaceLocalizeLabelText)).GetComponent<ReplaceLocalizeLabelText>()._replaceTexts = l.EndsWith("/CostLabel") ? new[] { "", "" } : new[] { "" };
+		return ui.scoutTopPanel.GetComponent<ScoutTopPanel>();
+	}
+
+	// A resources prefab with T, its object fields pointing at children of its own (real ones holding the given
+	// scripts, or placeholders) and its lists and settings made, as the engine makes serialized fields.
+	static T Prefab<T>(string name, params Type[] real) where T : Component
+	{
+		T c = Resources.Load<GameObject>(name).GetComponent<T>();
+		foreach (FieldInfo f in typeof(T).GetFields())
+			if (f.FieldType == typeof(GameObject)) f.SetValue(c, real.Length > 0 ? Real(c, f.Name, real) : Make(c.transform, f.Name));
+			else if (f.GetValue(c) == null && !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+				f.SetValue(c, Activator.CreateInstance(f.FieldType));
+		return c;
+	}
+	// A child that holds only the scripts written here (a placeholder child gives any script asked of it).
+	static GameObject Real(Component c, string name, params Type[] types)
+	{
+		GameObject go = new GameObject(name, types);
+		go.transform.parent = c.transform;
+		return go;
+	}
+	static GameObject[] Children(Component c, string name, int n, params Type[] types) => Enumerable.Range(0, n).Select(i => Real(c, name + i, types)).ToArray();
+
+	// The 20-draw effect prefab: 6 player groups, 12 camera moves, 4 speed particles; its transition opens the result.
+	static void MultipleEffect()
+	{
+		MultiplePayingScoutEffectExec fx = Prefab<MultiplePayingScoutEffectExec>("scoutEffectMultiplePrefab", typeof(UILabel), typeof(MeshRenderer), typeof(OnClickDelegate));
+		fx.targetEffectPanel = fx.gameObject;
+		fx._objPlayers = Children(fx, "player", 20);
+		fx._objGroups = Children(fx, "group", 6, typeof(EnterPlayerGroupEffectBase));
+		fx._objFantasticEndPos = Children(fx, "end", 6);
+		fx._objHightSpeedParticle = Children(fx, "speed", 4, typeof(ParticleSystem)).Select(g => g.GetComponent<ParticleSystem>()).ToArray();
+		AnimationCurve line = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+		fx._cameraWorkSettings = Enumerable.Range(0, 12).Select(i => new CameraWorkSettings { _position = fx.transform, duration = 0.1f, _animPosX = line, _animPosY = line, _animPosZ = line }).ToArray();
+		fx.GetComponent<transitionInfos>().openUI = new[] { "mainPanel/scoutPanel/ScoutMultipleScoutResult" };
+	}
+
+	static GameObject Make(Transform t, string path, params Type[] types)
+	{
+		foreach (string n in path.Split('/'))
+		{
+			Transform c = t.Find(n);
+			if (c == null) { c = new GameObject(n).transform; c.parent = t; }
+			t = c;
+		}
+		foreach (Type type in types) if (t.GetComponent(type) == null) t.gameObject.AddComponent(type);
+		return t.gameObject;
+	}
+	static T Priv<T>(object o, string field) => (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+	static string Text(Transform t, string path) => t.Find(path).GetComponent<UILabel>().text;
+	static string Label(string path) => GameObject.Find(path).GetComponent<UILabel>().text;
+	static string Args(GameObject go, string path) => string.Join(",", go.transform.Find(path).GetComponent<ReplaceLocalizeLabelText>()._replaceTexts);
+	static GameObject Dialog(string window) => Priv<GameObject>(ScoutSceneManager.instance.transform.parent.Find("scoutPopUpPanel/ConfirmMultipleScoutPopup").GetComponent<ConfirmMultipleScoutPopupInterface>(), window);
+	static bool Opened(GameObject detail) => detail.transform.Find("adjustCenterPanel").gameObject.activeInHierarchy;
+	static bool Shown(string popup) => GameObject.Find("scoutPopUpPanel/" + popup) != null;
+	static void Wait(Func<bool> done, float seconds) => Assert.True(Engine.RunUntil(done, seconds));
+	static List<string> ErrorsSince(int from) => Engine.Log.Skip(from).Where(l => l.StartsWith("Error") || l.StartsWith("Exception")).ToList();
+	static Dictionary<string, object> Item(string id) => (Dictionary<string, object>)DataControlBase.user_item[id];
+
+	// A scene button as the code reads it: its transition (one window slot) and the name its handler checks.
+	static GameObject Button(string name)
+	{
+		GameObject b = null;
+		Engine.LoadScene("mainScene", () => b = new GameObject(name, typeof(transitionButtonScript)));
+		b.GetComponent<transitionButtonScript>().openUI = new GameObject[1];
+		b.GetComponent<transitionInfos>().openUI = new string[1];
+		return b;
+	}
+
+	// Opens the scout screen from the bottom menu, as the player does.
+	static ScoutTopPanel Open(GameHost host)
+	{
+		ScoutTopPanel top = Scene(host);
+		GameObject menu = Button("menu_scoutButton");
+		menu.GetComponent<transitionButtonScript>().openUI[0] = top.gameObject;
+		host.GameController.SendMessage("menuButtonClick", menu);
+		Wait(() => top.gameObject.activeInHierarchy, 5f);
+		Engine.Run(1f);
+		return top;
+	}
+	static ScoutInfoPanel Panel(ScoutTopPanel top, int scout) => top._scoutInfoScroll.GetComponentsInChildren<ScoutInfoPanel>(true).Single(p => p._scoutId == scout);
+
+	[Fact]
+	public void TheTopPanelListsTheScoutsAndScoutMenFromTheCentreScoutOn()
+	{
+		using (GameHost host = GameHost.Start("scout-start"))
+		{
+			int mark = Engine.Log.Count;
+			ScoutTopPanel top = Open(host);
+			// Sort order 1, 3, 5 (4 is retired, 6 is missing so 9 is not reached), turned to put scout 3 in the centre.
+			Assert.Equal(new[] { 3, 5, 1 }, Enumerable.Range(0, 3).Select(i => top._scoutManScroll.GetSelectedScoutData(i).scout_id));
+			ScoutInfoPanel centre = top._scoutInfoScroll.GetSelectedScoutInfoPanel();
+			Assert.Equal(3, centre._scoutId);
+			Assert.Equal("Chiba", Text(centre.transform, "_objPlayerNameLabel"));
+			Assert.Equal("Scout_Batch_02", centre._objMultiScoutBadge.GetComponent<UISprite>().spriteName);
+			Assert.Equal("50/002", Args(centre._objMultipleScoutButton, "Multiple_CostLabel") + "/" + Args(centre._objMultipleScoutButton, "Multiple_RestCountLabel"));
+			Assert.Equal("1/005", Args(Panel(top, 1)._objSingleScoutButton, "CostLabel") + "/" + Args(Panel(top, 1)._objSingleScoutButton, "RestCountLabel"));
+			Assert.Equal("Star", top._scoutManScroll._objScoutNameLabel.GetComponent<UILabel>().text);
+			Assert.Empty(ErrorsSince(mark));
+		}
+	}
+
+	[Fact]
+	public void BeforeTheScoutTutorialTheTutorialScoutStandsForScoutThreeAndTheAskedCentreComesFirst()
+	{
+		using (GameHost host = GameHost.Start("scout-start"))
+		{
+			PlayerPrefs.DeleteKey("ttrScout");
+			ScoutTopPanel top = Scene(host);
+			ScoutSceneManager.instance.showScoutTopCenterScoutId = 5;
+			top.gameObject.SetActive(true);
+			Engine.Run(1f);
+			Assert.Equal(new[] { 5, 1, 9 }, Enumerable.Range(0, 3).Select(i => top._scoutManScroll.GetSelectedScoutData(i).scout_id));
+			// Scout 9 takes scout 3's 20-draw event; the centre asked for is used once.
+			Assert.True(Panel(top, 9)._objMultipleScoutButton.activeSelf);
+			Assert.Equal(3, ScoutSceneManager.instance.showScoutTopCenterScoutId);
+		}
+	}
+
+	[Fact]
+	public void TheLineupButtonAsksForTheCentreScoutsLineupAndListsItsStarsNewOnesFirst()
+	{
+		using (GameHost host = GameHost.Start("scout-start"))
+		{
+			ScoutTopPanel top = Open(host);
+			int mark = Engine.Log.Count;
+			top.OnClickLineUpButton(null);
+			Wait(() => Shown("scoutLineupPopup"), 5f);
+			Engine.Run(1f);
+			Assert.Equal("3", host.Requests("scout/getLineup").Single().Query["scout_id"]);
+			ScoutLineupPopupInterface popup = GameObject.Find("scoutPopUpPanel/scoutLineupPopup").GetComponent<ScoutLineupPopupInterface>();
+			Assert.Equal("Star", popup._objHeaderTitleLabel.GetComponent<UILabel>().text);
+			Assert.Equal(new[] { "Goto", "Chiba", "Hara" }, popup._objScrollContents.GetComponentsInChildren<UILabel>().Where(l => l.name.EndsWith("tLabel")).Select(l => l.text));
+			Assert.Empty(ErrorsSince(mark));
+		}
+	}
+
+	[Fact]
+	public void ASingleSpScoutSpendsOnePointAndItsEffectEndsOnThePlayersDetail()
+	{
+		using (GameHost host = GameHost.Start("scout-start"))
+		{
+			ScoutTopPanel top = Open(host);
+			int mark = Engine.Log.Count;
+			Panel(top, 1).SendMessage("OnClicSingleScoutButton");
+			GameObject detail = host.Get<scoutControlScript>().playerDetail0Panel;
+			Wait(() => Opened(detail), 30f);
+			Engine.Run(1f);
+			Assert.Equal("1", host.Requests("scout/execute").Single().Query["scout_id"]);
+			Assert.Equal("301/4/4", dataControlScript.scoutPlayer[0] + "/" + DataControlBase.user["scout_point"] + "/" + dataControlScript.playerCnt);
+			Assert.Equal("Baba", Text(detail.transform, "adjustCenterPanel/playerDetailPrefab/playerNamePanel/label"));
+			Assert.Empty(ErrorsSince(mark));
+		}
+	}
+
+	[Fact]
+	public void ASingleScoutStopsAtThePopupItsCostAndTheHoldingsCallFor()
+	{
+		using (GameHost host = GameHost.Start("scout-start"))
+		{
+			Open(host);
+			ScoutSceneManager scouts = ScoutSceneManager.instance;
+			int mark = Engine.Log.Count;
+			DataControlBase.user["fb_point"] = "10";
+			scouts.StartSingleScout(3);
+			scouts.StartMultipleScout(3);
+			Item("12")["item_count"] = "0";
+			scouts.StartSingleScout(5);
+			DataControlBase.user["scout_point"] = "0";
+			scouts.StartSingleScout(1);
+			scouts.StartMultipleScout(1);
+			Engine.Run(1f);
+			// The buy-point popup tells how much FC is missing; the no-ticket popup names the scout and its ticket.
+			Assert.Equal("20", Label("scoutPopUpPanel/scoutPopUpBuyPoint/label"));
+			Assert.Equal("Bronze/Bronze ticket", Label("scoutPopUpPanel/scoutPopUpNoTicket/label2") + "/" + Label("scoutPopUpPanel/scoutPopUpNoTicket/label3"));
+			Assert.True(Shown("scoutPopUpNoSP") && !Shown("ConfirmMultipleScoutPopup") && !Shown("scoutPopUpPlayerFull"));
+			DataControlBase.user["max_player_cnt"] = "3";
+			scouts.StartSingleScout(1);
+			Engine.Run(1f);
+			Assert.True(Shown("scoutPopUpPlayerFull"));
+			Assert.Empty(host.Requests("scout/execute"));
+			Assert.Equal(new[] { "Error: 20連スカウト非対応です。" }, ErrorsSince(mark));
+		}
+	}
+
+	[Fact]
+	public void PaidSingleScoutsAskFirstAndOnOKSpendTheirCostAndPlayTheThreeDEffect()
+	{
+		using (GameHost host = GameHost.Start("scout-start"))
+		{
+			Open(host);
+			int mark = Engine.Log.Count;
+			scoutControlScript old = host.Get<scoutControlScript>();
+			SinglePayingScoutEffectExec fx = Prefab<SinglePayingScoutEffectExec>("scoutEffect2Prefab", typeof(Transform));
+			fx.targetEffectPanel = fx.gameObject;
+			fx.GetComponent<transitionInfos>().openUI = new string[0];
+			foreach (int scout in new[] { 3, 5 })
+			{
+				ScoutSceneManager.instance.StartSingleScout(scout);
+				Engine.Run(1f);
+				Assert.Empty(host.Requests("scout/execute" + (scout == 5 ? "Item" : "")));
+				GameObject.Find("scoutPopUpPanel/" + (scout == 5 ? "scoutPopUseTicket" : "scoutPopUseFC") + "/okButton").SendMessage("OnClick");
+				Wait(() => old.scoutNextButton.transform.parent.name == "centerPanel" && old.scoutNextButton.activeSelf, 20f);
+				host.GameController.SendMessage("onScoutEvent2NextButton", old.scoutNextButton);
+				Wait(() => Opened(old.playerDetail0Panel), 20f);
+			}
+			Assert.Equal("3", host.Requests("scout/execute").Single().Query["scout_id"]);
+			Assert.Equal("5", host.Requests("scout/executeItem").Single().Query["scout_id"]);
+			Assert.Equal("70/1", DataControlBase.user["fb_point"] + "/" + Item("12")["item_count"]);
+			Assert.Empty(ErrorsSince(mark));
+		}
+	}
+
+	// The centre scout's 20-draw button, its confirm popup's OK, the effect's start and end taps: the result scene.
+	static MultipleScoutResultScene TwentyScout(ScoutTopPanel top, string dialog)
+	{
+		MultipleEffect();
+		Panel(top, 3).SendMessage("OnClicMultipleScoutButton");
+		Engine.Run(1f);
+		Dialog(dialog).transform.Find("OKButton").SendMessage("OnClick");
+		MultiplePayingScoutEffectExec fx = null;
+		Wait(() => (fx = GameObject.Find("scoutPanel/scoutEffectMultiplePanel")?.GetComponent<MultiplePayingScoutEffectExec>()) != null, 5f);
+		Engine.Run(1f);
+		fx._objStartTouchPanel.SendMessage("OnClick");
+		Wait(() => fx._objEndTouchPanel.GetComponent<OnClickDelegate>().onClickEvent != null, 10f);
+		fx._objEndTouchPanel.SendMessage("OnClick");
+		MultipleScoutResultScene result = GameObject.Find("scoutPanel").transform.Find("ScoutMultipleScoutResult").GetComponent<MultipleScoutResultScene>();
+		Wait(() => result.gameObject.activeInHierarchy && fx == null, 5f);
+		Engine.Run(1f);
+		return result;
+	}
+	static Transform Slot(MultipleScoutResultScene result, int i, string part) => result._objPlayers.transform.Find("Player_" + i + "/PlayerImage" + part);
+
+	[Fact]
+	public void ATwentyScoutRunsItsEffectToTheEndAndTheResultSceneShowsThePlayersGot()
+	{
+		using (GameHost host = GameHost.Start("scout-start"))
+		{
+			ScoutTopPanel top = Open(host);
+			int mark = Engine.Log.Count;
+			// The event's second 20-draw: its dialog shows the cost twice and the FC held.
+			MultipleScoutResultScene result = TwentyScout(top, "_objSecondScoutWindow");
+			Assert.Equal("50,50,100", Args(Dialog("_objSecondScoutWindow"), "CostLabel"));
+			Assert.Equal("3", host.Requests("scout/executeContinuity").Single().Query["scout_id"]);
+			Assert.Equal("50", DataControlBase.user["fb_point"]);
+			Assert.Equal(new[] { "401", "402", "403" }, result._playerList.GetScoutPlayerUidList());
+			Assert.True(DataControlBase.player.ContainsKey("403") && dataControlScript.playerCnt == 6);
+			Assert.Equal("True,False,True", string.Join(",", Enumerable.Range(0, 3).Select(i => Slot(result, i, "/NEW").gameObject.activeSelf)));
+			Assert.Equal(2, Slot(result, 2, "/player").GetComponent<ScoutPlayerTouchEvent>()._index);
+			Assert.Equal("Bonus", Text(host.Get<UIControlScript>().otherPanel, "otherPopUpPanel/getItemPopUp/bingoEventItem/animPanel/descPanel2/item2/bingo"));
+			// The server's new count (2) is kept: scouting again from the result offers the third stage.
+			result.OnClickReScoutButton(null);
+			Engine.Run(1f);
+			Assert.True(Dialog("_objThreadScoutWindow").activeSelf);
+			Assert.Empty(ErrorsSince(mark));
+		}
+	}
+
+	[Fact]
+	public void DeletingChosenResultPlayersConfirmsByRarityAndReleasesThemForABlackTicket()
+	{
+		using (GameHost host = GameHost.Start("scout-start"))
+		{
+			MultipleScoutResultScene result = TwentyScout(Open(host), "_objSecondScoutWindow");
+			int mark = Engine.Log.Count;
+			GameObject ok = Button("deleteOkButton");
+			result.OnClickDeleteOkButton(ok);
+			result.OnClickSelectDeleteButton(ok);
+			result.OnClickDeleteOkButton(ok);
+			Engine.Run(1f);
+			Assert.True(result._popupPanel.transform.Find("ScoutMultipleRefectErrorPopup").gameObject.activeSelf);
+			Slot(result, 0, "/player").SendMessage("OnClick");
+			Slot(result, 1, "/player").SendMessage("OnClick");
+			result.OnClickDeleteOkButton(ok);
+			ScoutMultiplePlayerDeleteConfirm confirm = result._popupPanel.transform.Find("ScoutMultiplePlayerDeleteConfirm").GetComponent<ScoutMultiplePlayerDeleteConfirm>();
+			Wait(() => confirm.gameObject.activeInHierarchy, 3f);
+			Assert.Equal(new[] { "Ito", "Kudo" }, Priv<GameObject>(confirm, "_objPlayerNames").GetComponentsInChildren<UILabel>().Select(l => l.text));
+			Priv<GameObject>(confirm, "_objOKButton").SendMessage("OnClick");
+			Wait(() => Slot(result, 1, "/Reject").gameObject.activeSelf, 5f);
+			Engine.Run(1f);
+			Assert.Equal("401,402", host.Requests("player/deletePlayer").Single().Query["player_unique_ids"]);
+			Assert.False(DataControlBase.player.ContainsKey("401") || DataControlBase.player.ContainsKey("402") || Slot(result, 2, "/Reject").gameObject.activeSelf);
+			// A released R or R+ earns black tickets: the popup counts the 2 got towards the next ten.
+			Assert.Equal(new[] { 0, 2, 2 }, dataControlScript.blackTicketCount);
+			Assert.True(Shown("scoutPopupGetBlackTicket"));
+			Assert.Equal("2", Text(host.Get<UIControlScript>().scoutPanel.Find("scoutPopUpPanel/scoutPopupGetBlackTicket").GetComponent<scoutBlackTicketScript>().panel1, "Text"));
+			Assert.Equal(new[] { "Error: 選択解雇モード以外でコールされた" }, ErrorsSince(mark));
+		}
+	}
+
+	// Old card scout with an event: the free event scout gives its player (1) or fails (-1) on to the detail.
+	[Theory]
+	[InlineData("scout-event", "302", true)]
+	[InlineData("scout-event-failed", "13", false)]
+	public void AnOldSpCardScoutWithAnEventOffersTheMethodsAndTheFreeEventScoutsAnswerPicksTheDetail(string answer, string second, bool got)
+	{
+		using (GameHost host = GameHost.Start("scout-start", "scout-event", answer))
+		{
+			Scene(host);
+			scoutControlScript old = host.Get<scoutControlScript>();
+			Transform method = old.selecMethodWindow, message = old.selectMessageWindow;
+			int mark = Engine.Log.Count;
+			host.GameController.SendMessage("onScoutCardButton", Button("1"));
+			Wait(() => old.selecMethodWindow != method, 30f);
+			Assert.Equal("1", host.Requests("scout/execute").Single().Query["scout_id"]);
+			Assert.Equal("1/4", dataControlScript.scoutEvent + "/" + DataControlBase.user["scout_point"]);
+			host.GameController.SendMessage("onSelectMethodButton", Button("freeButton"));
+			Wait(() => old.selectMessageWindow != message, 5f);
+			host.GameController.SendMessage("onSelectMethodButton", Button("startEventButton"));
+			Wait(() => Opened(got ? old.playerDetail1Panel : old.playerDetail0Panel), 20f);
+			Assert.Equal("0", host.Requests("scout/executeSpScout").Single().Query["charge"]);
+			Assert.Equal(second + "/" + got, dataControlScript.scoutPlayer[1] + "/" + old.spScoutSuccessFlag);
+			Assert.Empty(ErrorsSince(mark));
+		}
+	}
+
+	[Fact]
+	public void ScoutsTheServerRefusesSpendNothingAndTellWhileARefusedLineupOpensNothing()
+	{
+		using (GameHost host = GameHost.Start("scout-start", "scout-refused"))
+		{
+			ScoutTopPanel top = Open(host);
+			UIControlScript ui = host.Get<UIControlScript>();
+			int mark = Engine.Log.Count;
+			ScoutSceneManager.instance.StartSingleScout(1);
+			Wait(() => ui.popUpInfo.gameObject.activeSelf, 5f);
+			ui.popUpInfo.gameObject.SetActive(false);
+			MultipleEffect();
+			Panel(top, 3).SendMessage("OnClicMultipleScoutButton");
+			Engine.Run(1f);
+			Dialog("_objSecondScoutWindow").transform.Find("OKButton").SendMessage("OnClick");
+			Wait(() => host.Requests("scout/executeContinuity").Count == 1, 5f);
+			Engine.Run(1f);
+			Assert.True(ui.popUpInfo.gameObject.activeSelf);
+			top.OnClickLineUpButton(null);
+			Engine.Run(1f);
+			Assert.Equal("5/100", DataControlBase.user["scout_point"] + "/" + DataControlBase.user["fb_point"]);
+			Assert.Single(host.Requests("scout/getLineup"));
+			Assert.Null(GameObject.Find("scoutPanel/scoutEffectMultiplePanel"));
+			Assert.False(Shown("scoutLineupPopup"));
+			Assert.Equal(new[] { "Error: 通信時の予期せぬエラー result : -1" }, ErrorsSince(mark));
+		}
+	}
+
+	[Fact]
+	public void TicketPopupsAreSetOnlyForTheirRaritiesAndCountTheTicketsGotTowardsTheNextTen()
+	{
+		using (GameHost host = GameHost.Start("scout-start"))
+		{
+			Scene(host);
+			scoutControlScript old = host.Get<scoutControlScript>();
+			GameObject button = Button("goToScoutButton");
+			transitionButtonScript trans = button.GetComponent<transitionButtonScript>();
+			old.getGoldTicketInit(button, 4, 0);
+			Assert.Null(trans.openPopUp);
+			old.getGoldTicketInit(button, 5, 0);
+			Assert.Equal("scoutPopupGetGoldTicket", trans.openPopUp.name);
+			scoutGoldTicketScript gold = trans.openPopUp.GetComponent<scoutGoldTicketScript>();
+			dataControlScript.goldTicketCount = new[] { 8, 13, 5 };
+			old.getGoldTicketStart();
+			Engine.Run(0.5f);
+			// 8 held + 5 got fill the ten: the full panel tells the new count and the tens.
+			Assert.True(gold.panel2.gameObject.activeSelf && !gold.panel1.gameObject.activeSelf);
+			Assert.Equal("5/5131/5", Text(gold.transform, "ticketCountPanel/countLabel") + "/" + Text(gold.panel2, "Text") + "/" + gold.transform.Find("icons").childCount);
+			old.getBlackTicketInit(button, 5, 0);
+			Assert.Null(trans.openPopUp);
+			old.getBlackTicketInit(button, 4, 0);
+			Assert.Equal("scoutPopupGetBlackTicket", trans.openPopUp.name);
+			host.GameController.SendMessage("getBlackTicketTerm", button);
+			Assert.Null(trans.openPopUp);
+			Assert.Equal(7, ScoutSceneManager.instance.showScoutTopCenterScoutId);
+		}
+	}
+}
