@@ -54,12 +54,18 @@ public static class Boot
 	}
 
 	// The main scene with the objects the code looks up by name (those that gameController's
-	// controllers use in their Awake wake first); the data layer is then pointed at the server with
-	// its own changeServer.
+	// controllers use in their Awake wake first): the UI root's camera, its Anchor and the Anchor's
+	// mainPanel (UIControlScript's), whose other content was never written, and the main camera.
+	// The data layer is then pointed at the server with its own changeServer.
 	public static void LoadMainScene()
 	{
 		Engine.LoadScene(Levels[1], () =>
 		{
+			Transform camera = new GameObject("Camera", typeof(Camera)).transform, anchor = new GameObject("Anchor").transform;
+			camera.parent = new GameObject("UImainRoot").transform;
+			anchor.parent = camera;
+			Engine.Unwritten(anchor.gameObject);
+			new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
 			new GameObject("destroysPanel");
 			GameObject audio = new GameObject("audioController");
 			new GameObject("BGM", typeof(AudioSource)).transform.parent = audio.transform;
@@ -72,6 +78,10 @@ public static class Boot
 			if (GameObject.Find("startSceneHub") == null) new GameObject("startSceneHub").AddComponent<startSceneHubScript>();
 			GameObject gameController = new GameObject("gameController");
 			foreach (Type controller in Controllers) gameController.AddComponent(controller);
+			GameObject mainPanel = new GameObject("mainPanel");
+			mainPanel.transform.parent = anchor;
+			Engine.Unwritten(mainPanel);
+			gameController.GetComponent<UIControlScript>().mainPanel = mainPanel.transform;
 		});
 		GameObject.Find("gameController").GetComponent<dataControlScript>().changeServer(ServerUrl, ServerUrl);
 	}

@@ -27,12 +27,9 @@ public class BookTests
 	static Color Tint(Transform t, string path) { return t.Find(path).GetComponent<UIWidget>().color; }
 	static string Six(Transform hexPanel) { return string.Join(" ", Enumerable.Range(0, 6).Select(i => T(hexPanel, "param" + i + "/value"))); }
 
-	// The scene's UI root, under which the transitions look their panels up by path.
-	static void Anchor() { if (GameObject.Find("Anchor") == null) Object.FindObjectOfType<UIControlScript>().mainPanel.parent = new GameObject("Anchor").transform; }
 	static void Slots(Transform root, params string[] paths) { foreach (string p in paths) root.Find(p).GetComponent<transitionButtonScript>().openUI = new GameObject[4]; }
 	static GameObject Button(Transform parent, string name)
 	{
-		Anchor();
 		parent.Find(name).GetComponent<transitionInfos>().openUI = new string[0];
 		Slots(parent, name);
 		return parent.Find(name).gameObject;
@@ -399,7 +396,6 @@ public class BookTests
 	{
 		using (GameHost host = Host())
 		{
-			Anchor();
 			Transform edit = host.Get<UIControlScript>().editPanel, hexPanel = edit.Find("editPlayerNewDetailPanel/adjustCenterPanel/playerDetailPrefab/hexGraphPanel");
 			// The popup is made anew from its prefab each time: the prefab gets the scene's links.
 			Object.DestroyImmediate(edit.Find("editPopUpPanel").gameObject);

@@ -18,7 +18,6 @@ static class DataUi
 	{
 		gameControlScript.timeShift = 0;
 		GameHost host = Wire(GameHost.Start(folders));
-		Anchor(host);
 		Engine.Log.Clear();
 		return host;
 	}
@@ -29,14 +28,6 @@ static class DataUi
 		ui.popUpNetworkError.gameObject.SetActive(false);
 		host.Get<dataControlScript>().popUpNetworkError = ui.popUpNetworkError.gameObject;
 		return host;
-	}
-	// After the first frame (UIControlScript.Start reads mainPanel's own parent).
-	public static void Anchor(GameHost host)
-	{
-		Transform root = new GameObject("UImainRoot").transform, cam = new GameObject("Camera").transform, anchor = new GameObject("Anchor").transform;
-		cam.parent = root;
-		anchor.parent = cam;
-		host.Get<UIControlScript>().mainPanel.parent = anchor;
 	}
 
 	// The words the code shows, as "<id>"; Forget takes them out again.
@@ -528,7 +519,6 @@ public class DataAndUiTests : IDisposable
 		{
 			startSceneHubScript.directInherit = true;
 			Engine.Frame();
-			Anchor(host);
 			Assert.True(Engine.RunUntil(Boot.Started, 30f));
 			Engine.Run(1f);
 			var ui = host.Get<UIControlScript>();

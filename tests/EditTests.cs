@@ -18,14 +18,10 @@ public class EditTests : System.IDisposable
 	editControlScript Edit { get { return host.Get<editControlScript>(); } }
 	awakeControlScript Awake { get { return host.Get<awakeControlScript>(); } }
 
-	// The game after its startup, with what the main scene holds around the UI (the anchor over its
-	// panels, its cameras), the test's admin answer and the words the popups show.
+	// The game after its startup, with the test's admin answer and the words the popups show.
 	GameHost Start(params string[] folders)
 	{
 		host = GameHost.Start(new[] { "edit-team" }.Concat(folders).ToArray());
-		UI.mainPanel.parent = new GameObject("Anchor").transform;
-		new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
-		Child(new GameObject("UImainRoot"), "Camera").AddComponent<Camera>();
 		Admin("{}");
 		languageControlScript.csvDict = new Dictionary<string, object>(keptWords ?? new Dictionary<string, object>());
 		foreach (string w in "184 682 738 739 753 754 759 862 863 869 870".Split(' ')) languageControlScript.csvDict[w] = "w" + w;

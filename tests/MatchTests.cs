@@ -28,13 +28,10 @@ public class MatchTests : IDisposable
 		return button;
 	}
 
-	// The startup on the test's data; then the scene's UI root camera, which the match effects look
-	// at, its UI anchor, which the transitions look in, and a log that holds only what the job writes.
+	// The startup on the test's data; then a log that holds only what the job writes.
 	static GameHost Start(params string[] overlays)
 	{
 		GameHost host = GameHost.Start(new[] { "match" }.Concat(overlays).ToArray());
-		new GameObject("Camera", typeof(Camera)).transform.parent = new GameObject("UImainRoot").transform;
-		new GameObject("Anchor");
 		// The sounds up to the highest track the highlights play.
 		audioControlScript sounds = GameObject.Find("audioController").GetComponent<audioControlScript>();
 		sounds.BGMSource = Enumerable.Range(0, 7).Select(i => (AudioClip)Resources.Load("BGM" + i, typeof(AudioClip))).ToArray();

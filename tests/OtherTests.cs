@@ -31,7 +31,6 @@ public class OtherTests : IDisposable
 		languageControlScript.csvDict = Enumerable.Range(1, 2000).ToDictionary(i => i.ToString(), i => (object)("w" + i));
 		ui = host.Get<UIControlScript>();
 		other = host.Get<otherControlScript>();
-		new GameObject("Anchor");	// the scene's UI root, where transitions look up their panels
 		Run(other, host.Get<dataControlScript>().sendAdmin());
 	}
 	void Answer(string path, string json)
@@ -491,7 +490,9 @@ public class OtherTests : IDisposable
 	public void EnqueteCardsOpenTheVoteTheResultAndTheDetail()
 	{
 		Start();
-		Run(other, other.onOtherEnqueteButton(B("enqueteButton")));
+		// The enquete buttons of the scene also open the header and the bottom menu.
+		Func<string, GameObject> E = n => { GameObject b = B(n); b.GetComponent<transitionInfos>().openUI = new[] { "", "mainPanel/otherPanel/otherHeaderPanel", "mainPanel/menuBottomPanel" }; return b; };
+		Run(other, other.onOtherEnqueteButton(E("enqueteButton")));
 		Transform grid = O("enqueteTopPanel/draggablePanel/grid");
 		Assert.Equal("00001,00002", Names(grid));
 		// Open and not voted: the vote button; announced: the result button.
@@ -501,7 +502,7 @@ public class OtherTests : IDisposable
 		Assert.Equal("004|03月01日 09:05|w1174|One_Reset_Item", T(done.numbersMark.transform, "number") + "|" + T(done.duringLabel.transform, "") + "|" + T(done.duringLabel.transform.parent, "label") + "|" + S(done.itemDisplayPanel.transform, "itemPanel/type2/item"));
 		Assert.True(done.finalResultButton.activeSelf && !done.voteButton.activeSelf);
 		// Vote: the questions; an answer to each, sent together.
-		Func<bool> asked = Go(open, open.onVoteButton(B("voteButton")));
+		Func<bool> asked = Go(open, open.onVoteButton(E("voteButton")));
 		EnqueteAnswerPanel answers = Made<EnqueteAnswerPanel>(ui.otherPanel, "enqueteAnswerPanel");
 		foreach (GameObject page in answers.answerPanels) Fill(page.GetComponent<SelectAnserButton>());
 		Wait(asked);
@@ -509,16 +510,16 @@ public class OtherTests : IDisposable
 		answers.answerRegi("2", "Aoki", false);
 		answers.currentQuestionIndex = 2;
 		answers.answerRegi("1", "Speed", false);
-		Run(answers, answers.onEndAnswer(B("endButton")));
+		Run(answers, answers.onEndAnswer(E("endButton")));
 		Assert.Equal("2,1", Q("choice/vote", "answer_nos"));
 		// Result: a card per question, its answers ranked.
 		Fill(((GameObject)Resources.Load("questionAnswerPanelPrefab2")).GetComponent<EnqueteResultCardRanking>(), true);
-		Run(open, open.onResultButton(B("resultButton")));
+		Run(open, open.onResultButton(E("resultButton")));
 		EnqueteResultPanel result = O("enqueteResultRankingPanel").GetComponent<EnqueteResultPanel>();
 		EnqueteResultCardRanking ranking = result.grid.transform.Find("0001").GetComponent<EnqueteResultCardRanking>();
 		Assert.Equal("Thanks|Who?|[FFD800]Aoki|Aoki|Doi", T(result.result_text.transform, "") + "|" + T(ranking.rankOneTitle.transform, "") + "|" + T(ranking.rankOneCount.transform.parent, "answer_cout_title") + "|" + string.Join("|", ranking.rankObjects.Select(r => T(r.transform, "answer_title"))));
 		// Detail: the text, the period of the announced vote, the reward rows.
-		Run(done, done.onEnqueteDetail(B("detailButton")));
+		Run(done, done.onEnqueteDetail(E("detailButton")));
 		EnqueteDetailPanel detail = O("otherEnqueteEventPanel").GetComponent<EnqueteDetailPanel>();
 		Assert.Equal("About the derby|w1174|0001,0002", T(detail.detailLabel.transform, "") + "|" + T(detail.datePanel.transform, "animPanel/Label") + "|" + Names(detail.grid.transform));
 		Assert.True(On(detail.buttonsPanel.transform, "animPanel/resultCheckButton"));

@@ -15,17 +15,12 @@ public class PokeLeaguerTests : IDisposable
 	static Dictionary<string, object> words;
 	public void Dispose() { if (words != null) languageControlScript.csvDict = words; words = null; }
 
-	// The started game with the scene's UI root as the code finds it by name (UImainRoot/Camera/Anchor
-	// holding mainPanel), and the panels and popups of the scene that the code opens by path. The words
+	// The started game with the panels and popups of the scene that the code opens by path. The words
 	// the checks read come back as "<id>" (the table is given back after the test).
 	static GameHost Open(params string[] folders)
 	{
 		GameHost host = GameHost.Start(new[] { "poke-league" }.Concat(folders).ToArray());
-		GameObject root = new GameObject("UImainRoot"), cam = new GameObject("Camera"), anchor = new GameObject("Anchor");
-		cam.transform.parent = root.transform;
-		anchor.transform.parent = cam.transform;
 		UIControlScript ui = host.Get<UIControlScript>();
-		ui.mainPanel.parent = anchor.transform;
 		foreach (string p in "pokeLeaguerOpening pokeLeaguer4Graph pokeLeaguerResultPanel pokeLeaguerSearchPanel pokeLeaguerMemberPanel".Split(' ')) ui.pokeLeaguerPanel.Find(p);
 		foreach (string p in "pokeLeaguerPopUpHoldCheck pokeLeaguerPopUpParticipating".Split(' ')) ui.userMatchPanel.Find("userMatchPopUpPanel/" + p);
 		words = languageControlScript.csvDict;

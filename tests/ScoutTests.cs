@@ -21,7 +21,10 @@ public class ScoutTests
 		Transform scout = null;
 		Engine.LoadScene("mainScene", () =>
 		{
-			scout = Make(new GameObject("UImainRoot").transform, "Camera/Anchor/mainPanel/scoutPanel/scoutPopUpPanel", typeof(UIPanel)).transform.parent;
+			scout = new GameObject("scoutPanel").transform;
+			scout.parent = GameObject.Find("UImainRoot/Camera/Anchor/mainPanel").transform;
+			scout.SetAsFirstSibling();	// before the blank scoutPanel the startup's look-ups left
+			Make(scout, "scoutPopUpPanel", typeof(UIPanel));
 			scout.gameObject.AddComponent<UIPanel>();
 			Make(scout, "ScoutTopPanel_v4.0").SetActive(false);
 			ScoutTopPanel top = Make(scout, "ScoutTopPanel_v4.0", typeof(ScoutTopPanel)).GetComponent<ScoutTopPanel>();

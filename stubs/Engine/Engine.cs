@@ -145,6 +145,14 @@ namespace Stubs
 			foreach (GameObject go in loaded) Woken(go);
 		}
 
+		// Marks an object the host builds as the scene holds it (found by name, not a placeholder) as
+		// holding scene content that was never written: under it, as under a placeholder,
+		// Transform.Find of a path that is not there gives a blank placeholder child.
+		public static void Unwritten(GameObject go)
+		{
+			go.unwritten = true;
+		}
+
 		static void FillScene(Component c)
 		{
 			if (!(c is MonoBehaviour) || c.GetType().Assembly == typeof(Engine).Assembly) return;

@@ -13,6 +13,8 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfField = true;
 		internal bool placeholder;
+		// A scene's object that holds unwritten content (Stubs.Engine.Unwritten).
+		internal bool unwritten;
 		internal bool dontDestroyOnLoad;
 
 		public string tag { get; set; } = "Untagged";

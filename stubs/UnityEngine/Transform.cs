@@ -60,9 +60,9 @@ namespace UnityEngine
 		public void SetAsFirstSibling() { SetSiblingIndex(0); }
 		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
-		// A child by name or by path ("a/b/c"), active or not. Under a scene's placeholder, a path that
-		// is not there gives a blank placeholder child, as the missing scene would have held it; under
-		// an object the code made, it gives null.
+		// A child by name or by path ("a/b/c"), active or not. Under a scene's placeholder, or a scene
+		// object that holds unwritten content, a path that is not there gives a blank placeholder child,
+		// as the missing scene would have held it; under an object the code made, it gives null.
 		public Transform Find(string name)
 		{
 			Transform found = FindExisting(name);
@@ -74,7 +74,7 @@ namespace UnityEngine
 				if (next == null)
 				{
 					// An object the code made itself holds only what the code put under it.
-					if (!t.gameObject.placeholder) return null;
+					if (!t.gameObject.placeholder && !t.gameObject.unwritten) return null;
 					GameObject child = GameObject.Create(part);
 					child.placeholder = true;
 					child.transform.SetParent(t, false);
