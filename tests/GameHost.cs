@@ -12,6 +12,7 @@ public sealed class GameHost : IDisposable
 {
 	public GameServer Server;
 	public GameObject GameController;
+	string run;
 
 	public static GameHost Start(params string[] overlays)
 	{
@@ -35,7 +36,7 @@ public sealed class GameHost : IDisposable
 		Environment.SetEnvironmentVariable("ANDROID_USER_DATA_DIR", null);
 		dataControlScript.dataReady = false;
 		gameControlScript.timeShift = 0;
-		GameHost host = new GameHost { Server = new GameServer(server) };
+		GameHost host = new GameHost { Server = new GameServer(server), run = run };
 		Boot.Setup(host.Server.Url);
 		Boot.LoadMainScene();
 		host.GameController = GameObject.Find("gameController");
@@ -63,5 +64,9 @@ public sealed class GameHost : IDisposable
 	// The errors and exceptions the engine logged.
 	public static List<string> Errors() { return Engine.Log.Where(l => l.StartsWith("Error") || l.StartsWith("Exception")).ToList(); }
 
-	public void Dispose() { Server.Dispose(); }
+	public void Dispose()
+	{
+		Server.Dispose();
+		try { Directory.Delete(run, true); } catch (IOException) { }
+	}
 }
