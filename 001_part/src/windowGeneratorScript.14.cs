@@ -584,8 +584,7 @@ public partial class windowGeneratorScript : MonoBehaviour
             }
 
             /// <summary>
-            /// Fills the two cards of one CP holder. The holder "CPCard0004" shows schedule
-            /// entries 8 (upper card) and 9 (lower card), the numbering getIDFromButton reads back.
+            /// Fills the two cards of one CP holder (fillCardHolder).
             /// </summary>
             public override bool MoveNext()
             {
@@ -595,26 +594,7 @@ public partial class windowGeneratorScript : MonoBehaviour
                 }
                 if (this._state != 2)
                 {
-                    this.firstNumber = int.Parse(this.instancedWindow.gameObject.name.Substring(6)) * 2;
-                    this.firstTransform = this.instancedWindow.Find("upperCardPrefab");
-                    this.secondTransform = this.instancedWindow.Find("lowerCardPrefab");
-                    if (this.firstNumber < dataControlScript.CPSchedule.Count)
-                    {
-                        this.firstData = dataControlScript.CPSchedule[this.firstNumber] as Dictionary<string, object>;
-                        if (this.firstData != null)
-                        {
-                            this.owner.CPCardReplace(this.firstNumber.ToString(), this.firstTransform.gameObject, this.firstData);
-                        }
-                    }
-                    this.secondNumber = this.firstNumber + 1;
-                    if (this.secondNumber < dataControlScript.CPSchedule.Count)
-                    {
-                        this.secondData = dataControlScript.CPSchedule[this.secondNumber] as Dictionary<string, object>;
-                        if (this.secondData != null)
-                        {
-                            this.owner.CPCardReplace(this.secondNumber.ToString(), this.secondTransform.gameObject, this.secondData);
-                        }
-                    }
+                    this.owner.fillCardHolder(this.instancedWindow, dataControlScript.CPSchedule, this.owner.CPCardReplace);
                     return this.YieldDefault(2);
                 }
                 this.YieldDefault(1);
@@ -859,8 +839,7 @@ public partial class windowGeneratorScript : MonoBehaviour
             }
 
             /// <summary>
-            /// Fills the two cards of one CT holder. The holder "CTCard0001" shows schedule
-            /// entries 2 (upper card) and 3 (lower card).
+            /// Fills the two cards of one CT holder (fillCardHolder).
             /// </summary>
             public override bool MoveNext()
             {
@@ -870,26 +849,7 @@ public partial class windowGeneratorScript : MonoBehaviour
                 }
                 if (this._state != 2)
                 {
-                    this.firstNumber = int.Parse(this.instancedWindow.gameObject.name.Substring(6)) * 2;
-                    this.firstTransform = this.instancedWindow.Find("upperCardPrefab");
-                    this.secondTransform = this.instancedWindow.Find("lowerCardPrefab");
-                    if (this.firstNumber < dataControlScript.CTSchedule.Count)
-                    {
-                        this.firstData = dataControlScript.CTSchedule[this.firstNumber] as Dictionary<string, object>;
-                        if (this.firstData != null)
-                        {
-                            this.owner.CTCardReplace(this.firstNumber.ToString(), this.firstTransform.gameObject, this.firstData);
-                        }
-                    }
-                    this.secondNumber = this.firstNumber + 1;
-                    if (this.secondNumber < dataControlScript.CTSchedule.Count)
-                    {
-                        this.secondData = dataControlScript.CTSchedule[this.secondNumber] as Dictionary<string, object>;
-                        if (this.secondData != null)
-                        {
-                            this.owner.CTCardReplace(this.secondNumber.ToString(), this.secondTransform.gameObject, this.secondData);
-                        }
-                    }
+                    this.owner.fillCardHolder(this.instancedWindow, dataControlScript.CTSchedule, this.owner.CTCardReplace);
                     return this.YieldDefault(2);
                 }
                 this.YieldDefault(1);

@@ -6,6 +6,19 @@ using UnityScript.Lang;
 
 public partial class windowGeneratorScript : MonoBehaviour
 {
+	// Fills the two cards of one CP or CT holder. The holder "CPCard0004" shows schedule entries 8
+	// (upper card) and 9 (lower card), the numbering getIDFromButton reads back.
+	public virtual void fillCardHolder(Transform holder, List<object> schedule, Action<string, GameObject, Dictionary<string, object>> cardReplace)
+	{
+		int firstNumber = int.Parse(holder.gameObject.name.Substring(6)) * 2;
+		string[] cards = { "upperCardPrefab", "lowerCardPrefab" };
+		for (int i = 0; i < cards.Length; i++)
+		{
+			Dictionary<string, object> data = firstNumber + i < schedule.Count ? schedule[firstNumber + i] as Dictionary<string, object> : null;
+			if (data != null) cardReplace((firstNumber + i).ToString(), holder.Find(cards[i]).gameObject, data);
+		}
+	}
+
 	// Panels that are loaded on demand are handed over by their controllers once loaded, because
 	// Awake runs before they exist.
 	public virtual void setLeftListPanel(Transform panel)
