@@ -74,7 +74,7 @@ public static class Boot
 			// Its tracks and sounds, by the highest index the code plays: missing art, blank.
 			sounds.BGMSource = Blank<AudioClip>("BGM", 7);
 			sounds.SESource = Blank<AudioClip>("SE", 4);
-			new GameObject("languageController").AddComponent<languageControlScript>();
+			new GameObject("languageController").AddComponent<languageControlScript>().localizeCSV = new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "localize.csv")));
 			if (GameObject.Find("startSceneHub") == null) new GameObject("startSceneHub").AddComponent<startSceneHubScript>();
 			GameObject gameController = new GameObject("gameController");
 			foreach (Type controller in Controllers) gameController.AddComponent(controller);
@@ -93,10 +93,26 @@ public static class Boot
 		return assets;
 	}
 
-	// The startup has loaded the start data and startGame has stored its date.
+	// The startup has loaded the start data and startGame has ended: after its formation and date
+	// checks it opens the start tutorial (a first launch), the inherit page the title asked for or
+	// else the info popup, which it logs. They are walked to: Find would make placeholders of them.
 	public static bool Started()
 	{
-		return dataControlScript.dataReady && PlayerPrefs.HasKey("chashedDateTime2");
+		if (!dataControlScript.dataReady) return false;
+		UIControlScript ui = GameObject.Find("gameController").GetComponent<UIControlScript>();
+		Transform Open(Transform t, string path)
+		{
+			foreach (string name in path.Split('/'))
+			{
+				Transform child = null;
+				foreach (Transform c in t) if (c.name == name) child = c;
+				if ((t = child) == null) return null;
+			}
+			return t.gameObject.activeInHierarchy ? t : null;
+		}
+		Transform end = Open(ui.commonPanel, "tutorialPanel/tutorialStartPopUp") ?? Open(ui.otherPanel, "otherInheritPanel") ?? Open(ui.commonPanel, "infoPanel");
+		if (end != null) Debug.Log("startGame ended: " + end.name + " open");
+		return end != null;
 	}
 
 	public static int Main(string[] args)

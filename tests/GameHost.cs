@@ -13,6 +13,8 @@ public sealed class GameHost : IDisposable
 	public GameServer Server;
 	public GameObject GameController;
 	string run;
+	// The data path the next launch starts on: a fresh one unless a test launches again on its own.
+	public static string DataPath;
 
 	public static GameHost Start(params string[] overlays)
 	{
@@ -28,7 +30,7 @@ public sealed class GameHost : IDisposable
 		Engine.Reset();
 		Engine.Echo = false;
 		string run = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
-		Settings.DataPath = Path.Combine(run, "prefs");
+		Settings.DataPath = DataPath ?? Path.Combine(run, "prefs");
 		Directory.CreateDirectory(Settings.DataPath);
 		string server = Path.Combine(run, "server");
 		Copy(Path.Combine(AppContext.BaseDirectory, "data", "soccer"), Path.Combine(server, "soccer"));
@@ -39,6 +41,8 @@ public sealed class GameHost : IDisposable
 		GameHost host = new GameHost { Server = new GameServer(server), run = run };
 		Boot.Setup(host.Server.Url);
 		Boot.LoadMainScene();
+		// The words are the test's own (DataUi.Words): the start's word table is left out.
+		languageControlScript.csvDict = new Dictionary<string, object>();
 		host.GameController = GameObject.Find("gameController");
 		return host;
 	}

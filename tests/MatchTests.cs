@@ -572,6 +572,29 @@ public class MatchTests : IDisposable
 		}
 	}
 
+	// Issue 27: B's detail button opens its group stage through the start's word table: word 907
+	// cuts "B" out of "B Cup", the CP panels load and B's schedule is asked for.
+	[Fact]
+	public void ACupInItsGroupStageOpensTheCPTopThroughTheStartsWords()
+	{
+		using (GameHost host = Start("match-cup"))
+		{
+			languageControlScript.isLoaded = false;
+			GameObject.Find("languageController").GetComponent<languageControlScript>().loadLocalizeCSV();
+			Transform grid = Scene(host.Get<UIControlScript>().userMatchPanel.Find("cupMatchPanel/cupMatchTopPanel/draggablePanel"), "grid");
+			Send(host, "onCupMatchButton", Button("cupMatchButton"));
+			Until(() => Child(grid, "0_B") != null, 5f);
+			GameObject detail = Child(grid, "0_B").Find("animPanel/titlePanel/cupMatchDetailButton").gameObject;
+			detail.AddComponent<transitionButtonScript>().openUI = new GameObject[3];
+			Call(host, "cupLeague/getSchedule", "CupMatchButton", detail);
+			matchControlScript match = host.Get<matchControlScript>();
+			Assert.Equal("B/B/0", dataControlScript.currentCup_id + "/" + dataControlScript.currentCup_Name + "/" + match.cupMatchMode);
+			Assert.Equal("B", Q(host, "cupLeague/getSchedule", "cup_id"));
+			Assert.Same(host.Get<UIControlScript>().userMatchPanel.Find("cupMatchPanel/CPTopPanel").gameObject, detail.GetComponent<transitionButtonScript>().openUI[0]);
+			NoErrors();
+		}
+	}
+
 	[Fact]
 	public void CupFinalHighlightPlaysOnceItsResultIsInAndTheCeremonyShowsTheTopTeams()
 	{

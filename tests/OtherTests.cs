@@ -266,12 +266,10 @@ public class OtherTests : IDisposable
 	[Fact]
 	public void TeamProfileShowsTheTeamAndTheNameIsChanged()
 	{
+		// The team as the start's own answers give it: its name, record, league rank 1 and leader.
 		Start();
-		foreach (var kv in (Dictionary<string, object>)MiniJSON_pksc.Json.Deserialize("{\"team_name\":\"Lions\",\"win_cnt\":\"7\",\"lose_cnt\":\"2\",\"draw_cnt\":null,\"league_vict_cnt\":\"0\",\"tour_vict_cnt\":\"0\",\"league\":[{\"league_id\":\"1\",\"fight_result\":{\"league_rank\":\"2\"}}]}"))
-			DataControlBase.user[kv.Key] = kv.Value;
-		((Dictionary<string, object>)DataControlBase.m_player["1"])["base"] = new Dictionary<string, object> { { "display_name", "Aoki" }, { "player_base_id", "1" } };
 		Run(other, other.onOtherProfileEditButton(B("profileButton")));
-		Assert.Equal("Lions|7|2|failed|w1128|Aoki", T(O("otherProfileEditPanel/teamInfoDragPanel"), "teamNamePanel/nameChangeButtonPrefab/Input/labelTeamName1", "playerInfoWindowPanel/leagInfoPanel/kachiLabel", "playerInfoWindowPanel/leagInfoPanel/makeLabel", "playerInfoWindowPanel/leagInfoPanel/wakeLabel", "playerInfoWindowPanel/leagInfoPanel/leagueLabel1", "playerInfoWindowPanel/playerListCardPrefab/labelLeaderName"));
+		Assert.Equal("Start FC|0|0|0|w802|Abe", T(O("otherProfileEditPanel/teamInfoDragPanel"), "teamNamePanel/nameChangeButtonPrefab/Input/labelTeamName1", "playerInfoWindowPanel/leagInfoPanel/kachiLabel", "playerInfoWindowPanel/leagInfoPanel/makeLabel", "playerInfoWindowPanel/leagInfoPanel/wakeLabel", "playerInfoWindowPanel/leagInfoPanel/leagueLabel1", "playerInfoWindowPanel/playerListCardPrefab/labelLeaderName"));
 		teamProfileScript profile = O("otherProfileEditPanel").GetComponent<teamProfileScript>();
 		// No name: a prompt; a name: the confirmation with it, then the change.
 		host.GameController.SendMessage("inputName", "");

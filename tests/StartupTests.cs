@@ -1,5 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Stubs;
 using UnityEngine;
 using Xunit;
@@ -23,6 +26,52 @@ public class StartupTests
 			Assert.Equal("Doi", ((Dictionary<string, object>)DataControlBase.m_player["4"])["name"]);
 			Dictionary<string, object> deck = (Dictionary<string, object>)DataControlBase.deck["7"];
 			Assert.Equal("201,202,203,204", deck["set_player_ids"].ToString());
+		}
+	}
+
+	// Issue 27: a second launch on the same data path finds the week startGame stored, so it works
+	// out the team's force from the start's main deck (11 players of 800, skill 50, each where it
+	// fits best: 11 x 680) before its end, the info popup, as the first launch did.
+	[Fact]
+	public void ASecondLaunchOnTheSameDataPathRunsStartGameToItsEnd()
+	{
+		GameHost.DataPath = Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N"));
+		try
+		{
+			foreach (int force in new[] { 0, 7480 })
+			{
+				dataControlScript.playerForce = 0;
+				using (GameHost host = GameHost.Start())
+				{
+					Assert.Equal(force, dataControlScript.playerForce);
+					Assert.Contains("startGame ended: infoPanel open", Engine.Log);
+				}
+			}
+		}
+		finally
+		{
+			Directory.Delete(GameHost.DataPath, true);
+			GameHost.DataPath = null;
+		}
+	}
+
+	// Issue 27: the start's languageController holds a word for every id the code asks for (in its
+	// getWord, GetWord and replaceLanguageCode calls, and the two event categories of
+	// windowGeneratorScript.5's categoryText), one line of three columns each.
+	[Fact]
+	public void TheStartsWordTableHasAWordForEveryIdTheCodeAsksFor()
+	{
+		using (GameHost.Load())
+		{
+			languageControlScript.isLoaded = false;
+			GameObject.Find("languageController").GetComponent<languageControlScript>().loadLocalizeCSV();
+			string root = Path.Combine(System.AppContext.BaseDirectory, "../../../..");
+			List<string> ids = new[] { "001_part/src", "002_ObdaFen/src" }.SelectMany(d => Directory.GetFiles(Path.Combine(root, d), "*.cs", SearchOption.AllDirectories))
+				.SelectMany(f => Regex.Matches(File.ReadAllText(f), "(?:getWord|GetWord|replaceLanguageCode)\\s*\\(\\s*\"([^\"]*)\"").Select(m => m.Groups[1].Value))
+				.Concat(new[] { "events_0004", "events_0005" }).Distinct().ToList();
+			Assert.InRange(ids.Count, 500, 600);
+			Assert.Empty(ids.Where(id => languageControlScript.getWord(id) == ""));
+			Assert.All(File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "localize.csv")), line => Assert.Equal(3, line.Split(',').Length));
 		}
 	}
 
