@@ -175,6 +175,11 @@ public class BookTests
 			Assert.False(book.nFlg || book.srpFlg);
 			Assert.False(Shown(filter.nButton.transform, "light"));
 			Assert.Equal(Color.white, Tint(filter.nButton.transform, "label"));
+			// N off: the two rarity-1 players leave the list, Aoki (rarity 2) stays; N on brings them back.
+			book.onFillterButton();
+			Engine.Run(1f);
+			Assert.Equal("1 - 1 / 1", T(Book(host), "pagerPanel/animPanel/centerPanel/LeftLabel"));
+			Assert.Equal("Aoki|[9FE100]12[-]|[FFAA00]FW[-] -", Cells(host, 2));
 			filter.onN();
 			Assert.True(book.nFlg);
 

@@ -51,6 +51,9 @@ public class MatchTests : IDisposable
 		List<string> errors = GameHost.Errors().Where(e => !outside.Any(e.Contains)).ToList();
 		Assert.True(errors.Count == 0, string.Join("\n", errors));
 	}
+	// The league cards' build (makeLeagueWindow, makeLeagueCard) fails only on scene content never
+	// written: the star labels and player data of UIControlScript's currentLeagueInfoSetObj (blank)
+	// and the camera "UI Root (2D)/Camera" it looks for under gameController (the start builds none).
 	const string LeagueWindow = "windowGeneratorScript.makeLeague";
 	static void Until(Func<bool> done, float seconds) { Assert.True(Engine.RunUntil(done, seconds), string.Join("\n", Engine.Log.TakeLast(40))); }
 	// Starts a step, runs until its request to /soccer/<path> has gone out, then half a second on.
@@ -68,10 +71,15 @@ public class MatchTests : IDisposable
 	static string Handler(Transform t) { return t.GetComponent<UIButtonMessage>().functionName; }
 
 	[Fact]
-	public void ChallengeMatchOpensTheStartPopUpPlaysTheMatchAndShowsTheWin()
+	public void ChallengeMatchOpensTheStartPopUpPlaysTheMatchShowsTheWinAndThePointsRefill()
 	{
 		using (GameHost host = Start())
 		{
+			Transform status = host.Get<UIControlScript>().statusPanel;
+			// The status window's point label (scene content never written).
+			labelReplaceScript label = new GameObject("pointLabel", typeof(UILabel), typeof(labelReplaceScript)).GetComponent<labelReplaceScript>();
+			label.transform.parent = status.Find("challengePointLabelPanel");
+			label.table = "user"; label.key = "challenge_point";
 			Transform popUps = host.Get<UIControlScript>().challengePanel.Find("challengePopUpPanel");
 			foreach (string p in new[] { "Start", "Defeat2" }) popUps.Find("challengePopUp" + p).gameObject.SetActive(false);
 			GameObject button = Button("3");
@@ -88,13 +96,20 @@ public class MatchTests : IDisposable
 				+ D(dataControlScript.challenge["3"])["status"] + "/" + PlayerPrefs.GetInt("challenge_id") + "/" + User["challenge_full_time"]);
 			Assert.True(highlight.rainFlg && dataControlScript.receivedPlayer && host.Requests("present/getPresent").Count == 1);
 
-			// Back from the highlight: the result window shows the win, and the first clear of the
-			// challenge opens the defeat pop-up (no new challenger came with it).
+			// Back from the highlight at 11:45: the result window shows the win, and the first clear
+			// of the challenge opens the defeat pop-up (no new challenger came with it).
+			Clock(host, 42300);
 			Send(host, "onChallengeHighlightBackButton", Button("back"));
 			Transform result = host.Get<UIControlScript>().challengePanel.Find("challengeResultPanel/resultWindowPrefab");
 			Until(() => popUps.Find("challengePopUpDefeat2").gameObject.activeInHierarchy, 10f);
 			Assert.Equal("[ffa900]WIN/Pass more", Text(result.Find("userStateLabel")) + "/" + Text(result.Find("tipsPanel/textTips/tipsLabel")));
 			Assert.False(dataControlScript.tips.ContainsKey("win_flg"));
+			// With the status window back, the points catch up with the full time (0 after the match,
+			// 20 at 13:20:05): 10 at 11:45, then the 11th at 11:50:05.
+			Until(() => Text(label.transform) == "10", 2f);
+			Clock(host, 42610);
+			Until(() => Text(label.transform) == "11", 2f);
+			Assert.Equal("11/0.55", User["challenge_point"] + "/" + status.Find("challengePointMeter").GetComponent<UISlider>().sliderValue);
 			NoErrors();
 		}
 	}
@@ -208,6 +223,8 @@ public class MatchTests : IDisposable
 			User["challenge_full_time"] = "10:00:00";
 			Call(host, "item/useItem", "onUseChallengeDrinkButton", Button("use"));
 			Assert.Equal("1/1/", Q(host, "item/useItem", "item_id") + "/" + drinks["item_count"] + "/" + User["challenge_full_time"]);
+			// With no full time the points refill to 20.
+			Until(() => (string)User["challenge_point"] == "20", 2f);
 
 			// Coins buy a drink (10 of 100) and the drink is used at once.
 			Call(host, "item/useItem", "onUseFCToChargeCPButton", Button("buy"));
@@ -439,34 +456,52 @@ public class MatchTests : IDisposable
 		}
 	}
 
+	// A button of the league card of the schedule's third match: the page "league0001", its upper card.
+	static GameObject LeagueCard(string button)
+	{
+		GameObject card = Button(button);
+		card.AddComponent<objectInfoScript>().stringText = button;
+		card.transform.parent = new GameObject("cardInfoPrefab").transform;
+		card.transform.parent.parent = new GameObject("upperCardPrefab").transform;
+		card.transform.parent.parent.parent = new GameObject("league0001").transform;
+		return card;
+	}
+
 	[Fact]
-	public void LeagueHighlightRankingAndDetailLoadAndTheHighlightGoesBackToTheLeagueTop()
+	public void LeagueRankingResultAndHighlightLoadFromTheirButtonsAndTheHighlightGoesBackToTheLeagueTop()
 	{
 		using (GameHost host = Start("match-league"))
 		{
-			dataControlScript data = host.Get<dataControlScript>();
 			UIControlScript ui = host.Get<UIControlScript>();
-			Call(host, "league/getLeagueRankingByLeagueId", () => data.StartCoroutine(data.sendLeagueRanking()));
-			Call(host, "getLeagueResult.php", () => data.StartCoroutine(data.sendLeagueDetail("1", "3", false, 0)));
-			Call(host, "league/getLeagueHighlight", () => data.StartCoroutine(data.sendGetLeagueHighlight("1", "1", "3", 0)));
-			Assert.Equal("12/2/3", D(((List<object>)dataControlScript.ranking["rank"])[0])["point"] + "/" + D(dataControlScript.leagueDetail[2])["user_goal_count"]
-				+ "/" + Q(host, "league/getLeagueHighlight", "league_number"));
+			Answer(host, "getLeagueScheduleWeeks2.php", "[{\"user_form_id\":\"1\"},{\"user_form_id\":\"1\"},{\"user_form_id\":\"1\",\"enemy_team_name\":\"Rivals\"}]");
+			Call(host, "getLeagueScheduleWeeks2.php", "leagueTopPanelActive", Button("menu_leagueButton"));
+			// The ranking is loaded once, until new results make it stale.
+			Call(host, "league/getLeagueRankingByLeagueId", "onLeagueRankingButton", Button("leagueRankingButton"));
+			Send(host, "onLeagueRankingButton", Button("leagueRankingButton"));
+			Engine.Run(1f);
+			Assert.Single(host.Requests("league/getLeagueRankingByLeagueId"));
+			Call(host, "getLeagueResult.php", "onLeagueCardButton", LeagueCard("goToResultButton"));
+			Call(host, "league/getLeagueHighlight", "onLeagueCardButton", LeagueCard("highlightButton"));
+			Assert.Equal("12/True/1-3/2/1-3", D(((List<object>)dataControlScript.ranking["rank"])[0])["point"] + "/" + leagueControlScript.rankingCheckFlag
+				+ "/" + Q(host, "getLeagueResult.php", "league_id") + "-" + Q(host, "getLeagueResult.php", "league_number") + "/" + D(dataControlScript.leagueDetail[2])["user_goal_count"]
+				+ "/" + Q(host, "league/getLeagueHighlight", "league_id") + "-" + Q(host, "league/getLeagueHighlight", "league_number"));
 			highlightControlScript highlight = host.Get<highlightControlScript>();
-			highlight.StartCoroutine(highlight.highlightInit(Button("watch"), "Tigers", "Rivals", 2));
 			Until(() => eventDriverScript.currentIndex == 4, 60f);
+			Transform info = highlight.matchHighlightPanel.Find("matchHighlightPrefab/frontCamPanel/centerPanel/info");
+			Assert.Equal("Tigers/Rivals/2", Text(info.Find("team1NameLabel")) + "/" + Text(info.Find("team2NameLabel")) + "/" + highlightEventScript.highlightType);
 			Send(host, "onSkipButton", Button("skip"));
 			Until(() => BackHandler(highlight) != "", 10f);
 			Assert.Equal("onLeagueHighlightBackButton", BackHandler(highlight));
 			ui.leagueTopPanel.gameObject.SetActive(false);
-			leagueControlScript.rankingCheckFlag = true;
 			Send(host, "onLeagueHighlightBackButton", Button("back"));
 			Until(() => ui.leagueTopPanel.gameObject.activeSelf, 5f);
 			Engine.Run(1f);
 			Assert.False(leagueControlScript.rankingCheckFlag);
+			Assert.Single(host.Requests("player/getPlayer"));
 
 			// A highlight without its teams' data is refused.
 			Answer(host, "league/getLeagueHighlight", "{\"league_id\":\"1\"}");
-			Call(host, "league/getLeagueHighlight", () => data.StartCoroutine(data.sendGetLeagueHighlight("1", "1", "3", 0)));
+			Call(host, "league/getLeagueHighlight", "onLeagueCardButton", LeagueCard("highlightButton"));
 			Assert.Equal(-10, dataControlScript.result);
 			NoErrors(LeagueWindow);
 		}

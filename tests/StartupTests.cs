@@ -160,4 +160,49 @@ public class StartupTests
 			DataUi.Forget();
 		}
 	}
+
+	// Issue 28: a reload (a server -3 in the awakening, then OK) starts the game again in the same
+	// process; the server's clock offset is set again, not added to the first start's.
+	[Fact]
+	public void AReloadKeepsTheServersClockOffsetOnce()
+	{
+		using (GameHost host = DataUi.Open("startup"))
+		{
+			int shift = gameControlScript.timeShift;
+			DataUi.Answer(host, "player/awakePlayer", "{\"result\":-3}");
+			DataUi.Words("682");
+			// The base card and the material chosen from the list.
+			host.Get<awakeControlScript>().selectedAwakePlayer = new[] { "201", "202" };
+			host.GameController.SendMessage("awakeEffectInit", new GameObject("awakeExecButton"));
+			Transform info = host.Get<UIControlScript>().popUpInfo;
+			Assert.True(DataUi.Shown(info));
+			Assert.Equal("<682>", DataUi.Text(info, "Label"));
+			DataUi.Ok(host, info);
+			Assert.True(Engine.RunUntil(() => host.Requests("index/start").Count == 2, 30f));
+			Engine.Run(1f);
+			Assert.InRange(gameControlScript.timeShift, shift - 30, shift);
+			Assert.Equal("1", DataControlBase.user["league_id"].ToString());
+			DataUi.Forget();
+		}
+	}
+
+	// Issue 28: with remand_entry "0" a first launch loads the entry pop-up and the entry panel,
+	// and the entry window opens.
+	[Fact]
+	public void AFirstLaunchUnderRemandEntryOpensTheEntryWindow()
+	{
+		using (GameHost host = DataUi.Load("startup"))
+		{
+			string device = System.IO.Path.Combine(Settings.DataPath, "new-device");
+			System.IO.Directory.CreateDirectory(device);
+			System.Environment.SetEnvironmentVariable("ANDROID_USER_DATA_DIR", device);
+			DataUi.Answer(host, "files/admin_json.php", DataUi.Admin("\"maintenance_detail\":{\"remand_entry\":\"0\"}"));
+			Transform entry = host.Get<UIControlScript>().commonPanel.Find("entryPanel");
+			entry.gameObject.SetActive(false);
+			Assert.True(Engine.RunUntil(() => entry.gameObject.activeSelf, 10f));
+			Engine.Run(1f);
+			Assert.Empty(host.Requests("InheritCode/checkUserInheritCode"));
+			DataUi.NoErrors();
+		}
+	}
 }

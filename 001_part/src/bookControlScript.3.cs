@@ -41,6 +41,9 @@ public partial class bookControlScript : MonoBehaviour {
 			}
 		}
 		Dictionary<string,object> playerData;
+		// A rarity whose filter toggle is off leaves its bucket out.
+		bool[] rareFlgs = new bool[]{nFlg,npFlg,rFlg,rpFlg,srFlg,srpFlg};
+		for(int i=0; i < rarePlayers.Length; i++) if(!rareFlgs[i]) rarePlayers[i] = new Array();
 		foreach (Array array in rarePlayers){
 			Dictionary<string,object> tmpDic = new Dictionary<string,object>();
 			Array tmpCost = new Array();

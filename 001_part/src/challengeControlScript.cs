@@ -244,6 +244,7 @@ public partial class challengeControlScript : UnityEngine.MonoBehaviour {
 			yield return StartCoroutine_Auto(((highlightControlScript)gameObject.GetComponent(typeof(highlightControlScript))).wipe(button, false, 1));
 			StartCoroutine_Auto(challengeMatchResultReplace());
 		}
+		StartCoroutine_Auto(checkChallengePoint());
 	}
 	
 	/// <summary>
@@ -401,6 +402,7 @@ public partial class challengeControlScript : UnityEngine.MonoBehaviour {
 			// the per-frame refill until points reach the cap.
 			user[("challenge_full_time")] = string.Empty;
 			yield return StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
+			StartCoroutine_Auto(checkChallengePoint());
 		}
 	}
 	
@@ -417,6 +419,7 @@ public partial class challengeControlScript : UnityEngine.MonoBehaviour {
 				yield return StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
 			}
 			widgetControl.statusWindowInit();
+			StartCoroutine_Auto(checkChallengePoint());
 		}
 	}
 }

@@ -11,8 +11,8 @@ public partial class gameControlScript : MonoBehaviour
     public virtual IEnumerator firstTimeWindowInit()
     {
         // The entry layout depends on the maintenance key remand_entry. With no key, the newer
-        // popup and panel are loaded. With value "0", only the popup variant is loaded. Any other
-        // value loads the plain entryPanel.
+        // popup and panel are loaded. With value "0", the popup variant and the plain entryPanel
+        // are loaded. Any other value loads the plain entryPanel.
         if (!dataControlScript.maintenance_detail.ContainsKey("remand_entry"))
         {
             yield return (UnityEngine.Coroutine)StartCoroutine(((loadControlScript)((Component)this).gameObject.GetComponent(typeof(loadControlScript)))
@@ -27,14 +27,15 @@ public partial class gameControlScript : MonoBehaviour
         else if (dataControlScript.maintenance_detail.ContainsKey("remand_entry") &&
                  (dataControlScript.maintenance_detail["remand_entry"].ToString() == "0"))
         {
-            // This branch loads no object named entryPanel under commonPanel itself. The Find call
-            // after the if/else still looks for entryPanel there, so it relies on that object
-            // already existing.
             yield return (UnityEngine.Coroutine)StartCoroutine(((loadControlScript)((Component)this).gameObject
                                                                 .GetComponent(typeof(loadControlScript))).LoadAndCreateObject("popUpPanel", "entryPanel",
                                                                         ((UnityEngine.Component)((UnityEngine.Component)UIControl.commonPanel).transform.Find("commonPopUpPanel"))
                                                                         .transform, new UnityEngine.Vector3(-2000f, 1984f, 0f), new UnityEngine.Vector3(1f, 1f, 1f),
                                                                         "LOGIN"));
+
+            yield return (UnityEngine.Coroutine)StartCoroutine(((loadControlScript)((Component)this).gameObject
+                                                                .GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("entryPanel", "entryPanel",
+                                                                        ((UnityEngine.Component)UIControl.commonPanel).transform, "LOGIN"));
         }
         else
         {

@@ -466,9 +466,7 @@ public partial class gameControlScript: MonoBehaviour
 		// Rounds the sub-second part: more than 500 ms in either direction adds one whole second,
 		// e.g. a difference of 12.7 s becomes a shift of 13 s.
 		if (Mathf.Abs(dff.Milliseconds) > 500) msCheck = 1;
-		// Adds to timeShift instead of replacing it, so a second call measures against
-		// DateTime.Now without the earlier shift and would count the offset twice.
-		timeShift += (Mathf.Abs(dff.Days * 24 * 60 * 60) + Mathf.Abs(dff.Hours * 60 * 60) + Mathf.Abs(dff.Minutes * 60) + Mathf.Abs(dff.Seconds) + msCheck) * pn;
+		timeShift = (Mathf.Abs(dff.Days * 24 * 60 * 60) + Mathf.Abs(dff.Hours * 60 * 60) + Mathf.Abs(dff.Minutes * 60) + Mathf.Abs(dff.Seconds) + msCheck) * pn;
 
 		// The shift is handed on only after it is final, so later server calls use the corrected
 		// clock.

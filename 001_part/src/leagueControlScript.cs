@@ -98,6 +98,28 @@ public class leagueControlScript : MonoBehaviour {
 	}
 
 
+	/* 리그 카드 버튼 (결과 / 하이라이트) */
+	public IEnumerator onLeagueCardButton (GameObject button) {
+		// The card's match is read as the cup cards read theirs; its league number counts from 1.
+		int id = ((matchControlScript)gameObject.GetComponent(typeof(matchControlScript))).getIDFromButton(button);
+		string leagueID = DataControlBase.user["league_id"].ToString();
+
+		// The result button opens the match's result; the card's other button plays its highlight.
+		if (((objectInfoScript)button.gameObject.GetComponent(typeof(objectInfoScript))).stringText == "goToResultButton") {
+			yield return StartCoroutine(dataControl.sendLeagueDetail(leagueID, (id + 1).ToString(), false, 0));
+			if (dataControlScript.result == 1) yield return StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
+		}
+		else {
+			yield return StartCoroutine(dataControl.sendGetLeagueHighlight(dataControlScript.userID, leagueID, (id + 1).ToString(), 0));
+			if (dataControlScript.result != 1) yield break;
+			// The back button loads the player list again.
+			dataControlScript.receivedPlayer = false;
+			StartCoroutine(((highlightControlScript)gameObject.GetComponent(typeof(highlightControlScript))).highlightInit(button, DataControlBase.user["team_name"].ToString(),
+				((Dictionary<string, object>)dataControlScript.schedule[id])["enemy_team_name"].ToString(), 2));
+		}
+	}
+
+
 	/* 리그 하이라이트에서 돌아가기 (highlightType 2: 리그, 3: WT) */
 	public IEnumerator onLeagueHighlightBackButton (GameObject button) {
 		// The player list may have changed with the match.
@@ -171,6 +193,18 @@ public class leagueControlScript : MonoBehaviour {
 	public void leagueRankingButtonReplace () {
 		// The ranking button stays dimmed until the ranking of the latest match time is out.
 		UIControl.leagueTopPanel.Find("leagueBottomPanel/leagueRankingButton/blackScreen").gameObject.SetActive(!checkRankingReloaded());
+	}
+
+
+	/* 랭킹 화면 (랭킹 버튼) */
+	public IEnumerator onLeagueRankingButton (GameObject button) {
+		// The ranking is loaded again only after new results have made it stale.
+		if (!rankingCheckFlag) {
+			yield return StartCoroutine(dataControl.sendLeagueRanking());
+			if (dataControlScript.result != 1) yield break;
+			rankingCheckFlag = true;
+		}
+		yield return StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
 	}
 
 
