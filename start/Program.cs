@@ -1,9 +1,10 @@
 // The start: the engine host's part and no more. It serves the game server's answers (the
 // stand-in on start/data, unless --server names a server), loads the main scene as the engine
 // would, points the data layer at the server, runs the frame loop through the startup, prints the
-// log and exits.
+// log and exits; with --scene guideScene it runs the guide app the same way, to its end.
 using System;
 using System.IO;
+using System.Reflection;
 using Stubs;
 using UnityEngine;
 
@@ -47,19 +48,39 @@ public static class Boot
 		}
 	}
 
+	// The guide app: the same scripts, run as a second program from this scene, with the controllers
+	// that the guide's path uses.
+	public const string GuideScene = "guideScene";
+	static readonly Type[] GuideControllers = { typeof(UIControlScript), typeof(gameControlScript), typeof(dataControlScript), typeof(guideControlScript) };
+
 	public static void LoadScene(string name)
 	{
-		if (name == Levels[1]) LoadMainScene();
-		else Engine.LoadScene(name, () => new GameObject("startSceneHub").AddComponent<startSceneHubScript>());
+		if (name == Levels[1] || name == GuideScene) LoadMainScene(name);
+		else
+		{
+			// The title: its controller, which the title's transition buttons find on "gameController".
+			startUIControlScript title = null;
+			Engine.LoadScene(name, () =>
+			{
+				new GameObject("startSceneHub").AddComponent<startSceneHubScript>();
+				title = new GameObject("gameController").AddComponent<startUIControlScript>();
+			});
+			// Its info pop-up and screens start hidden, as the scene holds them.
+			foreach (Transform t in new[] { title.popUpInfo, title.clearScreen, title.blackScreen }) t.gameObject.SetActive(false);
+		}
 	}
 
-	// The main scene with the objects the code looks up by name (those that gameController's
-	// controllers use in their Awake wake first): the UI root's camera, its Anchor and the Anchor's
-	// mainPanel (UIControlScript's), whose other content was never written, and the main camera.
+	// The main scene (or the guide's) with the objects the code looks up by name (those that
+	// gameController's controllers use in their Awake wake first): the UI root's camera, its Anchor
+	// and the Anchor's mainPanel (UIControlScript's), whose other content was never written, the
+	// pop-ups the code shows, hidden, and the main camera; the data layer's network-error pop-up
+	// is the UI's, and its resource container an empty object that the code fills.
 	// The data layer is then pointed at the server with its own changeServer.
-	public static void LoadMainScene()
+	public static void LoadMainScene(string name = null)
 	{
-		Engine.LoadScene(Levels[1], () =>
+		name = name ?? Levels[1];
+		dataControlScript data = null;
+		Engine.LoadScene(name, () =>
 		{
 			Transform camera = new GameObject("Camera", typeof(Camera)).transform, anchor = new GameObject("Anchor").transform;
 			camera.parent = new GameObject("UImainRoot").transform;
@@ -77,13 +98,53 @@ public static class Boot
 			new GameObject("languageController").AddComponent<languageControlScript>();
 			if (GameObject.Find("startSceneHub") == null) new GameObject("startSceneHub").AddComponent<startSceneHubScript>();
 			GameObject gameController = new GameObject("gameController");
-			foreach (Type controller in Controllers) gameController.AddComponent(controller);
+			foreach (Type controller in name == GuideScene ? GuideControllers : Controllers) gameController.AddComponent(controller);
 			GameObject mainPanel = new GameObject("mainPanel");
 			mainPanel.transform.parent = anchor;
 			Engine.Unwritten(mainPanel);
 			gameController.GetComponent<UIControlScript>().mainPanel = mainPanel.transform;
+			Transform popUps = mainPanel.transform.Find("commonPanel/commonPopUpPanel");
+			data = gameController.GetComponent<dataControlScript>();
+			data.popUpNetworkError = popUps.Find("popUpNetworkError").gameObject;
+			data.popUpNetworkError.SetActive(false);
+			popUps.Find("popUpInfo").gameObject.SetActive(false);
+			data.resourceManager = new GameObject("resourceManager").transform;
 		});
-		GameObject.Find("gameController").GetComponent<dataControlScript>().changeServer(ServerUrl, ServerUrl);
+		// Those pop-ups' OK buttons close them, as the scene holds them.
+		UIControlScript ui = data.GetComponent<UIControlScript>();
+		foreach (Transform popUp in new[] { ui.popUpInfo, ui.popUpNetworkError })
+		{
+			transitionButtonScript ok = popUp.Find("OKButton").GetComponent<transitionButtonScript>();
+			ok.openPopUp = null;
+			ok.closePopUp = popUp.gameObject;
+		}
+		data.changeServer(ServerUrl, ServerUrl);
+		// The purchase check and the assets stay on the hosts that the code names (changeServer
+		// moves them only for its own hosts, an admin answer's assetbundle_url the assets): the
+		// start points them at its server, as a setting.
+		foreach (string[] url in new[] { new[] { "purchaseUrl", "/soccer/" }, new[] { "assetBundleEventUrl", "/assets/" }, new[] { "assetBundleCharacterUrl", "/assets/" } })
+			typeof(dataControlScript).GetField(url[0], BindingFlags.NonPublic | BindingFlags.Instance).SetValue(data, ServerUrl + url[1]);
+	}
+
+	// The guide app, on the device where the old app signed its user in (the start data's user,
+	// unless the stored settings hold one): its message waits for the player's OK, which the start
+	// presses; then the guide opens the store and returns to the title.
+	static int Guide()
+	{
+		if (!PlayerPrefs.HasKey("user_id")) PlayerPrefs.SetString("user_id", "1");
+		LoadScene(GuideScene);
+		Transform message = GameObject.Find("gameController").GetComponent<UIControlScript>().popUpInfo;
+		bool shown = Engine.RunUntil(() => message.gameObject.activeSelf, 60f);
+		Engine.Run(1f);
+		string text = message.Find("Label").GetComponent<UILabel>().text;
+		if (shown) message.Find("OKButton").GetComponent<transitionButtonScript>().OnClick();
+		if (!shown || !Engine.RunUntil(() => Application.loadedLevelName == Levels[0], 10f))
+		{
+			Console.WriteLine("the guide did not complete");
+			return 1;
+		}
+		Console.WriteLine("guide completed: user " + dataControlScript.userID + ", message \"" + text + "\", back at the title");
+		return 0;
 	}
 
 	static T[] Blank<T>(string name, int count) where T : UnityEngine.Object
@@ -101,14 +162,16 @@ public static class Boot
 
 	public static int Main(string[] args)
 	{
-		string server = null;
+		string server = null, scene = Levels[1];
 		for (int i = 0; i < args.Length - 1; i++)
 			if (args[i] == "--server") server = args[i + 1];
+			else if (args[i] == "--scene") scene = args[i + 1];
 		int port = int.TryParse(Environment.GetEnvironmentVariable("GAME_SERVER_PORT"), out int p) ? p : 0;
 		using (GameServer stand_in = server == null ? new GameServer(Path.Combine(AppContext.BaseDirectory, "data"), port) : null)
 		{
 			Setup(server ?? stand_in.Url);
 			Console.WriteLine("game server: " + ServerUrl);
+			if (scene == GuideScene) return Guide();
 			LoadMainScene();
 			bool started = Engine.RunUntil(Started, 120f);
 			Engine.Run(1f);

@@ -8,25 +8,14 @@ using UnityEngine;
 using Xunit;
 using static DataUi;
 
-// The scene as the game's scene file holds it, where the placeholders lack it (the pop-ups closed,
-// the data layer's error pop-up the UI's own, the UI root found by name), and the player's hands.
+// The player's hands on the start's scene.
 static class DataUi
 {
-	// gameControlScript.timeShift is static and fixTime adds to it: each run starts it at 0.
-	public static GameHost Load(params string[] folders) { gameControlScript.timeShift = 0; return Wire(GameHost.Load(folders)); }
+	public static GameHost Load(params string[] folders) { return GameHost.Load(folders); }
 	public static GameHost Open(params string[] folders)
 	{
-		gameControlScript.timeShift = 0;
-		GameHost host = Wire(GameHost.Start(folders));
+		GameHost host = GameHost.Start(folders);
 		Engine.Log.Clear();
-		return host;
-	}
-	public static GameHost Wire(GameHost host)
-	{
-		var ui = host.Get<UIControlScript>();
-		ui.popUpInfo.gameObject.SetActive(false);
-		ui.popUpNetworkError.gameObject.SetActive(false);
-		host.Get<dataControlScript>().popUpNetworkError = ui.popUpNetworkError.gameObject;
 		return host;
 	}
 
@@ -243,6 +232,29 @@ public class DataAndUiTests : IDisposable
 		}
 	}
 
+	// The start's scene holds the data layer's network-error pop-up, hidden, and its OK button: a
+	// failed admin request shows it and is sent again only once the player has pressed OK.
+	[Fact]
+	public void AFailedAdminRequestShowsTheNetworkPopUpAndIsSentAgainAfterOk()
+	{
+		using (GameHost host = Load())
+		{
+			string admin = Path.Combine(host.Server.DataFolder, "soccer/files/admin_json.php.json"), kept = File.ReadAllText(admin);
+			File.Delete(admin);
+			Words("721");
+			Transform net = host.Get<UIControlScript>().popUpNetworkError;
+			Assert.True(Shown(net));
+			Assert.Equal("<721>", Text(net, "Label"));
+			Engine.Run(2f);
+			Assert.Single(host.Requests("files/admin_json.php"));
+			File.WriteAllText(admin, kept);
+			net.Find("OKButton").GetComponent<transitionButtonScript>().OnClick();
+			Assert.True(Engine.RunUntil(() => host.Requests("files/admin_json.php").Count == 2, 2f));
+			Assert.True(Engine.RunUntil(Boot.Started, 10f));
+			Assert.False(net.gameObject.activeSelf || host.Get<UIControlScript>().popUpInfo.gameObject.activeSelf);
+		}
+	}
+
 	[Fact]
 	public void TheAdminAnswerSetsTheSpecialFlagAndClosesFeaturesUnderMaintenance()
 	{
@@ -303,7 +315,6 @@ public class DataAndUiTests : IDisposable
 
 			// The asset address comes with the admin answer; the scene's resource holder keeps the atlases.
 			var data = host.Get<dataControlScript>();
-			data.resourceManager = new GameObject("resourceManager").transform;
 			Answer(host, "files/admin_json.php", Admin("\"maintenance_detail\":{},\"assetbundle_url\":\"" + host.Server.Url + "/assets/\""));
 			Go(data, data.sendAdmin(true));
 			Answer(host, "assets/eventBanner/banner7.png", "");
@@ -311,6 +322,8 @@ public class DataAndUiTests : IDisposable
 			Go(data, data.loadBannerTexture(64, 32, "7", true));
 			Texture banner = data.resourceManager.Find("banner7").GetComponent<UIAtlas>().spriteMaterial.mainTexture;
 			Assert.Equal("64x32", banner.width + "x" + banner.height);
+			Go(data, data.loadBannerTexture(64, 32, "7", true));
+			Assert.Single(host.Server.Requests.Where(r => r.Path == "/assets/eventBanner/banner7.png"));
 			// A missing banner: three tries, then its atlas goes.
 			Words("720", "721");
 			Go(data, data.loadBannerTexture(64, 32, "8", true));
@@ -483,9 +496,8 @@ public class DataAndUiTests : IDisposable
 	public void TheTitleSceneOpensItsWindowsAndSizesItsInfoPopUp()
 	{
 		Engine.Reset();
-		startUIControlScript title = null;
-		Engine.LoadScene("startScene", () => title = new GameObject("gameController").AddComponent<startUIControlScript>());
-		foreach (Transform t in new[] { title.popUpInfo, title.clearScreen, title.blackScreen }) t.gameObject.SetActive(false);
+		Boot.LoadScene(Boot.Levels[0]);
+		startUIControlScript title = GameObject.Find("gameController").GetComponent<startUIControlScript>();
 		GameObject a = Closed(title.mainPanel, "titleWindow"), b = Closed(title.mainPanel, "inheritWindow"), pop = Closed(title.mainPanel, "popUpInherit");
 		startTrantisionButtonScript first = new GameObject("startButton").AddComponent<startTrantisionButtonScript>(), second = new GameObject("inheritButton").AddComponent<startTrantisionButtonScript>();
 		first.openUI = new[] { a };
@@ -534,21 +546,11 @@ public class DataAndUiTests : IDisposable
 	{
 		using (GameHost host = Load("ui-guide"))
 		{
-			// The guide scene with its controllers, a signed-in user.
+			// The guide app's scene, a signed-in user.
 			Engine.Reset();
 			PlayerPrefs.SetString("user_id", "1");
-			Engine.LoadScene("guideScene", () =>
-			{
-				GameObject audio = new GameObject("audioController");
-				new GameObject("BGM", typeof(AudioSource)).transform.parent = audio.transform;
-				new GameObject("SE", typeof(AudioSource)).transform.parent = audio.transform;
-				audio.AddComponent<audioControlScript>().BGMSource = new[] { (AudioClip)Resources.Load("BGM0", typeof(AudioClip)) };
-				new GameObject("languageController").AddComponent<languageControlScript>();
-				new GameObject("gameController", typeof(UIControlScript), typeof(gameControlScript), typeof(dataControlScript), typeof(loadControlScript), typeof(TextureHolder), typeof(leagueControlScript), typeof(guideControlScript));
-			});
+			Boot.LoadScene(Boot.GuideScene);
 			host.GameController = GameObject.Find("gameController");
-			host.Get<dataControlScript>().changeServer(host.Server.Url, host.Server.Url);
-			Wire(host);
 			Words("816", "817", "818", "819");
 			var ui = host.Get<UIControlScript>();
 			Assert.True(Shown(ui.popUpInfo));
@@ -559,6 +561,7 @@ public class DataAndUiTests : IDisposable
 			Ok(host, ui.popUpInfo);
 			Assert.Contains("Application.OpenURL: https://play.google.com/store/apps/details?id=YOUR_ANDROID_APP_ID", Engine.Log);
 			Assert.True(Engine.RunUntil(() => Application.loadedLevelName == Boot.Levels[0], 2f));
+			NoErrors();
 		}
 	}
 

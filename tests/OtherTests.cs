@@ -24,9 +24,8 @@ public class OtherTests : IDisposable
 		gameControlScript.timeShift = 0;	// each startup adds the server's offset to it
 		dataControlScript.popupCount = 0;
 		host = GameHost.Start(new[] { "other-menu" }.Concat(more).ToArray());
-		// Banners, bundles and the purchase check go to the stand-in; the admin answer names its columns and reward.
+		// Banners and bundles go to the stand-in; the admin answer names its columns and reward.
 		Answer("files/admin_json.php", "{\"maintenance_flg\":\"0\",\"maintenance_detail\":{\"column\":\"0\",\"reward\":0},\"app_version\":\"4.0\",\"server_time\":\"2024-04-01 12:00:00\",\"assetbundle_url\":\"" + host.Server.Url + "/assets/\"}");
-		typeof(dataControlScript).GetField("purchaseUrl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(host.Get<dataControlScript>(), host.Server.Url + "/soccer/");
 		// Every word is "w<id>", so a label shows which word the code chose.
 		languageControlScript.csvDict = Enumerable.Range(1, 2000).ToDictionary(i => i.ToString(), i => (object)("w" + i));
 		ui = host.Get<UIControlScript>();

@@ -350,6 +350,7 @@ public class PokeLeaguerTests : IDisposable
 			Serve(host, "FriendLeague/getFriendLeagueHighlight", null);
 			host.GameController.SendMessage("IndividualHighlightButton", second.gameObject);
 			Until(() => host.Requests("FriendLeague/getFriendLeagueHighlight").Count == 3);
+			DataUi.Ok(host, host.Get<UIControlScript>().popUpNetworkError);
 			Assert.Equal("<839>|1", InfoPopUp(host) + "|" + host.Requests("player/getPlayer").Count);
 		}
 	}
