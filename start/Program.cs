@@ -191,6 +191,8 @@ public static class Boot
 			LoadMainScene();
 			bool started = Engine.RunUntil(Started, 120f);
 			Engine.Run(1f);
+			// The engine stores the settings when the app quits.
+			PlayerPrefs.Save();
 			if (!started)
 			{
 				Console.WriteLine("startup did not complete");
