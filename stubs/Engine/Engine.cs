@@ -48,7 +48,7 @@ namespace Stubs
 
 		internal static List<GameObject> Objects { get { return objects.Where(o => !o.destroyed).ToList(); } }
 
-		// Runs one frame: Start for new behaviours, Update, Invoke, coroutines, LateUpdate, end of frame,
+		// Runs one frame: Start for new behaviours, Update, Invoke, coroutines, LateUpdate,
 		// then the Destroy calls that fell due and a level that Application.LoadLevel asked for.
 		public static void Frame()
 		{
@@ -71,10 +71,8 @@ namespace Stubs
 				else Invoke(i.owner, m, null);
 			}
 			foreach (Coroutine c in coroutines.ToList())
-				if (!c.done && !(c.waitingFor is WaitForEndOfFrame) && Ready(c)) Advance(c);
+				if (!c.done && Ready(c)) Advance(c);
 			foreach (Behaviour b in Live()) if (b.started) Call(b, "LateUpdate");
-			foreach (Coroutine c in coroutines.ToList())
-				if (!c.done && c.waitingFor is WaitForEndOfFrame) Advance(c);
 
 			foreach (KeyValuePair<Object, float> d in destroyQueue.ToList())
 				if (d.Value <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.Key); }
@@ -127,7 +125,8 @@ namespace Stubs
 		// What the engine does when it opens a scene: build() makes the scene's objects; the scene's
 		// content that was never written (serialized reference fields left null) gets blank
 		// placeholders named after the fields, and serialized strings, arrays, lists and plain
-		// serializable classes left null are empty, as the engine's deserialization leaves them;
+		// serializable classes left null are empty, as the engine's deserialization leaves them (of
+		// the plug-in's own widgets, only their art: a material or atlas never set is a blank one);
 		// then every behaviour wakes (Awake, OnEnable).
 		public static void LoadScene(string name, Action build)
 		{
@@ -155,12 +154,14 @@ namespace Stubs
 
 		static void FillScene(Component c)
 		{
-			if (!(c is MonoBehaviour) || c.GetType().Assembly == typeof(Engine).Assembly) return;
+			if (!(c is MonoBehaviour)) return;
+			bool standIn = c.GetType().Assembly == typeof(Engine).Assembly;
 			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (!Object.Serialized(f) || f.IsInitOnly || f.GetValue(c) != null) continue;
 					Type ft = f.FieldType;
+					if (standIn && ft != typeof(Material) && ft != typeof(UIAtlas)) continue;
 					if (ft == typeof(string)) f.SetValue(c, "");
 					else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
 					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
@@ -349,8 +350,7 @@ namespace Stubs
 			if (c.owner == null) { Finish(c); return false; }
 			object w = c.waitingFor;
 			if (w is Coroutine child) return child.done;
-			if (w is CustomYieldInstruction custom) return !custom.keepWaiting;
-			if (w is AsyncOperation op) return op.isDone;
+			if (w is WWW www) return www.isDone;
 			if (w is WaitForSeconds) return Time.time >= c.resumeAt - 1e-5f;
 			return Time.frameCount > c.yieldFrame;
 		}
@@ -363,7 +363,7 @@ namespace Stubs
 			catch (Exception e) { Debug.LogException(e); Finish(c); return; }
 			if (!more || c.done) { Finish(c); return; }
 			object y = c.routine.Current;
-			if (y is IEnumerator nested && !(y is CustomYieldInstruction)) y = StartCoroutine(c.owner, nested, null) ?? (object)new Coroutine { done = true };
+			if (y is IEnumerator nested) y = StartCoroutine(c.owner, nested, null) ?? (object)new Coroutine { done = true };
 			c.waitingFor = y;
 			c.yieldFrame = Time.frameCount;
 			if (y is WaitForSeconds s) c.resumeAt = Time.time + s.seconds;

@@ -1,7 +1,7 @@
 // Stand-in for the NGUI UI plug-in (buttons, sliders, inputs and event delegates); no renderer and
-// no touch input. The plug-in delivers a touch as SendMessage("OnClick") (OnPress, OnHover,
-// OnDoubleClick) on the touched object; here only the code or a test sends it, and each control
-// below takes it from there to the handler the code wired.
+// no touch input. The plug-in delivers a touch as SendMessage("OnClick") on the touched object;
+// here only the code or a test sends it, and each control below takes it from there to the
+// handler the code wired.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -31,39 +31,28 @@ public class EventDelegate
 }
 
 // Sends functionName to target (its own object where none is set) with this object as the argument,
-// on the trigger chosen; while disabled it sends nothing.
+// on a click; while disabled it sends nothing.
 public class UIButtonMessage : MonoBehaviour
 {
-	public enum Trigger { OnClick, OnMouseOver, OnMouseOut, OnPress, OnRelease, OnDoubleClick }
-
 	public GameObject target;
 	public string functionName;
-	public Trigger trigger = Trigger.OnClick;
 	public bool includeChildren;
 
-	void OnClick() { Fire(Trigger.OnClick); }
-	void OnDoubleClick() { Fire(Trigger.OnDoubleClick); }
-	void OnPress(bool isPressed) { Fire(isPressed ? Trigger.OnPress : Trigger.OnRelease); }
-	void OnHover(bool isOver) { Fire(isOver ? Trigger.OnMouseOver : Trigger.OnMouseOut); }
-
-	void Fire(Trigger happened)
+	void OnClick()
 	{
-		if (!enabled || trigger != happened || string.IsNullOrEmpty(functionName)) return;
+		if (!enabled || string.IsNullOrEmpty(functionName)) return;
 		GameObject to = target != null ? target : gameObject;
 		if (!includeChildren) { to.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver); return; }
 		foreach (Transform t in to.GetComponentsInChildren<Transform>()) t.gameObject.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
 	}
 }
 
-// A button's state (normal, hover, pressed, disabled), as the code sets it.
+// A button's look (normal, hover, pressed), as the code sets it: nothing is drawn, so nothing changes.
 public class UIButtonColor : MonoBehaviour
 {
-	public enum State { Normal, Hover, Pressed, Disabled }
+	public enum State { Normal, Hover, Pressed }
 
-	State mState;
-
-	public State state { get { return mState; } set { mState = value; } }
-	public void SetState(State state, bool instant) { mState = state; }
+	public void SetState(State state, bool instant) { }
 }
 
 // Calls its onClick handlers when clicked while enabled.

@@ -1,17 +1,12 @@
-// Stand-in for the NGUI UI plug-in (tweens); no renderer. A tween moves its value from `from` to
-// `to` over its duration on the host loop's frames (after its delay, by Time.deltaTime), in the
-// direction it was played; at the end of a Once tween it is disabled and calls onFinished and
-// eventReceiver's callWhenFinished.
+// Stand-in for the NGUI UI plug-in (tweens); no renderer. A tween moves its value evenly from `from`
+// to `to` over its duration on the host loop's frames (after its delay, by Time.deltaTime), in the
+// direction it was played; at the end it is disabled and calls onFinished and eventReceiver's
+// callWhenFinished.
 using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Method { Linear, EaseIn, EaseOut, EaseInOut }
-	public enum Style { Once, Loop, PingPong }
-
-	public Method method = Method.Linear;
-	public Style style = Style.Once;
 	public float delay;
 	public float duration = 1f;
 	public int tweenGroup;
@@ -21,23 +16,14 @@ public abstract class UITweener : MonoBehaviour
 
 	float factor, direction = 1f, startAt = -1f;
 
-	// Where the tween stands, 0 (from) to 1 (to).
-	public float tweenFactor { get { return factor; } set { factor = Mathf.Clamp01(value); } }
-
 	void Start() { if (startAt < 0f) startAt = Time.time + delay; }
 
 	void Update()
 	{
 		if (Time.time < startAt) return;
 		factor += (duration > 0f ? Time.deltaTime / duration : 1f) * direction;
-		bool finished = false;
-		if (style == Style.Loop) { if (factor > 1f || factor < 0f) factor -= Mathf.Floor(factor); }
-		else if (style == Style.PingPong)
-		{
-			if (factor > 1f) { factor = 2f - factor; direction = -direction; }
-			else if (factor < 0f) { factor = -factor; direction = -direction; }
-		}
-		else if (direction > 0f ? factor >= 1f : factor <= 0f) { factor = Mathf.Clamp01(factor); finished = true; }
+		bool finished = direction > 0f ? factor >= 1f : factor <= 0f;
+		if (finished) factor = Mathf.Clamp01(factor);
 		Sample(factor, finished);
 		if (!finished) return;
 		enabled = false;
@@ -45,15 +31,8 @@ public abstract class UITweener : MonoBehaviour
 		if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished)) eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
 	}
 
-	// Sets the value for a point of the tween (0..1), eased by the method.
-	public void Sample(float at, bool isFinished)
-	{
-		float f = Mathf.Clamp01(at);
-		if (method == Method.EaseIn) f = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - f));
-		else if (method == Method.EaseOut) f = Mathf.Sin(0.5f * Mathf.PI * f);
-		else if (method == Method.EaseInOut) f = f - Mathf.Sin(2f * Mathf.PI * f) / (2f * Mathf.PI);
-		OnUpdate(f, isFinished);
-	}
+	// Sets the value for a point of the tween (0..1).
+	public void Sample(float at, bool isFinished) { OnUpdate(Mathf.Clamp01(at), isFinished); }
 	protected abstract void OnUpdate(float f, bool isFinished);
 
 	public void Play(bool forward)
@@ -62,31 +41,15 @@ public abstract class UITweener : MonoBehaviour
 		startAt = Time.time + delay;
 		NGUITools.Run(this);
 	}
-	public void PlayForward() { Play(true); }
-	public void PlayReverse() { Play(false); }
-	public void Toggle() { Play(direction < 0f); }
-	// Back to the start of the direction it plays in.
-	public void ResetToBeginning()
-	{
-		factor = direction < 0f ? 1f : 0f;
-		Sample(factor, false);
-	}
 
 	// The tween of that type on the object (added where there is none), restarted towards the value
-	// the caller sets; with no duration it ends at once.
-	public static T Begin<T>(GameObject go, float duration) where T : UITweener
-	{
-		T tween = Restart<T>(go, duration);
-		tween.EndIfInstant();
-		return tween;
-	}
+	// the caller sets (then EndIfInstant: with no duration it ends at once).
 	internal static T Restart<T>(GameObject go, float duration) where T : UITweener
 	{
 		T tween = NGUITools.Find<T>(go) ?? go.AddComponent<T>();
 		tween.duration = duration;
 		tween.factor = 0f;
 		tween.direction = 1f;
-		tween.style = Style.Once;
 		tween.delay = 0f;
 		tween.startAt = Time.time;
 		NGUITools.Run(tween);

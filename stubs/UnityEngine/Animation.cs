@@ -1,5 +1,5 @@
 // Stand-in for the engine (UnityEngine.Animation, AnimationState, AnimationClip): which clip plays,
-// its time and speed on simulated time, and when it ends (by its wrap mode). The clips came with the
+// its time and speed on simulated time, and when it ends. The clips came with the
 // scene, which is missing: a state asked for by name is made blank (a clip of length 0) unless a
 // clip of that name was added. Nothing is moved.
 using System;
@@ -14,11 +14,7 @@ namespace UnityEngine
 		public AnimationClip() { name = ""; }
 
 		public float length { get; set; }
-		public float frameRate { get; set; } = 60f;
-		public WrapMode wrapMode { get; set; }
 	}
-
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
 	public sealed class AnimationState
 	{
@@ -29,36 +25,23 @@ namespace UnityEngine
 		public string name { get; set; }
 		public AnimationClip clip { get; internal set; }
 		public float length { get { return clip != null ? clip.length : 0f; } }
-		public float weight { get; set; } = 1f;
-		public WrapMode wrapMode { get; set; }
-		public int layer { get; set; }
 
-		WrapMode Mode { get { return wrapMode != WrapMode.Default ? wrapMode : owner.wrapMode != WrapMode.Default ? owner.wrapMode : clip?.wrapMode ?? WrapMode.Default; } }
-
-		// Time runs with game time at the state's speed while it plays; a clip that plays once stops
-		// (and rewinds) at its end, one that clamps forever stays there, a loop wraps.
+		// Time runs with game time at the state's speed while it plays; the clip stops (and rewinds)
+		// at its end.
 		void Settle()
 		{
 			if (!playing) return;
 			float t = timeAt + (Time.time - clockAt) * speedField;
 			timeAt = t;
 			clockAt = Time.time;
-			WrapMode m = Mode;
-			if (m == WrapMode.Loop || m == WrapMode.PingPong || m == WrapMode.ClampForever) return;
 			if ((speedField >= 0f && t >= length) || (speedField < 0f && t <= 0f)) { playing = false; timeAt = 0f; }
 		}
 
-		public bool enabled { get { Settle(); return playing; } set { Settle(); if (value != playing) { playing = value; clockAt = Time.time; } } }
 		public float speed { get { return speedField; } set { Settle(); speedField = value; } }
 		public float time
 		{
 			get { Settle(); return timeAt; }
 			set { Settle(); timeAt = value; clockAt = Time.time; }
-		}
-		public float normalizedTime
-		{
-			get { float t = time; return length > 0f ? t / length : 0f; }
-			set { time = value * length; }
 		}
 
 		internal void Start() { Settle(); if (!playing) { playing = true; clockAt = Time.time; Settle(); } }
@@ -71,8 +54,6 @@ namespace UnityEngine
 		readonly List<AnimationState> states = new List<AnimationState>();
 		AnimationClip clipField;
 
-		public bool playAutomatically { get; set; } = true;
-		public WrapMode wrapMode { get; set; }
 		// The default clip: a blank one where the scene gave none.
 		public AnimationClip clip
 		{
@@ -99,29 +80,21 @@ namespace UnityEngine
 			states.RemoveAll(x => x.name == newName);
 			states.Add(new AnimationState { owner = this, name = newName, clip = clip });
 		}
-		public AnimationClip GetClip(string name) { return states.FirstOrDefault(x => x.name == name)?.clip; }
-		public int GetClipCount() { return states.Count; }
 
 		public bool isPlaying { get { return states.Any(s => s.Playing); } }
 		public bool IsPlaying(string name) { return states.Any(s => s.name == name && s.Playing); }
 
 		public bool Play() { return Play(clip.name); }
-		public bool Play(PlayMode mode) { return Play(); }
-		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
-		public bool Play(string animation, PlayMode mode)
+		public bool Play(string animation)
 		{
 			AnimationState s = State(animation);
-			foreach (AnimationState o in states) if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) o.Stop();
+			foreach (AnimationState o in states) if (o != s) o.Stop();
 			s.Start();
 			return true;
 		}
-		public void CrossFade(string animation) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 		public void Stop() { foreach (AnimationState s in states) s.Stop(); }
 		public void Stop(string name) { foreach (AnimationState s in states.Where(x => x.name == name)) s.Stop(); }
 		public void Rewind() { foreach (AnimationState s in states) s.time = 0f; }
-		public void Rewind(string name) { foreach (AnimationState s in states.Where(x => x.name == name)) s.time = 0f; }
-		public void Sample() { }
 
 		public IEnumerator GetEnumerator() { return states.ToList().GetEnumerator(); }
 	}

@@ -1,36 +1,16 @@
-// Stand-in for the engine (UnityEngine.Application, CustomYieldInstruction): the level loading that
+// Stand-in for the engine (UnityEngine.Application): the level loading that
 // hands a scene to the host (Stubs.Engine.SceneLoader), the platform (an Android device) and the
 // paths, from Stubs.Settings.
 namespace UnityEngine
 {
 	public static class Application
 	{
-		static string loadedLevelNameField = "";
-		static readonly System.Collections.Generic.List<AsyncOperation> loads = new System.Collections.Generic.List<AsyncOperation>();
-
-		// Set by the host when a scene has loaded: the level loads waiting for it are done.
-		public static string loadedLevelName
-		{
-			get { return loadedLevelNameField; }
-			internal set
-			{
-				loadedLevelNameField = value;
-				foreach (AsyncOperation op in loads) op.isDone = true;
-				loads.Clear();
-			}
-		}
-		public static int loadedLevel { get { return System.Array.IndexOf(Stubs.Settings.Levels, loadedLevelNameField); } }
+		// Set by the host when a scene has loaded.
+		public static string loadedLevelName { get; internal set; } = "";
 
 		public static void LoadLevel(string name) { Stubs.Engine.LoadLevel(name); }
-		public static void LoadLevel(int index) { LoadLevel(LevelName(index)); }
-		public static AsyncOperation LoadLevelAsync(string name)
-		{
-			AsyncOperation op = new AsyncOperation();
-			loads.Add(op);
-			LoadLevel(name);
-			return op;
-		}
-		public static AsyncOperation LoadLevelAsync(int index) { return LoadLevelAsync(LevelName(index)); }
+		public static void LoadLevelAsync(string name) { LoadLevel(name); }
+		public static void LoadLevelAsync(int index) { LoadLevelAsync(LevelName(index)); }
 		// The scene of that build index (Stubs.Settings.Levels), or its number where none is named.
 		static string LevelName(int index)
 		{
@@ -39,7 +19,6 @@ namespace UnityEngine
 
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
 		public static string persistentDataPath { get { return Stubs.Settings.DataPath; } }
 		public static string dataPath { get { return System.IO.Path.Combine(Stubs.Settings.DataPath, "data"); } }
 
@@ -52,13 +31,5 @@ namespace UnityEngine
 			foreach (GameObject go in Stubs.Engine.Objects) Stubs.Engine.Deliver(go, "OnApplicationQuit", null);
 			Debug.Log("Application.Quit");
 		}
-	}
-
-	public abstract class CustomYieldInstruction : System.Collections.IEnumerator
-	{
-		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public void Reset() { }
 	}
 }

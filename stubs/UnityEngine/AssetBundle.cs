@@ -12,17 +12,12 @@ namespace UnityEngine
 
 		internal AssetBundle() { }
 
-		public Object mainAsset { get { return Load(name ?? "", typeof(Object)); } }
-		public bool Contains(string name) { return true; }
-		public Object Load(string name) { return Load(name, typeof(Object)); }
 		public Object Load(string name, Type type)
 		{
 			string key = type.FullName + ":" + name;
 			if (!loaded.TryGetValue(key, out Object o) || o == null) loaded[key] = o = Resources.Blank(name, type);
 			return o;
 		}
-		public T LoadAsset<T>(string name) where T : Object { return (T)Load(name, typeof(T)); }
-		public Object LoadAsset(string name, Type type) { return Load(name, type); }
 		public void Unload(bool unloadAllLoadedObjects)
 		{
 			if (unloadAllLoadedObjects) foreach (Object o in loaded.Values) Object.DestroyImmediate(o);

@@ -1,13 +1,11 @@
 // Stand-in for the engine (UnityEngine.Camera): a camera's settings, and the plain projection
-// between world, viewport and screen points (perspective or orthographic, looking along its
+// from world to viewport and screen points (perspective or orthographic, looking along its
 // forward axis). Nothing is rendered.
 using System;
 using System.Linq;
 
 namespace UnityEngine
 {
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Color = 2, Depth = 3, Nothing = 4 }
-
 	public class Camera : Behaviour
 	{
 		// The first enabled camera tagged "MainCamera".
@@ -15,20 +13,10 @@ namespace UnityEngine
 		{
 			get { return Object.FindObjectsOfType(typeof(Camera)).Cast<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera")); }
 		}
-		public static Camera current { get { return main; } }
-		public static Camera[] allCameras { get { return Object.FindObjectsOfType(typeof(Camera)).Cast<Camera>().Where(c => c.enabled).ToArray(); } }
-		public static int allCamerasCount { get { return allCameras.Length; } }
 
 		public float fieldOfView { get; set; } = 60f;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
-		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
-		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public int eventMask { get; set; } = -1;
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public RenderTexture targetTexture { get; set; }
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 		public Rect pixelRect
@@ -52,7 +40,6 @@ namespace UnityEngine
 
 		// World point -> camera space (right, up, forward), without the transform's scale.
 		Vector3 ToLocal(Vector3 p) { return Quaternion.Inverse(transform.rotation) * (p - transform.position); }
-		Vector3 ToWorld(Vector3 l) { return transform.position + transform.rotation * l; }
 		float HalfHeightAt(float z) { return orthographic ? orthographicSize : (float)Math.Tan(fieldOfView * Math.PI / 360.0) * z; }
 
 		public Vector3 WorldToViewportPoint(Vector3 position)
@@ -61,22 +48,11 @@ namespace UnityEngine
 			float h = HalfHeightAt(l.z), w = h * aspect;
 			return new Vector3(w == 0f ? 0.5f : l.x / w * 0.5f + 0.5f, h == 0f ? 0.5f : l.y / h * 0.5f + 0.5f, l.z);
 		}
-		public Vector3 ViewportToWorldPoint(Vector3 position)
-		{
-			float h = HalfHeightAt(position.z), w = h * aspect;
-			return ToWorld(new Vector3((position.x - 0.5f) * 2f * w, (position.y - 0.5f) * 2f * h, position.z));
-		}
 		public Vector3 ViewportToScreenPoint(Vector3 position)
 		{
 			Rect r = pixelRect;
 			return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
 		}
-		public Vector3 ScreenToViewportPoint(Vector3 position)
-		{
-			Rect r = pixelRect;
-			return new Vector3(r.width == 0f ? 0f : (position.x - r.x) / r.width, r.height == 0f ? 0f : (position.y - r.y) / r.height, position.z);
-		}
 		public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
-		public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
 	}
 }

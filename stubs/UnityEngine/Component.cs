@@ -14,7 +14,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return gameObjectField; } }
 		public override string name { get { return gameObjectField?.name; } set { if (gameObjectField != null) gameObjectField.name = value; } }
 		public Transform transform { get { return gameObjectField?.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		// The old shortcuts to a sibling component (null where there is none).
 		public Animation animation { get { return gameObject?.animation; } }
 		public Renderer renderer { get { return gameObject?.renderer; } }
@@ -26,11 +25,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public Component GetComponentInChildren(Type type) { return gameObject.GetComponentInChildren(type); }
-		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return gameObject.GetComponentInChildren<T>(includeInactive); }
-		public Component GetComponentInParent(Type type) { return gameObject.GetComponentInParent(type); }
-		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-		public Component[] GetComponents(Type type) { return gameObject.GetComponents(type); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public Component[] GetComponentsInChildren(Type type) { return gameObject.GetComponentsInChildren(type); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return gameObject.GetComponentsInChildren(type, includeInactive); }
@@ -41,11 +35,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessageUpwards(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { gameObject.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object parameter) { gameObject.BroadcastMessage(methodName, parameter); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, parameter, options); }
 	}
 
 	public class Behaviour : Component
@@ -68,29 +57,13 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout { get; set; } = true;
-
 		public Coroutine StartCoroutine(IEnumerator routine) { return Stubs.Engine.StartCoroutine(this, routine, null); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			MethodInfo m = Stubs.Engine.FindMethod(GetType(), methodName, value);
-			if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-			IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-			return Stubs.Engine.StartCoroutine(this, routine, methodName);
-		}
 		public void StopCoroutine(Coroutine routine) { Stubs.Engine.StopCoroutines(this, c => c == routine); }
 		public void StopCoroutine(IEnumerator routine) { Stubs.Engine.StopCoroutines(this, c => c.routine == routine); }
-		public void StopCoroutine(string methodName) { Stubs.Engine.StopCoroutines(this, c => c.methodName == methodName); }
 		public void StopAllCoroutines() { Stubs.Engine.StopCoroutines(this, c => true); }
 
 		public void Invoke(string methodName, float time) { Stubs.Engine.Invoke(this, methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { Stubs.Engine.Invoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Stubs.Engine.CancelInvoke(this, null); }
-		public void CancelInvoke(string methodName) { Stubs.Engine.CancelInvoke(this, methodName); }
-		public bool IsInvoking() { return Stubs.Engine.IsInvoking(this, null); }
-		public bool IsInvoking(string methodName) { return Stubs.Engine.IsInvoking(this, methodName); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -113,13 +86,5 @@ namespace UnityEngine
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public bool allowSceneActivation { get; set; } = true;
 	}
 }

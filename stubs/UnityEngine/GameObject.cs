@@ -19,7 +19,6 @@ namespace UnityEngine
 
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
-		public bool isStatic { get; set; }
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, new Type[0]) { }
@@ -53,13 +52,7 @@ namespace UnityEngine
 			if (activeSelfField == value) return;
 			Stubs.Engine.ChangeActive(this, value);
 		}
-		[Obsolete] public void SetActiveRecursively(bool state)
-		{
-			foreach (Transform t in transform.children.ToList()) t.gameObject.SetActiveRecursively(state);
-			SetActive(state);
-		}
 
-		public bool CompareTag(string tag) { return this.tag == tag; }
 		// The decompiled scripts cast an object to Component to reach its transform, gameObject or
 		// components: the object's Transform stands for it.
 		public static explicit operator Component(GameObject go) { return go?.transform; }
@@ -72,8 +65,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type required in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-					if (required != null && components.FirstOrDefault(x => required.IsInstanceOfType(x) && !x.destroyed) == null) AddComponent(required);
+				if (components.FirstOrDefault(x => r.type.IsInstanceOfType(x) && !x.destroyed) == null) AddComponent(r.type);
 			Component c = AddComponentUnwoken(type);
 			Stubs.Engine.Added(c);
 			return c;
@@ -109,18 +101,6 @@ namespace UnityEngine
 			return GetComponentsInChildren(type, includeInactive).FirstOrDefault() ?? (placeholder ? GetComponent(type) : null);
 		}
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = transform; t != null; t = t.parent)
-			{
-				Component c = t.gameObject.components.FirstOrDefault(x => type.IsInstanceOfType(x) && !x.destroyed);
-				if (c != null) return c;
-			}
-			return null;
-		}
-		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
 
 		public Component[] GetComponents(Type type) { return components.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
 		public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
@@ -148,23 +128,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (!Stubs.Engine.Deliver(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool received = false;
-			for (Transform t = transform; t != null; t = t.parent) received |= Stubs.Engine.Deliver(t.gameObject, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			bool received = false;
-			foreach (GameObject go in new[] { this }.Concat(transform.GetComponentsInChildren<Transform>().Select(t => t.gameObject)).Distinct().ToList())
-				received |= Stubs.Engine.Deliver(go, methodName, parameter);
-			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+				Debug.LogError("SendMessage: " + methodName + " has no receiver on " + name);
 		}
 
 		// Finds an active object by name, or by path ("/a/b" from a root, "a/b" where a may have a
@@ -184,8 +148,6 @@ namespace UnityEngine
 			}
 			return Stubs.Engine.Objects.FirstOrDefault(g => g.name == name && !g.placeholder && g.activeInHierarchy);
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			return Stubs.Engine.Objects.Where(g => g.tag == tag && !g.placeholder && g.activeInHierarchy).ToArray();

@@ -16,9 +16,6 @@ namespace UnityEngine
 		internal bool destroyed;
 
 		public virtual string name { get; set; }
-		public HideFlags hideFlags { get; set; }
-
-		public int GetInstanceID() { return id; }
 
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
@@ -40,7 +37,6 @@ namespace UnityEngine
 			Stubs.Engine.DestroyLater(obj, t);
 		}
 		public static void DestroyImmediate(Object obj) { if (obj != null) Stubs.Engine.DestroyNow(obj); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -48,7 +44,6 @@ namespace UnityEngine
 		}
 
 		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
@@ -61,34 +56,30 @@ namespace UnityEngine
 			}
 			return found.ToArray();
 		}
-		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
 
-		public static Object Instantiate(Object original) { return Clone(original, null); }
+		public static Object Instantiate(Object original) { return Clone(original); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			Object clone = Clone(original, null);
+			Object clone = Clone(original);
 			Transform t = (clone as GameObject)?.transform ?? (clone as Component)?.transform;
 			if (t != null) { t.position = position; t.rotation = rotation; }
 			return clone;
 		}
-		public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
 
 		// Clones a GameObject (or a component's GameObject) with its children and components. Serialized
 		// fields are copied, and references into the copied hierarchy point at the copies, as the
 		// engine does; the clone's behaviours are then woken (Awake, OnEnable).
-		static Object Clone(Object original, Transform parent)
+		static Object Clone(Object original)
 		{
-			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
+			if (original == null) throw new ArgumentException("Instantiate was given no object (null or destroyed).");
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
 			if (source == null) return CloneAsset(original);
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject copy = CopyTree(source, map);
 			foreach (KeyValuePair<Object, Object> pair in map.ToList())
 				if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
-			if (parent != null) copy.transform.SetParent(parent, true);
 			Stubs.Engine.Woken(copy);
 			return map[original];
 		}
@@ -159,7 +150,4 @@ namespace UnityEngine
 			return copy;
 		}
 	}
-
-	[Flags]
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSave = 52, HideAndDontSave = 61 }
 }

@@ -14,12 +14,10 @@ namespace UnityEngine
 	{
 		byte[] content;
 
-		public TextAsset() : this("") { }
 		public TextAsset(string text) { content = Encoding.UTF8.GetBytes(text ?? ""); name = ""; }
 		internal TextAsset(string name, byte[] bytes) { this.name = name; content = bytes; }
 
 		public string text { get { return Encoding.UTF8.GetString(content); } }
-		public byte[] bytes { get { return content; } }
 		public override string ToString() { return text; }
 	}
 
@@ -40,16 +38,7 @@ namespace UnityEngine
 			if (asset == null) asset = Blank(Path.GetFileName(path), systemTypeInstance);
 			return loaded[key] = asset;
 		}
-		public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-		public static Object[] LoadAll(string path, Type systemTypeInstance)
-		{
-			string dir = Stubs.Settings.ResourcesPath == null ? null : Path.Combine(Stubs.Settings.ResourcesPath, path);
-			if (dir == null || !Directory.Exists(dir) || !systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return new Object[0];
-			return Directory.GetFiles(dir).OrderBy(f => f, StringComparer.Ordinal)
-				.Select(f => Load(Path.Combine(path, Path.GetFileNameWithoutExtension(f)).Replace('\\', '/'), systemTypeInstance)).ToArray();
-		}
-		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
-		public static void UnloadAsset(Object assetToUnload) { }
+		public static void UnloadUnusedAssets() { }
 
 		// The file of that path (with any extension) under the Resources folder.
 		static string FindFile(string path)
@@ -76,7 +65,6 @@ namespace UnityEngine
 			Object asset;
 			if (type == typeof(Texture)) asset = new Texture2D(2, 2);
 			else if (type == typeof(Shader)) return Shader.Find(name);
-			else if (type == typeof(AudioClip)) asset = AudioClip.Create(name, 0, 1, 44100, false);
 			else if (type.IsAbstract || type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
 			else asset = (Object)Activator.CreateInstance(type, true);
 			asset.name = name;

@@ -5,9 +5,9 @@ namespace UnityEngine
 	public static class SystemInfo
 	{
 		public static string deviceUniqueIdentifier { get { return Stubs.Settings.DeviceId; } }
-		public static string operatingSystem { get { return "Android OS 4.4.2 / API-19"; } }
+		public static string operatingSystem { get { return "Android"; } }
 		public static int systemMemorySize { get { return 2048; } }
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { IPhonePlayer, Android }
 }

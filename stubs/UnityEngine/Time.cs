@@ -8,11 +8,8 @@ namespace UnityEngine
 		public static float unscaledTime { get; internal set; }
 		public static float deltaTime { get; internal set; } = Stubs.Engine.Step;
 		public static float unscaledDeltaTime { get { return Stubs.Engine.Step; } }
-		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; internal set; }
-		public static float timeSinceLevelLoad { get { return time - Stubs.Engine.levelLoadTime; } }
 		// Wall-clock seconds since the host started, as the engine's real-time clock.
 		public static float realtimeSinceStartup { get { return (float)Stubs.Engine.clock.Elapsed.TotalSeconds; } }
 	}

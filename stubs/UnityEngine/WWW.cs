@@ -1,4 +1,4 @@
-// Stand-in for the engine (UnityEngine.WWW, WWWForm): real HTTP with System.Net.Http.HttpClient. The
+// Stand-in for the engine (UnityEngine.WWW): real HTTP with System.Net.Http.HttpClient. The
 // request runs in the background from the moment the WWW is made. Game time is simulated (frames
 // take no real time), so the first look at the WWW (isDone, error, text..., or the host loop asking
 // whether a coroutine that yields it may go on) waits for the answer: to the game the network
@@ -15,19 +15,17 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : CustomYieldInstruction, IDisposable
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
-		class Result { public byte[] bytes = new byte[0]; public string error; public Dictionary<string, string> headers = new Dictionary<string, string>(); }
+		class Result { public byte[] bytes = new byte[0]; public string error; }
 
 		readonly Task<Result> task;
 		readonly CancellationTokenSource cancel = new CancellationTokenSource();
 		AssetBundle bundle;
 
 		public WWW(string url) : this(url, null, null) { }
-		public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-		public WWW(string url, byte[] postData) : this(url, postData, new Dictionary<string, string>()) { }
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData, headers, null) { }
 		// done runs in the request's task, before isDone turns true.
 		WWW(string url, byte[] postData, Dictionary<string, string> headers, Action<Result> done)
@@ -37,18 +35,12 @@ namespace UnityEngine
 		}
 
 		public string url { get; }
-		public override bool keepWaiting { get { return !isDone; } }
 		public bool isDone { get { return Done != null; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public float uploadProgress { get { return isDone ? 1f : 0f; } }
 		// The answer, once the request has ended (it does not throw: a failure is an error).
 		Result Done { get { task.Wait(); return task.Result; } }
 
-		public byte[] bytes { get { return Done.bytes; } }
-		public int bytesDownloaded { get { return bytes.Length; } }
 		public string text { get { return Encoding.UTF8.GetString(Done.bytes); } }
 		public string error { get { return Done.error; } }
-		public Dictionary<string, string> responseHeaders { get { return Done.headers; } }
 		// The engine's asset bundles cannot be read here: a bundle that downloaded is a blank one
 		// whose assets are placeholders (missing art).
 		public AssetBundle assetBundle
@@ -60,7 +52,6 @@ namespace UnityEngine
 			}
 		}
 		// An image: a texture of the image's size (read from its PNG or JPEG header), blank.
-		public Texture2D texture { get { Texture2D t = new Texture2D(2, 2); LoadImageIntoTexture(t); return t; } }
 		public void LoadImageIntoTexture(Texture2D tex)
 		{
 			if (Done.error != null || tex == null) return;
@@ -99,9 +90,6 @@ namespace UnityEngine
 					using (HttpResponseMessage resp = await client.SendAsync(req, token))
 					{
 						r.bytes = await resp.Content.ReadAsByteArrayAsync(token);
-						r.headers["STATUS"] = "HTTP/1.1 " + (int)resp.StatusCode + " " + resp.ReasonPhrase;
-						foreach (KeyValuePair<string, IEnumerable<string>> h in resp.Headers.Concat(resp.Content.Headers))
-							r.headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
 						if (!resp.IsSuccessStatusCode) r.error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
 					}
 				}
@@ -129,60 +117,13 @@ namespace UnityEngine
 		}
 
 		public static string EscapeURL(string s) { return WebUtility.UrlEncode(s); }
-		public static string EscapeURL(string s, Encoding e) { return WebUtility.UrlEncode(s); }
 		public static string UnEscapeURL(string s) { return WebUtility.UrlDecode(s); }
-		public static string UnEscapeURL(string s, Encoding e) { return WebUtility.UrlDecode(s); }
 
 		// The same request as new WWW(url); once it has succeeded, that version counts as cached.
 		public static WWW LoadFromCacheOrDownload(string url, int version) { return LoadFromCacheOrDownload(url, version, 0u); }
 		public static WWW LoadFromCacheOrDownload(string url, int version, uint crc)
 		{
 			return new WWW(url, null, null, r => { if (r.error == null) Caching.Cached(url, version); });
-		}
-	}
-
-	public sealed class WWWForm
-	{
-		readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
-		readonly List<Tuple<string, byte[], string, string>> files = new List<Tuple<string, byte[], string, string>>();
-		readonly string boundary = "----" + Guid.NewGuid().ToString("N");
-
-		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-		public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
-		{
-			files.Add(Tuple.Create(fieldName, contents, fileName ?? fieldName + ".dat", mimeType ?? "application/octet-stream"));
-		}
-
-		// A form of fields only goes as application/x-www-form-urlencoded; one with binary data as
-		// multipart/form-data.
-		public Dictionary<string, string> headers
-		{
-			get
-			{
-				return new Dictionary<string, string> { { "Content-Type", files.Count == 0 ? "application/x-www-form-urlencoded" : "multipart/form-data; boundary=\"" + boundary + "\"" } };
-			}
-		}
-		public byte[] data
-		{
-			get
-			{
-				if (files.Count == 0) return Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => WWW.EscapeURL(f.Key) + "=" + WWW.EscapeURL(f.Value))));
-				MemoryStream m = new MemoryStream();
-				void Put(string s) { byte[] b = Encoding.UTF8.GetBytes(s); m.Write(b, 0, b.Length); }
-				foreach (KeyValuePair<string, string> f in fields)
-					Put("--" + boundary + "\r\nContent-Type: text/plain; charset=\"utf-8\"\r\nContent-disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-				foreach (Tuple<string, byte[], string, string> f in files)
-				{
-					Put("--" + boundary + "\r\nContent-Type: " + f.Item4 + "\r\nContent-disposition: form-data; name=\"" + f.Item1 + "\"; filename=\"" + f.Item3 + "\"\r\n\r\n");
-					m.Write(f.Item2, 0, f.Item2.Length);
-					Put("\r\n");
-				}
-				Put("--" + boundary + "--\r\n");
-				return m.ToArray();
-			}
 		}
 	}
 }
