@@ -1,5 +1,5 @@
 // The host loop: what the engine does around the project's scripts (not a Unity API). It runs the
-// frames (lifecycle calls, coroutines, Invoke, deferred Destroy) on simulated time, loads a scene
+// frames (lifecycle calls, coroutines, deferred Destroy) on simulated time, loads a scene
 // from the objects the host builds, delivers messages by reflection and keeps the log.
 using System;
 using System.Collections;
@@ -26,11 +26,9 @@ namespace Stubs
 		public static bool Echo = true;
 
 		internal static readonly Stopwatch clock = Stopwatch.StartNew();
-		internal static float levelLoadTime;
 
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
@@ -39,16 +37,9 @@ namespace Stubs
 		static int blankDepth;
 		static string pendingLevel;
 
-		class Invocation
-		{
-			public MonoBehaviour owner;
-			public string method;
-			public float at, repeat;
-		}
-
 		internal static List<GameObject> Objects { get { return objects.Where(o => !o.destroyed).ToList(); } }
 
-		// Runs one frame: Start for new behaviours, Update, Invoke, coroutines, LateUpdate,
+		// Runs one frame: Start for new behaviours, Update, coroutines, LateUpdate,
 		// then the Destroy calls that fell due and a level that Application.LoadLevel asked for.
 		public static void Frame()
 		{
@@ -61,15 +52,6 @@ namespace Stubs
 				if (!b.started && b.awoken) { b.started = true; Call(b, "Start"); }
 			foreach (Behaviour b in Live()) if (b.started) Call(b, "FixedUpdate");
 			foreach (Behaviour b in Live()) if (b.started) Call(b, "Update");
-			foreach (Invocation i in invokes.ToList())
-			{
-				if (!invokes.Contains(i) || i.at > Time.time) continue;
-				if (i.owner == null) { invokes.Remove(i); continue; }
-				if (i.repeat > 0f) i.at += i.repeat; else invokes.Remove(i);
-				MethodInfo m = FindMethod(i.owner.GetType(), i.method, null);
-				if (m == null) Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
-				else Invoke(i.owner, m, null);
-			}
 			foreach (Coroutine c in coroutines.ToList())
 				if (!c.done && Ready(c)) Advance(c);
 			foreach (Behaviour b in Live()) if (b.started) Call(b, "LateUpdate");
@@ -110,7 +92,6 @@ namespace Stubs
 			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear();
 			coroutines.Clear();
-			invokes.Clear();
 			destroyQueue.Clear();
 			pendingLevel = null;
 			loading = null;
@@ -118,7 +99,6 @@ namespace Stubs
 			Time.time = Time.unscaledTime = 0f;
 			Time.frameCount = 0;
 			Time.timeScale = 1f;
-			levelLoadTime = 0f;
 			Log.Clear();
 		}
 
@@ -135,7 +115,6 @@ namespace Stubs
 			try { build?.Invoke(); }
 			finally { loading = outer; }
 			Application.loadedLevelName = name;
-			levelLoadTime = Time.time;
 			// The scene's unwritten objects sit under one blank root, as a scene's objects sit under
 			// its UI root.
 			sceneRoot = null;
@@ -315,20 +294,20 @@ namespace Stubs
 				}
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
-				if (c is MonoBehaviour mb) { StopCoroutines(mb, x => true); invokes.RemoveAll(i => i.owner == mb); }
+				if (c is MonoBehaviour mb) StopCoroutines(mb, x => true);
 			}
 			else obj.destroyed = true;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) { Debug.LogException(new NullReferenceException("routine is null")); return null; }
 			if (owner == null || !owner.gameObject.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner?.gameObject?.name + "' is inactive!");
+				Debug.LogError("Coroutine not started: its object '" + owner?.gameObject?.name + "' is inactive");
 				return null;
 			}
-			Coroutine c = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+			Coroutine c = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(c);
 			Advance(c);
 			return c;
@@ -363,23 +342,10 @@ namespace Stubs
 			catch (Exception e) { Debug.LogException(e); Finish(c); return; }
 			if (!more || c.done) { Finish(c); return; }
 			object y = c.routine.Current;
-			if (y is IEnumerator nested) y = StartCoroutine(c.owner, nested, null) ?? (object)new Coroutine { done = true };
+			if (y is IEnumerator nested) y = StartCoroutine(c.owner, nested) ?? (object)new Coroutine { done = true };
 			c.waitingFor = y;
 			c.yieldFrame = Time.frameCount;
 			if (y is WaitForSeconds s) c.resumeAt = Time.time + s.seconds;
-		}
-
-		internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat)
-		{
-			invokes.Add(new Invocation { owner = owner, method = method, at = Time.time + time, repeat = repeat });
-		}
-		internal static void CancelInvoke(MonoBehaviour owner, string method)
-		{
-			invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-		}
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Any(i => i.owner == (object)owner && (method == null || i.method == method));
 		}
 
 		// SendMessage: calls the method of that name on every script of the object; a coroutine
@@ -395,7 +361,7 @@ namespace Stubs
 				if (m == null) continue;
 				received = true;
 				object result = Invoke(c, m, m.GetParameters().Length == 0 ? null : new[] { Convert(value, m.GetParameters()[0].ParameterType) });
-				if (result is IEnumerator routine && c is MonoBehaviour mb) StartCoroutine(mb, routine, method);
+				if (result is IEnumerator routine && c is MonoBehaviour mb) StartCoroutine(mb, routine);
 			}
 			return received;
 		}
@@ -411,7 +377,7 @@ namespace Stubs
 			MethodInfo m = FindMethod(b.GetType(), name, null);
 			if (m == null) return;
 			object result = Invoke(b, m, null);
-			if (result is IEnumerator routine && b is MonoBehaviour mb && !b.destroyed) StartCoroutine(mb, routine, name);
+			if (result is IEnumerator routine && b is MonoBehaviour mb && !b.destroyed) StartCoroutine(mb, routine);
 		}
 
 		static object Invoke(object target, MethodInfo m, object[] args)

@@ -16,7 +16,7 @@ namespace Stubs
 	{
 		public sealed class Request
 		{
-			public string Method, Path;
+			public string Path;
 			public Dictionary<string, string> Query = new Dictionary<string, string>(), Form = new Dictionary<string, string>();
 		}
 
@@ -61,7 +61,7 @@ namespace Stubs
 		void Answer(HttpListenerContext context)
 		{
 			HttpListenerRequest http = context.Request;
-			Request request = new Request { Method = http.HttpMethod, Path = Uri.UnescapeDataString(http.Url.AbsolutePath) };
+			Request request = new Request { Path = Uri.UnescapeDataString(http.Url.AbsolutePath) };
 			foreach (string key in http.QueryString.AllKeys.Where(k => k != null)) request.Query[key] = http.QueryString[key];
 			if (http.HasEntityBody)
 			{

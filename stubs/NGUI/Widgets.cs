@@ -33,7 +33,7 @@ public class UIWidget : MonoBehaviour
 
 public class UILabel : UIWidget
 {
-	public enum Effect { None, Shadow, Outline }
+	public enum Effect { None, Shadow }
 
 	[SerializeField] string mText = "";
 	public Effect effectStyle;
@@ -111,8 +111,6 @@ public class BetterList<T>
 {
 	readonly List<T> items = new List<T>();
 
-	public int size { get { return items.Count; } }
-	public T this[int i] { get { return items[i]; } set { items[i] = value; } }
 	public void Add(T item) { items.Add(item); }
 	public bool Contains(T item) { return items.Contains(item); }
 }

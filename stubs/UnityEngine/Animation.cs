@@ -2,7 +2,6 @@
 // its time and speed on simulated time, and when it ends. The clips came with the
 // scene, which is missing: a state asked for by name is made blank (a clip of length 0) unless a
 // clip of that name was added. Nothing is moved.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +17,6 @@ namespace UnityEngine
 
 	public sealed class AnimationState
 	{
-		internal Animation owner;
 		bool playing;
 		float timeAt, clockAt, speedField = 1f;
 
@@ -69,7 +67,7 @@ namespace UnityEngine
 			if (s == null)
 			{
 				AnimationClip c = clipField != null && clipField.name == name ? clipField : new AnimationClip { name = name };
-				s = new AnimationState { owner = this, name = name, clip = c };
+				s = new AnimationState { name = name, clip = c };
 				states.Add(s);
 			}
 			return s;
@@ -78,7 +76,7 @@ namespace UnityEngine
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			states.RemoveAll(x => x.name == newName);
-			states.Add(new AnimationState { owner = this, name = newName, clip = clip });
+			states.Add(new AnimationState { name = newName, clip = clip });
 		}
 
 		public bool isPlaying { get { return states.Any(s => s.Playing); } }

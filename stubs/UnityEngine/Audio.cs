@@ -12,7 +12,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		bool playing, paused;
-		float startedAt, pausedAt;
+		float startedAt;
 
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
@@ -24,7 +24,7 @@ namespace UnityEngine
 		}
 
 		public void Play() { playing = true; paused = false; startedAt = Time.time; }
-		public void Pause() { if (isPlaying) { paused = true; pausedAt = Time.time; } }
+		public void Pause() { if (isPlaying) paused = true; }
 		public void PlayOneShot(AudioClip clip) { }
 	}
 }

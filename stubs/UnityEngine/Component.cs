@@ -3,7 +3,6 @@
 // host loop (Stubs.Engine), on simulated time.
 using System;
 using System.Collections;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -57,13 +56,11 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public Coroutine StartCoroutine(IEnumerator routine) { return Stubs.Engine.StartCoroutine(this, routine, null); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Stubs.Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public void StopCoroutine(Coroutine routine) { Stubs.Engine.StopCoroutines(this, c => c == routine); }
 		public void StopCoroutine(IEnumerator routine) { Stubs.Engine.StopCoroutines(this, c => c.routine == routine); }
 		public void StopAllCoroutines() { Stubs.Engine.StopCoroutines(this, c => true); }
-
-		public void Invoke(string methodName, float time) { Stubs.Engine.Invoke(this, methodName, time, -1f); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -75,7 +72,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal string methodName;
 		internal bool done;
 		internal object waitingFor;
 		internal int yieldFrame;

@@ -12,5 +12,5 @@ namespace UnityEngine
 		public static void LogException(Exception exception) { Stubs.Engine.Write(LogType.Exception, exception); }
 	}
 
-	public enum LogType { Error, Warning, Log, Exception }
+	internal enum LogType { Error, Warning, Log, Exception }
 }

@@ -8,6 +8,5 @@ namespace UnityEngine
 		public float duration { get; set; }
 
 		public void Play() { }
-		public void Play(bool withChildren) { }
 	}
 }

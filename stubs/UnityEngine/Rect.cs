@@ -1,6 +1,5 @@
-// Stand-in for the engine (UnityEngine.Rect, Bounds): areas and boxes, with the real geometry.
-using System;
-
+// Stand-in for the engine (UnityEngine.Rect): areas, with the real geometry; and the box the UI
+// stand-ins measure content with (Bounds, not the project's to use).
 namespace UnityEngine
 {
 	public struct Rect
@@ -19,7 +18,7 @@ namespace UnityEngine
 		public float yMax { get { return yField + heightField; } set { heightField = value - yField; } }
 	}
 
-	public struct Bounds
+	internal struct Bounds
 	{
 		Vector3 centerField, extentsField;
 

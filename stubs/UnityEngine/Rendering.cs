@@ -1,7 +1,6 @@
 // Stand-in for the engine (UnityEngine.Renderer, MeshRenderer, TrailRenderer, Material, Shader,
 // Texture, Texture2D, RenderTexture, Mesh, MeshFilter, RenderSettings): plain holders of the state
-// the scripts set and read. Nothing is drawn; textures hold real pixel arrays.
-using System;
+// the scripts set and read. Nothing is drawn; textures hold their size, not pixels.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -109,8 +108,6 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		Color[] pixels;
-
 		// A blank texture (a scene's missing one).
 		Texture2D() : this(2, 2) { }
 		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
@@ -118,29 +115,19 @@ namespace UnityEngine
 		{
 			widthField = width;
 			heightField = height;
-			this.format = format;
 			name = "";
-			pixels = new Color[Math.Max(0, width * height)];
 		}
-
-		public TextureFormat format { get; private set; }
 
 		public bool Resize(int width, int height)
 		{
 			widthField = width;
 			heightField = height;
-			pixels = new Color[Math.Max(0, width * height)];
 			return true;
 		}
-		public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < widthField && y < heightField) pixels[y * widthField + x] = color; }
 		public void Apply() { }
-		// Copies a block of the active render target into the texture; nothing is rendered, so the
-		// block is blank.
-		public void ReadPixels(Rect source, int destX, int destY)
-		{
-			for (int j = 0; j < (int)source.height; j++)
-				for (int i = 0; i < (int)source.width; i++) SetPixel(destX + i, destY + j, Color.clear);
-		}
+		// Copies a block of the active render target into the texture: nothing is rendered, so the
+		// texture stays blank.
+		public void ReadPixels(Rect source, int destX, int destY) { }
 	}
 
 	public class RenderTexture : Texture
