@@ -204,8 +204,31 @@ public class ScoutTests
 			Engine.Run(1f);
 			Assert.Equal(new[] { 5, 1, 9 }, Enumerable.Range(0, 3).Select(i => top._scoutManScroll.GetSelectedScoutData(i).scout_id));
 			// Scout 9 takes scout 3's 20-draw event; the centre asked for is used once.
-			Assert.True(Panel(top, 9)._objMultipleScoutButton.activeSelf);
+			Assert.Equal("50", Args(Panel(top, 9)._objMultipleScoutButton, "Multiple_CostLabel"));
 			Assert.Equal(3, ScoutSceneManager.instance.showScoutTopCenterScoutId);
+		}
+	}
+
+	// A drag to the left let go on the scout men turns both lines to the next scout and sweeps in the
+	// scout men's side lines (their cut-off ends at 0), though the scene never gave them a material.
+	[Fact]
+	public void AFlickOnTheScoutMenTurnsBothLinesToTheNextScoutAndSweepsInTheSideLines()
+	{
+		using (GameHost host = GameHost.Start("scout-start"))
+		{
+			ScoutTopPanel top = Open(host);
+			ScoutManScroll men = top._scoutManScroll;
+			Material[] lines = new[] { men._objLeftLine, men._objRightLine }.Select(l => l.GetComponent<UITexture>().material).ToArray();
+			foreach (Material m in lines) m.SetFloat("_CutOff", 0.5f);
+			int mark = Engine.Log.Count;
+			men.SendMessage("OnDrag", new Vector2(-20f, 0f));
+			InputState.MouseUp.Add(0);
+			Engine.Frame();
+			InputState.MouseUp.Clear();
+			Engine.Run(1f);
+			Assert.Equal("5/5", men.GetSelectedScoutData(0).scout_id + "/" + top._scoutInfoScroll.GetSelectedScoutInfoPanel()._scoutId);
+			Assert.Equal(new[] { 0f, 0f }, lines.Select(m => m.GetFloat("_CutOff")));
+			Assert.Empty(ErrorsSince(mark));
 		}
 	}
 
@@ -340,10 +363,12 @@ public class ScoutTests
 			Assert.Equal("True,False,True", string.Join(",", Enumerable.Range(0, 3).Select(i => Slot(result, i, "/NEW").gameObject.activeSelf)));
 			Assert.Equal(2, Slot(result, 2, "/player").GetComponent<ScoutPlayerTouchEvent>()._index);
 			Assert.Equal("Bonus", Text(host.Get<UIControlScript>().otherPanel, "otherPopUpPanel/getItemPopUp/bingoEventItem/animPanel/descPanel2/item2/bingo"));
-			// The server's new count (2) is kept: scouting again from the result offers the third stage.
+			// The server's new count (2) is kept: scouting again from the result offers the third stage,
+			// its cost and FC held told and its OK wired.
 			result.OnClickReScoutButton(null);
 			Engine.Run(1f);
-			Assert.True(Dialog("_objThreadScoutWindow").activeSelf);
+			Assert.Equal("50,50,50", Args(Dialog("_objThreadScoutWindow"), "CostLabel"));
+			Assert.NotNull(Dialog("_objThreadScoutWindow").transform.Find("OKButton").GetComponent<OnClickDelegate>().onClickEvent);
 			Assert.Empty(ErrorsSince(mark));
 		}
 	}

@@ -86,6 +86,7 @@ namespace UnityEngine
 
 		public Color GetColor(string name) { return Get(name, Color.white); }
 		public void SetColor(string name, Color color) { properties[name] = color; }
+		public float GetFloat(string name) { return Get(name, 0f); }
 		public void SetFloat(string name, float value) { properties[name] = value; }
 		public void SetVector(string name, Vector4 vector) { properties[name] = vector; }
 		public Texture GetTexture(string name) { return Get<Texture>(name, null); }
