@@ -1,5 +1,5 @@
 // The host loop: what the engine does around the project's scripts (not a Unity API). It runs the
-// frames (lifecycle calls, coroutines, Invoke, deferred Destroy) on simulated time, loads a scene
+// frames (lifecycle calls, coroutines, deferred Destroy) on simulated time, loads a scene
 // from the objects the host builds, delivers messages by reflection and keeps the log.
 using System;
 using System.Collections;
@@ -26,11 +26,9 @@ namespace Stubs
 		public static bool Echo = true;
 
 		internal static readonly Stopwatch clock = Stopwatch.StartNew();
-		internal static float levelLoadTime;
 
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
@@ -39,16 +37,9 @@ namespace Stubs
 		static int blankDepth;
 		static string pendingLevel;
 
-		class Invocation
-		{
-			public MonoBehaviour owner;
-			public string method;
-			public float at, repeat;
-		}
-
 		internal static List<GameObject> Objects { get { return objects.Where(o => !o.destroyed).ToList(); } }
 
-		// Runs one frame: Start for new behaviours, Update, Invoke, coroutines, LateUpdate, end of frame,
+		// Runs one frame: Start for new behaviours, Update, coroutines, LateUpdate,
 		// then the Destroy calls that fell due and a level that Application.LoadLevel asked for.
 		public static void Frame()
 		{
@@ -61,20 +52,9 @@ namespace Stubs
 				if (!b.started && b.awoken) { b.started = true; Call(b, "Start"); }
 			foreach (Behaviour b in Live()) if (b.started) Call(b, "FixedUpdate");
 			foreach (Behaviour b in Live()) if (b.started) Call(b, "Update");
-			foreach (Invocation i in invokes.ToList())
-			{
-				if (!invokes.Contains(i) || i.at > Time.time) continue;
-				if (i.owner == null) { invokes.Remove(i); continue; }
-				if (i.repeat > 0f) i.at += i.repeat; else invokes.Remove(i);
-				MethodInfo m = FindMethod(i.owner.GetType(), i.method, null);
-				if (m == null) Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
-				else Invoke(i.owner, m, null);
-			}
 			foreach (Coroutine c in coroutines.ToList())
-				if (!c.done && !(c.waitingFor is WaitForEndOfFrame) && Ready(c)) Advance(c);
+				if (!c.done && Ready(c)) Advance(c);
 			foreach (Behaviour b in Live()) if (b.started) Call(b, "LateUpdate");
-			foreach (Coroutine c in coroutines.ToList())
-				if (!c.done && c.waitingFor is WaitForEndOfFrame) Advance(c);
 
 			foreach (KeyValuePair<Object, float> d in destroyQueue.ToList())
 				if (d.Value <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.Key); }
@@ -112,7 +92,6 @@ namespace Stubs
 			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear();
 			coroutines.Clear();
-			invokes.Clear();
 			destroyQueue.Clear();
 			pendingLevel = null;
 			loading = null;
@@ -120,14 +99,14 @@ namespace Stubs
 			Time.time = Time.unscaledTime = 0f;
 			Time.frameCount = 0;
 			Time.timeScale = 1f;
-			levelLoadTime = 0f;
 			Log.Clear();
 		}
 
 		// What the engine does when it opens a scene: build() makes the scene's objects; the scene's
 		// content that was never written (serialized reference fields left null) gets blank
 		// placeholders named after the fields, and serialized strings, arrays, lists and plain
-		// serializable classes left null are empty, as the engine's deserialization leaves them;
+		// serializable classes left null are empty, as the engine's deserialization leaves them (of
+		// the plug-in's own widgets, only their art: a material or atlas never set is a blank one);
 		// then every behaviour wakes (Awake, OnEnable).
 		public static void LoadScene(string name, Action build)
 		{
@@ -136,7 +115,6 @@ namespace Stubs
 			try { build?.Invoke(); }
 			finally { loading = outer; }
 			Application.loadedLevelName = name;
-			levelLoadTime = Time.time;
 			// The scene's unwritten objects sit under one blank root, as a scene's objects sit under
 			// its UI root.
 			sceneRoot = null;
@@ -155,12 +133,14 @@ namespace Stubs
 
 		static void FillScene(Component c)
 		{
-			if (!(c is MonoBehaviour) || c.GetType().Assembly == typeof(Engine).Assembly) return;
+			if (!(c is MonoBehaviour)) return;
+			bool standIn = c.GetType().Assembly == typeof(Engine).Assembly;
 			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (!Object.Serialized(f) || f.IsInitOnly || f.GetValue(c) != null) continue;
 					Type ft = f.FieldType;
+					if (standIn && ft != typeof(Material) && ft != typeof(UIAtlas)) continue;
 					if (ft == typeof(string)) f.SetValue(c, "");
 					else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
 					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
@@ -314,20 +294,20 @@ namespace Stubs
 				}
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
-				if (c is MonoBehaviour mb) { StopCoroutines(mb, x => true); invokes.RemoveAll(i => i.owner == mb); }
+				if (c is MonoBehaviour mb) StopCoroutines(mb, x => true);
 			}
 			else obj.destroyed = true;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) { Debug.LogException(new NullReferenceException("routine is null")); return null; }
 			if (owner == null || !owner.gameObject.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner?.gameObject?.name + "' is inactive!");
+				Debug.LogError("Coroutine not started: its object '" + owner?.gameObject?.name + "' is inactive");
 				return null;
 			}
-			Coroutine c = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+			Coroutine c = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(c);
 			Advance(c);
 			return c;
@@ -349,8 +329,7 @@ namespace Stubs
 			if (c.owner == null) { Finish(c); return false; }
 			object w = c.waitingFor;
 			if (w is Coroutine child) return child.done;
-			if (w is CustomYieldInstruction custom) return !custom.keepWaiting;
-			if (w is AsyncOperation op) return op.isDone;
+			if (w is WWW www) return www.isDone;
 			if (w is WaitForSeconds) return Time.time >= c.resumeAt - 1e-5f;
 			return Time.frameCount > c.yieldFrame;
 		}
@@ -363,23 +342,10 @@ namespace Stubs
 			catch (Exception e) { Debug.LogException(e); Finish(c); return; }
 			if (!more || c.done) { Finish(c); return; }
 			object y = c.routine.Current;
-			if (y is IEnumerator nested && !(y is CustomYieldInstruction)) y = StartCoroutine(c.owner, nested, null) ?? (object)new Coroutine { done = true };
+			if (y is IEnumerator nested) y = StartCoroutine(c.owner, nested) ?? (object)new Coroutine { done = true };
 			c.waitingFor = y;
 			c.yieldFrame = Time.frameCount;
 			if (y is WaitForSeconds s) c.resumeAt = Time.time + s.seconds;
-		}
-
-		internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat)
-		{
-			invokes.Add(new Invocation { owner = owner, method = method, at = Time.time + time, repeat = repeat });
-		}
-		internal static void CancelInvoke(MonoBehaviour owner, string method)
-		{
-			invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-		}
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Any(i => i.owner == (object)owner && (method == null || i.method == method));
 		}
 
 		// SendMessage: calls the method of that name on every script of the object; a coroutine
@@ -395,7 +361,7 @@ namespace Stubs
 				if (m == null) continue;
 				received = true;
 				object result = Invoke(c, m, m.GetParameters().Length == 0 ? null : new[] { Convert(value, m.GetParameters()[0].ParameterType) });
-				if (result is IEnumerator routine && c is MonoBehaviour mb) StartCoroutine(mb, routine, method);
+				if (result is IEnumerator routine && c is MonoBehaviour mb) StartCoroutine(mb, routine);
 			}
 			return received;
 		}
@@ -411,7 +377,7 @@ namespace Stubs
 			MethodInfo m = FindMethod(b.GetType(), name, null);
 			if (m == null) return;
 			object result = Invoke(b, m, null);
-			if (result is IEnumerator routine && b is MonoBehaviour mb && !b.destroyed) StartCoroutine(mb, routine, name);
+			if (result is IEnumerator routine && b is MonoBehaviour mb && !b.destroyed) StartCoroutine(mb, routine);
 		}
 
 		static object Invoke(object target, MethodInfo m, object[] args)
