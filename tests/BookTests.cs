@@ -86,7 +86,7 @@ public class BookTests
 			// playerBookPos from the start's player_img: 3 forwards, 1 of position 3, none of 4/5, 1 keeper.
 			Assert.Equal("／3|／1|／0|／1", T(top, Enumerable.Range(1, 4).Select(i => "BookButton0" + i + "/animPanel/decPanel/RightNumLabel").ToArray()));
 			Assert.Equal("combo_book_1", FirstDigit(top, "BookButton04/animPanel/decPanel/fiveDigitPanelLeft"));
-			Assert.Equal("[] Twin|[ffa900]03/07", T(top, "ComboUpdateLog/comboPanel/titleLabel", "ComboUpdateLog/comboPanel/dateLabel"));
+			Assert.Equal("[Player combo book] Twin|[ffa900]03/07", T(top, "ComboUpdateLog/comboPanel/titleLabel", "ComboUpdateLog/comboPanel/dateLabel"));
 			Assert.False(host.Get<bookControlScript>().popUpBlocker.activeSelf);
 			Clean();
 		}
@@ -269,7 +269,7 @@ public class BookTests
 		{
 			OpenCombos(host, "player");
 			// Combo 11 matched 6 times: its first level (tier 2, 5 matches) is reached, the top one (10) not.
-			Assert.Equal("Twin|Twin desc Wall|(dim) -", Combos(List(host, "player"), "player", 3));
+			Assert.Equal("Twin|Twin desc Wall|Not found yet(dim) -", Combos(List(host, "player"), "player", 3));
 			Transform levels = List(host, "player").Find("playerComboBookButton_1/animPanel/Levels");
 			Assert.Equal(Color.white, Tint(levels, "Level1/Back"));
 			Assert.Equal(Color.black, Tint(levels, "Level2/Back"));
@@ -280,7 +280,7 @@ public class BookTests
 			comboBookFillter filter = Book(host).Find("fillterPanel").GetComponent<comboBookFillter>();
 			filter.inputFillterComboName("al");
 			Engine.Run(0.5f);
-			Assert.Equal("Wall|(dim) -", Combos(list, "player", 2));
+			Assert.Equal("Wall|Not found yet(dim) -", Combos(list, "player", 2));
 			Assert.Equal("Kensaku Delete Button_ON", S(filter.transform, "animPanel/input/canclPanel/back"));
 			filter.inputFillterComboName("Zz");
 			Engine.Run(0.5f);
@@ -293,7 +293,7 @@ public class BookTests
 			Assert.True(Shown(filter.discoverFillterButton.transform, "lightPanel") && !Shown(filter.allFillterButton.transform, "lightPanel"));
 
 			OpenCombos(host, "team");
-			Assert.Equal("Red|(dim) -", Combos(List(host, "team"), "team", 2));
+			Assert.Equal("Red|Not found yet(dim) -", Combos(List(host, "team"), "team", 2));
 			Assert.Equal("0 / 1", T(Book(host), "comboBookListHeaderPanel/animPanel/leftCountLabel"));
 			Clean();
 		}
@@ -309,7 +309,7 @@ public class BookTests
 			Assert.Equal("11", host.Requests("combo/getComboDetail").Single().Query["combo_id"]);
 			Transform table = Other(host).Find("comboInfoPanel/dragPanel/comboInfo/table");
 			// The highest filled tier (2) comes first: reached with 6 matches; tier 1 (10) is locked.
-			Assert.Equal("Twin|[ffc600]Twin desc[-]|5|Twin+", T(table, "combo1Panel/NameLabel", "combo1Panel/DescLabel", "combo1Panel/LevelPanel/CountLabel", "combo2Panel/NameLabel"));
+			Assert.Equal("Twin|[ffc600]Twin desc[-]|Level up in 5 more|Twin+", T(table, "combo1Panel/NameLabel", "combo1Panel/DescLabel", "combo1Panel/LevelPanel/CountLabel", "combo2Panel/NameLabel"));
 			Assert.Equal("combo_detail_4px_level1|combo_detail_4px_level0", S(table, "combo1Panel/LevelPanel/Back", "combo2Panel/LevelPanel/Back"));
 			Assert.False(Shown(table, "combo3Panel"));
 			// Tier 2's params 4,1: param 4 lit in group 2, group 1's label for param 1.
@@ -328,7 +328,7 @@ public class BookTests
 			// A team combo never matched: its one level locked, its team shown.
 			Assert.True(Run(book, book.onTeamComboButton(Button(List(host, "team"), "teamComboBookButton_1"))));
 			table = Other(host).Find("comboInfoPanel/dragPanel/comboInfo/table");
-			Assert.Equal("Reds|[000000]5", T(table, "comboConditionPanel/teamCondition/iconPanel/NameLabel", "combo1Panel/LevelPanel/CountLabel"));
+			Assert.Equal("Reds|[000000]5 times", T(table, "comboConditionPanel/teamCondition/iconPanel/NameLabel", "combo1Panel/LevelPanel/CountLabel"));
 			Assert.Equal(200f, table.Find("comboConditionPanel/window").localScale.y);
 			Assert.False(table.Find("combo1Panel").GetComponent<BoxCollider>().enabled);
 			Assert.True(Shown(table, "combo1Panel/dummy"));
@@ -377,7 +377,7 @@ public class BookTests
 			host.Get<editControlScript>().editPlayerDetailInit3(panel, "101");
 			Engine.Run(2f);
 			Assert.Equal("FW|Aoki Ken|1/5|12", T(detail, "playerNamePanel/caption", "playerNamePanel/label", "playerListCard/starNumLabel", "playerListCard/costNumLabel"));
-			Assert.Equal("Reds|Japan|12", T(detail.Find("infomationPanel"), "clubNamePanel/label", "countryPanel/label", "performancePanel/goalLabel"));
+			Assert.Equal("Reds|Japan|Goals 12", T(detail.Find("infomationPanel"), "clubNamePanel/label", "countryPanel/label", "performancePanel/goalLabel"));
 			Assert.Equal("Dash|Curve", T(detail.Find("skillSelectPanel/skillPanel"), "skill1Button/skillNameLabel", "skill2Button/skillNameLabel"));
 			Assert.False(Shown(detail, "skillSelectPanel/spSkillPanel"));
 			Assert.Equal("240 60 150 180 90 60", Six(hexPanel));

@@ -19,14 +19,13 @@ static class DataUi
 		return host;
 	}
 
-	// The words the code shows, as "<id>"; Forget takes them out again.
-	static readonly List<string> words = new List<string>();
+	// The words the code shows, as "<id>" in place of the start's; Forget gives the start's back.
+	static readonly Dictionary<string, object> words = new Dictionary<string, object>();
 	public static void Words(params string[] ids)
 	{
-		if (languageControlScript.csvDict == null) languageControlScript.csvDict = new Dictionary<string, object>();
-		foreach (string id in ids.Where(i => !languageControlScript.csvDict.ContainsKey(i))) { languageControlScript.csvDict[id] = "<" + id + ">"; words.Add(id); }
+		foreach (string id in ids.Where(i => !words.ContainsKey(i))) { words[id] = languageControlScript.csvDict.GetValueOrDefault(id); languageControlScript.csvDict[id] = "<" + id + ">"; }
 	}
-	public static void Forget() { foreach (string id in words) languageControlScript.csvDict?.Remove(id); words.Clear(); }
+	public static void Forget() { foreach (var w in words) languageControlScript.csvDict[w.Key] = w.Value; words.Clear(); }
 
 	public static void Answer(GameHost host, string path, string json)
 	{

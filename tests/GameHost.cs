@@ -41,8 +41,6 @@ public sealed class GameHost : IDisposable
 		GameHost host = new GameHost { Server = new GameServer(server), run = run };
 		Boot.Setup(host.Server.Url);
 		Boot.LoadMainScene();
-		// The words are the test's own (DataUi.Words): the start's word table is left out.
-		languageControlScript.csvDict = new Dictionary<string, object>();
 		host.GameController = GameObject.Find("gameController");
 		return host;
 	}

@@ -171,12 +171,12 @@ public class MatchTests : IDisposable
 			Assert.Equal("4", Text(ui.challengePanel.Find("challengeTop2Headder/ChallengeVictoryCounterPrefab/Label")));
 			// 2 days 1 hour left; once the event is over the label moves up and stops.
 			Transform time = card.Find("animPanel/timePanel");
-			Assert.Equal("2/6", Text(time.Find("Label")) + "/" + Text(card.Find("animPanel/9/atoLabel")));
+			Assert.Equal("Left: 2d/Wins needed: 6 more", Text(time.Find("Label")) + "/" + Text(card.Find("animPanel/9/atoLabel")));
 			time.GetComponent<challengeTimeScript>().endTimeString = "2024-04-01 11:00:00";
 			time.gameObject.SetActive(false);
 			time.gameObject.SetActive(true);
 			Engine.Run(0.2f);
-			Assert.Equal("/137", Text(time.Find("Label")) + "/" + time.Find("Label").localPosition.y);
+			Assert.Equal("Ended/137", Text(time.Find("Label")) + "/" + time.Find("Label").localPosition.y);
 			NoErrors();
 		}
 	}
@@ -204,7 +204,7 @@ public class MatchTests : IDisposable
 			Assert.Equal("100000", Tap(popUps, () => { }));
 			Assert.Equal("010000", Tap(popUps, () => User["challenge_point"] = "4"));
 			Assert.Equal("001000", Tap(popUps, () => D(DataControlBase.user_item["1"])["item_count"] = "0"));
-			Assert.Equal("10", Text(panel.Find("challengePopUpUsePoint/costLabel")));
+			Assert.Equal("10 FC", Text(panel.Find("challengePopUpUsePoint/costLabel")));
 			Assert.Equal("000100", Tap(popUps, () => User["fb_point"] = "9"));
 			Assert.Equal("000010", Tap(popUps, () => User["max_player_cnt"] = "11"));
 			Assert.Equal("000001", Tap(popUps, () => dataControlScript.maintenance_detail["challenge"] = 1L));
@@ -295,7 +295,7 @@ public class MatchTests : IDisposable
 			Transform buttons = highlight.matchHighlightPanel.Find("matchHighlightPrefab/frontCamPanel/centerPanel");
 			GameObject quick = buttons.Find("quickButton").gameObject;
 			Send(host, "onHighlightQuickButton", quick);
-			Assert.Equal("2/2", Time.timeScale + "/" + Text(buttons.Find("info/timeScale/timeScale")));
+			Assert.Equal("2/2x speed", Time.timeScale + "/" + Text(buttons.Find("info/timeScale/timeScale")));
 			Send(host, "onReleaseHighlightQuickButton", quick);
 			Assert.True(Time.timeScale == 1f && !buttons.Find("info/timeScale").gameObject.activeSelf);
 
@@ -335,7 +335,7 @@ public class MatchTests : IDisposable
 			Assert.Equal(new[] { 1, 1 }, new[] { league.openHighlightIndex, league.reloadedRankingIndex });
 			Assert.True(!league.checkDuringTheGame() && league.checkOpenHighlight() && league.checkRankingReloaded());
 			league.leagueInfoLabelReplace();
-			Assert.Matches(@"^\[F0A400\](20[01]|15\d\d\d)$", Text(ui.leagueTopPanel.Find("leagueInfoPanel/infoLabel")));
+			Assert.Matches(@"^\[F0A400\]2h0min[01]s$", Text(ui.leagueTopPanel.Find("leagueInfoPanel/infoLabel")));
 
 			// 14:00:05: the second match is on, without its result or ranking yet.
 			Clock(host, 50405);
@@ -343,7 +343,7 @@ public class MatchTests : IDisposable
 			Assert.True(league.checkDuringTheGame() && !league.checkOpenHighlight() && !league.checkRankingReloaded());
 			Assert.True(ui.leagueTopPanel.Find("leagueBottomPanel/leagueRankingButton/blackScreen").gameObject.activeSelf);
 			league.leagueInfoLabelReplace();
-			Assert.Matches(@"^\[F0A400\]9\d\d$", Text(ui.leagueTopPanel.Find("leagueInfoPanel/infoLabel")));
+			Assert.Matches(@"^\[F0A400\]9min5\ds$", Text(ui.leagueTopPanel.Find("leagueInfoPanel/infoLabel")));
 			// Sunday is the WT's: its 14:00 round runs 15 minutes.
 			leagueControlScript.dayOfWeek = DayOfWeek.Sunday;
 			Assert.True(league.checkDuringTheGame());

@@ -400,7 +400,7 @@ public class ScoutTests
 			// A released R or R+ earns black tickets: the popup counts the 2 got towards the next ten.
 			Assert.Equal(new[] { 0, 2, 2 }, dataControlScript.blackTicketCount);
 			Assert.True(Shown("scoutPopupGetBlackTicket"));
-			Assert.Equal("2", Text(host.Get<UIControlScript>().scoutPanel.Find("scoutPopUpPanel/scoutPopupGetBlackTicket").GetComponent<scoutBlackTicketScript>().panel1, "Text"));
+			Assert.Equal("Black tickets received: 2.", Text(host.Get<UIControlScript>().scoutPanel.Find("scoutPopUpPanel/scoutPopupGetBlackTicket").GetComponent<scoutBlackTicketScript>().panel1, "Text"));
 			Assert.Equal(new[] { "Error: 選択解雇モード以外でコールされた" }, ErrorsSince(mark));
 		}
 	}
@@ -478,7 +478,7 @@ public class ScoutTests
 			Engine.Run(0.5f);
 			// 8 held + 5 got fill the ten: the full panel tells the new count and the tens.
 			Assert.True(gold.panel2.gameObject.activeSelf && !gold.panel1.gameObject.activeSelf);
-			Assert.Equal("5/5131/5", Text(gold.transform, "ticketCountPanel/countLabel") + "/" + Text(gold.panel2, "Text") + "/" + gold.transform.Find("icons").childCount);
+			Assert.Equal("5/Gold tickets received: 5 You now hold 13 tickets: 1 ten-draw scouts./5", Text(gold.transform, "ticketCountPanel/countLabel") + "/" + Text(gold.panel2, "Text") + "/" + gold.transform.Find("icons").childCount);
 			old.getBlackTicketInit(button, 5, 0);
 			Assert.Null(trans.openPopUp);
 			old.getBlackTicketInit(button, 4, 0);
