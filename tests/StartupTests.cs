@@ -235,8 +235,9 @@ public class StartupTests
 		}
 	}
 
-	// Issue 28: with remand_entry "0" a first launch loads the entry pop-up and the entry panel,
-	// and the entry window opens.
+	// Issue 28: with remand_entry "0" a first launch loads the entry pop-up and opens the entry
+	// window (under the scene's unwritten commonPanel, Find answers for the entry panel whether or
+	// not it was loaded).
 	[Fact]
 	public void AFirstLaunchUnderRemandEntryOpensTheEntryWindow()
 	{
