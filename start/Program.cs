@@ -8,7 +8,7 @@ using System.Reflection;
 using Stubs;
 using UnityEngine;
 
-public static class Boot
+public static partial class Boot
 {
 	// The scenes by build index: the title scene, then the main scene.
 	public static readonly string[] Levels = { "startScene", "mainScene" };
