@@ -32,9 +32,6 @@ public class MatchTests : IDisposable
 	static GameHost Start(params string[] overlays)
 	{
 		GameHost host = GameHost.Start(new[] { "match" }.Concat(overlays).ToArray());
-		// The sounds up to the highest track the highlights play.
-		audioControlScript sounds = GameObject.Find("audioController").GetComponent<audioControlScript>();
-		sounds.BGMSource = Enumerable.Range(0, 7).Select(i => (AudioClip)Resources.Load("BGM" + i, typeof(AudioClip))).ToArray();
 		Engine.Log.Clear();
 		return host;
 	}
@@ -75,13 +72,8 @@ public class MatchTests : IDisposable
 	{
 		using (GameHost host = Start())
 		{
-			Transform status = host.Get<UIControlScript>().statusPanel;
-			// The status window's point label (scene content never written).
-			labelReplaceScript label = new GameObject("pointLabel", typeof(UILabel), typeof(labelReplaceScript)).GetComponent<labelReplaceScript>();
-			label.transform.parent = status.Find("challengePointLabelPanel");
-			label.table = "user"; label.key = "challenge_point";
+			Transform status = host.Get<UIControlScript>().statusPanel, label = status.Find("challengePointLabelPanel/pointLabel");
 			Transform popUps = host.Get<UIControlScript>().challengePanel.Find("challengePopUpPanel");
-			foreach (string p in new[] { "Start", "Defeat2" }) popUps.Find("challengePopUp" + p).gameObject.SetActive(false);
 			GameObject button = Button("3");
 			button.AddComponent<startChallengeScript>().SendMessage("onChallengeMatchButton", button);
 			Until(() => popUps.Find("challengePopUpStart").gameObject.activeInHierarchy, 5f);
@@ -106,9 +98,9 @@ public class MatchTests : IDisposable
 			Assert.False(dataControlScript.tips.ContainsKey("win_flg"));
 			// With the status window back, the points catch up with the full time (0 after the match,
 			// 20 at 13:20:05): 10 at 11:45, then the 11th at 11:50:05.
-			Until(() => Text(label.transform) == "10", 2f);
+			Until(() => Text(label) == "10", 2f);
 			Clock(host, 42610);
-			Until(() => Text(label.transform) == "11", 2f);
+			Until(() => Text(label) == "11", 2f);
 			Assert.Equal("11/0.55", User["challenge_point"] + "/" + status.Find("challengePointMeter").GetComponent<UISlider>().sliderValue);
 			NoErrors();
 		}
@@ -128,7 +120,6 @@ public class MatchTests : IDisposable
 			// The new player is shown on the scout stage; its back button leads to the detail.
 			Transform stage = host.Get<UIControlScript>().challengePanel.Find("challengeGetPlayerPanel/scoutStagePrefab/botPanel/adjustPanel/effectPanel");
 			Until(() => stage.GetComponentsInChildren<UIButtonMessage>(true).Any(b => b.functionName == "challengePlayerDetailReplace"), 20f);
-			host.Get<UIControlScript>().challengePanel.Find("challengeGetPlayerPanel").GetComponent<transitionInfos>().openUI = new string[1];
 			Send(host, "challengePlayerDetailReplace", null);
 			Engine.Run(2f);
 			Assert.Equal(1, D(DataControlBase.player["212"])["new_player"]);
@@ -143,16 +134,6 @@ public class MatchTests : IDisposable
 		using (GameHost host = Start())
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
-			// The card prefab's button and time label, the victory counter's label and the event
-			// list's header, as the scene holds them.
-			Transform prefab = (Transform)Resources.Load("newChallengeWindowPrefab", typeof(Transform));
-			prefab.Find("animPanel/challengeWindowButton").GetComponent<transitionButtonScript>().openUI = new GameObject[1];
-			prefab.Find("animPanel/timePanel").gameObject.AddComponent<challengeTimeScript>();
-			((Transform)Resources.Load("ChallengeVictoryCounterPrefab", typeof(Transform))).Find("Label").GetComponent<UILabel>();
-			Transform header = new GameObject("challengeTop2Headder").transform, bar = new GameObject("pageNameBarPrefab").transform;
-			header.parent = ui.challengePanel;
-			bar.parent = header;
-			new GameObject("badge").transform.parent = bar;
 			dataControlScript.challengeType = 1;
 			windowGeneratorScript windows = host.Get<windowGeneratorScript>();
 			windows.StartCoroutine(windows.makeChallengeWindow());
@@ -161,8 +142,7 @@ public class MatchTests : IDisposable
 			Assert.Equal("000000:5,000001:3", string.Join(",", grid("challengeTop1Panel").Cast<Transform>().OrderBy(c => c.name).Select(c => c.name + ":" + c.GetComponent<setChallengeWindowScript>().challenge_id)));
 
 			Transform change = ui.challengePanel.Find("challengeTop1Headder/changeChallengeTypeButton");
-			change.GetComponent<transitionInfos>().openUI = new string[0];
-			change.gameObject.AddComponent<changeChallengeTypeScript>().SendMessage("onChangeChallengeTypeButton", change.gameObject);
+			change.SendMessage("onChangeChallengeTypeButton", change.gameObject);
 			Engine.Run(1f);
 			Assert.True(dataControlScript.challengeType == 2 && PlayerPrefs.GetInt("first_show_event_challenge") == 1);
 			// The event counts its wins: the list moves down for the counter, which shows 4.
