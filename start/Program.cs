@@ -109,7 +109,7 @@ public static partial class Boot
 			data.popUpNetworkError.SetActive(false);
 			popUps.Find("popUpInfo").gameObject.SetActive(false);
 			data.resourceManager = new GameObject("resourceManager").transform;
-			MatchScene(mainPanel.transform);
+			if (name == Levels[1]) MatchScene(mainPanel.transform);
 		});
 		// Those pop-ups' OK buttons close them, as the scene holds them.
 		UIControlScript ui = data.GetComponent<UIControlScript>();

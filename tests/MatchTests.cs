@@ -225,10 +225,6 @@ public class MatchTests : IDisposable
 		data.StartCoroutine(data.sendGetChallengeHighlight("1", "3"));
 		Until(() => host.Requests("challenge/getChallengeHighlight").Count == 1 && dataControlScript.highlight != null, 3f);
 		highlightControlScript highlight = host.Get<highlightControlScript>();
-		// The players' figure sprite, as the prefabs hold it.
-		foreach (Transform prefab in new[] { highlight.playerPrefab, highlight.playerWithBall }) prefab.Find("adjustPanel/animPanel/player").GetComponent<UISprite>();
-		// The material of the scene's atlas of the unknown player, whom the special skill lights up.
-		host.Get<dataControlScript>().commonCharacterAtlas.spriteMaterial = new Material(Shader.Find("Unlit/Transparent Colored"));
 		highlight.StartCoroutine(highlight.highlightInit(Button("watch"), "Tigers", "Rivals", type));
 		Until(() => highlightEventScript.highlightList != null && eventDriverScript.currentIndex == 4, 60f);
 		return highlight;
@@ -349,15 +345,16 @@ public class MatchTests : IDisposable
 		{
 			leagueControlScript league = host.Get<leagueControlScript>();
 			UIControlScript ui = host.Get<UIControlScript>();
-			GameObject bar = new GameObject("progressBar", typeof(UISlider), typeof(leagueProgressBarScript));
-			bar.transform.parent = ui.leagueTopPanel;
-			Call(host, "user/getUser", "leagueTopPanelActive", Button("menu_leagueButton"));
+			Transform bar = ui.leagueTopPanel.Find("progressBar");
+			GameObject menu = Button("menu_leagueButton");
+			menu.GetComponent<transitionButtonScript>().openUI = new[] { ui.leagueTopPanel.gameObject };
+			Call(host, "user/getUser", "leagueTopPanelActive", menu);
 			Assert.Equal("1/2/0", Q(host, "getLeagueScheduleWeeks2.php", "league_id") + "/" + dataControlScript.schedule.Count
 				+ "/" + ui.leagueTopPanel.Find("leagueCenterPanel/pagerPanel").GetComponent<pagerLightScript>().currentListIndex);
 			// 12:00 lies 3/9 of the way from the 11:00 to the 14:00 match: 0.14 + 0.228 / 3.
 			Assert.Equal(0.216f, bar.GetComponent<UISlider>().sliderValue, 2);
 
-			Send(host, "leagueTopPanelActive", Button("menu_leagueButton"));
+			Send(host, "leagueTopPanelActive", menu);
 			Engine.Run(1f);
 			Assert.Single(host.Requests("getLeagueScheduleWeeks2.php"));
 
@@ -373,7 +370,10 @@ public class MatchTests : IDisposable
 		using (GameHost host = Start("match-league"))
 		{
 			leagueControlScript league = host.Get<leagueControlScript>();
-			leagueProgressBarScript bar = new GameObject("progressBar", typeof(UISlider), typeof(leagueProgressBarScript)).GetComponent<leagueProgressBarScript>();
+			// The league top is open.
+			Transform top = host.Get<UIControlScript>().leagueTopPanel;
+			top.gameObject.SetActive(true);
+			leagueProgressBarScript bar = top.Find("progressBar").GetComponent<leagueProgressBarScript>();
 			bar.startProgressBarLoop();
 			Func<int> schedules = () => host.Requests("getLeagueScheduleWeeks2.php").Count;
 			Until(() => host.Requests("user/getUser").Count == 1, 3f);
@@ -454,7 +454,9 @@ public class MatchTests : IDisposable
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
 			Answer(host, "getLeagueScheduleWeeks2.php", "[{\"user_form_id\":\"1\"},{\"user_form_id\":\"1\"},{\"user_form_id\":\"1\",\"enemy_team_name\":\"Rivals\"}]");
-			Call(host, "getLeagueScheduleWeeks2.php", "leagueTopPanelActive", Button("menu_leagueButton"));
+			GameObject menu = Button("menu_leagueButton");
+			menu.GetComponent<transitionButtonScript>().openUI = new[] { ui.leagueTopPanel.gameObject };
+			Call(host, "getLeagueScheduleWeeks2.php", "leagueTopPanelActive", menu);
 			// The ranking is loaded once, until new results make it stale.
 			Call(host, "league/getLeagueRankingByLeagueId", "onLeagueRankingButton", Button("leagueRankingButton"));
 			Send(host, "onLeagueRankingButton", Button("leagueRankingButton"));
@@ -488,13 +490,6 @@ public class MatchTests : IDisposable
 	}
 
 	static Transform Child(Transform parent, string name) { return parent.Cast<Transform>().FirstOrDefault(c => c.name == name); }
-	// A prefab's empty grid, where the code looks for the cards it has not made yet.
-	static Transform Scene(Transform parent, string name)
-	{
-		GameObject grid = new GameObject(name, typeof(UIGrid));
-		grid.transform.parent = parent;
-		return grid.transform;
-	}
 
 	[Fact]
 	public void ScheduleChecksPlaceTheClockInTheCupMatchesAndTheCalendarsShowTheWeek()
@@ -514,27 +509,25 @@ public class MatchTests : IDisposable
 			Assert.Equal(new[] { 1, 0, 1, 0, -1 }, new[] { schedule.getCPSCheduleCurrentIndex(), schedule.getCPCurrentListIndex(),
 				schedule.getCPCurrentStatus(1), schedule.getCPCurrentStatus(0), schedule.checkCPRankingReplaceTime() });
 			// The CP bar stands 10 of the 130 minutes into its second stretch (378 + 286 px).
+			// The CP top opens.
 			Transform bar = ui.userMatchPanel.Find("cupMatchPanel/CPTopPanel/CPProgressBar");
-			bar.gameObject.AddComponent<CPProgressBarScript>();
+			bar.parent.gameObject.SetActive(true);
 			Engine.Run(0.5f);
 			Assert.InRange(bar.Find("Foreground").localScale.x, 399f, 402f);
 
 			// The calendars: the WT's shows the Sunday of the game's week; the league's, today's
 			// week from the device clock.
-			Func<Transform, GameObject[]> blocks = t => Enumerable.Range(0, 4).Select(i => t.Find("b" + i).gameObject).ToArray();
 			Transform wt = ui.leaguePanel.Find("WTTopPanel/WTCalendar");
-			wtCalendarScript wtCalendar = wt.gameObject.AddComponent<wtCalendarScript>();
-			wtCalendar.calendarBlocks = blocks(wt);
-			wtCalendar.getCalendar(host.GameController);
+			wt.GetComponent<wtCalendarScript>().getCalendar(host.GameController);
 			Engine.Run(0.1f);
 			string sunday = new DateTime(2024, 3, 31).ToShortDateString();
 			Assert.Equal("" + sunday[0] + sunday[1] + sunday[3] + sunday[4], string.Concat(Enumerable.Range(0, 4).Select(i => Text(wt.Find("b" + i + "/cBlock2" + i)))));
 			Transform league = ui.leagueTopPanel.Find("leagueCalendar");
-			calendarScript calendar = league.gameObject.AddComponent<calendarScript>();
-			calendar.springPanel = league.Find("spring").gameObject;
-			calendar.calendarBlocks = blocks(league);
+			calendarScript calendar = league.GetComponent<calendarScript>();
 			host.Get<leagueControlScript>().changeLeagueDateReadyToFalse();
 			host.Get<leagueControlScript>().getDateForTwoWeeks();
+			// The league top opens.
+			ui.leagueTopPanel.gameObject.SetActive(true);
 			Engine.Run(0.1f);
 			string yesterday = DateTime.Now.AddDays(DateTime.Now.DayOfWeek == DayOfWeek.Sunday ? 0 : -1).ToShortDateString();
 			Assert.Equal(yesterday + "/  " + yesterday[3], calendar.calendarBase[0] + "/" + string.Concat(new[] { 0, 1, 2 }.Select(k => Text(league.Find("b2/cBlock" + k + "2")))));
@@ -558,7 +551,7 @@ public class MatchTests : IDisposable
 		using (GameHost host = Start("match-cup"))
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
-			Transform grid = Scene(ui.userMatchPanel.Find("cupMatchPanel/cupMatchTopPanel/draggablePanel"), "grid");
+			Transform grid = ui.userMatchPanel.Find("cupMatchPanel/cupMatchTopPanel/draggablePanel/grid");
 			Send(host, "onCupMatchButton", Button("cupMatchButton"));
 			Until(() => Child(grid, "3_C") != null, 5f);
 			Engine.Run(0.5f);
@@ -596,11 +589,10 @@ public class MatchTests : IDisposable
 		{
 			languageControlScript.isLoaded = false;
 			GameObject.Find("languageController").GetComponent<languageControlScript>().loadLocalizeCSV();
-			Transform grid = Scene(host.Get<UIControlScript>().userMatchPanel.Find("cupMatchPanel/cupMatchTopPanel/draggablePanel"), "grid");
+			Transform grid = host.Get<UIControlScript>().userMatchPanel.Find("cupMatchPanel/cupMatchTopPanel/draggablePanel/grid");
 			Send(host, "onCupMatchButton", Button("cupMatchButton"));
 			Until(() => Child(grid, "0_B") != null, 5f);
 			GameObject detail = Child(grid, "0_B").Find("animPanel/titlePanel/cupMatchDetailButton").gameObject;
-			detail.AddComponent<transitionButtonScript>().openUI = new GameObject[3];
 			Call(host, "cupLeague/getSchedule", "CupMatchButton", detail);
 			matchControlScript match = host.Get<matchControlScript>();
 			Assert.Equal("B/B/0", dataControlScript.currentCup_id + "/" + dataControlScript.currentCup_Name + "/" + match.cupMatchMode);
@@ -640,7 +632,6 @@ public class MatchTests : IDisposable
 
 			Send(host, "CTCeremonyInit", Button("ceremony"));
 			Transform ceremony = ui.userMatchPanel.Find("cupMatchPanel/CTCeremonyPanel");
-			ceremony.Find("CTCeremonyPrefab/3DPanel/fireWorks").gameObject.SetActive(false);
 			Until(() => ceremony.Find("CTCeremonyPrefab/3DPanel/fireWorks").gameObject.activeSelf, 30f);
 			Assert.True(Q(host, "getCupList.php", "tournament_id") == "4" && PlayerPrefs.GetInt("BCTCeremony") == 1);
 			// The four best by rank, the first on the podium, the quarter-finalists paired.
@@ -669,9 +660,6 @@ public class MatchTests : IDisposable
 			// the pop-up with a follow button.
 			GameObject search = top.Find("mainPanel/tabPanel/tab1Panel/searchID/searchButton").gameObject;
 			Transform found = ui.userMatchPanel.Find("userMatchPopUpPanel/userMatchPopUpSearch");
-			found.gameObject.SetActive(false);
-			search.GetComponent<transitionButtonScript>().openPopUp = found.gameObject;
-			search.transform.Find("back").GetComponent<transitionButtonScript>().openPopUp = ui.userMatchPanel.Find("userMatchPopUpPanel/userMatchPopUpError").gameObject;
 			foreach (string id in new[] { "", "MY1", "LN9" })
 			{
 				Send(host, "setFrendID", id);
@@ -690,12 +678,7 @@ public class MatchTests : IDisposable
 			Assert.Equal("9 2 onFriendMatchHighLightBackButton", Q(host, "UserMatch/executeFriendMatch", "enemy_user_id") + " " + dataControlScript.userMatch["friend_match_cnt"] + " " + BackHandler(highlight));
 
 			// The friend list, and a friend deleted from it.
-			Transform grid = Scene(ui.userMatchPanel.Find("friendMatchPanel/userMatchFriendListPanel/draggablePanel"), "grid");
-			// The card prefab's coach icon, as the prefab holds it.
-			GameObject icon = host.Get<matchControlScript>().frendCardPrefab.Find("animPanel/display/manager").gameObject;
-			icon.SetActive(false);
-			icon.AddComponent<managerSpriteReplaceScript>().manager_id = 1;
-			icon.SetActive(true);
+			Transform grid = ui.userMatchPanel.Find("friendMatchPanel/userMatchFriendListPanel/draggablePanel/grid");
 			Send(host, "onFriendListButton", Button("list"));
 			Until(() => Child(grid, "7") != null, 3f);
 			Transform card = Child(grid, "7");
