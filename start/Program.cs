@@ -110,6 +110,7 @@ public static partial class Boot
 			popUps.Find("popUpInfo").gameObject.SetActive(false);
 			data.resourceManager = new GameObject("resourceManager").transform;
 			if (name == Levels[1]) MatchScene(mainPanel.transform);
+			if (name == Levels[1]) EditScene(mainPanel.transform);
 		});
 		// Those pop-ups' OK buttons close them, as the scene holds them.
 		UIControlScript ui = data.GetComponent<UIControlScript>();

@@ -49,8 +49,6 @@ public class EditTests : System.IDisposable
 	static GameObject Info(GameObject button, int id) { button.AddComponent<objectInfoScript>().intNum = id; return button; }
 	// The popup a button opens: the scene's, at that path under the edit panel.
 	GameObject Opens(GameObject button, string popUp) { button.GetComponent<transitionButtonScript>().openPopUp = UI.editPanel.Find("editPopUpPanel/" + popUp).gameObject; return button; }
-	// A scene button the code reaches by its path, with its transition holder as the scene sets it.
-	static void Ready(Transform button, int length = 0) { button.GetComponent<transitionInfos>().openUI = new string[length]; }
 	static GameObject Child(GameObject parent, string name)
 	{
 		GameObject c = new GameObject(name);
@@ -87,14 +85,10 @@ public class EditTests : System.IDisposable
 	string Popup() { return Text(UI.popUpInfo, "Label"); }
 	const string Deck = "301,302,303,304,305,306,307,308,309,310,311,312,313,314,315,316";
 
-	// The edit top on tab 1, then its edit setting; the pitch cards and the bench pages carry the
-	// unique-id labels the code fills, as the scene's do.
+	// The edit top on tab 1, then its edit setting.
 	Transform OpenSetting()
 	{
 		Transform setting = UI.editPanel.Find("editFormationPanel/editSettingPanel");
-		for (int i = 1; i <= 11; i++) setting.Find("editSettingCenterPanel/playersPanel/editSettingCharacterPrefab" + i + "/playerUniqueID").GetComponent<labelReplaceScript>();
-		foreach (string page in new[] { "current", "next", "back" })
-			for (int i = 1; i <= 5; i++) Edit.newBottomPlayers.transform.Find("grid/" + page + "/0" + i + "/playerUniqueID").GetComponent<labelReplaceScript>();
 		Send("onEditTabButton", new GameObject("formationTabBtn1"));
 		Send("onEditSettingButton", Button("editSettingButton"));
 		return setting;
@@ -188,7 +182,6 @@ public class EditTests : System.IDisposable
 		using (Start())
 		{
 			OpenSetting();
-			((Transform)Resources.Load("editPlayerReplaceListPrefab", typeof(Transform))).Find("playerUniqueID").GetComponent<labelReplaceScript>();
 			Send("subChangeInit", Button("subChangeButton"));
 			Transform center = UI.editPanel.Find("editFormationPanel/editPlayerReplaceListPanel/editPlayerReplaceListCenterPanel");
 			Transform left = center.Find("editPlayerReplaceListLeftPanel/leftListPanel/grid"), right = center.Find("editPlayerReplaceListRightPanel/rightListPanel/grid");
@@ -258,7 +251,6 @@ public class EditTests : System.IDisposable
 			GameObject delete = Button("playerDeleteButton", "317");
 			Send("onPlayerDeleteButton", delete);
 			Assert.Equal("mainPanel/editPanel/editPopUpPanel/editPopUpPlayerDelete", delete.GetComponent<transitionInfos>().openPopUp);
-			Ready(UI.editPanel.Find("editPlayerPanel/editPlayerNewDetailPanel"));
 			Send("playerDelete", Button("okButton", "317"));
 			Assert.Equal("317", host.Requests("player/deletePlayer").Single().Query["player_unique_ids"]);
 			Assert.False(DataControlBase.player.ContainsKey("317"));
@@ -318,8 +310,6 @@ public class EditTests : System.IDisposable
 		using (Start())
 		{
 			Transform setting = OpenSetting(), players = setting.Find("editSettingCenterPanel/playersPanel");
-			// The scene's line group prefab: the holder of the line animation.
-			Edit.comboLineGroupParentPrefab = new GameObject("comboLineGroupParentPrefab", typeof(comboLineControlScript)).transform;
 			Select(Card(setting, 3), 0);
 			Transform lines = players.Find("comboLineGroupParent");
 			// Player 303 stands between 302 and 304 on the pitch: one line to each.
@@ -392,13 +382,8 @@ public class EditTests : System.IDisposable
 		}
 	}
 
-	// The coach cards' grid as the scene holds it (a blank one would find every card it probes for).
-	Transform CoachGrid()
-	{
-		GameObject grid = new GameObject("grid", typeof(UIGrid), typeof(UICenterOnChild));
-		grid.transform.parent = UI.editPanel.Find("editManagerPanel/editManagerTopPanel/botWindowPanel/leagueCenterCardPanel");
-		return grid.transform;
-	}
+	// The coach cards' grid, as the scene holds it (a blank one would find every card it probes for).
+	Transform CoachGrid() { return UI.editPanel.Find("editManagerPanel/editManagerTopPanel/botWindowPanel/leagueCenterCardPanel/grid"); }
 
 	[Fact]
 	public void TheCoachListShowsTheOtherCoachesAndOneIsUnlockedAndSigned()
@@ -480,7 +465,6 @@ public class EditTests : System.IDisposable
 			Send("onAwakePlayerListCard", ListCard("317"));
 			Assert.True(On(select, "awakeBotPanel/awakeButton"));
 
-			Ready(UI.editPanel.Find("editAwakePanel/editAwakeEffectPanel"), 1);
 			Send("awakeEffectInit", Button("awakeExecButton"), 12f);
 			Assert.Equal("302/317", Q(host.Requests("player/awakePlayer").Single(), "parent_player_id", "child_player_id"));
 			Dictionary<string, object> awoken = (Dictionary<string, object>)DataControlBase.player["302"];
