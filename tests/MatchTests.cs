@@ -346,8 +346,7 @@ public class MatchTests : IDisposable
 			leagueControlScript league = host.Get<leagueControlScript>();
 			UIControlScript ui = host.Get<UIControlScript>();
 			Transform bar = ui.leagueTopPanel.Find("progressBar");
-			GameObject menu = Button("menu_leagueButton");
-			menu.GetComponent<transitionButtonScript>().openUI = new[] { ui.leagueTopPanel.gameObject };
+			GameObject menu = ui.menuBottomPanel.Find("menu_leagueButton").gameObject;
 			Call(host, "user/getUser", "leagueTopPanelActive", menu);
 			Assert.Equal("1/2/0", Q(host, "getLeagueScheduleWeeks2.php", "league_id") + "/" + dataControlScript.schedule.Count
 				+ "/" + ui.leagueTopPanel.Find("leagueCenterPanel/pagerPanel").GetComponent<pagerLightScript>().currentListIndex);
@@ -454,9 +453,7 @@ public class MatchTests : IDisposable
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
 			Answer(host, "getLeagueScheduleWeeks2.php", "[{\"user_form_id\":\"1\"},{\"user_form_id\":\"1\"},{\"user_form_id\":\"1\",\"enemy_team_name\":\"Rivals\"}]");
-			GameObject menu = Button("menu_leagueButton");
-			menu.GetComponent<transitionButtonScript>().openUI = new[] { ui.leagueTopPanel.gameObject };
-			Call(host, "getLeagueScheduleWeeks2.php", "leagueTopPanelActive", menu);
+			Call(host, "getLeagueScheduleWeeks2.php", "leagueTopPanelActive", ui.menuBottomPanel.Find("menu_leagueButton").gameObject);
 			// The ranking is loaded once, until new results make it stale.
 			Call(host, "league/getLeagueRankingByLeagueId", "onLeagueRankingButton", Button("leagueRankingButton"));
 			Send(host, "onLeagueRankingButton", Button("leagueRankingButton"));
@@ -508,8 +505,7 @@ public class MatchTests : IDisposable
 			Assert.True(schedule.checkDuringCPIndex(1) && !schedule.checkDuringCPIndex(0));
 			Assert.Equal(new[] { 1, 0, 1, 0, -1 }, new[] { schedule.getCPSCheduleCurrentIndex(), schedule.getCPCurrentListIndex(),
 				schedule.getCPCurrentStatus(1), schedule.getCPCurrentStatus(0), schedule.checkCPRankingReplaceTime() });
-			// The CP bar stands 10 of the 130 minutes into its second stretch (378 + 286 px).
-			// The CP top opens.
+			// The CP top opens: its bar stands 10 of the 130 minutes into its second stretch (378 + 286 px).
 			Transform bar = ui.userMatchPanel.Find("cupMatchPanel/CPTopPanel/CPProgressBar");
 			bar.parent.gameObject.SetActive(true);
 			Engine.Run(0.5f);
