@@ -495,7 +495,8 @@ public class EditTests : System.IDisposable
 			Send(reset.gameObject, "OnExecOneAwakeResetButton", Button("execButton"));
 			Assert.Equal("17", host.Requests("Player/resetOneAwakePlayer").Single().Query["item_id"]);
 			Assert.Equal("[ffffff]cost18/145/True/False", reset.costLabel.text + "/" + reset.atkParam.text + "/" + reset.afterMark.activeSelf + "/" + reset.beforeMark.activeSelf);
-			// (the scene's panel holds its six status frames)
+			// (the panel's prefab holds six status frames; the code makes the panel blank, where the
+			// start cannot give them, so the test does)
 			reset.statusFrames = Enumerable.Range(0, 6).Select(i => new GameObject("frame" + i).AddComponent<UISprite>()).ToArray();
 			Send(reset.gameObject, "OnExecAllResetAwakeCostBonusButton", Button("execButton"));
 			Assert.Equal("16/1", Q(host.Requests("Player/resetOneAwakePlayer").Last(), "item_id", "type"));

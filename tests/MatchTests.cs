@@ -408,6 +408,7 @@ public class MatchTests : IDisposable
 			leagueControlScript league = host.Get<leagueControlScript>();
 			UIControlScript ui = host.Get<UIControlScript>();
 			leagueControlScript.dayOfWeek = DayOfWeek.Sunday;
+			// The WT's bar on an object of its own: the code never looks it up.
 			UISlider bar = new GameObject("WTProgressBar", typeof(UISlider), typeof(WTProgressBarScript)).GetComponent<UISlider>();
 			Engine.Run(1f);
 			Assert.Equal(0.428f, bar.sliderValue, 2);
