@@ -9,8 +9,8 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 // Issue 21 (part L): the player book, the combo book, a player's detail with its hexagon chart, the
-// league graphs. The prefabs are missing: their objects are the engine's placeholders, given only
-// what the scene sets on them (transition slots, the chart's value objects, the status bars' keys).
+// league graphs. The prefabs are missing: their objects are the engine's placeholders, with what
+// Boot's scene sets on them (start/BookScene.cs: transition slots, the charts' corners, the bars' keys).
 [Collection("engine")]
 public class BookTests
 {
@@ -34,7 +34,6 @@ public class BookTests
 		Slots(parent, name);
 		return parent.Find(name).gameObject;
 	}
-	static void Corners(Transform hexPanel, GameObject[] hexObjects) { for (int i = 0; i < 6; i++) hexObjects[i] = hexPanel.Find("param" + i).gameObject; }
 	static bool Run(MonoBehaviour owner, IEnumerator job)
 	{
 		bool done = false;
@@ -53,8 +52,6 @@ public class BookTests
 
 	static bookControlScript OpenBook(GameHost host)
 	{
-		Slots(Top(host), "playerComboBookButton", "teamComboBookButton", "BookButton01", "BookButton02", "BookButton03", "BookButton04");
-		Slots(Book(host), "comboBookListHeaderPanel/animPanel/cancelButton");
 		bookControlScript book = host.Get<bookControlScript>();
 		Assert.True(Run(book, book.bookStart(Button(Other(host), "bookButton"))));
 		return book;
@@ -204,7 +201,6 @@ public class BookTests
 			bookControlScript book = OpenPosition(host, "BookButton01");
 			Transform panel = Book(host).Find("playerBookPlayerDetailPanel/editPlayerNewDetailPanel");
 			Transform detail = panel.Find("adjustCenterPanel/playerDetailPrefab"), hexPanel = detail.Find("hexGraphPanel");
-			Corners(hexPanel, hexPanel.GetComponent<playerBookPlayerDetailHexControl>().hexObjects);
 			Assert.True(Run(book, book.onPlayerBookDetailButton(Button(Grid(host), "player_3"))));
 			Assert.Equal("1", host.Requests("player/getPlayerByPlayerId").Single().Query["player_id"]);
 			Assert.Equal("FW|Aoki Ken|0/5|12", T(detail, "playerNamePanel/caption", "playerNamePanel/label", "playerListCard/starNumLabel", "playerListCard/costNumLabel"));
@@ -248,9 +244,6 @@ public class BookTests
 
 	static bookControlScript OpenCombos(GameHost host, string kind)
 	{
-		// The controllers the book reaches on gameController (not yet among the start's).
-		if (host.Get<comboDetailControlScript>() == null) host.GameController.AddComponent<comboDetailControlScript>();
-		if (host.Get<discoveryComboScript>() == null) host.GameController.AddComponent<discoveryComboScript>();
 		bookControlScript book = OpenBook(host);
 		Assert.True(Run(book, book.comboBookInit(Button(Top(host), kind + "ComboBookButton"))));
 		return book;
@@ -373,7 +366,6 @@ public class BookTests
 		{
 			Transform panel = host.Get<UIControlScript>().editPanel.Find("editPlayerNewDetailPanel");
 			Transform detail = panel.Find("adjustCenterPanel/playerDetailPrefab"), hexPanel = detail.Find("hexGraphPanel");
-			Corners(hexPanel, hexPanel.GetComponent<PlayerDetailHexControl>().hexObjects);
 			host.Get<editControlScript>().editPlayerDetailInit3(panel, "101");
 			Engine.Run(2f);
 			Assert.Equal("FW|Aoki Ken|1/5|12", T(detail, "playerNamePanel/caption", "playerNamePanel/label", "playerListCard/starNumLabel", "playerListCard/costNumLabel"));
@@ -402,19 +394,10 @@ public class BookTests
 		using (GameHost host = Host())
 		{
 			Transform edit = host.Get<UIControlScript>().editPanel, hexPanel = edit.Find("editPlayerNewDetailPanel/adjustCenterPanel/playerDetailPrefab/hexGraphPanel");
-			// The popup is made anew from its prefab each time: the prefab gets the scene's links.
+			// The popup is made anew from its prefab (Boot's holds its chart and bars) where the panel
+			// holds none: under the unwritten panel every name is there, so the test's panel is empty.
 			Object.DestroyImmediate(edit.Find("editPopUpPanel").gameObject);
 			new GameObject("editPopUpPanel").transform.parent = edit;
-			Transform prefab = ((GameObject)Resources.Load("editPopUpPlayerDetailiInfo", typeof(GameObject))).transform.Find("infoPanel");
-			Corners(prefab.Find("popUpHexGraphPanel"), prefab.Find("popUpHexGraphPanel").GetComponent<PlayerDetailHexControl>().hexObjects);
-			string[] keys = { "kou", "syu", "gi", "tai", "sin", "toku" };
-			for (int i = 0; i < 6; i++)
-			{
-				PlayerDetailStatusBarReplace bar = prefab.Find("statuses/" + keys[i]).GetComponent<PlayerDetailStatusBarReplace>();
-				bar.key = keys[i];
-				for (int k = 0; k < 3; k++) bar.paramObjects[k] = bar.transform.Find("meter" + k).gameObject;
-				prefab.Find("statuses").GetComponent<PlayerDetailStatusReplace>().statuses[i] = bar.gameObject;
-			}
 			PlayerDetailHexControl hex = hexPanel.GetComponent<PlayerDetailHexControl>();
 			hex.setPlayerUniqueID("101");
 			GameObject button = Button(hexPanel, "hexButton");
