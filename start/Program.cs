@@ -110,6 +110,7 @@ public static partial class Boot
 			popUps.Find("popUpInfo").gameObject.SetActive(false);
 			data.resourceManager = new GameObject("resourceManager").transform;
 			BookScene(mainPanel.transform);
+			OtherScene(mainPanel.transform);
 		});
 		// Those pop-ups' OK buttons close them, as the scene holds them.
 		UIControlScript ui = data.GetComponent<UIControlScript>();

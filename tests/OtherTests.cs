@@ -154,8 +154,6 @@ public class OtherTests : IDisposable
 	public void EventsAndBannersListTheCurrentEvents()
 	{
 		Start();
-		// The row prefab (missing art): its button opens the event's page.
-		Resources.Load<Transform>("eventNoBannerPrefab").gameObject.AddComponent<transitionButtonScript>().openUI = new GameObject[3];
 		Run(other, other.onOtherEventButton(B("eventButton")));
 		Assert.Equal("w123", Title());
 		// Back from an event's page: the news already loaded.
@@ -443,7 +441,6 @@ public class OtherTests : IDisposable
 		Run(card, card.onCooperate(B("cooperateButton")));
 		Assert.Equal("9|2|31|1|2", Q("supporterEvent/cooperate", "supporter_event_id", "to_os_id", "to_user_id", "cooperation_type") + "|" + N("supporterEvent/getEvent"));
 		// The friends who cooperated, a card each.
-		Fill(Resources.Load<Transform>("supporterPrefabFriendLiset").GetComponent<searchSupporterPopUp>());
 		Func<bool> listed = Go(supporter, supporter.onSupporterFriendList(B("friendsButton")));
 		supporterFriendList friends = Made<supporterFriendList>(popUps, "friednListSupporterPopUp");
 		Wait(listed);
@@ -510,7 +507,6 @@ public class OtherTests : IDisposable
 		Run(answers, answers.onEndAnswer(E("endButton")));
 		Assert.Equal("2,1", Q("choice/vote", "answer_nos"));
 		// Result: a card per question, its answers ranked.
-		Fill(((GameObject)Resources.Load("questionAnswerPanelPrefab2")).GetComponent<EnqueteResultCardRanking>(), true);
 		Run(open, open.onResultButton(E("resultButton")));
 		EnqueteResultPanel result = O("enqueteResultRankingPanel").GetComponent<EnqueteResultPanel>();
 		EnqueteResultCardRanking ranking = result.grid.transform.Find("0001").GetComponent<EnqueteResultCardRanking>();
@@ -556,7 +552,6 @@ public class OtherTests : IDisposable
 	public void PresentsAreListedReceivedOneByOneOrAllAndTheRosterExpanded()
 	{
 		Start("other-present");
-		ui.menuBottomPanel = new GameObject("menuBottomPanel").transform;	// the menu, with no mark yet
 		DataControlBase.user["max_player_cnt"] = "30";
 		Run(other, other.onPresentBoxButton(B("presentButton")));
 		Transform box = O("otherPresentPanel"), grid = box.Find("otherPresentWindowPanel/presentWindowPanel/grid");
@@ -600,13 +595,13 @@ public class OtherTests : IDisposable
 		GoogleIAB.SetStoreForTests(products, purchase, owned);
 		googleIABEventListener.skusJS = null; googleIABEventListener.purchaseJS = null; googleIABEventListener.purchasesJS = null; googleIABEventListener.errorJS = null; googleIABEventListener.billingSupportJS = 0;
 	}
-	// The store as the game starts it (a controller on gameController), on that billing.
+	// The store as the game starts it (Boot's controller on gameController), on that billing.
 	storeControlScript Store(List<GoogleSkuInfo> products, GooglePurchase purchase = null, params GooglePurchase[] owned)
 	{
 		Billing(products, purchase, owned);
 		// The game started again: the store checks the billing anew.
-		UnityEngine.Object.DestroyImmediate(host.Get<storeControlScript>());
-		storeControlScript store = host.GameController.AddComponent<storeControlScript>();
+		storeControlScript store = host.Get<storeControlScript>();
+		store.Start();
 		Engine.Run(0.5f);
 		return store;
 	}
