@@ -7,8 +7,8 @@ public static partial class Boot
 {
 	// The bottom menu holds its six buttons (their transitions) and no mark of the other menu's
 	// news, which the code adds and takes away; the event rows' prefab opens the event's three
-	// windows; the prefabs of the supporters' friend cards and of a two-answer result card hold
-	// their slots.
+	// windows; the stamp rally's panel, and the prefabs of the supporters' friend cards and of a
+	// two-answer result card hold their slots.
 	static void OtherScene(Transform mainPanel)
 	{
 		GameObject menu = new GameObject("menuBottomPanel", typeof(Animation), typeof(windowAnimScript));
@@ -20,6 +20,7 @@ public static partial class Boot
 			Stubs.Engine.Unwritten(b);
 		}
 		Resources.Load<Transform>("eventNoBannerPrefab").gameObject.AddComponent<transitionButtonScript>().openUI = new GameObject[3];
+		Fill(mainPanel.Find("otherPanel/stampRallyPanel").GetComponent<stampRallyControl>());
 		Fill(Resources.Load<Transform>("supporterPrefabFriendLiset").GetComponent<searchSupporterPopUp>());
 		Fill(((GameObject)Resources.Load("questionAnswerPanelPrefab2")).GetComponent<EnqueteResultCardRanking>(), true);
 	}

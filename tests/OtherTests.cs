@@ -79,14 +79,13 @@ public class OtherTests : IDisposable
 	}
 	IEnumerator Copy(Action copy) { copy(); yield return null; while (ui.popUpInfo.gameObject.activeSelf) yield return null; }
 	static IEnumerable<Transform> Kids(Transform t) { return Enumerable.Range(0, t.childCount).Select(t.GetChild); }
-	// What a scene or prefab fills (missing art): each empty slot of an array field gets a child named
-	// field/index; with home, an object the engine left at the scene's root gets a place of its own.
-	static T Fill<T>(T c, bool home = false) where T : Component
+	// What a loaded panel's prefab fills (missing art): each empty slot of an array field gets a child
+	// named field/index. Those panels are not Boot's: under the unwritten panels Find gives the code a
+	// blank of that name, so it loads no prefab, and the blank it uses is filled here.
+	static T Fill<T>(T c) where T : Component
 	{
 		foreach (var f in typeof(T).GetFields())
 		{
-			if (home && f.FieldType == typeof(GameObject) && ((GameObject)f.GetValue(c))?.transform.parent?.name == "(scene)")
-				f.SetValue(c, c.transform.Find(f.Name + "/value").gameObject);
 			GameObject[] slots = f.GetValue(c) as GameObject[];
 			for (int i = 0; slots != null && i < slots.Length; i++) slots[i] = slots[i] ?? c.transform.Find(f.Name + "/" + (i + 1)).gameObject;
 		}
@@ -364,7 +363,7 @@ public class OtherTests : IDisposable
 	public void StampRallyMarksTheCollectedPlayersAndTheRewardsTheyReach()
 	{
 		Start();
-		stampRallyControl rally = Fill(O("stampRallyPanel").GetComponent<stampRallyControl>());
+		stampRallyControl rally = O("stampRallyPanel").GetComponent<stampRallyControl>();
 		stampRallyPlayers players = rally.stampRally.GetComponent<stampRallyPlayers>();
 		players.players = new[] { "1201", "1202", "1203", "1210" }.Select(id => rally.transform.Find("players/" + id).gameObject).ToArray();
 		Run(other, other.onStampRallyButton(B("stampRallyButton")));
