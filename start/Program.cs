@@ -111,6 +111,7 @@ public static partial class Boot
 			data.resourceManager = new GameObject("resourceManager").transform;
 			BookScene(mainPanel.transform);
 			OtherScene(mainPanel.transform);
+			PokeLeaguerScene(mainPanel.transform);
 		});
 		// Those pop-ups' OK buttons close them, as the scene holds them.
 		UIControlScript ui = data.GetComponent<UIControlScript>();

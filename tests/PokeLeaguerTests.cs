@@ -15,14 +15,11 @@ public class PokeLeaguerTests : IDisposable
 	static Dictionary<string, object> words;
 	public void Dispose() { if (words != null) languageControlScript.csvDict = words; words = null; }
 
-	// The started game with the panels and popups of the scene that the code opens by path. The words
-	// the checks read come back as "<id>" (the table is given back after the test).
+	// The started game (Boot's scene holds the league's panels and popups, start/PokeLeaguerScene.cs).
+	// The words the checks read come back as "<id>" (the table is given back after the test).
 	static GameHost Open(params string[] folders)
 	{
 		GameHost host = GameHost.Start(new[] { "poke-league" }.Concat(folders).ToArray());
-		UIControlScript ui = host.Get<UIControlScript>();
-		foreach (string p in "pokeLeaguerOpening pokeLeaguer4Graph pokeLeaguerResultPanel pokeLeaguerSearchPanel pokeLeaguerMemberPanel".Split(' ')) ui.pokeLeaguerPanel.Find(p);
-		foreach (string p in "pokeLeaguerPopUpHoldCheck pokeLeaguerPopUpParticipating".Split(' ')) ui.userMatchPanel.Find("userMatchPopUpPanel/" + p);
 		words = languageControlScript.csvDict;
 		languageControlScript.csvDict = new Dictionary<string, object>(words ?? new Dictionary<string, object>());
 		foreach (string w in "1284 1296 1297 1298 1299 1300 1304 309 1305 1148 1448 1189 230 1287 1149 837 839 116 117 253 788".Split(' ')) languageControlScript.csvDict[w] = "<" + w + ">";
@@ -42,8 +39,6 @@ public class PokeLeaguerTests : IDisposable
 	}
 	// A button of a loaded prefab (a blank): its transition opens no window, as shipped (a list is never null).
 	static GameObject Shipped(Transform t) { t.GetComponent<transitionInfos>().openUI = new string[0]; return t.gameObject; }
-	// Blank objects of a prefab that was never shipped, as the scene's slots hold them.
-	static GameObject[] Slots(int n) { return Enumerable.Range(0, n).Select(i => (GameObject)UnityEngine.Object.Instantiate(Resources.Load("slot", typeof(GameObject)))).ToArray(); }
 
 	static string T(Transform t, params string[] paths) { return string.Join(",", paths.Select(p => t.Find(p).GetComponent<UILabel>().text)); }
 	static string S(Transform t, params string[] paths) { return string.Join(",", paths.Select(p => t.Find(p).GetComponent<UISprite>().spriteName)); }
@@ -81,16 +76,6 @@ public class PokeLeaguerTests : IDisposable
 		Engine.Run(after);
 	}
 
-	// The setting popups of the scene, with their six buttons named by the value each sets.
-	static void Popups(UIControlScript ui)
-	{
-		foreach (string p in "SetPLCostLimit:PlayerCost SetPLPlayerPowerLimit:PlayerPower SetPLPlayerRareLimit:PlayerRare SearchPLCostLimit:PlayerCostSearch SearchPLPlayerPowerLimit:PlayerPowerSearch SearchPLPlayerRareLimit:PlayerRareSearch".Split(' '))
-		{
-			Component c = ui.userMatchPanel.Find("userMatchPopUpPanel/userMatchPopUp" + p.Split(':')[0]).GetComponent("SettingPopUp" + p.Split(':')[1]);
-			c.GetType().GetField("buttons").SetValue(c, (p.Contains("Cost") ? "0 1 2 3 4 5" : p.Contains("Power") ? "0 2 3 5 6 7" : "0 1 3 5 7 8").Split(' ')
-				.Select(n => { GameObject b = new GameObject(n); new GameObject("window", typeof(UISprite)).transform.parent = b.transform; return b; }).ToArray());
-		}
-	}
 	// Opens a setting popup from the panel's button, picks the value and confirms it: the popup.
 	static GameObject Choose(Component panel, string open, string popup, string value)
 	{
@@ -130,14 +115,11 @@ public class PokeLeaguerTests : IDisposable
 		Until(() => result.openPopUp.name.StartsWith("pokeLeaguerPopUpStartCheck"));
 		popUp = result.openPopUp.transform;
 		pokeLeaguerOpControl op = host.Get<UIControlScript>().pokeLeaguerPanel.Find("pokeLeaguerOpening").GetComponent<pokeLeaguerOpControl>();
-		op.players = Slots(6);
 		return op;
 	}
 	static Player4Graph Graph(UIControlScript ui)
 	{
-		Player4Graph graph = ui.pokeLeaguerPanel.Find("pokeLeaguer4Graph").GetComponent<Player4Graph>();
-		graph.topPlayers = Slots(4); graph.sidePlayers = Slots(4); graph.colorBack = Slots(4);
-		return graph;
+		return ui.pokeLeaguerPanel.Find("pokeLeaguer4Graph").GetComponent<Player4Graph>();
 	}
 	static string Marks(Player4Graph graph, string cells) { return S(graph.marksPanel.transform, cells.Split(' ')).Replace("pokeriga_result_", ""); }
 	static string Rank(Player4Graph graph, int rank)
@@ -174,7 +156,6 @@ public class PokeLeaguerTests : IDisposable
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
 			Transform top = Top(host);
-			Popups(ui);
 			top.GetComponent<PokeLeaguerTopButtons>();
 			top.gameObject.SendMessage("onHoldButton", Button("holdButton", PL + "pokeLeaguerHoldSettingPanel"));
 			Engine.Run(1f);
@@ -218,7 +199,6 @@ public class PokeLeaguerTests : IDisposable
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
 			Transform top = Top(host);
-			Popups(ui);
 			pokeLeaguerSearchPanel search = Pages(ui);
 			top.GetComponent<PokeLeaguerTopButtons>();
 			top.gameObject.SendMessage("onParticipationButton", Button("participationButton", PL + "pokeLeaguerSearchPanel"));
@@ -267,7 +247,6 @@ public class PokeLeaguerTests : IDisposable
 		{
 			PokeLeaguerCard card = Top(host).Find("newPokeLeaguerCardPanel").GetComponent<PokeLeaguerCard>();
 			pokeLeaguerMemberPanel members = host.Get<UIControlScript>().pokeLeaguerPanel.Find("pokeLeaguerMemberPanel").GetComponent<pokeLeaguerMemberPanel>();
-			members.memberProfs = Slots(6);
 			card.gameObject.SendMessage("onCheckMemberButton", Button("memberButton", PL + "pokeLeaguerMemberPanel"));
 			Until(() => !members.memberProfs[2].activeSelf);
 			Assert.Equal("70", Q(host, "getFriendLeagueMemberList", "friend_league_id"));
@@ -292,7 +271,6 @@ public class PokeLeaguerTests : IDisposable
 			Transform top = Top(host);
 			// No league of one's own: the buttons, the banner, and no past card (its results not announced yet).
 			Assert.Equal("11100|41", A(top, "buttonsPanel", "bannerPanel", "oldNoneCardPanel", "oldPokeLeaguerCardPanel", "newPokeLeaguerCardPanel") + "|" + top.Find("bannerPanel").localPosition.y);
-			Popups(ui);
 			pokeLeaguerSearchPanel search = Pages(ui);
 			host.GameController.SendMessage("onPokeLeaguerCampaignBanner", Button("banner"));
 			Until(() => dataControlScript.pokeleaguerCampaign.ContainsKey("terms"));
