@@ -37,8 +37,6 @@ public class PokeLeaguerTests : IDisposable
 		b.GetComponent<transitionButtonScript>().openUI = new GameObject[0];
 		return b;
 	}
-	// A button of a loaded prefab (a blank): its transition opens no window, as shipped (a list is never null).
-	static GameObject Shipped(Transform t) { t.GetComponent<transitionInfos>().openUI = new string[0]; return t.gameObject; }
 
 	static string T(Transform t, params string[] paths) { return string.Join(",", paths.Select(p => t.Find(p).GetComponent<UILabel>().text)); }
 	static string S(Transform t, params string[] paths) { return string.Join(",", paths.Select(p => t.Find(p).GetComponent<UISprite>().spriteName)); }
@@ -98,19 +96,12 @@ public class PokeLeaguerTests : IDisposable
 		Until(() => ui.pokeLeaguerPanel.Cast<Transform>().Any(t => t.name == "pokeLeaguerTopPanel" && t.GetComponents<PokeLeaguerTop>().Length > 0));
 		return ui.pokeLeaguerPanel.Find("pokeLeaguerTopPanel");
 	}
-	// The search panel with the accepting buttons of its first result pages as the scene holds them.
-	static pokeLeaguerSearchPanel Pages(UIControlScript ui)
-	{
-		pokeLeaguerSearchPanel search = ui.pokeLeaguerPanel.Find("pokeLeaguerSearchPanel").GetComponent<pokeLeaguerSearchPanel>();
-		foreach (string c in "000/animPanel/01 000/animPanel/02 000/animPanel/03 001/animPanel/01".Split(' '))
-			Shipped(search.listPanel.transform.Find("grid/" + c + "/animPanel/entryButtonsPanel/acceptingButton"));
-		return search;
-	}
+	static pokeLeaguerSearchPanel Search(UIControlScript ui) { return ui.pokeLeaguerPanel.Find("pokeLeaguerSearchPanel").GetComponent<pokeLeaguerSearchPanel>(); }
 	// A past league's match popup, opened from its card: the card, the popup and the opening panel.
 	static pokeLeaguerOpControl Opening(GameHost host, out PokeLeaguerCard old, out Transform popUp)
 	{
 		old = Top(host).Find("oldPokeLeaguerCardPanel").GetComponent<PokeLeaguerCard>();
-		transitionButtonScript result = Shipped(old.pokeLeaguerCardButtons.transform.Find("resultAnnounceButton")).GetComponent<transitionButtonScript>();
+		transitionButtonScript result = old.pokeLeaguerCardButtons.transform.Find("resultAnnounceButton").GetComponent<transitionButtonScript>();
 		old.gameObject.SendMessage("pokeLeaguerOpeningStart", result.gameObject);
 		Until(() => result.openPopUp.name.StartsWith("pokeLeaguerPopUpStartCheck"));
 		popUp = result.openPopUp.transform;
@@ -199,7 +190,7 @@ public class PokeLeaguerTests : IDisposable
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
 			Transform top = Top(host);
-			pokeLeaguerSearchPanel search = Pages(ui);
+			pokeLeaguerSearchPanel search = Search(ui);
 			top.GetComponent<PokeLeaguerTopButtons>();
 			top.gameObject.SendMessage("onParticipationButton", Button("participationButton", PL + "pokeLeaguerSearchPanel"));
 			Until(() => search.searchedPanels[0] != null);
@@ -271,7 +262,7 @@ public class PokeLeaguerTests : IDisposable
 			Transform top = Top(host);
 			// No league of one's own: the buttons, the banner, and no past card (its results not announced yet).
 			Assert.Equal("11100|41", A(top, "buttonsPanel", "bannerPanel", "oldNoneCardPanel", "oldPokeLeaguerCardPanel", "newPokeLeaguerCardPanel") + "|" + top.Find("bannerPanel").localPosition.y);
-			pokeLeaguerSearchPanel search = Pages(ui);
+			pokeLeaguerSearchPanel search = Search(ui);
 			host.GameController.SendMessage("onPokeLeaguerCampaignBanner", Button("banner"));
 			Until(() => dataControlScript.pokeleaguerCampaign.ContainsKey("terms"));
 			Transform grid = ui.pokeLeaguerPanel.Find("pokeligaCampaignEventPanel/draggablePanel/grid");
@@ -315,7 +306,7 @@ public class PokeLeaguerTests : IDisposable
 			Assert.Equal("pokeLeaguerPopUpStartCheck4,60,3,1,[FFDE00]Blues,IndividualHighlightButton", popUp.name + "," + datas.pokeLeaguerID + "," + datas.scheduleNum + "," + datas.scheduleIndex + "," + T(second, "Label") + "," + second.GetComponent<UIButtonMessage>().functionName);
 			Assert.Same(old.gameObject, popUp.Find("allCheckButton").GetComponent<UIButtonMessage>().target);
 
-			host.GameController.SendMessage("IndividualHighlightButton", Shipped(second));
+			host.GameController.SendMessage("IndividualHighlightButton", second.gameObject);
 			Until(() => host.Requests("player/getPlayer").Count == 1 && dataControlScript.receivedPlayer, 2f);
 			// The third match: the player is its second team, so the first is the opponent.
 			Assert.Equal("1,60,3,3|9", Q(host, "getFriendLeagueHighlight", "user_id league_id league_number enemy_user_id") + "|" + highlightEventScript.highlightType);
@@ -342,7 +333,7 @@ public class PokeLeaguerTests : IDisposable
 			pokeLeaguerOpControl op = Opening(host, out PokeLeaguerCard old, out Transform popUp);
 			Player4Graph graph = Graph(ui);
 			UIButtonMessage skip = op.skipButton.GetComponent<UIButtonMessage>();
-			old.gameObject.SendMessage("allCheck", Shipped(popUp.Find("allCheckButton")));
+			old.gameObject.SendMessage("allCheck", popUp.Find("allCheckButton").gameObject);
 			Until(() => skip.functionName == "pokeLeaguerSkipOpeningInit", 10f);
 			Assert.Equal("Welcome|111100", T(op.topWindow.transform, "texts/01") + "|" + A(op.players));
 			// The announcement of the first match, skipped: its highlight at once.
@@ -382,7 +373,7 @@ public class PokeLeaguerTests : IDisposable
 			UIControlScript ui = host.Get<UIControlScript>();
 			pokeLeaguerOpControl op = Opening(host, out PokeLeaguerCard old, out Transform popUp);
 			Player4Graph graph = Graph(ui);
-			old.gameObject.SendMessage("lastCheck", Shipped(popUp.Find("lastCheckButton")));
+			old.gameObject.SendMessage("lastCheck", popUp.Find("lastCheckButton").gameObject);
 			Until(() => T(op.topWindow.transform, "texts/01") == "Final table", 0f);
 			Assert.Equal("00", A(op.skipButton, op.announceHighlightTeam));
 			Transform ceremony = null;
