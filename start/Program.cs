@@ -112,6 +112,7 @@ public static partial class Boot
 			BookScene(mainPanel.transform);
 			OtherScene(mainPanel.transform);
 			PokeLeaguerScene(mainPanel.transform);
+			UiScene(mainPanel.transform);
 		});
 		// Those pop-ups' OK buttons close them, as the scene holds them.
 		UIControlScript ui = data.GetComponent<UIControlScript>();

@@ -467,7 +467,6 @@ public class DataAndUiTests : IDisposable
 			Words("781", "783", "784", "785");
 			Transform pops = host.Get<UIControlScript>().commonPanel.Find("commonPopUpPanel");
 			Transform comeBack = pops.Find("popUpComeBacktLoginBonus"), daily = pops.Find("popUpLoginBonus"), ev = pops.Find("popUpEventLoginBonus");
-			foreach (Transform p in new[] { comeBack, daily, ev }) p.gameObject.SetActive(false);
 
 			Assert.True(Shown(comeBack, 20f));
 			Assert.Equal("Welcome back", Text(comeBack, "topPanel/bonusLabel1"));
@@ -643,7 +642,7 @@ public class DataAndUiTests : IDisposable
 		using (GameHost host = Open("ui-start"))
 		using (GameServer other = new GameServer(host.Server.DataFolder))
 		{
-			var panel = new GameObject("debugController").AddComponent<debugScript>();
+			var panel = GameObject.Find("debugController").GetComponent<debugScript>();
 			Words("1082");
 			var ui = host.Get<UIControlScript>();
 			panel.onServerSelectList("-- choose --");
