@@ -5,8 +5,8 @@ using UnityEngine;
 public static partial class Boot
 {
 	// The league's opening, graph, result, search and member panels and its hold and join popups;
-	// the opening's six players, the graph's four names, side names and highlights, the member list's
-	// six cards; the six setting popups' buttons, named by the value each sets, each with its window.
+	// the opening's six players, the graphs' names, side names and highlights (four and six), the
+	// member list's six cards; the six setting popups' buttons, named by the value each sets, each with its window.
 	static void PokeLeaguerScene(Transform mainPanel)
 	{
 		Transform league = mainPanel.Find("userMatchPanel/pokeLeaguerPanel"), popUps = mainPanel.Find("userMatchPanel/userMatchPopUpPanel");
@@ -14,6 +14,7 @@ public static partial class Boot
 		foreach (string p in "pokeLeaguerPopUpHoldCheck pokeLeaguerPopUpParticipating".Split(' ')) popUps.Find(p);
 		Fill(league.Find("pokeLeaguerOpening").GetComponent<pokeLeaguerOpControl>());
 		Fill(league.Find("pokeLeaguer4Graph").GetComponent<Player4Graph>());
+		Fill(league.Find("pokeLeaguer6Graph").GetComponent<Player6Graph>());
 		Fill(league.Find("pokeLeaguerMemberPanel").GetComponent<pokeLeaguerMemberPanel>());
 		Buttons(popUps.Find("userMatchPopUpSetPLCostLimit").GetComponent<SettingPopUpPlayerCost>(), "0 1 2 3 4 5");
 		Buttons(popUps.Find("userMatchPopUpSetPLPlayerPowerLimit").GetComponent<SettingPopUpPlayerPower>(), "0 2 3 5 6 7");

@@ -434,7 +434,9 @@ public class BookTests
 	static string Members(int n) { return "[" + string.Join(",", Enumerable.Range(1, n).Select(i => "{\"user_id\":\"u" + i + "\",\"team_name\":\"T" + i + "\"}")) + "]"; }
 	static string Game(int a, int b, int ga, int gb) { return "{\"user_id1\":\"u" + a + "\",\"user_id2\":\"u" + b + "\",\"user_goal_count1\":\"" + ga + "\",\"user_goal_count2\":\"" + gb + "\"}"; }
 	static string Rank(string user, int rank, int got, int lost, int win) { return "{\"team_ranking\":\"" + rank + "\",\"user_id\":\"" + user + "\",\"get_goal_count\":\"" + got + "\",\"lost_goal_count\":\"" + lost + "\",\"win_score\":\"" + win + "\"}"; }
-	// The graph's label slots: blank scene objects.
+	// The league's graph panels of the started game (Boot's, with their label slots).
+	static T0 Graph<T0>(GameHost host, string panel) where T0 : Component { return host.Get<UIControlScript>().pokeLeaguerPanel.Find(panel).GetComponent<T0>(); }
+	// Names and a rank of a graph of their own (no scene object of the code's carries these scripts): blank objects.
 	static Transform Holder() { return ((GameObject)Resources.Load("graphParts", typeof(GameObject))).transform; }
 	static void Links(GameObject[] slots, string name) { for (int i = 0; i < slots.Length; i++) slots[i] = Holder().Find(name + i).gameObject; }
 	static string Said(GameObject announce) { return T(announce.transform, "texts/01"); }
@@ -443,8 +445,8 @@ public class BookTests
 	[Fact]
 	public void TheFourTeamGraphMarksEachMatchPlayedAndRanksTheTeams()
 	{
-		Player4Graph g = Scene<Player4Graph>();
-		Links(g.topPlayers, "top"); Links(g.sidePlayers, "side"); Links(g.colorBack, "back");
+		using GameHost host = Host();
+		Player4Graph g = Graph<Player4Graph>(host, "pokeLeaguer4Graph");
 		dataControlScript.userID = "u2";
 		dataControlScript.friendLeagueHighlightCurrentIndex = 0;
 		dataControlScript.friendLeagueOpeningData = D("{\"my_schedule_number\":[\"1\"],\"friend_league_members\":" + Members(4) + ",\"friend_league_action_schedule\":[" + Game(1, 2, 2, 1) + "," + Game(3, 4, 0, 0) + "," + Game(1, 3, 0, 5) + "]}");
@@ -473,8 +475,8 @@ public class BookTests
 	[Fact]
 	public void TheSixTeamGraphDrawsEveryRoundUpToTheCurrentAndAllFifteenGamesAtTheEnd()
 	{
-		Player6Graph g = Scene<Player6Graph>();
-		Links(g.topPlayers, "top"); Links(g.sidePlayers, "side"); Links(g.colorBack, "back");
+		using GameHost host = Host();
+		Player6Graph g = Graph<Player6Graph>(host, "pokeLeaguer6Graph");
 		dataControlScript.userID = "u6";
 		List<string> games = new List<string>();
 		for (int a = 1; a <= 6; a++) for (int b = a + 1; b <= 6; b++) games.Add(Game(a, b, a % 3, b % 3));
