@@ -365,6 +365,7 @@ public class OtherTests : IDisposable
 		Start();
 		stampRallyControl rally = O("stampRallyPanel").GetComponent<stampRallyControl>();
 		stampRallyPlayers players = rally.stampRally.GetComponent<stampRallyPlayers>();
+		// The rally's players, named by their ids as its prefab holds them: this test's case of the data.
 		players.players = new[] { "1201", "1202", "1203", "1210" }.Select(id => rally.transform.Find("players/" + id).gameObject).ToArray();
 		Run(other, other.onStampRallyButton(B("stampRallyButton")));
 		// Only the rally's players of the book count: three, so the rewards 1 to 3 are reached.
