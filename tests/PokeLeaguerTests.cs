@@ -408,7 +408,9 @@ public class PokeLeaguerTests : IDisposable
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
 			Top(host);
-			// Hosting already: the event buttons are turned away without a search.
+			// Hosting already: the event buttons are turned away without a search. Their scripts stand on
+			// objects of the test's own: the code's carriers are mission rows built from missions this
+			// league's data has none of, and no object of the code's carries the event banner's script.
 			new GameObject("buttonsPanel", typeof(PokeLigaEventButton)).SendMessage("onInstantParticipationButton", Button("participationButton", PL + "pokeLeaguerSearchPanel"));
 			Engine.Run(1f);
 			Assert.Equal("<1305>", InfoPopUp(host));
