@@ -436,7 +436,8 @@ public class BookTests
 	static string Rank(string user, int rank, int got, int lost, int win) { return "{\"team_ranking\":\"" + rank + "\",\"user_id\":\"" + user + "\",\"get_goal_count\":\"" + got + "\",\"lost_goal_count\":\"" + lost + "\",\"win_score\":\"" + win + "\"}"; }
 	// The league's graph panels of the started game (Boot's, with their label slots).
 	static T0 Graph<T0>(GameHost host, string panel) where T0 : Component { return host.Get<UIControlScript>().pokeLeaguerPanel.Find(panel).GetComponent<T0>(); }
-	// Names and a rank of a graph of their own (no scene object of the code's carries these scripts): blank objects.
+	// A graph's names (graph4Control, on no object of the code's) and a rank's blink (RankAnimReplace,
+	// on the rank panels of the result cards that the code builds) stand on blank objects of their own.
 	static Transform Holder() { return ((GameObject)Resources.Load("graphParts", typeof(GameObject))).transform; }
 	static void Links(GameObject[] slots, string name) { for (int i = 0; i < slots.Length; i++) slots[i] = Holder().Find(name + i).gameObject; }
 	static string Said(GameObject announce) { return T(announce.transform, "texts/01"); }
