@@ -273,7 +273,7 @@ public class DataAndUiTests : IDisposable
 			Answer(host, "files/admin_json.php", Admin("\"maintenance_detail\":{\"userMatch\":1,\"inherit_code\":1}"));
 			Go(data, data.sendAdmin(true));
 			ui.userMatchTopPanel.gameObject.SetActive(false);
-			host.GameController.SendMessage("menuButtonClick", new GameObject("menu_battleButton"));
+			host.GameController.SendMessage("menuButtonClick", ui.menuBottomPanel.Find("menu_battleButton").gameObject);
 			Assert.True(Shown(ui.popUpInfo));
 			Assert.Equal("<679>", Text(ui.popUpInfo, "Label"));
 			Assert.Empty(host.Requests("userMatch/getUserMatchMulti"));
