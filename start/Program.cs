@@ -109,8 +109,16 @@ public static partial class Boot
 			data.popUpNetworkError.SetActive(false);
 			popUps.Find("popUpInfo").gameObject.SetActive(false);
 			data.resourceManager = new GameObject("resourceManager").transform;
-			if (name == Levels[1]) MatchScene(mainPanel.transform);
-			if (name == Levels[1]) EditScene(mainPanel.transform);
+			// Each part's scene content, in the main scene.
+			if (name == Levels[1])
+			{
+				MatchScene(mainPanel.transform);
+				EditScene(mainPanel.transform);
+				BookScene(mainPanel.transform);
+				OtherScene(mainPanel.transform);
+				PokeLeaguerScene(mainPanel.transform);
+				UiScene(mainPanel.transform);
+			}
 		});
 		// Those pop-ups' OK buttons close them, as the scene holds them.
 		UIControlScript ui = data.GetComponent<UIControlScript>();

@@ -79,14 +79,13 @@ public class OtherTests : IDisposable
 	}
 	IEnumerator Copy(Action copy) { copy(); yield return null; while (ui.popUpInfo.gameObject.activeSelf) yield return null; }
 	static IEnumerable<Transform> Kids(Transform t) { return Enumerable.Range(0, t.childCount).Select(t.GetChild); }
-	// What a scene or prefab fills (missing art): each empty slot of an array field gets a child named
-	// field/index; with home, an object the engine left at the scene's root gets a place of its own.
-	static T Fill<T>(T c, bool home = false) where T : Component
+	// What a loaded panel's prefab fills (missing art): each empty slot of an array field gets a child
+	// named field/index. Those panels are not Boot's: under the unwritten panels Find gives the code a
+	// blank of that name, so it loads no prefab, and the blank it uses is filled here.
+	static T Fill<T>(T c) where T : Component
 	{
 		foreach (var f in typeof(T).GetFields())
 		{
-			if (home && f.FieldType == typeof(GameObject) && ((GameObject)f.GetValue(c))?.transform.parent?.name == "(scene)")
-				f.SetValue(c, c.transform.Find(f.Name + "/value").gameObject);
 			GameObject[] slots = f.GetValue(c) as GameObject[];
 			for (int i = 0; slots != null && i < slots.Length; i++) slots[i] = slots[i] ?? c.transform.Find(f.Name + "/" + (i + 1)).gameObject;
 		}
@@ -154,8 +153,6 @@ public class OtherTests : IDisposable
 	public void EventsAndBannersListTheCurrentEvents()
 	{
 		Start();
-		// The row prefab (missing art): its button opens the event's page.
-		Resources.Load<Transform>("eventNoBannerPrefab").gameObject.AddComponent<transitionButtonScript>().openUI = new GameObject[3];
 		Run(other, other.onOtherEventButton(B("eventButton")));
 		Assert.Equal("w123", Title());
 		// Back from an event's page: the news already loaded.
@@ -366,8 +363,9 @@ public class OtherTests : IDisposable
 	public void StampRallyMarksTheCollectedPlayersAndTheRewardsTheyReach()
 	{
 		Start();
-		stampRallyControl rally = Fill(O("stampRallyPanel").GetComponent<stampRallyControl>());
+		stampRallyControl rally = O("stampRallyPanel").GetComponent<stampRallyControl>();
 		stampRallyPlayers players = rally.stampRally.GetComponent<stampRallyPlayers>();
+		// The rally's players, named by their ids as its prefab holds them: this test's case of the data.
 		players.players = new[] { "1201", "1202", "1203", "1210" }.Select(id => rally.transform.Find("players/" + id).gameObject).ToArray();
 		Run(other, other.onStampRallyButton(B("stampRallyButton")));
 		// Only the rally's players of the book count: three, so the rewards 1 to 3 are reached.
@@ -443,7 +441,6 @@ public class OtherTests : IDisposable
 		Run(card, card.onCooperate(B("cooperateButton")));
 		Assert.Equal("9|2|31|1|2", Q("supporterEvent/cooperate", "supporter_event_id", "to_os_id", "to_user_id", "cooperation_type") + "|" + N("supporterEvent/getEvent"));
 		// The friends who cooperated, a card each.
-		Fill(Resources.Load<Transform>("supporterPrefabFriendLiset").GetComponent<searchSupporterPopUp>());
 		Func<bool> listed = Go(supporter, supporter.onSupporterFriendList(B("friendsButton")));
 		supporterFriendList friends = Made<supporterFriendList>(popUps, "friednListSupporterPopUp");
 		Wait(listed);
@@ -510,7 +507,6 @@ public class OtherTests : IDisposable
 		Run(answers, answers.onEndAnswer(E("endButton")));
 		Assert.Equal("2,1", Q("choice/vote", "answer_nos"));
 		// Result: a card per question, its answers ranked.
-		Fill(((GameObject)Resources.Load("questionAnswerPanelPrefab2")).GetComponent<EnqueteResultCardRanking>(), true);
 		Run(open, open.onResultButton(E("resultButton")));
 		EnqueteResultPanel result = O("enqueteResultRankingPanel").GetComponent<EnqueteResultPanel>();
 		EnqueteResultCardRanking ranking = result.grid.transform.Find("0001").GetComponent<EnqueteResultCardRanking>();
@@ -556,7 +552,6 @@ public class OtherTests : IDisposable
 	public void PresentsAreListedReceivedOneByOneOrAllAndTheRosterExpanded()
 	{
 		Start("other-present");
-		ui.menuBottomPanel = new GameObject("menuBottomPanel").transform;	// the menu, with no mark yet
 		DataControlBase.user["max_player_cnt"] = "30";
 		Run(other, other.onPresentBoxButton(B("presentButton")));
 		Transform box = O("otherPresentPanel"), grid = box.Find("otherPresentWindowPanel/presentWindowPanel/grid");
@@ -600,13 +595,13 @@ public class OtherTests : IDisposable
 		GoogleIAB.SetStoreForTests(products, purchase, owned);
 		googleIABEventListener.skusJS = null; googleIABEventListener.purchaseJS = null; googleIABEventListener.purchasesJS = null; googleIABEventListener.errorJS = null; googleIABEventListener.billingSupportJS = 0;
 	}
-	// The store as the game starts it (a controller on gameController), on that billing.
+	// The store as the game starts it (Boot's controller on gameController), on that billing.
 	storeControlScript Store(List<GoogleSkuInfo> products, GooglePurchase purchase = null, params GooglePurchase[] owned)
 	{
 		Billing(products, purchase, owned);
 		// The game started again: the store checks the billing anew.
-		UnityEngine.Object.DestroyImmediate(host.Get<storeControlScript>());
-		storeControlScript store = host.GameController.AddComponent<storeControlScript>();
+		storeControlScript store = host.Get<storeControlScript>();
+		store.Start();
 		Engine.Run(0.5f);
 		return store;
 	}

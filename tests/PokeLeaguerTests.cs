@@ -15,14 +15,11 @@ public class PokeLeaguerTests : IDisposable
 	static Dictionary<string, object> words;
 	public void Dispose() { if (words != null) languageControlScript.csvDict = words; words = null; }
 
-	// The started game with the panels and popups of the scene that the code opens by path. The words
-	// the checks read come back as "<id>" (the table is given back after the test).
+	// The started game (Boot's scene holds the league's panels and popups, start/PokeLeaguerScene.cs).
+	// The words the checks read come back as "<id>" (the table is given back after the test).
 	static GameHost Open(params string[] folders)
 	{
 		GameHost host = GameHost.Start(new[] { "poke-league" }.Concat(folders).ToArray());
-		UIControlScript ui = host.Get<UIControlScript>();
-		foreach (string p in "pokeLeaguerOpening pokeLeaguer4Graph pokeLeaguerResultPanel pokeLeaguerSearchPanel pokeLeaguerMemberPanel".Split(' ')) ui.pokeLeaguerPanel.Find(p);
-		foreach (string p in "pokeLeaguerPopUpHoldCheck pokeLeaguerPopUpParticipating".Split(' ')) ui.userMatchPanel.Find("userMatchPopUpPanel/" + p);
 		words = languageControlScript.csvDict;
 		languageControlScript.csvDict = new Dictionary<string, object>(words ?? new Dictionary<string, object>());
 		foreach (string w in "1284 1296 1297 1298 1299 1300 1304 309 1305 1148 1448 1189 230 1287 1149 837 839 116 117 253 788".Split(' ')) languageControlScript.csvDict[w] = "<" + w + ">";
@@ -40,10 +37,6 @@ public class PokeLeaguerTests : IDisposable
 		b.GetComponent<transitionButtonScript>().openUI = new GameObject[0];
 		return b;
 	}
-	// A button of a loaded prefab (a blank): its transition opens no window, as shipped (a list is never null).
-	static GameObject Shipped(Transform t) { t.GetComponent<transitionInfos>().openUI = new string[0]; return t.gameObject; }
-	// Blank objects of a prefab that was never shipped, as the scene's slots hold them.
-	static GameObject[] Slots(int n) { return Enumerable.Range(0, n).Select(i => (GameObject)UnityEngine.Object.Instantiate(Resources.Load("slot", typeof(GameObject)))).ToArray(); }
 
 	static string T(Transform t, params string[] paths) { return string.Join(",", paths.Select(p => t.Find(p).GetComponent<UILabel>().text)); }
 	static string S(Transform t, params string[] paths) { return string.Join(",", paths.Select(p => t.Find(p).GetComponent<UISprite>().spriteName)); }
@@ -81,16 +74,6 @@ public class PokeLeaguerTests : IDisposable
 		Engine.Run(after);
 	}
 
-	// The setting popups of the scene, with their six buttons named by the value each sets.
-	static void Popups(UIControlScript ui)
-	{
-		foreach (string p in "SetPLCostLimit:PlayerCost SetPLPlayerPowerLimit:PlayerPower SetPLPlayerRareLimit:PlayerRare SearchPLCostLimit:PlayerCostSearch SearchPLPlayerPowerLimit:PlayerPowerSearch SearchPLPlayerRareLimit:PlayerRareSearch".Split(' '))
-		{
-			Component c = ui.userMatchPanel.Find("userMatchPopUpPanel/userMatchPopUp" + p.Split(':')[0]).GetComponent("SettingPopUp" + p.Split(':')[1]);
-			c.GetType().GetField("buttons").SetValue(c, (p.Contains("Cost") ? "0 1 2 3 4 5" : p.Contains("Power") ? "0 2 3 5 6 7" : "0 1 3 5 7 8").Split(' ')
-				.Select(n => { GameObject b = new GameObject(n); new GameObject("window", typeof(UISprite)).transform.parent = b.transform; return b; }).ToArray());
-		}
-	}
 	// Opens a setting popup from the panel's button, picks the value and confirms it: the popup.
 	static GameObject Choose(Component panel, string open, string popup, string value)
 	{
@@ -113,31 +96,21 @@ public class PokeLeaguerTests : IDisposable
 		Until(() => ui.pokeLeaguerPanel.Cast<Transform>().Any(t => t.name == "pokeLeaguerTopPanel" && t.GetComponents<PokeLeaguerTop>().Length > 0));
 		return ui.pokeLeaguerPanel.Find("pokeLeaguerTopPanel");
 	}
-	// The search panel with the accepting buttons of its first result pages as the scene holds them.
-	static pokeLeaguerSearchPanel Pages(UIControlScript ui)
-	{
-		pokeLeaguerSearchPanel search = ui.pokeLeaguerPanel.Find("pokeLeaguerSearchPanel").GetComponent<pokeLeaguerSearchPanel>();
-		foreach (string c in "000/animPanel/01 000/animPanel/02 000/animPanel/03 001/animPanel/01".Split(' '))
-			Shipped(search.listPanel.transform.Find("grid/" + c + "/animPanel/entryButtonsPanel/acceptingButton"));
-		return search;
-	}
+	static pokeLeaguerSearchPanel Search(UIControlScript ui) { return ui.pokeLeaguerPanel.Find("pokeLeaguerSearchPanel").GetComponent<pokeLeaguerSearchPanel>(); }
 	// A past league's match popup, opened from its card: the card, the popup and the opening panel.
 	static pokeLeaguerOpControl Opening(GameHost host, out PokeLeaguerCard old, out Transform popUp)
 	{
 		old = Top(host).Find("oldPokeLeaguerCardPanel").GetComponent<PokeLeaguerCard>();
-		transitionButtonScript result = Shipped(old.pokeLeaguerCardButtons.transform.Find("resultAnnounceButton")).GetComponent<transitionButtonScript>();
+		transitionButtonScript result = old.pokeLeaguerCardButtons.transform.Find("resultAnnounceButton").GetComponent<transitionButtonScript>();
 		old.gameObject.SendMessage("pokeLeaguerOpeningStart", result.gameObject);
 		Until(() => result.openPopUp.name.StartsWith("pokeLeaguerPopUpStartCheck"));
 		popUp = result.openPopUp.transform;
 		pokeLeaguerOpControl op = host.Get<UIControlScript>().pokeLeaguerPanel.Find("pokeLeaguerOpening").GetComponent<pokeLeaguerOpControl>();
-		op.players = Slots(6);
 		return op;
 	}
 	static Player4Graph Graph(UIControlScript ui)
 	{
-		Player4Graph graph = ui.pokeLeaguerPanel.Find("pokeLeaguer4Graph").GetComponent<Player4Graph>();
-		graph.topPlayers = Slots(4); graph.sidePlayers = Slots(4); graph.colorBack = Slots(4);
-		return graph;
+		return ui.pokeLeaguerPanel.Find("pokeLeaguer4Graph").GetComponent<Player4Graph>();
 	}
 	static string Marks(Player4Graph graph, string cells) { return S(graph.marksPanel.transform, cells.Split(' ')).Replace("pokeriga_result_", ""); }
 	static string Rank(Player4Graph graph, int rank)
@@ -174,7 +147,6 @@ public class PokeLeaguerTests : IDisposable
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
 			Transform top = Top(host);
-			Popups(ui);
 			top.GetComponent<PokeLeaguerTopButtons>();
 			top.gameObject.SendMessage("onHoldButton", Button("holdButton", PL + "pokeLeaguerHoldSettingPanel"));
 			Engine.Run(1f);
@@ -218,8 +190,7 @@ public class PokeLeaguerTests : IDisposable
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
 			Transform top = Top(host);
-			Popups(ui);
-			pokeLeaguerSearchPanel search = Pages(ui);
+			pokeLeaguerSearchPanel search = Search(ui);
 			top.GetComponent<PokeLeaguerTopButtons>();
 			top.gameObject.SendMessage("onParticipationButton", Button("participationButton", PL + "pokeLeaguerSearchPanel"));
 			Until(() => search.searchedPanels[0] != null);
@@ -267,7 +238,6 @@ public class PokeLeaguerTests : IDisposable
 		{
 			PokeLeaguerCard card = Top(host).Find("newPokeLeaguerCardPanel").GetComponent<PokeLeaguerCard>();
 			pokeLeaguerMemberPanel members = host.Get<UIControlScript>().pokeLeaguerPanel.Find("pokeLeaguerMemberPanel").GetComponent<pokeLeaguerMemberPanel>();
-			members.memberProfs = Slots(6);
 			card.gameObject.SendMessage("onCheckMemberButton", Button("memberButton", PL + "pokeLeaguerMemberPanel"));
 			Until(() => !members.memberProfs[2].activeSelf);
 			Assert.Equal("70", Q(host, "getFriendLeagueMemberList", "friend_league_id"));
@@ -292,8 +262,7 @@ public class PokeLeaguerTests : IDisposable
 			Transform top = Top(host);
 			// No league of one's own: the buttons, the banner, and no past card (its results not announced yet).
 			Assert.Equal("11100|41", A(top, "buttonsPanel", "bannerPanel", "oldNoneCardPanel", "oldPokeLeaguerCardPanel", "newPokeLeaguerCardPanel") + "|" + top.Find("bannerPanel").localPosition.y);
-			Popups(ui);
-			pokeLeaguerSearchPanel search = Pages(ui);
+			pokeLeaguerSearchPanel search = Search(ui);
 			host.GameController.SendMessage("onPokeLeaguerCampaignBanner", Button("banner"));
 			Until(() => dataControlScript.pokeleaguerCampaign.ContainsKey("terms"));
 			Transform grid = ui.pokeLeaguerPanel.Find("pokeligaCampaignEventPanel/draggablePanel/grid");
@@ -337,7 +306,7 @@ public class PokeLeaguerTests : IDisposable
 			Assert.Equal("pokeLeaguerPopUpStartCheck4,60,3,1,[FFDE00]Blues,IndividualHighlightButton", popUp.name + "," + datas.pokeLeaguerID + "," + datas.scheduleNum + "," + datas.scheduleIndex + "," + T(second, "Label") + "," + second.GetComponent<UIButtonMessage>().functionName);
 			Assert.Same(old.gameObject, popUp.Find("allCheckButton").GetComponent<UIButtonMessage>().target);
 
-			host.GameController.SendMessage("IndividualHighlightButton", Shipped(second));
+			host.GameController.SendMessage("IndividualHighlightButton", second.gameObject);
 			Until(() => host.Requests("player/getPlayer").Count == 1 && dataControlScript.receivedPlayer, 2f);
 			// The third match: the player is its second team, so the first is the opponent.
 			Assert.Equal("1,60,3,3|9", Q(host, "getFriendLeagueHighlight", "user_id league_id league_number enemy_user_id") + "|" + highlightEventScript.highlightType);
@@ -364,7 +333,7 @@ public class PokeLeaguerTests : IDisposable
 			pokeLeaguerOpControl op = Opening(host, out PokeLeaguerCard old, out Transform popUp);
 			Player4Graph graph = Graph(ui);
 			UIButtonMessage skip = op.skipButton.GetComponent<UIButtonMessage>();
-			old.gameObject.SendMessage("allCheck", Shipped(popUp.Find("allCheckButton")));
+			old.gameObject.SendMessage("allCheck", popUp.Find("allCheckButton").gameObject);
 			Until(() => skip.functionName == "pokeLeaguerSkipOpeningInit", 10f);
 			Assert.Equal("Welcome|111100", T(op.topWindow.transform, "texts/01") + "|" + A(op.players));
 			// The announcement of the first match, skipped: its highlight at once.
@@ -404,7 +373,7 @@ public class PokeLeaguerTests : IDisposable
 			UIControlScript ui = host.Get<UIControlScript>();
 			pokeLeaguerOpControl op = Opening(host, out PokeLeaguerCard old, out Transform popUp);
 			Player4Graph graph = Graph(ui);
-			old.gameObject.SendMessage("lastCheck", Shipped(popUp.Find("lastCheckButton")));
+			old.gameObject.SendMessage("lastCheck", popUp.Find("lastCheckButton").gameObject);
 			Until(() => T(op.topWindow.transform, "texts/01") == "Final table", 0f);
 			Assert.Equal("00", A(op.skipButton, op.announceHighlightTeam));
 			Transform ceremony = null;
@@ -439,7 +408,9 @@ public class PokeLeaguerTests : IDisposable
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
 			Top(host);
-			// Hosting already: the event buttons are turned away without a search.
+			// Hosting already: the event buttons are turned away without a search. Their scripts stand on
+			// objects of the test's own: the code's carriers are mission rows built from missions this
+			// league's data has none of, and no object of the code's carries the event banner's script.
 			new GameObject("buttonsPanel", typeof(PokeLigaEventButton)).SendMessage("onInstantParticipationButton", Button("participationButton", PL + "pokeLeaguerSearchPanel"));
 			Engine.Run(1f);
 			Assert.Equal("<1305>", InfoPopUp(host));
