@@ -109,6 +109,7 @@ public static partial class Boot
 			data.popUpNetworkError.SetActive(false);
 			popUps.Find("popUpInfo").gameObject.SetActive(false);
 			data.resourceManager = new GameObject("resourceManager").transform;
+			if (name != GuideScene) ScoutScene(gameController);
 		});
 		// Those pop-ups' OK buttons close them, as the scene holds them.
 		UIControlScript ui = data.GetComponent<UIControlScript>();

@@ -6,138 +6,12 @@ using Stubs;
 using UnityEngine;
 using Xunit;
 
-// Issue 20, part K: the scout screens on the started game. The scout panel is not in the start's scene: it is
-// built here as the main scene holds it, and the prefabs the code loads get the content their inspectors hold.
+// Issue 20, part K: the scout screens on the started game, whose scout panel and prefabs are Boot's main scene's.
 [Collection("engine")]
 public class ScoutTests
 {
-	static string[] Popups = { "scoutPopUpBuyPoint", "scoutPopUseFC", "scoutPopUseTicket", "scoutPopUpNoTicket", "scoutPopUpNoSP",
-		"scoutPopUpPlayerFull", "scoutEventPopUseFC", "scoutLineupPopup", "ConfirmMultipleScoutPopup", "scoutPopupGetBlackTicket", "scoutPopupGetGoldTicket" };
+	static ScoutTopPanel Top(GameHost host) => host.Get<UIControlScript>().scoutTopPanel.GetComponent<ScoutTopPanel>();
 
-	// UImainRoot/Camera/Anchor/mainPanel/scoutPanel: the manager, the top panel (off until the menu opens it), the
-	// popups, detail panels, SP effect and result scene; the UI and old scout controllers then look it up as on load.
-	static ScoutTopPanel Scene(GameHost host)
-	{
-		Transform scout = null;
-		Engine.LoadScene("mainScene", () =>
-		{
-			scout = new GameObject("scoutPanel").transform;
-			scout.parent = GameObject.Find("UImainRoot/Camera/Anchor/mainPanel").transform;
-			scout.SetAsFirstSibling();	// before the blank scoutPanel the startup's look-ups left
-			Make(scout, "scoutPopUpPanel", typeof(UIPanel));
-			scout.gameObject.AddComponent<UIPanel>();
-			Make(scout, "ScoutTopPanel_v4.0").SetActive(false);
-			ScoutTopPanel top = Make(scout, "ScoutTopPanel_v4.0", typeof(ScoutTopPanel)).GetComponent<ScoutTopPanel>();
-			top._scoutInfoScroll = Make(top.transform, "ScoutInfoScroll/ScrollOffset/Scroll").transform.parent.parent.gameObject.AddComponent<ScoutInfoScroll>();
-			top._scoutManScroll = Make(top.transform, "ScoutManScroll/ScrollOffset/Scroll").transform.parent.parent.gameObject.AddComponent<ScoutManScroll>();
-			Make(scout, "ScoutSceneManager", typeof(ScoutSceneManagerJS)).GetComponent<ScoutSceneManagerJS>()._scoutTopPanel = top.gameObject;
-			foreach (string p in Popups) Make(scout, "scoutPopUpPanel/" + p, typeof(Animation), typeof(popUpWindowAnimScript));
-			Make(scout, "scoutPopUpPanel/ConfirmMultipleScoutPopup", typeof(ConfirmMultipleScoutPopupInterface));
-			Make(scout, "scoutPopUpPanel/scoutPopupGetBlackTicket", typeof(scoutBlackTicketScript));
-			Make(scout, "scoutPopUpPanel/scoutPopupGetGoldTicket/ticketCountPanel/countLabel", typeof(UILabel));
-			Make(scout, "scoutPopUpPanel/scoutPopupGetGoldTicket", typeof(scoutGoldTicketScript));
-			foreach (string b in new[] { "scoutPopUseFC/okButton", "scoutPopUseTicket/okButton" }) Make(scout, "scoutPopUpPanel/" + b, typeof(transitionButtonScript));
-			foreach (string l in new[] { "scoutPopUseTicket/label2", "scoutPopUseTicket/label3", "scoutPopUpNoTicket/label2", "scoutPopUpNoTicket/label3", "scoutPopUpBuyPoint/label" })
-			{
-				labelReplaceScript r = Make(scout, "scoutPopUpPanel/" + l, typeof(UILabel), typeof(labelReplaceScript)).GetComponent<labelReplaceScript>();
-				r.table = l.EndsWith("3") ? "item" : "scout";
-				r.key = l.EndsWith("3") ? "item_name" : l.EndsWith("2") ? "scout_name" : "short";
-			}
-			foreach (string d in new[] { "0", "1", "2" })
-			{
-				string panel = "scoutDetailPanel/playerDetail" + d + "Panel";
-				Make(scout, panel + "/adjustPanel/playerDetailBotPrefab/scoutAgainButton", typeof(UIButtonMessage), typeof(autoSetTargetScript));
-				Make(scout, panel + "/adjustCenterPanel");
-				transitionInfos trans = Make(scout, panel, typeof(transitionButtonScript)).GetComponent<transitionInfos>();
-				trans.openUI = new[] { "mainPanel/scoutPanel/" + panel + "/adjustCenterPanel" };
-				trans.closeUI = new GameObject[4];
-			}
-			GameObject sp = Make(scout, "scoutEffectPanel", typeof(SingleSpScoutEffectExec));
-			sp.GetComponent<SingleSpScoutEffectExec>().targetEffectPanel = sp;
-			Make(sp.transform, "BGPrefab/scoutSkipButton");
-			Make(sp.transform, "stagetPanel/botPanel/adjustPanel/effectPanel");
-			Make(sp.transform, "stagetPanel/curtainPanel/curtainAnimPanel", typeof(Animation), typeof(effectAnimScript));
-			Make(sp.transform, "stagetPanel/topPanel/textLabel", typeof(UILabel));
-			Make(sp.transform, "scoutEventObject", typeof(eventDriverScript), typeof(scoutEventScript));
-			Make(scout, "ScoutMultipleScoutResult").SetActive(false);
-			Make(scout, "ScoutMultipleScoutResult", typeof(MultipleScoutResultSceneJS));
-		});
-		// Hidden as the UI controller leaves the screens once they have woken.
-		foreach (string h in Popups.Select(p => "scoutPopUpPanel/" + p).Concat(new[] { "0", "1", "2" }.Select(d => "scoutDetailPanel/playerDetail" + d + "Panel/adjustCenterPanel")).Concat(new[] { "scoutEffectPanel" }))
-			scout.Find(h).gameObject.SetActive(false);
-		MultipleScoutResultScene result = scout.Find("ScoutMultipleScoutResult").GetComponent<MultipleScoutResultScene>();
-		for (int i = 0; i < 3; i++) Make(result._objPlayers.transform, "Player_" + i + "/PlayerImage");
-		foreach (string p in new[] { "ScoutMultiplePlayerDeleteConfirm", "ScoutMultipleRefectErrorPopup" }) Make(result._popupPanel.transform, p).SetActive(false);
-		scoutBlackTicketScript black = scout.Find("scoutPopUpPanel/scoutPopupGetBlackTicket").GetComponent<scoutBlackTicketScript>();
-		scoutGoldTicketScript gold = scout.Find("scoutPopUpPanel/scoutPopupGetGoldTicket").GetComponent<scoutGoldTicketScript>();
-		foreach (Transform b in new[] { black.panel1.Find("OKButton"), black.panel2.Find("CancelButton"), gold.panel1.Find("OKButton"), gold.panel2.Find("CancelButton") })
-			b.GetComponent<transitionButtonScript>().openUI = new GameObject[1];
-		UIControlScript ui = host.Get<UIControlScript>();
-		ui.scoutPanel = scout;
-		ui.scoutTopPanel = scout.Find("ScoutTopPanel_v4.0");
-		scoutControlScript old = host.Get<scoutControlScript>();
-		old.Awake();
-		Transform hex = old.playerDetailPrefab.Find("hexGraphPanel");
-		hex.GetComponent<PlayerDetailHexControl>().hexObjects = Enumerable.Range(0, 6).Select(i => Make(hex, "hex" + i)).ToArray();
-		foreach (GameObject d in new[] { old.playerDetail0Panel, old.playerDetail1Panel, old.playerDetail2Panel })
-		{
-			Transform window = UnityEngine.Object.Instantiate(old.playerDetailPrefab);
-			window.name = "playerDetailPrefab";
-			window.parent = d.transform.Find("adjustCenterPanel");
-		}
-		ScoutInfoPanel info = Prefab<ScoutInfoPanel>("ScoutInfoPanel");
-		info._animStatusValueLabels = Enumerable.Range(0, 6).Select(i => new AnimationInfo()).ToList();
-		info._objFitPosition = Enumerable.Range(0, 13).Select(i => Make(info.transform, "fit" + i)).ToArray();
-		foreach (string l in new[] { "_objMultipleScoutButton/Multiple_CostLabel", "_objMultipleScoutButton/Multiple_RestCountLabel", "_objMultipleScoutButton/Single_RestCountLabel", "_objSingleScoutButton/RestCountLabel", "_objSingleScoutButton/CostLabel" })
-			Make(info.transform, l, typeof(ReplaceLocalizeLabelText)).GetComponent<ReplaceLocalizeLabelText>()._replaceTexts = l.EndsWith("/CostLabel") ? new[] { "", "" } : new[] { "" };
-		return ui.scoutTopPanel.GetComponent<ScoutTopPanel>();
-	}
-
-	// A resources prefab with T, its object fields pointing at children of its own (real ones holding the given
-	// scripts, or placeholders) and its lists and settings made, as the engine makes serialized fields.
-	static T Prefab<T>(string name, params Type[] real) where T : Component
-	{
-		T c = Resources.Load<GameObject>(name).GetComponent<T>();
-		foreach (FieldInfo f in typeof(T).GetFields())
-			if (f.FieldType == typeof(GameObject)) f.SetValue(c, real.Length > 0 ? Real(c, f.Name, real) : Make(c.transform, f.Name));
-			else if (f.GetValue(c) == null && !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
-				f.SetValue(c, Activator.CreateInstance(f.FieldType));
-		return c;
-	}
-	// A child that holds only the scripts written here (a placeholder child gives any script asked of it).
-	static GameObject Real(Component c, string name, params Type[] types)
-	{
-		GameObject go = new GameObject(name, types);
-		go.transform.parent = c.transform;
-		return go;
-	}
-	static GameObject[] Children(Component c, string name, int n, params Type[] types) => Enumerable.Range(0, n).Select(i => Real(c, name + i, types)).ToArray();
-
-	// The 20-draw effect prefab: 6 player groups, 12 camera moves, 4 speed particles; its transition opens the result.
-	static void MultipleEffect()
-	{
-		MultiplePayingScoutEffectExec fx = Prefab<MultiplePayingScoutEffectExec>("scoutEffectMultiplePrefab", typeof(UILabel), typeof(MeshRenderer), typeof(OnClickDelegate));
-		fx.targetEffectPanel = fx.gameObject;
-		fx._objPlayers = Children(fx, "player", 20);
-		fx._objGroups = Children(fx, "group", 6, typeof(EnterPlayerGroupEffectBase));
-		fx._objFantasticEndPos = Children(fx, "end", 6);
-		fx._objHightSpeedParticle = Children(fx, "speed", 4, typeof(ParticleSystem)).Select(g => g.GetComponent<ParticleSystem>()).ToArray();
-		AnimationCurve line = AnimationCurve.Linear(0f, 0f, 1f, 1f);
-		fx._cameraWorkSettings = Enumerable.Range(0, 12).Select(i => new CameraWorkSettings { _position = fx.transform, duration = 0.1f, _animPosX = line, _animPosY = line, _animPosZ = line }).ToArray();
-		fx.GetComponent<transitionInfos>().openUI = new[] { "mainPanel/scoutPanel/ScoutMultipleScoutResult" };
-	}
-
-	static GameObject Make(Transform t, string path, params Type[] types)
-	{
-		foreach (string n in path.Split('/'))
-		{
-			Transform c = t.Find(n);
-			if (c == null) { c = new GameObject(n).transform; c.parent = t; }
-			t = c;
-		}
-		foreach (Type type in types) if (t.GetComponent(type) == null) t.gameObject.AddComponent(type);
-		return t.gameObject;
-	}
 	static T Priv<T>(object o, string field) => (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 	static string Text(Transform t, string path) => t.Find(path).GetComponent<UILabel>().text;
 	static string Label(string path) => GameObject.Find(path).GetComponent<UILabel>().text;
@@ -152,17 +26,18 @@ public class ScoutTests
 	// A scene button as the code reads it: its transition (one window slot) and the name its handler checks.
 	static GameObject Button(string name)
 	{
-		GameObject b = null;
-		Engine.LoadScene("mainScene", () => b = new GameObject(name, typeof(transitionButtonScript)));
+		GameObject b = new GameObject(name, typeof(transitionButtonScript));
 		b.GetComponent<transitionButtonScript>().openUI = new GameObject[1];
-		b.GetComponent<transitionInfos>().openUI = new string[1];
+		transitionInfos t = b.GetComponent<transitionInfos>();
+		t.openUI = new string[1];
+		t.openPopUp = t.closePopUp = "";
 		return b;
 	}
 
 	// Opens the scout screen from the bottom menu, as the player does.
 	static ScoutTopPanel Open(GameHost host)
 	{
-		ScoutTopPanel top = Scene(host);
+		ScoutTopPanel top = Top(host);
 		GameObject menu = Button("menu_scoutButton");
 		menu.GetComponent<transitionButtonScript>().openUI[0] = top.gameObject;
 		host.GameController.SendMessage("menuButtonClick", menu);
@@ -198,7 +73,7 @@ public class ScoutTests
 		using (GameHost host = GameHost.Start("scout-start"))
 		{
 			PlayerPrefs.DeleteKey("ttrScout");
-			ScoutTopPanel top = Scene(host);
+			ScoutTopPanel top = Top(host);
 			ScoutSceneManager.instance.showScoutTopCenterScoutId = 5;
 			top.gameObject.SetActive(true);
 			Engine.Run(1f);
@@ -306,9 +181,6 @@ public class ScoutTests
 			Open(host);
 			int mark = Engine.Log.Count;
 			scoutControlScript old = host.Get<scoutControlScript>();
-			SinglePayingScoutEffectExec fx = Prefab<SinglePayingScoutEffectExec>("scoutEffect2Prefab", typeof(Transform));
-			fx.targetEffectPanel = fx.gameObject;
-			fx.GetComponent<transitionInfos>().openUI = new string[0];
 			foreach (int scout in new[] { 3, 5 })
 			{
 				ScoutSceneManager.instance.StartSingleScout(scout);
@@ -329,7 +201,6 @@ public class ScoutTests
 	// The centre scout's 20-draw button, its confirm popup's OK, the effect's start and end taps: the result scene.
 	static MultipleScoutResultScene TwentyScout(ScoutTopPanel top, string dialog)
 	{
-		MultipleEffect();
 		Panel(top, 3).SendMessage("OnClicMultipleScoutButton");
 		Engine.Run(1f);
 		Dialog(dialog).transform.Find("OKButton").SendMessage("OnClick");
@@ -413,7 +284,6 @@ public class ScoutTests
 	{
 		using (GameHost host = GameHost.Start("scout-start", "scout-event", answer))
 		{
-			Scene(host);
 			scoutControlScript old = host.Get<scoutControlScript>();
 			Transform method = old.selecMethodWindow, message = old.selectMessageWindow;
 			int mark = Engine.Log.Count;
@@ -442,7 +312,6 @@ public class ScoutTests
 			ScoutSceneManager.instance.StartSingleScout(1);
 			Wait(() => ui.popUpInfo.gameObject.activeSelf, 5f);
 			ui.popUpInfo.gameObject.SetActive(false);
-			MultipleEffect();
 			Panel(top, 3).SendMessage("OnClicMultipleScoutButton");
 			Engine.Run(1f);
 			Dialog("_objSecondScoutWindow").transform.Find("OKButton").SendMessage("OnClick");
@@ -464,7 +333,6 @@ public class ScoutTests
 	{
 		using (GameHost host = GameHost.Start("scout-start"))
 		{
-			Scene(host);
 			scoutControlScript old = host.Get<scoutControlScript>();
 			GameObject button = Button("goToScoutButton");
 			transitionButtonScript trans = button.GetComponent<transitionButtonScript>();
