@@ -118,6 +118,7 @@ public static partial class Boot
 				OtherScene(mainPanel.transform);
 				PokeLeaguerScene(mainPanel.transform);
 				UiScene(mainPanel.transform);
+				ScoutScene(gameController);
 			}
 		});
 		// Those pop-ups' OK buttons close them, as the scene holds them.
