@@ -109,15 +109,16 @@ public static partial class Boot
 			data.popUpNetworkError.SetActive(false);
 			popUps.Find("popUpInfo").gameObject.SetActive(false);
 			data.resourceManager = new GameObject("resourceManager").transform;
-			// Each part's scene content, in the main scene.
+			// Each part's scene content, in the main scene (the bottom menu first: the league's
+			// button is found in it).
 			if (name == Levels[1])
 			{
+				OtherScene(mainPanel.transform);
+				UiScene(mainPanel.transform);
 				MatchScene(mainPanel.transform);
 				EditScene(mainPanel.transform);
 				BookScene(mainPanel.transform);
-				OtherScene(mainPanel.transform);
 				PokeLeaguerScene(mainPanel.transform);
-				UiScene(mainPanel.transform);
 				ScoutScene(gameController);
 			}
 		});
