@@ -67,6 +67,10 @@ public static partial class Boot
 			});
 			// Its info pop-up and screens start hidden, as the scene holds them.
 			foreach (Transform t in new[] { title.popUpInfo, title.clearScreen, title.blackScreen }) t.gameObject.SetActive(false);
+			// Its info pop-up's OK button closes it.
+			startTrantisionButtonScript ok = title.popUpInfo.Find("OKButton").GetComponent<startTrantisionButtonScript>();
+			ok.openPopUp = null;
+			ok.closePopUp = title.popUpInfo.gameObject;
 		}
 	}
 
@@ -122,9 +126,10 @@ public static partial class Boot
 				ScoutScene(gameController);
 			}
 		});
-		// Those pop-ups' OK buttons close them, as the scene holds them.
+		// Those pop-ups' OK buttons close them, as the scene holds them, and so do the login bonuses'.
 		UIControlScript ui = data.GetComponent<UIControlScript>();
-		foreach (Transform popUp in new[] { ui.popUpInfo, ui.popUpNetworkError })
+		Transform bonuses = ui.commonPanel.Find("commonPopUpPanel");
+		foreach (Transform popUp in new[] { ui.popUpInfo, ui.popUpNetworkError, bonuses.Find("popUpComeBacktLoginBonus"), bonuses.Find("popUpLoginBonus"), bonuses.Find("popUpEventLoginBonus") })
 		{
 			transitionButtonScript ok = popUp.Find("OKButton").GetComponent<transitionButtonScript>();
 			ok.openPopUp = null;

@@ -59,9 +59,7 @@ static class DataUi
 	public static void Ok(GameHost host, Transform popUp)
 	{
 		Engine.RunUntil(() => !host.Get<UIControlScript>().clearScreen.gameObject.activeInHierarchy, 2f);
-		var ok = popUp.Find("OKButton").GetComponent<transitionButtonScript>();
-		ok.openUI = new GameObject[0]; ok.openPopUp = null; ok.closePopUp = popUp.gameObject;
-		ok.OnClick();
+		popUp.Find("OKButton").GetComponent<transitionButtonScript>().OnClick();
 		Engine.Run(0.5f);
 	}
 	public static void NoErrors() { List<string> e = GameHost.Errors(); Assert.True(e.Count == 0, string.Join("\n", e)); }
@@ -514,9 +512,7 @@ public class DataAndUiTests : IDisposable
 		Engine.Run(1f);
 		Assert.Equal("1\n2\n3\n4\n5", Text(title.popUpInfo, "Label"));
 		Assert.Equal("306/-90", title.popUpInfo.Find("window").localScale.y + "/" + title.popUpInfo.Find("OKButton").localPosition.y);
-		var ok = title.popUpInfo.Find("OKButton").GetComponent<startTrantisionButtonScript>();
-		ok.openUI = new GameObject[0]; ok.openPopUp = null; ok.closePopUp = title.popUpInfo.gameObject;
-		ok.OnClick();
+		title.popUpInfo.Find("OKButton").GetComponent<startTrantisionButtonScript>().OnClick();
 		Engine.Run(0.5f);
 		Assert.True(ended && !title.popUpInfo.gameObject.activeSelf);
 		NoErrors();
