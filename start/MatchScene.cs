@@ -52,6 +52,10 @@ public static partial class Boot
 		cp.gameObject.SetActive(false);
 		Grid(userMatch.Find("cupMatchPanel/cupMatchTopPanel/draggablePanel"));
 		matchControlScript match = GameObject.Find("gameController").GetComponent<matchControlScript>();
+		// The league list's drag camera, which the league window finds under gameController.
+		Transform root = new GameObject("UI Root (2D)").transform;
+		root.parent = match.transform;
+		new GameObject("Camera", typeof(UIDraggableCamera)).transform.parent = root;
 		match.entryCardPrefab = Prefab("entryCardPrefab", card => card.Find("animPanel/titlePanel/cupMatchDetailButton").gameObject.AddComponent<transitionButtonScript>().openUI = new GameObject[3]);
 		userMatch.Find("cupMatchPanel/CTCeremonyPanel/CTCeremonyPrefab/3DPanel/fireWorks").gameObject.SetActive(false);
 

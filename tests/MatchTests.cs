@@ -48,9 +48,9 @@ public class MatchTests : IDisposable
 		List<string> errors = GameHost.Errors().Where(e => !outside.Any(e.Contains)).ToList();
 		Assert.True(errors.Count == 0, string.Join("\n", errors));
 	}
-	// The league cards' build (makeLeagueWindow, makeLeagueCard) fails only on scene content never
-	// written: the star labels and player data of UIControlScript's currentLeagueInfoSetObj (blank)
-	// and the camera "UI Root (2D)/Camera" it looks for under gameController (the start builds none).
+	// The league cards' build (makeLeagueWindow, makeLeagueCard) fails only on content never
+	// written: the star labels and player data of UIControlScript's currentLeagueInfoSetObj (blank
+	// scene content), and the coach list's change count, which only the coach screens load.
 	const string LeagueWindow = "windowGeneratorScript.makeLeague";
 	static void Until(Func<bool> done, float seconds) { Assert.True(Engine.RunUntil(done, seconds), string.Join("\n", Engine.Log.TakeLast(40))); }
 	// Starts a step, runs until its request to /soccer/<path> has gone out, then half a second on.
