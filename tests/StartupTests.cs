@@ -75,15 +75,21 @@ public class StartupTests
 		}
 	}
 
+	// A device with an empty private storage: no stored inherit code.
+	static void NewDevice()
+	{
+		string device = System.IO.Path.Combine(Settings.DataPath, "new-device");
+		System.IO.Directory.CreateDirectory(device);
+		System.Environment.SetEnvironmentVariable("ANDROID_USER_DATA_DIR", device);
+	}
+
 	// Issue 16: the first launch of a device with no stored inherit code, through the entry window.
 	[Fact]
 	public void ANewDeviceRegistersThroughTheEntryWindow()
 	{
 		using (GameHost host = DataUi.Load("startup"))
 		{
-			string device = System.IO.Path.Combine(Settings.DataPath, "new-device");
-			System.IO.Directory.CreateDirectory(device);
-			System.Environment.SetEnvironmentVariable("ANDROID_USER_DATA_DIR", device);
+			NewDevice();
 			DataUi.Words("772");
 			UIControlScript ui = host.Get<UIControlScript>();
 			Transform entry = ui.commonPanel.Find("entryPanel"), popUp = ui.commonPanel.Find("commonPopUpPanel/popUpEntry");
@@ -243,9 +249,7 @@ public class StartupTests
 	{
 		using (GameHost host = DataUi.Load("startup"))
 		{
-			string device = System.IO.Path.Combine(Settings.DataPath, "new-device");
-			System.IO.Directory.CreateDirectory(device);
-			System.Environment.SetEnvironmentVariable("ANDROID_USER_DATA_DIR", device);
+			NewDevice();
 			DataUi.Answer(host, "files/admin_json.php", DataUi.Admin("\"maintenance_detail\":{\"remand_entry\":\"0\"}"));
 			Transform entry = host.Get<UIControlScript>().commonPanel.Find("entryPanel");
 			entry.gameObject.SetActive(false);
