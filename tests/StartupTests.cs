@@ -75,12 +75,13 @@ public class StartupTests
 		}
 	}
 
-	// A device with an empty private storage: no stored inherit code.
-	static void NewDevice()
+	// A device with an empty private storage (no stored inherit code); its folder.
+	static string NewDevice()
 	{
 		string device = System.IO.Path.Combine(Settings.DataPath, "new-device");
 		System.IO.Directory.CreateDirectory(device);
 		System.Environment.SetEnvironmentVariable("ANDROID_USER_DATA_DIR", device);
+		return device;
 	}
 
 	// Issue 16: the first launch of a device with no stored inherit code, through the entry window.
@@ -89,7 +90,7 @@ public class StartupTests
 	{
 		using (GameHost host = DataUi.Load("startup"))
 		{
-			NewDevice();
+			string device = NewDevice();
 			DataUi.Words("772");
 			UIControlScript ui = host.Get<UIControlScript>();
 			Transform entry = ui.commonPanel.Find("entryPanel"), popUp = ui.commonPanel.Find("commonPopUpPanel/popUpEntry");
