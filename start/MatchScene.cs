@@ -33,11 +33,9 @@ public static partial class Boot
 		point.table = "user";
 		point.key = "challenge_point";
 
-		// The league top (hidden until its menu button opens it) with its progress bar and
-		// calendar, and the WT's calendar: their digit blocks and the calendar's spring panel.
+		// The league top with its progress bar and calendar, and the WT's calendar: their digit
+		// blocks and the calendar's spring panel.
 		Transform league = mainPanel.Find("leaguePanel/leagueTopPanel"), calendar = league.Find("leagueCalendar"), wt = mainPanel.Find("leaguePanel/WTTopPanel/WTCalendar");
-		league.gameObject.SetActive(false);
-		mainPanel.Find("menuBottomPanel/menu_leagueButton").GetComponent<transitionButtonScript>().openUI = new[] { league.gameObject };
 		new GameObject("progressBar", typeof(UISlider), typeof(leagueProgressBarScript)).transform.parent = league;
 		calendarScript days = calendar.gameObject.AddComponent<calendarScript>();
 		days.springPanel = calendar.Find("spring").gameObject;

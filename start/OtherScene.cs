@@ -1,5 +1,6 @@
 // The other menu's part of the main scene (start/Program.cs, Boot.LoadMainScene): what the other
 // menu's code, its events and the store read from the scene's and its prefabs' serialized fields.
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -13,12 +14,20 @@ public static partial class Boot
 	{
 		GameObject menu = new GameObject("menuBottomPanel", typeof(Animation), typeof(windowAnimScript));
 		menu.transform.parent = mainPanel;
-		foreach (string button in new[] { "league", "challe", "edit", "scout", "other", "battle" })
+		// Each button opens its screen's top with the status window and the bottom menu (the
+		// challenge's top and header, which its tap sets again), as the code's own links to those
+		// screens name them; the tops start hidden, as the scene holds them.
+		foreach (string[] button in new[] { new[] { "league", "leaguePanel/leagueTopPanel" }, new[] { "challe", "challengePanel/challengeTop1Panel", "challengePanel/challengeTop1Headder" },
+			new[] { "edit", "editPanel/editTopPanel" }, new[] { "scout", "scoutPanel/ScoutTopPanel_v4.0" }, new[] { "other", "otherPanel/otherTopPanel" }, new[] { "battle", "userMatchPanel/userMatchTopPanel" } })
 		{
-			GameObject b = new GameObject("menu_" + button + "Button", typeof(transitionInfos), typeof(transitionButtonScript));
+			GameObject b = new GameObject("menu_" + button[0] + "Button", typeof(transitionInfos), typeof(transitionButtonScript));
 			b.transform.parent = menu.transform;
 			Stubs.Engine.Unwritten(b);
+			GameObject top = mainPanel.Find(button[1]).gameObject;
+			top.SetActive(false);
+			b.GetComponent<transitionButtonScript>().openUI = new[] { top, mainPanel.Find("statusPanel").gameObject, menu }.Concat(button.Skip(2).Select(h => mainPanel.Find(h).gameObject)).ToArray();
 		}
+		mainPanel.Find("challengePanel/challengeTop2Panel").gameObject.SetActive(false);
 		Resources.Load<Transform>("eventNoBannerPrefab").gameObject.AddComponent<transitionButtonScript>().openUI = new GameObject[3];
 		Fill(mainPanel.Find("otherPanel/stampRallyPanel").GetComponent<stampRallyControl>());
 		Fill(Resources.Load<Transform>("supporterPrefabFriendLiset").GetComponent<searchSupporterPopUp>());

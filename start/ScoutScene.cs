@@ -12,12 +12,12 @@ public static partial class Boot
 	static readonly string[] ScoutPopups = { "scoutPopUpBuyPoint", "scoutPopUseFC", "scoutPopUseTicket", "scoutPopUpNoTicket", "scoutPopUpNoSP",
 		"scoutPopUpPlayerFull", "scoutEventPopUseFC", "scoutLineupPopup", "ConfirmMultipleScoutPopup", "scoutPopupGetBlackTicket", "scoutPopupGetGoldTicket" };
 
-	// The scout panel: the manager, the top panel (off until the menu opens it, as the old top that banners
-	// open), the popups, the detail panels and the SP effect (hidden), the 20-draw result scene (off).
+	// The scout panel: the manager, the top panel (its menu button hides it until it opens it), the old top
+	// that banners open (off), the popups, the detail panels and the SP effect (hidden), the 20-draw result scene (off).
 	static void ScoutScene(GameObject gameController)
 	{
 		Transform scout = ScoutChild(gameController.GetComponent<UIControlScript>().mainPanel, "scoutPanel", typeof(UIPanel)).transform;
-		foreach (string t in new[] { "ScoutTopPanel_v4.0", "scoutTop1Panel", "scoutTop1Headder" }) ScoutChild(scout, t).SetActive(false);
+		foreach (string t in new[] { "scoutTop1Panel", "scoutTop1Headder" }) ScoutChild(scout, t).SetActive(false);
 		ScoutTopPanel top = ScoutChild(scout, "ScoutTopPanel_v4.0", typeof(ScoutTopPanel)).GetComponent<ScoutTopPanel>();
 		top._scoutInfoScroll = ScoutChild(top.transform, "ScoutInfoScroll/ScrollOffset/Scroll").transform.parent.parent.gameObject.AddComponent<ScoutInfoScroll>();
 		top._scoutManScroll = ScoutChild(top.transform, "ScoutManScroll/ScrollOffset/Scroll").transform.parent.parent.gameObject.AddComponent<ScoutManScroll>();

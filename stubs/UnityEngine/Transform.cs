@@ -47,13 +47,6 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
-		public void SetSiblingIndex(int index)
-		{
-			if (parentField == null) return;
-			parentField.children.Remove(this);
-			parentField.children.Insert(Math.Max(0, Math.Min(index, parentField.children.Count)), this);
-		}
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
 
 		// A child by name or by path ("a/b/c"), active or not. Under a scene's placeholder, or a scene
 		// object that holds unwritten content, a path that is not there gives a blank placeholder child,
