@@ -17,16 +17,28 @@ public static partial class Boot
 		header.parent = challenge;
 		bar.parent = header;
 		new GameObject("badge").transform.parent = bar;
-		// The list type button carries its handler.
-		challenge.Find("challengeTop1Headder/changeChallengeTypeButton").gameObject.AddComponent<changeChallengeTypeScript>();
+		// The list type button carries its handler and opens the event list's top and header.
+		Transform change = challenge.Find("challengeTop1Headder/changeChallengeTypeButton");
+		change.gameObject.AddComponent<changeChallengeTypeScript>();
+		change.GetComponent<transitionInfos>().openUI = new[] { "mainPanel/challengePanel/challengeTop2Panel", "mainPanel/challengePanel/challengeTop2Headder" };
 		// The challenge card: its button opens one panel, its time panel counts down; the victory
-		// counter's label.
+		// counter's label, in the prefab as the counter finds it and as the menu loads it (a GameObject).
 		Prefab("newChallengeWindowPrefab", card =>
 		{
 			card.Find("animPanel/challengeWindowButton").GetComponent<transitionButtonScript>().openUI = new GameObject[1];
 			card.Find("animPanel/timePanel").gameObject.AddComponent<challengeTimeScript>();
 		});
 		Prefab("ChallengeVictoryCounterPrefab", counter => counter.Find("Label").GetComponent<UILabel>());
+		Resources.Load<GameObject>("ChallengeVictoryCounterPrefab").transform.Find("Label").GetComponent<UILabel>();
+		// The result window's plain tips: a line after a win, another after a loss.
+		foreach (string[] l in new[] { new[] { "winTipsLabel", "Well played!", "A fine win for the team.", "Keep this team winning." },
+			new[] { "loseTipsLabel", "Train your players and try again.", "Try another formation.", "So close! Try again." } })
+		{
+			randomMessageScript lines = new GameObject(l[0], typeof(UILabel), typeof(randomMessageScript)).GetComponent<randomMessageScript>();
+			lines.transform.parent = challenge.Find("challengeResultPanel/resultWindowPrefab/tipsPanel/oldTips");
+			lines.messageObj = new[] { lines.gameObject };
+			lines.messageList = l[1..];
+		}
 		// The status window's challenge point label.
 		labelReplaceScript point = new GameObject("pointLabel", typeof(UILabel), typeof(labelReplaceScript)).GetComponent<labelReplaceScript>();
 		point.transform.parent = mainPanel.Find("statusPanel/challengePointLabelPanel");

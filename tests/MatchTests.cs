@@ -68,7 +68,7 @@ public class MatchTests : IDisposable
 	static string Handler(Transform t) { return t.GetComponent<UIButtonMessage>().functionName; }
 
 	[Fact]
-	public void ChallengeMatchOpensTheStartPopUpPlaysTheMatchShowsTheWinAndThePointsRefill()
+	public void ChallengeMatchOpensTheStartPopUpPlaysTheMatchShowsTheWinAndThePointsRefillThenALoss()
 	{
 		using (GameHost host = Start())
 		{
@@ -102,6 +102,16 @@ public class MatchTests : IDisposable
 			Clock(host, 42610);
 			Until(() => Text(label) == "11", 2f);
 			Assert.Equal("11/0.55", User["challenge_point"] + "/" + status.Find("challengePointMeter").GetComponent<UISlider>().sliderValue);
+
+			// A lost match with plain tips: the lose label shows one of its lines, the win label hides.
+			Answer(host, "challenge/executeChallenge", System.IO.File.ReadAllText(System.IO.Path.Combine(host.Server.DataFolder, "soccer/challenge/lost.json")));
+			Call(host, "challenge/executeChallenge", "startChallengeHighlight", Button("start"));
+			Until(() => Text(highlight.team2PointLabel) == "1" && BackHandler(highlight) != "", 120f);
+			Send(host, "onChallengeHighlightBackButton", Button("back"));
+			Transform lose = result.Find("tipsPanel/oldTips/loseTipsLabel");
+			Until(() => !result.Find("tipsPanel/oldTips/winTipsLabel").gameObject.activeSelf, 10f);
+			Assert.True(lose.gameObject.activeInHierarchy && Text(result.Find("userStateLabel")) == "[1d7abb]LOSE");
+			Assert.Contains(Text(lose), lose.GetComponent<randomMessageScript>().messageList);
 			NoErrors();
 		}
 	}
@@ -134,10 +144,8 @@ public class MatchTests : IDisposable
 		using (GameHost host = Start())
 		{
 			UIControlScript ui = host.Get<UIControlScript>();
-			dataControlScript.challengeType = 1;
-			windowGeneratorScript windows = host.Get<windowGeneratorScript>();
-			windows.StartCoroutine(windows.makeChallengeWindow());
-			Engine.Run(0.5f);
+			Send(host, "menuButtonClick", ui.menuBottomPanel.Find("menu_challeButton").gameObject);
+			Engine.Run(2f);
 			Func<string, Transform> grid = panel => ui.challengePanel.Find(panel + "/challengeWindowPanel/grid");
 			Assert.Equal("000000:5,000001:3", string.Join(",", grid("challengeTop1Panel").Cast<Transform>().OrderBy(c => c.name).Select(c => c.name + ":" + c.GetComponent<setChallengeWindowScript>().challenge_id)));
 
