@@ -22,14 +22,13 @@ public static partial class Boot
 		change.gameObject.AddComponent<changeChallengeTypeScript>();
 		change.GetComponent<transitionInfos>().openUI = new[] { "mainPanel/challengePanel/challengeTop2Panel", "mainPanel/challengePanel/challengeTop2Headder" };
 		// The challenge card: its button opens one panel, its time panel counts down; the victory
-		// counter's label, in the prefab as the counter finds it and as the menu loads it (a GameObject).
+		// counter's label.
 		Prefab("newChallengeWindowPrefab", card =>
 		{
 			card.Find("animPanel/challengeWindowButton").GetComponent<transitionButtonScript>().openUI = new GameObject[1];
 			card.Find("animPanel/timePanel").gameObject.AddComponent<challengeTimeScript>();
 		});
 		Prefab("ChallengeVictoryCounterPrefab", counter => counter.Find("Label").GetComponent<UILabel>());
-		Resources.Load<GameObject>("ChallengeVictoryCounterPrefab").transform.Find("Label").GetComponent<UILabel>();
 		// The result window's plain tips: a line after a win, another after a loss.
 		foreach (string[] l in new[] { new[] { "winTipsLabel", "Well played!", "A fine win for the team.", "Keep this team winning." },
 			new[] { "loseTipsLabel", "Train your players and try again.", "Try another formation.", "So close! Try again." } })

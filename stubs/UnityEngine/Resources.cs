@@ -35,6 +35,10 @@ namespace UnityEngine
 			string file = FindFile(path);
 			if (file != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
 				asset = new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
+			// A prefab is one object, whether it is asked for as the object or as one of its components.
+			else if (systemTypeInstance == typeof(Object) || typeof(Component).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract)
+				asset = Load(path, typeof(GameObject));
+			if (asset is GameObject prefab && systemTypeInstance != typeof(Object)) asset = prefab.GetComponent(systemTypeInstance);
 			if (asset == null) asset = Blank(Path.GetFileName(path), systemTypeInstance);
 			return loaded[key] = asset;
 		}
