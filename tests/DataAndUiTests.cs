@@ -378,8 +378,8 @@ public class DataAndUiTests : IDisposable
 			Assert.True(ended);
 
 			// The scout menu button opens the scout top window.
-			GameObject top = Closed(ui.scoutPanel, "ScoutTopPanel_v4.0");
-			host.GameController.SendMessage("menuButtonClick", Button("menu_scoutButton", top));
+			GameObject top = ui.scoutTopPanel.gameObject;
+			host.GameController.SendMessage("menuButtonClick", ui.menuBottomPanel.Find("menu_scoutButton").gameObject);
 			Engine.Run(2f);
 			Assert.True(top.activeSelf);
 			Assert.Equal("menu_scout_ef/menu_edit", Sprite(ui, "menu_scoutButton") + "/" + Sprite(ui, "menu_editButton"));
@@ -434,8 +434,8 @@ public class DataAndUiTests : IDisposable
 
 			// The scout menu before its tutorial was seen: the tutorial scout, then its tutorial window.
 			PlayerPrefs.DeleteKey("ttrScout");
-			GameObject top = Closed(ui.scoutPanel, "ScoutTopPanel_v4.0");
-			host.GameController.SendMessage("menuButtonClick", Button("menu_scoutButton", top));
+			GameObject top = ui.scoutTopPanel.gameObject;
+			host.GameController.SendMessage("menuButtonClick", ui.menuBottomPanel.Find("menu_scoutButton").gameObject);
 			Engine.Run(2f);
 			Assert.Equal("Tutorial", D(DataControlBase.scout["90"])["name"]);
 			Assert.True(tutorial.Find("dev_tutorialScoutPanel").gameObject.activeSelf && top.activeSelf);

@@ -38,9 +38,7 @@ public class ScoutTests
 	static ScoutTopPanel Open(GameHost host)
 	{
 		ScoutTopPanel top = Top(host);
-		GameObject menu = Button("menu_scoutButton");
-		menu.GetComponent<transitionButtonScript>().openUI[0] = top.gameObject;
-		host.GameController.SendMessage("menuButtonClick", menu);
+		host.GameController.SendMessage("menuButtonClick", host.Get<UIControlScript>().menuBottomPanel.Find("menu_scoutButton").gameObject);
 		Wait(() => top.gameObject.activeInHierarchy, 5f);
 		Engine.Run(1f);
 		return top;
