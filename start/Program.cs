@@ -113,17 +113,17 @@ public static partial class Boot
 			data.popUpNetworkError.SetActive(false);
 			popUps.Find("popUpInfo").gameObject.SetActive(false);
 			data.resourceManager = new GameObject("resourceManager").transform;
-			// Each part's scene content, in the main scene (the bottom menu first: the league's
-			// button is found in it).
+			// Each part's scene content, in the main scene (the scout panel first: the bottom menu
+			// finds its top in it).
 			if (name == Levels[1])
 			{
+				ScoutScene(gameController);
 				OtherScene(mainPanel.transform);
 				UiScene(mainPanel.transform);
 				MatchScene(mainPanel.transform);
 				EditScene(mainPanel.transform);
 				BookScene(mainPanel.transform);
 				PokeLeaguerScene(mainPanel.transform);
-				ScoutScene(gameController);
 			}
 		});
 		// Those pop-ups' OK buttons close them, as the scene holds them, and so do the login bonuses'.

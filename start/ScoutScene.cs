@@ -14,15 +14,9 @@ public static partial class Boot
 
 	// The scout panel: the manager, the top panel (its menu button hides it until it opens it), the old top
 	// that banners open (off), the popups, the detail panels and the SP effect (hidden), the 20-draw result scene (off).
-	// The menu, built first, found the top under a placeholder panel: the scene's own panel takes what was
-	// found under it, so that the effects the code loads into it are its own and it is found by name.
 	static void ScoutScene(GameObject gameController)
 	{
-		Transform main = gameController.GetComponent<UIControlScript>().mainPanel, old = main.Find("scoutPanel");
-		Transform scout = new GameObject("scoutPanel", typeof(UIPanel)).transform;
-		scout.parent = main;
-		foreach (Transform t in old) t.parent = scout;
-		UnityEngine.Object.DestroyImmediate(old.gameObject);
+		Transform scout = ScoutChild(gameController.GetComponent<UIControlScript>().mainPanel, "scoutPanel", typeof(UIPanel)).transform;
 		foreach (string t in new[] { "scoutTop1Panel", "scoutTop1Headder" }) ScoutChild(scout, t).SetActive(false);
 		ScoutTopPanel top = ScoutChild(scout, "ScoutTopPanel_v4.0", typeof(ScoutTopPanel)).GetComponent<ScoutTopPanel>();
 		top._scoutInfoScroll = ScoutChild(top.transform, "ScoutInfoScroll/ScrollOffset/Scroll").transform.parent.parent.gameObject.AddComponent<ScoutInfoScroll>();
