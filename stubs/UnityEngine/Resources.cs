@@ -36,9 +36,9 @@ namespace UnityEngine
 			if (file != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
 				asset = new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
 			// A prefab is one object, whether it is asked for as the object or as one of its components.
-			else if (systemTypeInstance == typeof(Object) || typeof(Component).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract)
-				asset = Load(path, typeof(GameObject));
-			if (asset is GameObject prefab && systemTypeInstance != typeof(Object)) asset = prefab.GetComponent(systemTypeInstance);
+			else if (systemTypeInstance == typeof(Object)) asset = Load(path, typeof(GameObject));
+			else if (typeof(Component).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract)
+				asset = ((GameObject)Load(path, typeof(GameObject))).GetComponent(systemTypeInstance);
 			if (asset == null) asset = Blank(Path.GetFileName(path), systemTypeInstance);
 			return loaded[key] = asset;
 		}
