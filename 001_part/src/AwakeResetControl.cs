@@ -1445,13 +1445,13 @@ public class AwakeResetControl : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Opens the same one-reset popup, with the one-reset item count, before the full-reset
+	/// Opens the full-reset cost popup, with the full-reset item count, before the full-reset
 	/// cost-bonus transition runs.
 	/// </summary>
 	public virtual void OnExecAllResetAwakeCostBonusButtonCheck(GameObject button)
 	{
 		((Animation)(button.gameObject.GetComponent(typeof(Animation)))).animation.Play();
-		((AwakeOneResetPopup)(oneResetPopUP.gameObject.GetComponent(typeof(AwakeOneResetPopup)))).Init(oneResetItemCount);
+		((AwakeOneResetPopup)(allResetCostPopUP.gameObject.GetComponent(typeof(AwakeOneResetPopup)))).Init(allResetItemCount);
 		StartCoroutine_Auto(((transitionButtonScript)(button.gameObject.GetComponent(typeof(transitionButtonScript)))).doTransition());
 	}
 	
