@@ -128,6 +128,10 @@ public void setSkill (  )
             if ( RuntimeServices.EqualityOperator( player, null ) ) {
                 skill1NameStr = "faild";
                 skill2NameStr = "faild";
+                ((UILabel)this.transform.Find( "onButton/editSettingPlayerDetailCardPrefab/skillPanel/skill1Button/skillNameLabel"  ).gameObject.GetComponent(  typeof( UILabel) )).text = skill1NameStr;
+                ((UILabel)this.transform.Find( "onButton/editSettingPlayerDetailCardPrefab/skillPanel/skill2Button/skillNameLabel"  ).gameObject.GetComponent(  typeof( UILabel) )).text = skill2NameStr;
+                ((UILabel)this.transform.Find( "onButton/editSettingPlayerDetailCardPrefab/skillPanel/skillSPButton/skillNameLabel"  ).gameObject.GetComponent(  typeof( UILabel) )).text = skill1NameStr;
+                return;
             }
         }
         // Without "m_skill", both skill labels show word 736.
@@ -193,8 +197,8 @@ public void setSkill (  )
 
 public IEnumerator setUniform (  )
 {
-    Dictionary<string, object> playerSkillMS= ((Dictionary<string, object>)( DataControlBase.player[ this.playerID ] as Dictionary<string, object> ));
-    Dictionary<string, object> m_Player= ((Dictionary<string, object>)playerSkillMS["m_player"]);
+    Dictionary<string, object> playerSkillMS= this.isPlayerUniqueID ? ((Dictionary<string, object>)( DataControlBase.player[ this.playerID ] as Dictionary<string, object> )) : null;
+    Dictionary<string, object> m_Player= this.isPlayerUniqueID ? ((Dictionary<string, object>)playerSkillMS["m_player"]) : ((Dictionary<string, object>)( DataControlBase.m_player[ this.playerID ] as Dictionary<string, object> ));
     String team_id= m_Player["team_id"].ToString(  );
     // Commas wrap the list and the team so only whole IDs match. For example, ",3,15," does not
     // contain ",1,".
