@@ -97,9 +97,8 @@ public class CPProgressBarScript : MonoBehaviour
 				
 				
 				// Before the first stage, the gap left to 142 is divided by the seconds remaining,
-				// and that share is added every frame. The bar's growth therefore depends on frame
-				// rate rather than on a fixed time scale.
-				addScale = (142-tempLength) / seconds;
+				// and that share, scaled by the frame's duration, is added every frame.
+				addScale = (142-tempLength) / seconds * Time.deltaTime;
 				currentLength = currentLength + addScale;
 				tempLength = currentLength;
 			}
