@@ -401,6 +401,8 @@ public class EnqueteAnswerPanel : UnityEngine.MonoBehaviour
                             if (i == 4)
                             {
                                 ((UIWidget)gauges[i].transform.Find("Gauge").gameObject.GetComponent(typeof(UISprite))).color = new UnityEngine.Color(0.24f, 0.88f, 1, 0.29f);
+                                gauges[i].transform.Find("GaugeLabel").gameObject.SetActive(true);
+                                gauges[i].transform.Find("GaugeLabel2").gameObject.SetActive(false);
                             }
                             gaugeX += 5.76f * widths[i];
                         }
@@ -469,8 +471,9 @@ public class EnqueteAnswerPanel : UnityEngine.MonoBehaviour
                             percents[4] = percents[4] + UnityEngine.Mathf.RoundToInt(percent);
                         }
                     }
-                    // percentSum holds only the first four rounded values, so this correction is
-                    // measured against those four alone and not against the merged fifth.
+                    // percentSum holds the first four rounded values plus the merged fifth, so
+                    // this correction is measured against all five.
+                    percentSum += percents[4];
                     if (percentSum > 100)
                     {
                         int diff = percentSum - 100;
