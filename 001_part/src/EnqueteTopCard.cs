@@ -182,9 +182,8 @@ public class EnqueteTopCard : MonoBehaviour {
 		((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).openUI[0] = "mainPanel/otherPanel/enqueteAnswerPanel";
 		StartCoroutine(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
 		StartCoroutine(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
-		// pokeChoiceData must hold vote_choice_item here; if Init got no such key this cast
-		// throws.
-		yield return StartCoroutine(((EnqueteAnswerPanel)((UIControlScript)GameObject.Find("gameController").gameObject.GetComponent(typeof(UIControlScript))).otherPanel.transform.Find("enqueteAnswerPanel").gameObject.GetComponent(typeof(EnqueteAnswerPanel))).Init(dataControlScript.enqueteQuestionData, choice_type, button, voteFlg, voteDateOver, nowTime, voteEndTime, (Dictionary<string,object>)pokeChoiceData["vote_choice_item"], resultTime));
+		// pokeChoiceData may lack vote_choice_item; an empty dictionary is passed in that case.
+		yield return StartCoroutine(((EnqueteAnswerPanel)((UIControlScript)GameObject.Find("gameController").gameObject.GetComponent(typeof(UIControlScript))).otherPanel.transform.Find("enqueteAnswerPanel").gameObject.GetComponent(typeof(EnqueteAnswerPanel))).Init(dataControlScript.enqueteQuestionData, choice_type, button, voteFlg, voteDateOver, nowTime, voteEndTime, pokeChoiceData.ContainsKey("vote_choice_item") ? (Dictionary<string,object>)pokeChoiceData["vote_choice_item"] : new Dictionary<string,object>(), resultTime));
 		}
 	}
 	public virtual IEnumerator onResultButton (GameObject button)
