@@ -16,6 +16,7 @@ public class LEDLightScript : MonoBehaviour
 	{
 		if (loop)
 		{
+			loop = false;
 			StartCoroutine_Auto(changeCol());
 		}
 	}
