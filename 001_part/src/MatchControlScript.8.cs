@@ -183,7 +183,7 @@ public partial class matchControlScript :MonoBehaviour {
 					yield return StartCoroutine(CTInit(button));
 					CTPageReplace();
 				}else NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject,false);
-			}
+			}else NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject,false);
 		}else 
 		{
 			yield return StartCoroutine(dataControl.sendCTTournament(dataControlScript.currentCup_id));
