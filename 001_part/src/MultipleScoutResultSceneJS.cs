@@ -71,7 +71,7 @@ public class MultipleScoutResultSceneJS : MultipleScoutResultScene {
 			
 			// item2 is used for item_id 11 to 14, item_type 4 or 5, and type 1 with id 1;
 			// everything else uses item1.
-			if(itemObj["item_id"].ToString() == "11" || itemObj["item_id"].ToString() == "12" || itemObj["item_id"].ToString() == "13" ||itemObj["item_id"].ToString() == "14" || itemObj["item_type"].Equals("4")|| itemObj["item_type"].ToString() == "5" || (itemObj["item_type"].ToString() == "1" && itemObj["item_id"].ToString() == "1")){
+			if(itemObj["item_id"].ToString() == "11" || itemObj["item_id"].ToString() == "12" || itemObj["item_id"].ToString() == "13" ||itemObj["item_id"].ToString() == "14" || itemObj["item_type"].ToString() == "4"|| itemObj["item_type"].ToString() == "5" || (itemObj["item_type"].ToString() == "1" && itemObj["item_id"].ToString() == "1")){
 				((Transform)target.transform.Find("animPanel/descPanel2/item2")).gameObject.SetActive(true);
 				((Transform)target.transform.Find("animPanel/descPanel2/item1")).gameObject.SetActive(false);
 				itemTarget = ((Transform)target.transform.Find("animPanel/descPanel2/item2")).transform;
