@@ -78,7 +78,7 @@ public class PlayerDetailHexLine : MonoBehaviour
 		Vector3 val2 = target.transform.localPosition;
 		val2.z = 0f;
 		target.transform.localPosition = val2;
-		float ang = GetAng(transform.localPosition, target.localPosition);
+		float ang = GetAng(linePivot.transform.localPosition, target.localPosition);
 		// x and y euler angles are cleared so the pivot turns only about z.
 		Vector3 val3 = linePivot.transform.eulerAngles;
 		val3.x = 0f;
@@ -111,7 +111,7 @@ public class PlayerDetailHexLine : MonoBehaviour
 			Vector3 val7 = line2.localScale;
 			val7.x = num2;
 			line2.localScale = val7;
-			if (!(timer > maxTime))
+			if (!(timer >= maxTime))
 			{
 				timer += Time.deltaTime;
 			}
