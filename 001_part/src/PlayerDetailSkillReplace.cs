@@ -55,7 +55,7 @@ public class PlayerDetailSkillReplace : MonoBehaviour
 
             if (!isSpecialSkill)
             {
-                if (m_player.ContainsKey("m_skill"))
+                if (m_player != null && m_player.ContainsKey("m_skill"))
                 {
                     // skill_ids is a comma-separated list, e.g. "101,102". The first id fills
                     // skill1Button and the second fills skill2Button. Split never yields null, so
@@ -102,7 +102,7 @@ public class PlayerDetailSkillReplace : MonoBehaviour
                         pre = languageControlScript.getWord("736");
                     }
                 }
-                else
+                else if (m_player != null)
                 {
                     // Without m_skill, both buttons show word 736.
                     now = languageControlScript.getWord("736");
@@ -117,7 +117,7 @@ public class PlayerDetailSkillReplace : MonoBehaviour
             else
             {
                 var des = string.Empty;
-                if (m_player.ContainsKey("m_skill"))
+                if (m_player != null && m_player.ContainsKey("m_skill"))
                 {
 
                     // Only the first id is read here. Its name goes to skillLabel and its
@@ -135,7 +135,7 @@ public class PlayerDetailSkillReplace : MonoBehaviour
 
                     }
                 }
-                else
+                else if (m_player != null)
                 {
                     // Without m_skill, the description label is cleared.
                     now = languageControlScript.getWord("736");
