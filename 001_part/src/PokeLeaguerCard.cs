@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -149,7 +150,7 @@ public class PokeLeaguerCard : MonoBehaviour {
 				// everything from index 10 on (the separator and the time) appended. For example,
 				// "2020-03-05 14:30:00" becomes "03/05/2020 14:30:00". Strings shorter than 10
 				// characters throw here.
-				acceptingDeadlineDate = DateTime.Parse("" + scheduleData.Substring(5, 2) + "/" + scheduleData.Substring(8, 2) + "/" + scheduleData.Substring(0, 4) + scheduleData.Substring(10));
+				acceptingDeadlineDate = DateTime.Parse("" + scheduleData.Substring(5, 2) + "/" + scheduleData.Substring(8, 2) + "/" + scheduleData.Substring(0, 4) + scheduleData.Substring(10), CultureInfo.InvariantCulture);
 
 				startAndEndDate = acceptingDeadlineDate;
 
@@ -171,7 +172,7 @@ public class PokeLeaguerCard : MonoBehaviour {
 				pokeLeaguerCardButtons.transform.Find("acceptingButton").gameObject.SetActive(false);
 
 				scheduleData = cardData["end_date"].ToString();
-				startAndEndDate = DateTime.Parse("" + scheduleData.Substring(5, 2) + "/" + scheduleData.Substring(8, 2) + "/" + scheduleData.Substring(0, 4) + scheduleData.Substring(10));
+				startAndEndDate = DateTime.Parse("" + scheduleData.Substring(5, 2) + "/" + scheduleData.Substring(8, 2) + "/" + scheduleData.Substring(0, 4) + scheduleData.Substring(10), CultureInfo.InvariantCulture);
 				pokeLeaguerCardButtons.transform.Find("duringTheGameButton/descLabel").gameObject.GetComponent<UILabel>().text = languageControlScript.getWord("1301") + startAndEndDate.Month.ToString("00") + languageControlScript.getWord("230") + startAndEndDate.Day.ToString("00") + languageControlScript.getWord("1287") + startAndEndDate.Hour.ToString("00") + ":" + startAndEndDate.Minute.ToString("00") + languageControlScript.getWord("1302");
 			}else if (cardData["status"].ToString() == "2" || cardData["status"].ToString() == "4") {
 				pokeLeaguerCardButtons.transform.Find("resultAnnounceButton").gameObject.SetActive(true);
@@ -179,7 +180,7 @@ public class PokeLeaguerCard : MonoBehaviour {
 				pokeLeaguerCardButtons.transform.Find("acceptingButton").gameObject.SetActive(false);
 
 				scheduleData = cardData["end_date"].ToString();
-				startAndEndDate = DateTime.Parse("" + scheduleData.Substring(5, 2) + "/" + scheduleData.Substring(8, 2) + "/" + scheduleData.Substring(0, 4) + scheduleData.Substring(10));
+				startAndEndDate = DateTime.Parse("" + scheduleData.Substring(5, 2) + "/" + scheduleData.Substring(8, 2) + "/" + scheduleData.Substring(0, 4) + scheduleData.Substring(10), CultureInfo.InvariantCulture);
 				pokeLeaguerCardButtons.transform.Find("resultAnnounceButton/descLabel").gameObject.GetComponent<UILabel>().text = startAndEndDate.Month.ToString("00") + languageControlScript.getWord("230") + startAndEndDate.Day.ToString("00") + languageControlScript.getWord("1287") + startAndEndDate.Hour.ToString("00") + ":" + startAndEndDate.Minute.ToString("00");
 
 				pokeLeaguerCardButtons.transform.Find("resultAnnounceButton").gameObject.GetComponent<pokeLeaguerDatas>().pokeLeaguerID = cardData["friend_league_id"].ToString();
@@ -192,7 +193,7 @@ public class PokeLeaguerCard : MonoBehaviour {
 
 				scheduleData = cardData["limit_date"].ToString();
 
-				acceptingDeadlineDate = DateTime.Parse("" + scheduleData.Substring(5, 2) + "/" + scheduleData.Substring(8, 2) + "/" + scheduleData.Substring(0, 4) + scheduleData.Substring(10));
+				acceptingDeadlineDate = DateTime.Parse("" + scheduleData.Substring(5, 2) + "/" + scheduleData.Substring(8, 2) + "/" + scheduleData.Substring(0, 4) + scheduleData.Substring(10), CultureInfo.InvariantCulture);
 
 				startAndEndDate = acceptingDeadlineDate;
 
