@@ -305,7 +305,7 @@ if (button.gameObject.name == "menu_leagueButton" && !leagueTopPanel.gameObject.
 								// The league button and its deck tab are disabled when
 								// "pokeleaguerMainte" is missing or equals "2". Any other value
 								// enables them.
-								if (!dataControlScript.maintenance_detail.ContainsKey("pokeleaguerMainte") || RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["pokeleaguerMainte"].ToString(), "2"))
+								if (RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail, null) || !dataControlScript.maintenance_detail.ContainsKey("pokeleaguerMainte") || RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["pokeleaguerMainte"].ToString(), "2"))
 									{
 									((UnityEngine.Collider) (UnityEngine.BoxCollider)pokeLeaguerButton.gameObject.GetComponent(typeof(UnityEngine.BoxCollider))).enabled = false;
 									((UnityEngine.Component)pokeLeaguerButton.transform.Find("count")).gameObject.SetActive(false);
@@ -586,8 +586,9 @@ if (button.gameObject.name == "menu_leagueButton" && !leagueTopPanel.gameObject.
 												}
 										}
 									}
-								else
-									{
+							}
+						else
+							{
 									((UnityEngine.Component)userMatchTopPanel.transform.Find("matchPanel/cupMatchButton/lockPanel")).gameObject.SetActive(true);
 									((UILabel)((UnityEngine.Component)userMatchTopPanel.transform.Find("matchPanel/cupMatchButton/nameLabel")).gameObject.GetComponent(typeof(UILabel))).text = "？？？？";
 									((UILabel)((UnityEngine.Component)userMatchTopPanel.transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.GetComponent(typeof(UILabel))).text = "Coming Soon...";
@@ -597,7 +598,6 @@ if (button.gameObject.name == "menu_leagueButton" && !leagueTopPanel.gameObject.
 									((UnityEngine.Collider) (UnityEngine.BoxCollider)((UnityEngine.Component)userMatchTopPanel.transform.Find("formationTabPanel/formationButton6")).gameObject.GetComponent(typeof(UnityEngine.BoxCollider))).enabled = false;
 									((UILabel)((UnityEngine.Component)userMatchTopPanel.transform.Find("formationTabPanel/tabName6Label")).gameObject.GetComponent(typeof(UILabel))).text = "Coming Soon...";
 									((UnityEngine.Component)userMatchTopPanel.transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(false);
-									}
 							}
 					}
 				// Runs on every battle tap outside maintenance, even if the fetches failed.
