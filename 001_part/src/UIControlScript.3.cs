@@ -155,10 +155,9 @@ public partial class UIControlScript : UIControlBase
 		GameObject[] array = openUIs;
 		while (num < array.Length)
 		{
-			// This walks every windowAnimScript under mainPanel, not only those under openUIs. The
-			// loop over openUIs just repeats it once per entry, so N windows animate every panel N
-			// times. An empty array animates nothing.
-			Component[] componentsInChildren = ((Component)mainPanel).GetComponentsInChildren(typeof(windowAnimScript));
+			// This walks the windowAnimScripts under each entry of openUIs, so only the opened
+			// windows animate. A null slot animates nothing, nor does an empty array.
+			Component[] componentsInChildren = (array[num] != (UnityEngine.Object)null) ? array[num].GetComponentsInChildren(typeof(windowAnimScript)) : new Component[0];
 			for (int i = 0; i < componentsInChildren.Length; i++)
 			{
 				if (fastTransition)
