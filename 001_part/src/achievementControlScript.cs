@@ -607,13 +607,13 @@ public class achievementControlScript : MonoBehaviour
 		//ボタンの名前と聞く
 		string buttonName = button.gameObject.name.ToString();
 
-		// Relies on the three-part window name "<group>_<disp_no>_<type>". A window named without
-		// disp_no has only two parts, and keys[2] would be out of range.
+		// Handles the three-part window name "<group>_<disp_no>_<type>" and the two-part name
+		// without disp_no. The type key is always the last part.
 		string[] keys = buttonName.Split(char.Parse("_"));
 
 		string groupKey = keys[0];
-		string noKey = keys[1];
-		string typeKey = keys[2];
+		string noKey = keys.Length > 2 ? keys[1] : null;
+		string typeKey = keys[keys.Length - 1];
 
 		//ここで取ってきておかないと、。
 		Dictionary<string, object> achievementGroup = (Dictionary<string, object>)dataControlScript.achievement[groupKey];
