@@ -83,14 +83,14 @@ public class audioControlScript : MonoBehaviour
 
 	public IEnumerator BGMFeadOut (float fadeTime)
 	{
-		// The current level is captured here so the fade-in can climb back to it; BGM.volume
-		// itself ends at zero.
-		currentBGMVolume = BGM.volume;
+		// The current level is captured here to set the fade-out rate; the stored target in
+		// currentBGMVolume is left for the fade-in to climb back to, and BGM.volume itself ends at zero.
+		var startVolume = BGM.volume;
 		var loop = true;
 		while (loop) {
 			// Fade-out is linear over fadeTime: each frame removes deltaTime/fadeTime of the
 			// starting level, so 0.4 over 2s drops 0.2 per second and reaches zero in about 2s.
-			BGM.volume -= Time.deltaTime / fadeTime * currentBGMVolume;
+			BGM.volume -= Time.deltaTime / fadeTime * startVolume;
 			if (!(BGM.volume > 0)) {
 				loop = false;
 			}
