@@ -149,7 +149,7 @@ public class awakeControlScript : MonoBehaviour
             ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openUI = (GameObject[])(new GameObject[1]);
             ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[0] = (GameObject)((Component)((Component)UIControl.editPanel).transform.Find("editAwakePanel/editNewAwakeSelectPanel")).gameObject;
             yield return StartCoroutine_Auto(((transitionButtonScript)((Component)button.transform).gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
-            awakeSelectReplace(selectedAwakePlayer[0]);
+            awakeSelectReplaceNew(selectedAwakePlayer[0]);
         }
     }
 
