@@ -289,7 +289,7 @@ public class bingoEventControl : MonoBehaviour
 				// check_flg "1" with a mission other than 13 is treated as progress not yet shown.
 				// Such a tile is queued for the punch animation only when value has reached max,
 				// e.g. max 5, value 7 gives remaining 0 and a punch.
-				if (missionObj["mission_no"].ToString() != "13" && missionObj["check_flg"].ToString() == "1")
+				if (missionObj["mission_no"].ToString() != "13" && missionObj["check_flg"] != null && missionObj["check_flg"].ToString() == "1")
 				{
 					int mission_no_num = UnityBuiltins.parseInt(missionObj["mission_no"].ToString());
 					Dictionary<string, object> missionMasterObj = (Dictionary<string, object>)bingoMissionDataDic[missionObj["mission_no"].ToString()];
@@ -477,8 +477,8 @@ public class bingoEventControl : MonoBehaviour
 
 	/// <summary>
 	/// Reuses grid children named by zero-padded index ("000", "001", ...) so a re-run of Init
-	/// refreshes the rows in place rather than duplicating them. The attention row is instantiated
-	/// each call and takes the next index name.
+	/// refreshes the rows in place rather than duplicating them. The attention row takes the next
+	/// index name and is reused the same way.
 	/// </summary>
 	public virtual void createAndReplaceItemList(List<object> list, Dictionary<string, object> eventObj, int bingoCount)
 	{
@@ -505,11 +505,19 @@ public class bingoEventControl : MonoBehaviour
 		}
 
 		Transform attentionPrefab = ((loadControlScript)(object)gameController.gameObject.GetComponent(typeof(loadControlScript))).LoadTPrefab("cheerEventAttentionPrefab");
-		Transform instancedAttention = (Transform)UnityEngine.Object.Instantiate(attentionPrefab);
-		((UnityEngine.Object)((Component)instancedAttention).gameObject).name = index.ToString("000");
-		((Component)instancedAttention).transform.parent = ((Component)itemListPanel.transform.Find("grid")).transform;
-		((Component)instancedAttention).transform.localPosition = new Vector3(0f, 0f, 0f);
-		((Component)instancedAttention).transform.localScale = new Vector3(1f, 1f, 1f);
+		Transform instancedAttention;
+		if (!((Component)itemListPanel.transform.Find("grid/" + index.ToString("000"))))
+		{
+			instancedAttention = (Transform)UnityEngine.Object.Instantiate(attentionPrefab);
+			((UnityEngine.Object)((Component)instancedAttention).gameObject).name = index.ToString("000");
+			((Component)instancedAttention).transform.parent = ((Component)itemListPanel.transform.Find("grid")).transform;
+			((Component)instancedAttention).transform.localPosition = new Vector3(0f, 0f, 0f);
+			((Component)instancedAttention).transform.localScale = new Vector3(1f, 1f, 1f);
+		}
+		else
+		{
+			instancedAttention = ((Component)itemListPanel.transform.Find("grid/" + index.ToString("000"))).transform;
+		}
 		attentionReplace(((Component)instancedAttention).transform, eventObj);
 	}
 
@@ -653,6 +661,10 @@ public class bingoEventControl : MonoBehaviour
 				StartCoroutine(((bingoPunchingAnim)(object)bingoTiles[12].gameObject.GetComponent(typeof(bingoPunchingAnim))).startAnim());
 				yield return new WaitForSeconds(0.8f);
 				StartCoroutine(Init(gameController, bingoType));
+			}
+			else
+			{
+				dontTouchScreen.gameObject.SetActive(false);
 			}
 		}
 		else
