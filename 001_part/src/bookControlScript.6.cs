@@ -208,13 +208,10 @@ public partial class bookControlScript : MonoBehaviour
 
 	public IEnumerator releaseDetail(GameObject button)
 	{
-		// Steps the enumerator by hand instead of running it with StartCoroutine. Each inner yield
-		// then costs one frame and its value is discarded. So the nested transition and the
-		// WaitForSeconds are not awaited, and the panel is destroyed a few frames after the call.
+		// Runs the enumerator with StartCoroutine, so the nested transition and the
+		// WaitForSeconds are awaited before the panel is destroyed.
 		var ie = returnComboDetail(button);
-		while (ie.MoveNext ()) {
-			yield return 0;
-		}
+		yield return StartCoroutine(ie);
 
 	}
 
