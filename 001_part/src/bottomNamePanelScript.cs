@@ -62,7 +62,7 @@ public class bottomNamePanelScript : MonoBehaviour {
 	public void panelInactive (){
 		// Called every frame; stoppingTime builds up only while the panel is active and not
 		// hiding, so hiding starts after 1 s of frames.
-		if(activeFlg && !hiddingFlg){
+		if(activeFlg && !hiddingFlg && groupNum!=thisPanelNum){
 			hideFlg = true;
 			stoppingTime+=Time.deltaTime;
 			if(stoppingTime>=1){
