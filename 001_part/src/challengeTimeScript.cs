@@ -25,14 +25,13 @@ public class challengeTimeScript : MonoBehaviour {
 	public virtual IEnumerator checkLoop (){
 		while (gameObject.activeInHierarchy){
 			var dateTimeTemp = DateTime.Now.AddSeconds(gameControlScript.timeShift);
-			// Seconds since midnight of the shifted clock; this wraps to zero at midnight, so a
-			// tempSecond set just before midnight stalls refreshes until the clock passes it
-			// again.
+			// Seconds since midnight of the shifted clock; this wraps to zero at midnight, so
+			// tempSecond wraps the same way.
 			int currentSecond = (dateTimeTemp.Hour * 60*60) + (dateTimeTemp.Minute * 60) + dateTimeTemp.Second;
 			if (currentSecond >= tempSecond){
 				// Next refresh is due two seconds later; the loop still yields every frame in
 				// between.
-				tempSecond = currentSecond + 2;
+				tempSecond = (currentSecond + 2) % 86400;
 				string remainTimeText = this.windowGenerator.getChallengeEventRemainTime(startTimeString,endTimeString);
 				((UILabel)((GameObject)transform.Find("Label").gameObject).GetComponent(typeof(UILabel))).text = remainTimeText;
 				// Once the remaining-time text equals word 1035, the label is moved and the loop
