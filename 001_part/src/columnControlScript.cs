@@ -120,8 +120,8 @@ public class columnControlScript : MonoBehaviour {
 			}else if(layoutObj["type"].ToString() == "2"){		
 				var banner_dic = new System.Collections.Generic.Dictionary<string,object>();  
 
-				// Only widths 375, 250 and 500 are recognised. Any other width still adds an empty
-				// banner entry, but it does not move banner_pos or add lines.
+				// Only widths 375, 250 and 500 are recognised. Any other width is skipped: it adds
+				// no banner entry and no layout entry, and it does not move banner_pos or add lines.
 				if(layoutObj["width"].ToString() == "375"){
 					StartCoroutine(((dataControlScript)gameObject.GetComponent(typeof(dataControlScript))).loadBannerTexture2(375, 250, layoutObj["image_num"].ToString(),true));
 		
@@ -166,6 +166,7 @@ public class columnControlScript : MonoBehaviour {
 					banner_pos -= 281.7f;
 					allLine += 9;
 				}
+				if(banner_dic.Count == 0) continue;
 				banner_pos_list[banner_index.ToString()] = banner_dic;
 				banner_index ++;
 			}else if(layoutObj["type"].ToString() == "3"){
@@ -223,7 +224,7 @@ public class columnControlScript : MonoBehaviour {
 								// hold more than length source characters.
 								if(index<length && contentStrPointer.Length>0){
 									var token1 = contentStrPointer.Substring(0,1); 
-									if(token1 == "$"){
+									if(token1 == "$" && contentStrPointer.Length > 1 && contentStrPointer.Substring(1,1) == "$"){
 										var token2 = contentStrPointer.Substring(1,1); 
 										if(token2 == "$"){
 											if(!convFlg){
@@ -233,7 +234,7 @@ public class columnControlScript : MonoBehaviour {
 											}
 											contentStrPointer = contentStrPointer.Substring(2,contentStrPointer.Length-2);
 										}
-									}else if(token1 == "#"){
+									}else if(token1 == "#" && contentStrPointer.Length > 1 && contentStrPointer.Substring(1,1) == "#"){
 										var token2 = contentStrPointer.Substring(1,1);
 										if(token2 == "#"){
 											var token3 = contentStrPointer.Substring(2,1);
@@ -286,7 +287,7 @@ public class columnControlScript : MonoBehaviour {
 								if(in22<len){
 									
 									var token1 = contentStrPointer.Substring(0,1); 
-									if(token1 == "$"){
+									if(token1 == "$" && contentStrPointer.Length > 1 && contentStrPointer.Substring(1,1) == "$"){
 										var token2 = contentStrPointer.Substring(1,1); 
 										if(token2 == "$"){
 											if(!convFlg){
@@ -297,7 +298,7 @@ public class columnControlScript : MonoBehaviour {
 											contentStrPointer = contentStrPointer.Substring(2,contentStrPointer.Length-2);
 											in22 +=2;
 										}
-									}else if(token1 == "#"){
+									}else if(token1 == "#" && contentStrPointer.Length > 1 && contentStrPointer.Substring(1,1) == "#"){
 										var token2 = contentStrPointer.Substring(1,1); 
 										if(token2 == "#"){
 											var token3 = contentStrPointer.Substring(2,1);
@@ -366,7 +367,7 @@ public class columnControlScript : MonoBehaviour {
 
 							if(index<length && contentStrPointer.Length>0){
 								var token1 = contentStrPointer.Substring(0,1); 
-								if(token1 == "$"){
+								if(token1 == "$" && contentStrPointer.Length > 1 && contentStrPointer.Substring(1,1) == "$"){
 									var token2 = contentStrPointer.Substring(1,1); 
 									if(token2 == "$"){
 										if(!convFlg){
@@ -376,7 +377,7 @@ public class columnControlScript : MonoBehaviour {
 										}
 										contentStrPointer = contentStrPointer.Substring(2,contentStrPointer.Length-2);
 									}
-								}else if(token1 == "#"){
+								}else if(token1 == "#" && contentStrPointer.Length > 1 && contentStrPointer.Substring(1,1) == "#"){
 									var token2 = contentStrPointer.Substring(1,1); 
 									if(token2 == "#"){
 										var token3 = contentStrPointer.Substring(2,1);
@@ -425,7 +426,7 @@ public class columnControlScript : MonoBehaviour {
 							if(in22<len){
 
 								var token1 = contentStrPointer.Substring(0,1); 
-								if(token1 == "$"){
+								if(token1 == "$" && contentStrPointer.Length > 1 && contentStrPointer.Substring(1,1) == "$"){
 									var token2 = contentStrPointer.Substring(1,1); 
 									if(token2 == "$"){
 										if(!convFlg){
@@ -436,7 +437,7 @@ public class columnControlScript : MonoBehaviour {
 										contentStrPointer = contentStrPointer.Substring(2,contentStrPointer.Length-2);
 										in22 +=2;
 									}
-								}else if(token1 == "#"){
+								}else if(token1 == "#" && contentStrPointer.Length > 1 && contentStrPointer.Substring(1,1) == "#"){
 									var token2 = contentStrPointer.Substring(1,1); 
 									if(token2 == "#"){
 										var token3 = contentStrPointer.Substring(2,1);
