@@ -221,8 +221,8 @@ public partial class dataControlScript :DataControlBase{
 	}
 	
 	/// <summary>
-	/// Orders the members of one group by their "group_ranking" value. Assumes exactly four
-	/// entries: fewer leaves null slots that make int.Parse throw, and a fifth overruns the
+	/// Orders the members of one group by their "group_ranking" value. Assumes at most four
+	/// entries: fewer are sorted over the entries present, and a fifth overruns the
 	/// four-element arrays.
 	/// </summary>
 	public List<object> sortRankList(Dictionary<string,object> rankDic){
@@ -235,11 +235,11 @@ public partial class dataControlScript :DataControlBase{
 			i++;
 		}
 		//ランキングの枠番通りに格納
-		for (int l = 0 ; l < 4 ; l++) {
+		for (int l = 0 ; l < i ; l++) {
 			// Selection-style swap: after pass l, slot l holds the smallest remaining ranking, so
 			// ranks 3,1,4,2 come out as 1,2,3,4. The user id moves with its ranking so the two
 			// arrays stay paired.
-			for (int j = l+1 ; j < 4 ; j++) {
+			for (int j = l+1 ; j < i ; j++) {
 				if(int.Parse(array1[l]) > int.Parse(array1[j])){
 					string temp1 =array1[l]; array1[l] = array1[j]; array1[j] = temp1;
 					string temp2 =array2[l]; array2[l] = array2[j]; array2[j] = temp2;
@@ -247,7 +247,7 @@ public partial class dataControlScript :DataControlBase{
 			}
 		}
 
-		for (int k = 0 ; k < 4 ; k++) {
+		for (int k = 0 ; k < i ; k++) {
 			// Looks entries up by user id, so the output follows sorted ranking order while
 			// returning the original row dictionaries.
 			output.Add(rankDic[array2[k]]);
