@@ -202,7 +202,7 @@ public partial class dataControlScript : DataControlBase
 		{
 			// If the body is not a JSON array the list becomes null after this assignment, so
 			// readers must check for null.
-			searchedUserFriendLeague.Clear();
+			if (searchedUserFriendLeague != null) searchedUserFriendLeague.Clear();
 			searchedUserFriendLeague = Json.Deserialize(www.text) as List<object>;
 		}
 	}
