@@ -58,7 +58,7 @@ public partial class dataControlScript : DataControlBase {
 		yield return StartCoroutine(multiSendRequestsToServer());
 		
 		if(result == 1) {
-			StartCoroutine (getAllCoachList());
+			getCoachList();
 		}else{
 			NGUITools.SetActive(GetComponent<UIControlScript> ().loadingPanel.gameObject,false);
 		}
