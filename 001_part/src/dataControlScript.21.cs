@@ -284,6 +284,7 @@ public partial class dataControlScript : DataControlBase
     //title=通信待機処理
     public IEnumerator waitForResponse(WWW www2, bool popUpFlag)
     {
+        yield return www2;
         // Treats the response as a status reply. Maintenance here sends the player to scene 0 with
         // no test-user exception.
         var response = Json.Deserialize(www2.text) as Dictionary<string, object>;
