@@ -90,7 +90,7 @@ public partial class dataControlScript :DataControlBase {
 			present.Clear();
 			var resultObj = MiniJSON_pksc.Json.Deserialize(www.text) as Dictionary<string, object>;
 			yield return StartCoroutine(receivedPresentParse(resultObj));
-			this.gameObject.GetComponent<UIControlScript>().clearScreen.gameObject.SetActive(true);
+			this.gameObject.GetComponent<UIControlScript>().clearScreen.gameObject.SetActive(false);
 		}
 		
 	}
