@@ -26,9 +26,10 @@ public partial class dataControlScript : DataControlBase
         if (detail.ContainsKey("combo_condition"))
         {
             Dictionary<string, object> condition = detail["combo_condition"] as Dictionary<string, object>;
-            // This replaces the dictionary that was just cleared with the server's object, so it
-            // may become null if combo_condition is not a JSON object.
-            comboCondition = condition;
+            // This replaces the dictionary that was just cleared with the server's object; if
+            // combo_condition is not a JSON object, the cleared dictionary is kept.
+            if (condition != null)
+                comboCondition = condition;
         }
         yield return null;
     }
@@ -542,9 +543,9 @@ public partial class dataControlScript : DataControlBase
                 if (www == null || www.error != null)
                 {
                     result = 0;
-                    // With noImagePlayerAccept set, a failed load still loops and retries, but the
-                    // popup is raised on every failure, and the counters are decremented on every
-                    // failed pass. nowDownLoadingCount is clamped at zero; allDownLoadCount is
+                    // With noImagePlayerAccept set, a failed load is not retried: the counters are
+                    // decremented once, the popup is raised if not already open, and the loop
+                    // ends. nowDownLoadingCount is clamped at zero; allDownLoadCount is
                     // not.
                     if (noImagePlayerAccept)
                     {
@@ -553,6 +554,7 @@ public partial class dataControlScript : DataControlBase
                         allDownLoadCount--;
                         if (!popUpNetworkError.gameObject.activeInHierarchy)
                             yield return StartCoroutine(GetComponent<UIControlScript>().openNetworkErrorPopUp("未アップですよ\n" + textureName));
+                        break;
                     }
                     else
                     {
@@ -577,7 +579,8 @@ public partial class dataControlScript : DataControlBase
                 }
             }
 
-            // The loop above only exits with successFlg set, so result is always 1 here. Failures
+            // The loop above exits with result 1 on success, or with result 0 when
+            // noImagePlayerAccept ends it after a failure. Otherwise failures
             // are retried until one succeeds, with no upper bound.
             if (result == 1)
             {
