@@ -141,7 +141,7 @@ public partial class dataControlScript:DataControlBase {
 		AssetBundle bundle = characterAssetBundleBookOnly[textureName] as AssetBundle;
 		if(bundle != null){
 			bundle.Unload(false);
-			characterAssetBundle.Remove(textureName);
+			characterAssetBundleBookOnly.Remove(textureName);
 		}
 	}
 
