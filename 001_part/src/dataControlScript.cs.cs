@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -221,11 +222,10 @@ public partial class dataControlScript : DataControlBase
 				// is null.
 				Debug.LogError("player is null.");
 			}
-			string now = DateTime.Now.AddSeconds(gameControlScript.timeShift).ToString();
+			string now = DateTime.Now.AddSeconds(gameControlScript.timeShift).ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 			// Rebuilds the timestamp as year-month-day plus the time part by slicing fixed
-			// positions of the default DateTime string, so it assumes a month/day/year format with
-			// two-digit month and day, e.g. "03/07/2024 10:15:00" gives "2024-03-07 10:15:00";
-			// other culture formats produce a wrong date or throw.
+			// positions of an invariant month/day/year string with two-digit month and day,
+			// e.g. "03/07/2024 10:15:00" gives "2024-03-07 10:15:00".
 			playerData["create_date"] = now.Substring(6, 4) + "-" + now.Substring(0, 2) + "-" + now.Substring(3, 2) + now.Substring(10);
 			Dictionary<string, object> masterPlayer = ObdaFen.ArrayUtil.GetValueDictionary(playerData, "m_player");
 			playerParseOne(playerData);
