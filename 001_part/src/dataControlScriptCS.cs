@@ -76,7 +76,7 @@ public partial class dataControlScript : DataControlBase
                         // Unload(false) frees the bundle data but keeps objects already loaded
                         // from it, so the atlas material keeps its texture.
                         fyi.Unload(false);
-                        dataControlScript.characterAssetBundle.Remove(fyj);
+                        dataControlScript.characterAssetBundleBookOnly.Remove(fyj);
                     }
                 }
                 YieldDefault(1);
