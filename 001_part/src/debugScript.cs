@@ -86,9 +86,9 @@ public class debugScript : MonoBehaviour
 	public virtual void otherDebugPanelInit()
 	{
 		optionReady = true;
-		// Day index over 7 maps to a slider value, e.g. Wednesday (3) gives 0.43, which
+		// Day index over 6 maps to a slider value, e.g. Wednesday (3) gives 0.5, which
 		// onDayOfWeekChange reads back as Wednesday.
-		float num = UnityBuiltins.parseFloat((int)leagueControlScript.dayOfWeek) / 7f;
+		float num = UnityBuiltins.parseFloat((int)leagueControlScript.dayOfWeek) / 6f;
 		((UISlider)((Component)((Component)UIControl.otherPanel).transform.Find("otherDebugPanel/timeSettingPanel/sliderSetPrefab1/Slider")).gameObject.GetComponent(typeof(UISlider))).sliderValue = num;
 		// Called directly because setting sliderValue may not fire the change handler, and the
 		// label would otherwise stay stale.
@@ -220,7 +220,7 @@ public class debugScript : MonoBehaviour
 
 	/// <summary>
 	/// Slider bands are uneven: up to 0.1 Sunday, 0.2 Monday, 0.4 Tuesday, 0.6 Wednesday, 0.8
-	/// Thursday, 0.9 Friday, above that Saturday. The init value of day/7 lands in the right band
+	/// Thursday, 0.9 Friday, above that Saturday. The init value of day/6 lands in the right band
 	/// for every day.
 	/// </summary>
 	public virtual void onDayOfWeekChange(float value)
