@@ -338,8 +338,8 @@ public class discoveryComboScript : MonoBehaviour {
 			}
 		}
 		if ( level != 0 ) {
-			// The icon key is the first comma-separated item of tier level's param.
-			var param = comboObj[ "combo" + level + "_param"].ToString().Split(new char[]{ ',' });
+			// The icon key is the first comma-separated item of the shown tier's param.
+			var param = comboObj[ "combo" + (i - level) + "_param"].ToString().Split(new char[]{ ',' });
 			((UILabel)replaceTag.transform.Find("Labels/comboName").gameObject.GetComponent(typeof(UILabel))).text = (string)comboObj["combo" + (i - level) + "_name"];
 			((UIWidget)replaceTag.transform.Find("Labels/comboName").gameObject.GetComponent(typeof(UILabel))).color = new Color( 1, 1, 1, 1 );
 			((UILabel)replaceTag.transform.Find("Labels/comboDesc").gameObject.GetComponent(typeof(UILabel))).text = (string)comboObj["combo" + (i - level) + "_desc"];
