@@ -126,8 +126,7 @@ public partial class editControlScript : EditControlBase
 
             int filled = 0;
             // Each pass either fills one formation slot or drops one head candidate. If the lists
-            // run dry before 11 slots are filled, best stays null on a pass and the dereference
-            // below fails.
+            // run dry before 11 slots are filled, best stays null on a pass and the loop ends.
             while (filled < 11)
             {
                 Dictionary<string, object> best = null;
@@ -198,6 +197,11 @@ public partial class editControlScript : EditControlBase
                             bestArea = area;
                         }
                     }
+                }
+
+                if (best == null)
+                {
+                    break;
                 }
 
                 bool used = owner.checkAlreadyExistInList(best);
