@@ -589,6 +589,10 @@ public partial class editControlScript : EditControlBase
                         {
                             this.owner.editFormationTabReplace2();
                         }
+                        else if (dataControlScript.result == -3)
+                        {
+                            return this.Yield(3, this.owner.StartCoroutine_Auto(this.owner.UIControl.openInfoPopUpWithBS(languageControlScript.getWord("682"))));
+                        }
                         this.YieldDefault(1);
                         return false;
 
@@ -604,13 +608,6 @@ public partial class editControlScript : EditControlBase
                         if (DataControlBase.deck.Count > 1)
                         {
                             return this.Yield(2, this.owner.StartCoroutine(this.owner.GetComponent<dataControlScript>().sendDeleteDeck(editControlScript.currentFormTab)));
-                        }
-
-                        // This check reads the result left by an earlier request, because no
-                        // request is sent on this path.
-                        if (dataControlScript.result == -3)
-                        {
-                            return this.Yield(3, this.owner.StartCoroutine_Auto(this.owner.UIControl.openInfoPopUpWithBS(languageControlScript.getWord("682"))));
                         }
 
                         this.YieldDefault(1);
