@@ -94,7 +94,7 @@ public partial class editControlScript : EditControlBase {
 		totalCost = 0;
 		// Cost counts all 16 slots, bench included; slots whose ids are missing add nothing.
 		for(int i = 0; i < 16; i++) {
-			var playerObj = DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string, object>;
+			var playerObj = playerUniqueIDs[i] != null ? DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string, object> : null;
 			if(playerObj != null) {
 				var m_playerObj = (Dictionary<string, object>)DataControlBase.m_player[playerObj["player_id"].ToString()];
 				totalCost += int.Parse(m_playerObj["cost"].ToString());
