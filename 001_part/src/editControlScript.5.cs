@@ -12,8 +12,8 @@ public partial class editControlScript : EditControlBase
 		{
 			Transform slot = editSetting.Find(getFindString(i));
 			Dictionary<string, object> player = DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string, object>;
-			Dictionary<string, object> masterPlayer = (Dictionary<string, object>)player["m_player"];
-			if (i < 11)
+			Dictionary<string, object> masterPlayer = (player != null) ? (Dictionary<string, object>)player["m_player"] : null;
+			if (i < 11 && masterPlayer != null)
 			{
 				playerIds = playerIds + masterPlayer["player_id"].ToString() + ",";
 			}
