@@ -24,6 +24,7 @@ public partial class editControlScript : EditControlBase
 			flag = true;
 		} else {
 			retryNum--;
+			newBottomPlayersMaxIndex = retryNum;
 		}
 		int switchState;
 		// switchState is computed but not read afterwards in this method.
