@@ -72,7 +72,7 @@ public class EnqueteDetailReward : MonoBehaviour
             target.transform.Find("animPanel/descPanel2").gameObject.SetActive(true);
             // Item ids 11 to 14, types 4 and 5, and type 1 with id 1 use the item2 layout. Note
             // that the id check applies to any type other than "2".
-            if (((((((itemObj["item_id"].ToString() == "11") || (itemObj["item_id"].ToString() == "12")) || (itemObj["item_id"].ToString() == "13")) || (itemObj["item_id"].ToString() == "14")) || global::Boo.Lang.Runtime.RuntimeServices.EqualityOperator(itemObj["item_type"], "4")) || (itemObj["item_type"].ToString() == "5")) || ((itemObj["item_type"].ToString() == "1") && (itemObj["item_id"].ToString() == "1"))) {
+            if (((((((itemObj["item_id"].ToString() == "11") || (itemObj["item_id"].ToString() == "12")) || (itemObj["item_id"].ToString() == "13")) || (itemObj["item_id"].ToString() == "14")) || (itemObj["item_type"].ToString() == "4")) || (itemObj["item_type"].ToString() == "5")) || ((itemObj["item_type"].ToString() == "1") && (itemObj["item_id"].ToString() == "1"))) {
                 target.transform.Find("animPanel/descPanel2/item2").gameObject.SetActive(true);
                 target.transform.Find("animPanel/descPanel2/item1").gameObject.SetActive(false);
                 transform = target.transform.Find("animPanel/descPanel2/item2").transform;
