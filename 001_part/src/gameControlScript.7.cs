@@ -48,7 +48,7 @@ public partial class gameControlScript : MonoBehaviour
         }
         int bufMaintenentUniformVersion;
         if (dataControlScript.maintenance_detail.ContainsKey("uniformVersionChange")==true){ 
-            bufMaintenentUniformVersion = int.Parse( dataControlScript.maintenance_detail["uniformVersionCache"].ToString() );
+            bufMaintenentUniformVersion = int.Parse( dataControlScript.maintenance_detail["uniformVersionChange"].ToString() );
         }else{
             bufMaintenentUniformVersion = 4;            
         }
