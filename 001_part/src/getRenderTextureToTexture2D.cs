@@ -20,8 +20,12 @@ public class getRenderTextureToTexture2D : MonoBehaviour
 	{
 // Runs every frame. Each pass renders into a new Texture2D and assigns it to the atlas material,
 // which every sprite using that atlas shares.
+Texture2D previous = null;
 for(; ; ){
-			l_material.mainTexture = this.createTextrue();
+			Texture2D next = this.createTextrue();
+			l_material.mainTexture = next;
+			if (previous != null) Destroy(previous);
+			previous = next;
 			(gameObject.GetComponent(typeof(UISprite)) as UISprite).atlas.spriteMaterial = l_material;
 			(gameObject.GetComponent(typeof(UISprite)) as UISprite).spriteName = "test";
 			yield return null;
