@@ -469,9 +469,8 @@ public class labelReplaceScript : MonoBehaviour
 					var targetData = DataControlBase.user_item[id] as Dictionary<string, object>;
 					if (targetData.ContainsKey(key))
 					{
-						// This compares the bool result of ContainsKey with null, which cannot be
-						// true, so a present key always goes through ToString on its value.
-						returnStr = RuntimeServices.EqualityOperator(targetData.ContainsKey(key), null) ? string.Empty : targetData[key].ToString();
+						// A present key with a null value shows empty instead of calling ToString.
+						returnStr = RuntimeServices.EqualityOperator(targetData[key], null) ? string.Empty : targetData[key].ToString();
 					}
 					else
 					{
@@ -492,7 +491,7 @@ public class labelReplaceScript : MonoBehaviour
 					var targetData = DataControlBase.item[id] as Dictionary<string, object>;
 					if (targetData.ContainsKey(key))
 					{
-						returnStr = RuntimeServices.EqualityOperator(targetData.ContainsKey(key), null) ? string.Empty : targetData[key].ToString();
+						returnStr = RuntimeServices.EqualityOperator(targetData[key], null) ? string.Empty : targetData[key].ToString();
 					}
 					else
 					{
@@ -532,10 +531,13 @@ public class labelReplaceScript : MonoBehaviour
 				}
 				else //キーの処理
 				{
-					// Reads selectedAwakePlayer[0] before the switch, so every computed key, not
-					// only the Add keys, needs awakeControlScript on gameController and at least
-					// one selected player.
-					var _uniqueID = ((awakeControlScript) gameController.gameObject.GetComponent(typeof(awakeControlScript))).selectedAwakePlayer[0];
+					// Reads selectedAwakePlayer[0] only for the Add keys, so only those need
+					// awakeControlScript on gameController and at least one selected player.
+					string _uniqueID = null;
+					if (key.EndsWith("Add", System.StringComparison.Ordinal))
+					{
+						_uniqueID = ((awakeControlScript) gameController.gameObject.GetComponent(typeof(awakeControlScript))).selectedAwakePlayer[0];
+					}
 					switch (key)
 					{
 						case "kou":
