@@ -70,9 +70,9 @@ public partial class languageControlScript : LanguageControlBase
 		if(!languageControlScript.isLoaded && this.localizeCSV != null)
 		{
 			languageControlScript.csvDict = new Dictionary<string, object>();
-			// Splits on the first character of Environment.NewLine only, so with "\r\n" each line
-			// keeps a trailing '\r'.
-			string[] lines = this.localizeCSV.text.Split(new char[1]{(System.Environment.NewLine)[0]});
+			// Splits on both '\r' and '\n', so any line ending style works; the empty entries
+			// between "\r\n" pairs are dropped.
+			string[] lines = this.localizeCSV.text.Split(new char[2]{'\r', '\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 			for(int i = 0; i < lines.Length; i++)
 			{
 				string[] items = lines[i].Split(new char[1]{(",")[0]});
