@@ -30,6 +30,7 @@ public class lightningScript : MonoBehaviour {
 			calledOFF = false;
 			
 			while(true) {
+				if (!calledON) yield break;
 				Color color = ((UISprite)gameObject.GetComponent(typeof(UISprite))).color;
 				// Alpha rises 4 per second, so a full fade takes about 0.25 s.
 				color.a += Time.deltaTime*4;
@@ -63,6 +64,7 @@ public class lightningScript : MonoBehaviour {
 			((Animation)gameObject.GetComponent(typeof(Animation))).animation.Stop();
 			
 			while(true) {
+				if (!calledOFF) yield break;
 				Color color = ((UISprite)gameObject.GetComponent(typeof(UISprite))).color;
 				color.a -= Time.deltaTime*4;
 				((UISprite)gameObject.GetComponent(typeof(UISprite))).color = color;
