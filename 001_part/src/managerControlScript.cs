@@ -114,8 +114,8 @@ public class managerControlScript : MonoBehaviour
         } else
         {
             // This is the instance flag, separate from dataControlScript.managerDataReady. The
-            // coach list is fetched only on the first open of the old page on this component.
-            // Later opens reuse the data already loaded.
+            // coach list is fetched on the first open of the old page on this component and
+            // again after leaving has cleared it. Other opens reuse the data already loaded.
             if ((managerDataReady == false))
             {
                 yield return StartCoroutine(((dataControlScript)(gameObject.GetComponent(typeof(dataControlScript)))).sendGetCoachList());
@@ -1053,6 +1053,7 @@ public class managerControlScript : MonoBehaviour
         // must not read coachList.
         dataControlScript.coachList.Clear();
         dataControlScript.shop_form.Clear();
+        managerDataReady = false;
         ((UIControlScript)(gameObject.GetComponent(typeof(UIControlScript)))).editTopBadgeOnOff();
         yield return StartCoroutine(((transitionButtonScript)(button.gameObject.GetComponent(typeof(transitionButtonScript)))).doTransition());
     }
