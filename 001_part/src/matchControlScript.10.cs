@@ -188,7 +188,7 @@ public partial class matchControlScript : MonoBehaviour
             friendMatchTop.transform.Find("folowerPanel/folowerCount").gameObject.GetComponent<UILabel>().text = toFriendCount;
 
             // 注意書き切替
-            if (dataControlScript.maintenance_detail.ContainsKey("friend_match_player_change_maintenance") && dataControlScript.maintenance_detail["friend_match_player_change_maintenance"] != null && object.Equals(dataControlScript.maintenance_detail["friend_match_player_change_maintenance"], "0")) {
+            if (dataControlScript.maintenance_detail != null && dataControlScript.maintenance_detail.ContainsKey("friend_match_player_change_maintenance") && dataControlScript.maintenance_detail["friend_match_player_change_maintenance"] != null && object.Equals(dataControlScript.maintenance_detail["friend_match_player_change_maintenance"], "0")) {
                 friendMatchTop.transform.Find("mainPanel/tabPanel/tab1Panel/searchID/cautionPanel/Label3").gameObject.GetComponent<UILabel>().text = "・フレンド戦ではスタメンと控え選手の[ff0000]選手交代が発生[-]します。";
             } else {
                 friendMatchTop.transform.Find("mainPanel/tabPanel/tab1Panel/searchID/cautionPanel/Label3").gameObject.GetComponent<UILabel>().text = "・フォローフレンドに試合を挑めるのは1日5回までです。";
