@@ -389,8 +389,8 @@ public partial class matchControlScript : MonoBehaviour
 					if (!(schedule is Dictionary<string, object>))
 						schedule = Boo.Lang.Runtime.RuntimeServices.Coerce(schedule, typeof(Dictionary<string, object>));
 					highlightInfo = (Dictionary<string, object>)schedule;
-					// defaultHighlightType is set here, but the type passed to highlightInit is
-					// chosen from cup_number below.
+					// defaultHighlightType is set here and used below for matches whose
+					// cup_number is under 5.
 					defaultHighlightType = 5;
 				}
 				else
@@ -440,14 +440,14 @@ public partial class matchControlScript : MonoBehaviour
 				}
 				cupNumber = UnityScript.Lang.UnityBuiltins.parseInt(highlightInfo["cup_number"].ToString());
 				// Matches with cup_number 5 or higher use highlight type 7, and all others use
-				// type 6.
+				// the mode's default type.
 				if (cupNumber >= 5)
 				{
 					highlightType = 7;
 				}
 				else
 				{
-					highlightType = 6;
+					highlightType = defaultHighlightType;
 				}
 				owner.StartCoroutine_Auto(((highlightControlScript)owner.gameObject.GetComponent(typeof(highlightControlScript))).highlightInit(owner.UIControl.challengePanel.gameObject, ((Dictionary<string, object>)DataControlBase.user)["team_name"].ToString(), highlightInfo["enemy_team_name"].ToString(), highlightType));
 				if (cache)
