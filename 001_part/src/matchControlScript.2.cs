@@ -36,12 +36,20 @@ public partial class matchControlScript : MonoBehaviour
 			{
 				userMatch.transform.Find("friendMatchPanel/userMatchFriendListPanel/animPanel/label").gameObject.SetActive(false);
 			}
+			foreach (Transform card in parent.transform.Find("grid"))
+			{
+				if (!dataControlScript.friendList.ContainsKey(card.gameObject.name))
+				{
+					card.gameObject.SetActive(false);
+				}
+			}
 			// Cards are named after their friend key. Later handlers read that name back through
 			// button.parent.parent to find the friend.
 			foreach (string key in dataControlScript.friendList.Keys)
 			{
 				if (userMatch.transform.Find("friendMatchPanel/userMatchFriendListPanel/draggablePanel/grid/" + key))
 				{
+					userMatch.transform.Find("friendMatchPanel/userMatchFriendListPanel/draggablePanel/grid/" + key).gameObject.SetActive(true);
 					continue;
 				}
 				Dictionary<string, object> friendObj = (Dictionary<string, object>)dataControlScript.friendList[key];
