@@ -207,7 +207,7 @@ public partial class matchControlScript : MonoBehaviour
 				// The first caution text is shown only when the key exists, is not null and
 				// compares equal to the string "0". A missing key, a null or any other value gets
 				// the second text.
-				if (dataControlScript.maintenance_detail.ContainsKey("friend_match_player_change_maintenance") && !boo.RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["friend_match_player_change_maintenance"], null) && boo.RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["friend_match_player_change_maintenance"], "0"))
+				if (!boo.RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail, null) && dataControlScript.maintenance_detail.ContainsKey("friend_match_player_change_maintenance") && !boo.RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["friend_match_player_change_maintenance"], null) && boo.RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["friend_match_player_change_maintenance"], "0"))
 				{
 					((UILabel)((Transform)friendMatchTop.transform.Find("mainPanel/tabPanel/tab1Panel/searchID/cautionPanel/Label3")).gameObject.GetComponent(typeof(UILabel))).text = "・フレンド戦ではスタメンと控え選手の[ff0000]選手交代が発生[-]します。";
 				}
