@@ -21,6 +21,7 @@ public class playerDirectionScript : MonoBehaviour{
 			if(dict != null && dict.ContainsKey("direction"))
 				direction	= int.Parse(dict["direction"].ToString());
 			else{
+				dict				= null;
 				if(DataControlBase.m_player.ContainsKey(id))
 					dict				= DataControlBase.m_player[id] as System.Collections.Generic.Dictionary<string, object>;
 				
