@@ -49,10 +49,10 @@ public class pokeLeaguerHoldSettingPanel : MonoBehaviour {
 		setRare(playerRare);
 	}
 	public virtual void Init2( int num ,  string  cost ,  string rare  ,  string power  ){
+		paramInit();
 		playerCost = System.Int32.Parse(cost);
 		playerRare= System.Int32.Parse(rare);
 		playerPower = System.Int32.Parse(power);
-		paramInit();
 		setPower(playerPower);
 		setCost(playerCost);
 		setRare(playerRare);
@@ -96,6 +96,7 @@ public class pokeLeaguerHoldSettingPanel : MonoBehaviour {
 	
 	public virtual void paramInitFromEvent(  int num ,  string cost,  string rare,  string power){
 		settingPlayerNumButtonReplace(participate);
+		invite = false;
 		settingInvitePassButtonReplace(invite);
 		holdName = string.Empty;
 		((UILabel)transform.Find("holdNameSettingPanel/animPanel/userIDInput/Label").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("1189");
