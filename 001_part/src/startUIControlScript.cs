@@ -176,6 +176,9 @@ public class startUIControlScript : MonoBehaviour {
 	public virtual void closeWindowAnim(GameObject[] openUI, bool fastTransition){
 		if(closeWindowSet != null){
 			foreach(GameObject openWin in closeWindowSet){
+				if(openWin == null){
+					continue;
+				}
 				Component[] BUT = openWin.GetComponentsInChildren(typeof(windowAnimScript));
 				foreach(Component Am in BUT){
 					//close it
