@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Builds and refreshes the supporter event screen. Card lists and the largest goal are set in
@@ -211,7 +212,7 @@ public class supporterEventScript : MonoBehaviour
 		// end_time is expected as year(4) sep month(2) sep day(2) followed by the time part from
 		// index 10 on. It is rebuilt into month/day/year order before parsing, so "yyyy-MM-dd
 		// hh:mm:ss" becomes "MM/dd/yyyy hh:mm:ss".
-		DateTime nowDate = DateTime.Parse(endTime.Substring(5, 2) + "/" + endTime.Substring(8, 2) + "/" + endTime.Substring(0, 4) + endTime.Substring(10));
+		DateTime nowDate = DateTime.Parse(endTime.Substring(5, 2) + "/" + endTime.Substring(8, 2) + "/" + endTime.Substring(0, 4) + endTime.Substring(10), CultureInfo.InvariantCulture);
 		// The end check uses the device clock shifted by gameControlScript.timeShift seconds, not
 		// the raw clock.
 		DateTime today = DateTime.Now.AddSeconds(gameControlScript.timeShift);
