@@ -83,6 +83,7 @@ public class testPrimitive : MonoBehaviour {
 		mf = (MeshFilter)GetComponent(typeof(MeshFilter));
 		// Update rebuilds a new Mesh every frame so edits to the six public points show right
 		// away.
+		if (mf.sharedMesh != null) Destroy(mf.sharedMesh);
 		Mesh mesh = new Mesh();
 		mf.mesh = mesh;
 		

@@ -156,6 +156,7 @@ namespace UnityEngine
 		Mesh meshField;
 
 		public Mesh mesh { get { return meshField ?? (meshField = new Mesh()); } set { meshField = value; } }
+		public Mesh sharedMesh { get { return meshField; } set { meshField = value; } }
 	}
 
 	public static class RenderSettings
