@@ -16,6 +16,7 @@ public class windowAnimScript : MonoBehaviour {
 		// Every enable puts the clip at frame 0 and freezes it, so the window starts out closed
 		// until startAnim runs.
 		animation[animation.clip.name].time = 0;
+		openFlag = false;
 		animation.Play();
 		animation[animation.clip.name].speed=0;
 	}
