@@ -520,9 +520,9 @@ public partial class windowGeneratorScript : MonoBehaviour
 				deckValue = RuntimeServices.Coerce(deckValue, typeof(Dictionary<string, object>));
 			}
 			Dictionary<string, object> deck = (Dictionary<string, object>)deckValue;
-			// Membership is a substring test of the player id within set_player_ids, so an id
-			// contained inside a longer id also counts as a match.
-			if (deck["set_player_ids"].ToString().IndexOf(playerData["player_unique_id"].ToString()) != -1)
+			// Membership is a whole-id test of the player id within set_player_ids, so an id
+			// contained inside a longer id does not count as a match.
+			if (containsWholeId(deck["set_player_ids"].ToString(), playerData["player_unique_id"].ToString()))
 			{
 				// deck_id is one-based, while badge names run from 0 to 5.
 				int deckIndex = UnityBuiltins.parseInt(deck["deck_id"].ToString());
@@ -589,5 +589,24 @@ public partial class windowGeneratorScript : MonoBehaviour
 			value = RuntimeServices.Coerce(value, typeof(string));
 		}
 		widgetSprite.spriteReplace((string)value, instancedWindow.gameObject, 1);
+	}
+
+	private static bool containsWholeId(string list, string id)
+	{
+		int pos = list.IndexOf(id, StringComparison.Ordinal);
+		while (pos != -1)
+		{
+			int end = pos + id.Length;
+			if ((pos == 0 || !char.IsLetterOrDigit(list[pos - 1])) && (end >= list.Length || !char.IsLetterOrDigit(list[end])))
+			{
+				return true;
+			}
+			if (pos + 1 > list.Length)
+			{
+				break;
+			}
+			pos = list.IndexOf(id, pos + 1, StringComparison.Ordinal);
+		}
+		return false;
 	}
 }
