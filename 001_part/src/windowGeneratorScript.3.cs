@@ -739,11 +739,11 @@ public partial class windowGeneratorScript : MonoBehaviour {
 
 					int flag = 0;
 					
-					if(formationInfoPrefab.transform.Find("goodMark") != null &&
-					 	formationInfoPrefab.transform.Find("goodMark").Find("mark").GetComponent<UISprite>().spriteName == "formation_popup_mark_verygood"){
+					if(formationInfoPrefab.parent.Find("goodMark") != null &&
+					 	formationInfoPrefab.parent.Find("goodMark").Find("mark").GetComponent<UISprite>().spriteName == "formation_popup_mark_verygood"){
 						if(dataControlScript.coachList["form"] != null)flag = 0;
-					}else if(formationInfoPrefab.transform.Find("goodMark") != null &&
-					 	formationInfoPrefab.transform.Find("goodMark").Find("mark").GetComponent<UISprite>().spriteName == "formation_popup_mark_good"){
+					}else if(formationInfoPrefab.parent.Find("goodMark") != null &&
+					 	formationInfoPrefab.parent.Find("goodMark").Find("mark").GetComponent<UISprite>().spriteName == "formation_popup_mark_good"){
 						if(dataControlScript.coachList["form"] != null)flag = 1;
 					}else{
 						flag = 2;
