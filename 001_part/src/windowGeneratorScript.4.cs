@@ -125,17 +125,17 @@ public partial class windowGeneratorScript : MonoBehaviour {
 		DateTime baseTime = DateTime.Now.AddSeconds (gameControlScript.timeShift);
 		// The input is read by position: characters 0-3 as year, 5-6 as month, 8-9 as day, and
 		// everything from index 10 on is appended unchanged. They are rearranged into
-		// month/day/year order before parsing, so the result depends on DateTime.Parse accepting
-		// that order under the current culture. A string shorter than 10 characters makes
+		// month/day/year order and parsed with the invariant culture, which reads
+		// that order. A string shorter than 10 characters makes
 		// Substring throw.
-		DateTime startTime = DateTime.Parse (startTimeString.Substring(5, 2) + "/" + startTimeString.Substring(8, 2) + "/" + startTimeString.Substring(0, 4) + startTimeString.Substring(10));
+		DateTime startTime = DateTime.Parse (startTimeString.Substring(5, 2) + "/" + startTimeString.Substring(8, 2) + "/" + startTimeString.Substring(0, 4) + startTimeString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 		String remainTimeString;
 		// Before the event starts, the same word "1035" is shown as after it ends, and the end
 		// time is never parsed.
 		if (baseTime < startTime) {
 			remainTimeString = languageControlScript.getWord ("1035");
 		} else {
-			DateTime endTime = DateTime.Parse (endTimeString.Substring(5, 2) + "/" + endTimeString.Substring(8, 2) + "/" + endTimeString.Substring(0, 4) + endTimeString.Substring(10));
+			DateTime endTime = DateTime.Parse (endTimeString.Substring(5, 2) + "/" + endTimeString.Substring(8, 2) + "/" + endTimeString.Substring(0, 4) + endTimeString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 			TimeSpan ts = endTime - baseTime;
 			// Only the largest non-zero unit is shown, and it is truncated rather than rounded.
 			// For example, 1 day 23 hours left shows 1 day, and 59 minutes 59 seconds shows 59
@@ -201,9 +201,9 @@ public partial class windowGeneratorScript : MonoBehaviour {
 			dataControlScript.maintenance_detail ["player_change_target_decks"] != null && 
 			!Equals (dataControlScript.maintenance_detail ["player_change_target_decks"], string.Empty)) {
 			// The list is wrapped in commas so each entry is bounded by separators. The search
-			// below looks for the tab number without those commas, however.
+			// below looks for the tab number bounded by those commas.
 			string player_change_target_decks = "," + dataControlScript.maintenance_detail ["player_change_target_decks"].ToString () + ",";
-			if (player_change_target_decks.IndexOf (editControlScript.currentFormTab.ToString ()) != -1) {
+			if (player_change_target_decks.IndexOf ("," + editControlScript.currentFormTab.ToString () + ",") != -1) {
 				editSettingPanelPrefabName = "new2EditSettingPanel";
 				editSettingStrategyFlg = true;
 			}
