@@ -24,9 +24,17 @@ public partial class windowGeneratorScript : UnityEngine.MonoBehaviour
 		// calls below instead of the new ones.
 		yield return null;
 		this.otherButtons = new System.Collections.Generic.List<UnityEngine.GameObject>();
-		// This cast runs before the null check on otherTopData in the condition below, so that
-		// check does not guard this read.
-		System.Collections.Generic.List<object> otherButtonData = (System.Collections.Generic.List<object>)dataControlScript.otherTopData["button_order"];
+		// This read runs before the null check on otherTopData in the condition below, so it
+		// checks the data and the key itself and falls back to an empty list.
+		System.Collections.Generic.List<object> otherButtonData = null;
+		if (dataControlScript.otherTopData != null && dataControlScript.otherTopData.ContainsKey("button_order"))
+		{
+			otherButtonData = (System.Collections.Generic.List<object>)dataControlScript.otherTopData["button_order"];
+		}
+		if (otherButtonData == null)
+		{
+			otherButtonData = new System.Collections.Generic.List<object>();
+		}
 		// The banner is only shown once the tutorial is over, which is marked by the "ttrEnd" key;
 		// during the tutorial the button_order read above is not used at all.
 		if (UnityEngine.PlayerPrefs.HasKey("ttrEnd") && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dataControlScript.otherTopData, null))
