@@ -264,9 +264,9 @@ public partial class windowGeneratorScript : MonoBehaviour
 	public virtual int playerListDateSort(Dictionary<string, object> arg0, Dictionary<string, object> arg1)
 	{
 		string dateString = System.Convert.ToString(arg0["create_date"]);
-		DateTime date = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10));
+		DateTime date = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 		dateString = System.Convert.ToString(arg1["create_date"]);
-		DateTime olddate = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10));
+		DateTime olddate = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 		return (olddate.CompareTo(date) != 0) ? olddate.CompareTo(date) : playerListCostDescendingOrder(arg0, arg1);
 	}
 
