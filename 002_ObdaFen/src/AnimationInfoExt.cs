@@ -61,7 +61,7 @@ public class AnimationInfoExt : AnimationInfo
             }
 
             // The exit timer restarts after exitDelay so the exit curve starts at 0. With
-            // exitDuration 0, nowTime / exitDuration becomes 0/0 on the first pass.
+            // exitDuration 0, the exit curve is evaluated once at its end.
             startTime = Time.time;
             nowTime = Time.time - startTime;
             frame = 0;
@@ -72,7 +72,7 @@ public class AnimationInfoExt : AnimationInfo
 
                 nowTime = Time.time - startTime;
                 // cbExitUpdate is called without a null check, so callers must always pass one.
-                cbExitUpdate(exitAnimationCurve.Evaluate(nowTime / exitDuration));
+                cbExitUpdate(exitAnimationCurve.Evaluate(exitDuration > 0 ? nowTime / exitDuration : 1f));
             }
         }
 
