@@ -82,8 +82,8 @@ public class DistanceAction : MonoBehaviour
         }
         // The distance is divided by _affectDistance, shifted by _nonAffectDistance, and rescaled
         // to 0..1. With d = 0.5, _affectDistance = 1 and _nonAffectDistance = 0.2, the result is
-        // clamp01(0.3) / 0.8 = 0.375.
-        var invokeValue = Mathf.Clamp01(d / _affectDistance - _nonAffectDistance) / (1f - _nonAffectDistance);
+        // clamp01(0.3 / 0.8) = 0.375.
+        var invokeValue = Mathf.Clamp01((d / _affectDistance - _nonAffectDistance) / Mathf.Max(1f - _nonAffectDistance, float.Epsilon));
         _onUpdateDistance( invokeValue );
     }
 
