@@ -107,12 +107,12 @@ public class DrawFormationUI
         }
 
         // An existing child with the same name is replaced, so repeated calls do not pile up
-        // markers. The name is looked up under targetObject, but the new dot is parented to
-        // targetObject's parent.
-        if (targetObject.transform.Find(objectName) != null)
+        // markers. The name is looked up under targetObject's parent, where the new dot is placed.
+        Transform existingDot = targetObject.transform.parent != null ? targetObject.transform.parent.Find(objectName) : null;
+        if (existingDot != null)
         {
             // すでに存在していたら削除
-            GameObject.Destroy(targetObject.transform.Find(objectName).gameObject);
+            GameObject.Destroy(existingDot.gameObject);
         }
 
         // 必要なオブジェクトを生成する
