@@ -230,7 +230,7 @@ public class EnterPlayerGroupEffectExec : EnterPlayerGroupEffectBase
 			heightSize = (_mainCamera.pixelHeight / _mainCamera.pixelWidth) * 640f;
 		} else {
 			// 横長である時 → iPad
-			widthSize = (_mainCamera.pixelHeight / _mainCamera.pixelWidth) * 960f;
+			widthSize = ((float)_mainCamera.pixelWidth / _mainCamera.pixelHeight) * 960f;
 			heightSize = 960;
 		}
 		
@@ -277,7 +277,7 @@ public class EnterPlayerGroupEffectExec : EnterPlayerGroupEffectBase
 			heightSize = (_mainCamera.pixelHeight / _mainCamera.pixelWidth) * 640f;
 		} else {
 			// 横長である時 → iPad
-			widthSize = (_mainCamera.pixelHeight / _mainCamera.pixelWidth) * 960f;
+			widthSize = ((float)_mainCamera.pixelWidth / _mainCamera.pixelHeight) * 960f;
 			heightSize = 960;
 		}
 		
