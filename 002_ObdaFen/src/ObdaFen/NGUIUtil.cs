@@ -25,7 +25,7 @@ namespace ObdaFen
 			cameraScreenPoint.y -= 0.5f;
 			float width = nguiScreenWidth;
 			float height = nguiScreenHeight;
-			float wVal = PerspectiveCamera.pixelHeight / PerspectiveCamera.pixelWidth;
+			float wVal = (float)PerspectiveCamera.pixelHeight / (float)PerspectiveCamera.pixelWidth;
 			if (PerspectiveCamera.pixelHeight > PerspectiveCamera.pixelWidth) {
 				height = wVal * nguiScreenWidth;
 			} else {
@@ -37,7 +37,7 @@ namespace ObdaFen
 			// z is the depth from WorldToScreenPoint and is negative when the target is behind the
 			// camera.
 			pos.z = cameraScreenPoint.z;
-			return cameraScreenPoint;
+			return pos;
 		}
 	}
 }
