@@ -17,7 +17,7 @@ namespace ObdaFen.Thread
 		/// <summary>
 		/// タスクリスト
 		/// </summary>
-		private List <Action<Action>> _taskList;
+		private List <Action<Action>> _taskList = new List<Action<Action>> ();
 
 		//-------------------------------------------------------------
 		// メソッド
