@@ -130,14 +130,14 @@ namespace ObdaFen.Thread
 			// スレッドの追加
 			ThreadManager.instance.threadList.Add (this);
 
+			// スレッド終了した時のコールバックメソッド
+			_cbComplete = cb_complete;
+
 			// スレッドのメインの変数
 			_execThreadCoroutine = StartCoroutine (OnExecThread ());
 
 			// スレッドの待機の変数
 			_waitForFinalizeCoroutine = ThreadManager.instance.StartCoroutine (_WaitForFinalize (_execThreadCoroutine));
-
-			// スレッド終了した時のコールバックメソッド
-			_cbComplete = cb_complete;
 
 			// 途中で止めることができます。
 			// 戻る値はスレッド終了待機のコルーチンです。
@@ -172,7 +172,9 @@ namespace ObdaFen.Thread
 			yield return c;
 
 			// 完了処理
-			_Finalize (ResultState.Success);
+			if (_threadState == ThreadState.Runnable) {
+				_Finalize (ResultState.Success);
+			}
 		}
 
 	    //-------------------------------------------------------------
