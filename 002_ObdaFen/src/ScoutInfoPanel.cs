@@ -97,7 +97,7 @@ public class ScoutInfoPanel : MonoBehaviour
     public Color            _fitAreaFlashColor = new Color(1f, 1f, 1f, 0.5f);   //点滅色
 
     // チェンジまでの時間保持用
-    private float _changePickupOldTime = Time.time;
+    private float _changePickupOldTime;
     private ObdaFen.Thread.CoroutineList _coroutineMgr;      //コルーチン管理用
     private ObdaFen.Thread.CoroutineList _changePickupCoroutineMgr;  //ピックアップチェンジコルーチン管理用
 
@@ -140,6 +140,7 @@ public class ScoutInfoPanel : MonoBehaviour
      //初期化
     private void Awake()
     {
+        _changePickupOldTime = Time.time;
         _coroutineMgr = new ObdaFen.Thread.CoroutineList(this);
         _changePickupCoroutineMgr = new ObdaFen.Thread.CoroutineList(this);
     }
