@@ -93,6 +93,15 @@ public class ScoutManScroll : MonoBehaviour
     }
     
     /// <summary>
+    /// Raises the disable event.
+    /// </summary>
+    void OnDisable()
+    {
+        // Coroutines stop on disable, so the running scroll will never clear its own handle.
+        this._scrollAnimCoroutine = null;
+    }
+    
+    /// <summary>
     /// Inits on enable.
     /// </summary>
     /// <returns>The on enable.</returns>
