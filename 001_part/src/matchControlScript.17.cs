@@ -186,6 +186,10 @@ public partial class matchControlScript : MonoBehaviour
 					NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
 				}
 			} 				
+			else
+			{
+				NGUITools.SetActive(((UIControlScript)gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
+			}
 		}
 	}
 	
