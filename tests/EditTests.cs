@@ -506,6 +506,24 @@ public class EditTests : System.IDisposable
 	}
 
 	[Fact]
+	public void TheFullResetCheckShowsTheCountOfTheFullResetItem()
+	{
+		using (Start("edit-awake"))
+		{
+			// 3 full-reset items (16) and 5 one-reset items (17) are held.
+			DataControlBase.user_item["16"] = new Dictionary<string, object> { { "item_id", "16" }, { "item_count", "3" } };
+			DataControlBase.user_item["17"] = new Dictionary<string, object> { { "item_id", "17" }, { "item_count", "5" } };
+			Send("onPlayerAwakeReset", Button("awakeResetButton", "302"));
+			AwakeResetControl reset = UI.editPanel.Find("editAwakeResetPanel").GetComponent<AwakeResetControl>();
+			GameObject check = Button("execButton");
+			check.AddComponent<Animation>();
+			Send(reset.gameObject, "OnExecAllResetAwakeCostBonusButtonCheck", check);
+			Assert.Equal("現在  [ffa800]3[-]個", reset.allResetCostPopUP.GetComponent<AwakeOneResetPopup>().replaceLabel.text);
+			NoErrors();
+		}
+	}
+
+	[Fact]
 	public void TheAwakeningResetOpensOnlyWhenBothPreviewsArrive()
 	{
 		using (Start("edit-awake"))
