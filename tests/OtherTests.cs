@@ -522,6 +522,23 @@ public class OtherTests : IDisposable
 	}
 
 	[Fact]
+	public void AnEnqueteWithoutAVoteItemStillOpensItsQuestions()
+	{
+		Start();
+		Func<string, GameObject> E = n => { GameObject b = B(n); b.GetComponent<transitionInfos>().openUI = new[] { "", "mainPanel/otherPanel/otherHeaderPanel", "mainPanel/menuBottomPanel" }; return b; };
+		// The open enquete carries no vote_choice_item, as the announced one in the stored data.
+		Answer("choice/getChoice", "{\"choice_list\":[{\"choice_id\":\"3\",\"choice_type\":\"1\",\"title\":\"Best striker\",\"vote_start_time\":\"2024-03-01 00:00:00\",\"vote_end_time\":\"2099-01-01 00:00:00\",\"announce_result_time\":\"2099-02-01 00:00:00\",\"vote_flg\":\"0\"}]}");
+		Run(other, other.onOtherEnqueteButton(E("enqueteButton")));
+		EnqueteTopCard open = O("enqueteTopPanel/draggablePanel/grid/00001").GetComponent<EnqueteTopCard>();
+		Func<bool> asked = Go(open, open.onVoteButton(E("voteButton")));
+		EnqueteAnswerPanel answers = Made<EnqueteAnswerPanel>(ui.otherPanel, "enqueteAnswerPanel");
+		foreach (GameObject page in answers.answerPanels) Fill(page.GetComponent<SelectAnserButton>());
+		Wait(asked);
+		Assert.Equal("QUESTION1|Q2|0", T(answers.questionLabel.transform, "") + "|" + T(answers.pagerLightsPanel.transform, "pagerRightLabel") + "|" + answers.voteItem.Count);
+		Clean();
+	}
+
+	[Fact]
 	public void AchievementsListTheGoalsAndGiveOneOrAllRewards()
 	{
 		Start();
