@@ -141,6 +141,24 @@ public class PokeLeaguerTests : IDisposable
 	}
 
 	[Fact]
+	public void TheCardsShowTheirDatesAlikeOnADeviceWhoseDatesPutTheDayFirst()
+	{
+		System.Globalization.CultureInfo kept = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+		try
+		{
+			using (GameHost host = Open())
+			{
+				Transform top = Top(host);
+				PokeLeaguerCard now = top.Find("newPokeLeaguerCardPanel").GetComponent<PokeLeaguerCard>(), old = top.Find("oldPokeLeaguerCardPanel").GetComponent<PokeLeaguerCard>();
+				Assert.Equal("<1300>04<230>03<1287>18:30<1149>|03<230>08<1287>21:15", T(now.pokeLeaguerCardButtons.transform, "acceptingButton/descLabel") + "|" + T(old.pokeLeaguerCardButtons.transform, "resultAnnounceButton/descLabel"));
+				NoErrors();
+			}
+		}
+		finally { System.Globalization.CultureInfo.CurrentCulture = kept; }
+	}
+
+	[Fact]
 	public void HoldingALeagueSendsTheNameAndTheRegulationsChosenInThePopups()
 	{
 		using (GameHost host = Open())
