@@ -481,6 +481,25 @@ public class OtherTests : IDisposable
 	}
 
 	[Fact]
+	public void AnArticleWithABannerOfAnotherWidthAndALoneSignAtALinesEndIsLaidOutAsText()
+	{
+		Start();
+		columnControlScript column = host.Get<columnControlScript>();
+		host.GameController.SendMessage("onColumnButton", B("columnButton"));
+		Wait(() => N("column/getColumnTypeList") == 1);
+		Engine.Run(1f);
+		Answer("column/getColumnContentData", "{\"column_type_id\": \"2\", \"content\": \"Kick 5$\\nEnd\", \"layout_data\": [{\"type\": \"1\", \"line\": \"1\"}, {\"type\": \"2\", \"width\": \"300\", \"height\": \"250\", \"image_num\": \"4\"}, {\"type\": \"3\"}], \"start_date\": \"2024-03-30 10:20:30\", \"title\": \"Derby days\"}");
+		GameObject type = B("typeButton");
+		type.AddComponent<objectInfoScript>().intNum = 31;
+		Run(column, column.onColumnTypeButton(type));
+		// The banner of no known width takes no place; the lone sign is a character like any other.
+		Transform text = O("otherColumnPanel/otherColumnMainPanel/listPanel/grid/02/LabelPanel");
+		Assert.Equal("Kick    5$\nEnd\n", T(text, "Label"));
+		Assert.Equal(0, text.Find("BannerPanel").childCount);
+		Clean();
+	}
+
+	[Fact]
 	public void EnqueteCardsOpenTheVoteTheResultAndTheDetail()
 	{
 		Start();
