@@ -107,8 +107,8 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	/// <summary>
-	/// The button name must be "group_disp_type", for example "3_0_12". Fewer than three parts
-	/// throws before any request is sent. The middle part is read but not used.
+	/// The button name is "group_disp_type", for example "3_0_12", or "group_type" when the
+	/// type has no disp_no. The middle part is read but not used.
 	/// </summary>
 	public IEnumerator sendGetAchievementReward(GameObject button)
 	{
@@ -116,8 +116,8 @@ public partial class dataControlScript : DataControlBase
 		string[] keys = buttonName.Split('_');
 		
 		string groupKey = keys[0];
-		string dispKey = keys[1];
-		string typeKey = keys[2];
+		string dispKey = keys.Length > 2 ? keys[1] : null;
+		string typeKey = keys[keys.Length - 1];
 		
 		Dictionary<string, object> achievementGroup = (Dictionary<string, object>)achievement[groupKey];
 		
