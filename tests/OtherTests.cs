@@ -585,6 +585,23 @@ public class OtherTests : IDisposable
 	}
 
 	[Fact]
+	public void AGoalWithoutADisplayNumberShowsItsInfoAndGivesItsReward()
+	{
+		Start();
+		// Goal 4 has no disp_no: its window is named "1_4".
+		Answer("Achievement/getAchievementList", "{\"am_max_cnt\":\"20\",\"am_get_cnt\":\"7\",\"group_id\":{\"1\":{\"am_type\":{\"4\":{\"title\":\"Scout\",\"comment\":\"Scout players\",\"max_cnt\":\"3\",\"get_cnt\":\"1\",\"now_cnt\":\"9\",\"now_data\":{\"cnt\":\"5\",\"am_id\":\"401\",\"item_type\":\"1\",\"item_id\":\"3\",\"item_count\":\"2\"}}}}}}");
+		achievementControlScript am = host.Get<achievementControlScript>();
+		other.onOtherAMButton(B("amButton"));
+		Wait(() => Kids(am.amPanel.Find("draggablePanel/amGroupTable")).Any(k => k.name == "1"));
+		Engine.Run(0.5f);
+		Run(am, am.openAchievementInfo(B("1_4")));
+		Assert.Equal("Scout|Scout players", T(am.amInfoPopup, "title", "Label"));
+		Run(am, am.onGetAMReward(B("1_4")));
+		Assert.Equal("401|w734One_Reset_Item×2w735", Q("Achievement/getAchievementItem", "am_id") + "|" + T(am.amGetPopup, "Label"));
+		Clean();
+	}
+
+	[Fact]
 	public void PresentsAreListedReceivedOneByOneOrAllAndTheRosterExpanded()
 	{
 		Start("other-present");
