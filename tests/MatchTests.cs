@@ -607,6 +607,22 @@ public class MatchTests : IDisposable
 		}
 	}
 
+	// A group stage of fewer than 32 teams: group 1 has two, group 2 one, the others none.
+	[Fact]
+	public void TheCPRankingOrdersEachGroupByRankThoughAGroupHasFewerThanFourTeams()
+	{
+		using (GameHost host = Start("match-cup"))
+		{
+			Answer(host, "cupLeague/getRanking", "{\"league_rank\":[{\"group_id\":\"1\",\"user_id\":\"u3\",\"group_ranking\":\"2\"},{\"group_id\":\"1\",\"user_id\":\"" + dataControlScript.userID + "\",\"group_ranking\":\"1\"},{\"group_id\":\"2\",\"user_id\":\"u5\",\"group_ranking\":\"1\"}]}");
+			dataControlScript data = host.Get<dataControlScript>();
+			data.StartCoroutine(data.sendGetCPRanking("B"));
+			Until(() => dataControlScript.CPRanking.ContainsKey("8"), 3f);
+			Func<string, string> users = g => string.Join(",", ((List<object>)dataControlScript.CPRanking[g]).Select(r => D(r)["user_id"]));
+			Assert.Equal(dataControlScript.userID + ",u3|u5||1", users("1") + "|" + users("2") + "|" + users("8") + "|" + dataControlScript.CPMyGroup);
+			NoErrors();
+		}
+	}
+
 	[Fact]
 	public void CupFinalHighlightPlaysOnceItsResultIsInAndTheCeremonyShowsTheTopTeams()
 	{
