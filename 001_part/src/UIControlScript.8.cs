@@ -260,7 +260,7 @@ public partial class UIControlScript : UIControlBase {
 								// The pre-league button and deck tab are locked when
 								// pokeleaguerMainte is missing or equals "2". The else-if below
 								// covers every other value, so exactly one of the two blocks runs.
-								if(!dataControlScript.maintenance_detail.ContainsKey("pokeleaguerMainte") || dataControlScript.maintenance_detail["pokeleaguerMainte"].ToString() == "2") {
+								if(dataControlScript.maintenance_detail == null || !dataControlScript.maintenance_detail.ContainsKey("pokeleaguerMainte") || dataControlScript.maintenance_detail["pokeleaguerMainte"].ToString() == "2") {
 									//プレリーグは、pokeleaguerMainte => 2
 									(dsm.pokeLeaguerButton.gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider).enabled = false;
 									// Every child that shows counts or labels is hidden, and
@@ -515,7 +515,8 @@ public partial class UIControlScript : UIControlBase {
 											dsm.userMatchTopPanel.transform.Find("matchPanel/cupMatchButton/characterPanel2").gameObject.SetActive(true);
 										}
 									}
-								}else{
+								}
+							}else{
 									// Locked state: the button's message and sound components and
 									// formation tab 6 are disabled, so the cup cannot be opened.
 									dsm.userMatchTopPanel.transform.Find("matchPanel/cupMatchButton/lockPanel").gameObject.SetActive(true);
@@ -527,7 +528,6 @@ public partial class UIControlScript : UIControlBase {
 									(dsm.userMatchTopPanel.transform.Find("formationTabPanel/formationButton6").gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider).enabled = false;
 									(dsm.userMatchTopPanel.transform.Find("formationTabPanel/tabName6Label").gameObject.GetComponent(typeof(UILabel)) as UILabel).text = "Coming Soon...";
 									dsm.userMatchTopPanel.transform.Find("matchPanel/cupMatchButton/labelPanel").gameObject.SetActive(false);
-								}
 							}
 						}
 						// The cup badge is refreshed whenever user match is not in maintenance,
