@@ -234,8 +234,7 @@ public partial class editControlScript : EditControlBase
 
     public virtual IEnumerator onFormationDeleteButton(GameObject button)
     {
-        // The last remaining deck is never deleted. The -3 branch in that case reads a result left
-        // over from an earlier request, not one from this call.
+        // The last remaining deck is never deleted.
         if (DataControlBase.deck.Count > 1)
         {
             yield return base.StartCoroutine(((dataControlScript)((Component)this).GetComponent(typeof(dataControlScript))).sendDeleteDeck(currentFormTab));
@@ -243,11 +242,11 @@ public partial class editControlScript : EditControlBase
             {
                 editFormationTabReplace();
             }
-        }
-        else if (dataControlScript.result == -3)
-        {
-            yield return StartCoroutine(UIControl.openInfoPopUpWithBS(languageControlScript.getWord("682")));
-            StartCoroutine(gameControl.gameReload(1));
+            else if (dataControlScript.result == -3)
+            {
+                yield return StartCoroutine(UIControl.openInfoPopUpWithBS(languageControlScript.getWord("682")));
+                StartCoroutine(gameControl.gameReload(1));
+            }
         }
     }
 
