@@ -78,15 +78,12 @@ public partial class editControlScript : EditControlBase
 			{
 				editFormationTabReplace2();
 			}
-		}
-		else{
-		// This branch reads whatever result the previous server call left behind, since no request
-		// is made when only one deck exists. On -3 it shows message 682 and reloads the game.
-		if (dataControlScript.result == -3) 
-		{
-			yield return  StartCoroutine(UIControl.openInfoPopUpWithBS(languageControlScript.getWord("682")));
-			this.StartCoroutine_Auto(gameControl.gameReload(1));
-		}
+			// On -3 it shows message 682 and reloads the game.
+			else if (dataControlScript.result == -3) 
+			{
+				yield return  StartCoroutine(UIControl.openInfoPopUpWithBS(languageControlScript.getWord("682")));
+				this.StartCoroutine_Auto(gameControl.gameReload(1));
+			}
 		}
 	}
 
