@@ -289,8 +289,7 @@ public partial class editControlScript : EditControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			// The last remaining deck is never deleted. The -3 branch here tests the result of an
-			// earlier request, since no request is sent in this case.
+			// The last remaining deck is never deleted.
 			if (DataControlBase.deck.Count > 1)
 			{
 				yield return owner.StartCoroutine(((dataControlScript)owner.GetComponent(typeof(dataControlScript))).sendDeleteDeck(editControlScript.currentFormTab));
@@ -298,11 +297,11 @@ public partial class editControlScript : EditControlBase
 				{
 					owner.editFormationTabReplace();
 				}
-			}
-			else if (dataControlScript.result == -3)
-			{
-				yield return owner.StartCoroutine_Auto(owner.UIControl.openInfoPopUpWithBS(languageControlScript.getWord("682")));
-				owner.StartCoroutine_Auto(owner.gameControl.gameReload(1));
+				else if (dataControlScript.result == -3)
+				{
+					yield return owner.StartCoroutine_Auto(owner.UIControl.openInfoPopUpWithBS(languageControlScript.getWord("682")));
+					owner.StartCoroutine_Auto(owner.gameControl.gameReload(1));
+				}
 			}
 		}
 	}
