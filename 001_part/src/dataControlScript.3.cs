@@ -371,11 +371,9 @@ public partial class dataControlScript : DataControlBase
 			{
 				Debug.LogError("player is null.");
 			}
-			string currentTime = DateTime.Now.AddSeconds(gameControlScript.timeShift).ToString();
-			// Rebuilds the local clock string as year-month-day plus the rest, and this relies on
-			// the culture giving "MM/dd/yyyy ..." from ToString. With another date layout the
-			// substrings pick the wrong fields, or throw when the string is shorter than ten
-			// characters.
+			string currentTime = DateTime.Now.AddSeconds(gameControlScript.timeShift).ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+			// Rebuilds the local clock string "MM/dd/yyyy HH:mm:ss" as year-month-day plus the
+			// rest.
 			playerObj["create_date"] = currentTime.Substring(6, 4) + "-" + currentTime.Substring(0, 2) + "-" + currentTime.Substring(3, 2) + currentTime.Substring(10);
 			Dictionary<string, object> mPlayerObj = ArrayUtil.GetValueDictionary(playerObj, "m_player");
 			playerParseOne(playerObj);
@@ -392,7 +390,7 @@ public partial class dataControlScript : DataControlBase
 	{
 		Dictionary<string, object> resultObj = Json.Deserialize(www.text) as Dictionary<string, object>;
 		Dictionary<string, object> playerObj = (Dictionary<string, object>)RuntimeServices.Coerce(resultObj["player"], typeof(Dictionary<string, object>));
-		string currentTime = DateTime.Now.AddSeconds(gameControlScript.timeShift).ToString();
+		string currentTime = DateTime.Now.AddSeconds(gameControlScript.timeShift).ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		playerObj["create_date"] = currentTime.Substring(6, 4) + "-" + currentTime.Substring(0, 2) + "-" + currentTime.Substring(3, 2) + currentTime.Substring(10);
 		if (scoutType == 0)
 		{
