@@ -55,7 +55,7 @@ public partial class dataControlScript : DataControlBase
 
                 response = MiniJSON_pksc.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string, object>;
                 player = (System.Collections.Generic.Dictionary<string, object>)RuntimeServices.Coerce(response["player"], typeof(System.Collections.Generic.Dictionary<string, object>));
-                now = System.DateTime.Now.AddSeconds((double)gameControlScript.timeShift).ToString();
+                now = System.DateTime.Now.AddSeconds((double)gameControlScript.timeShift).ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 player["create_date"] = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(now.Substring(6, 4), "-"), now.Substring(0, 2)), "-"), now.Substring(3, 2)), now.Substring(10));
                 if (scoutType == 0)
                 {
