@@ -305,6 +305,23 @@ public class EditTests : System.IDisposable
 	}
 
 	[Fact]
+	public void ADeckDeleteTheServerAnswersMinusThreeShowsTheMessage()
+	{
+		using (Start())
+		{
+			OpenSetting();
+			Send("onEditTabButton", new GameObject("formationTabBtn2"));
+			Send("onFormationNewButton", Button("formNw2"), 1.5f);
+			Answer("deck/deleteDeck", "{\"result\":-3}");
+			Send("onFormationDeleteButton", Button("deleteButton"));
+			Assert.Equal("2", host.Requests("deck/deleteDeck").Single().Query["deck_id"]);
+			Assert.True(UI.popUpInfo.gameObject.activeSelf);
+			Assert.Equal("w682", Popup());
+			NoErrors();
+		}
+	}
+
+	[Fact]
 	public void SelectingAComboPlayerDrawsLinesToTheOtherMembers()
 	{
 		using (Start())
