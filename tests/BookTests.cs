@@ -330,6 +330,26 @@ public class BookTests
 	}
 
 	[Fact]
+	public void AComboDetailWithNoConditionsLetsTheNextDetailShowItsConditions()
+	{
+		using (GameHost host = Host("book-open", "book-combo"))
+		{
+			string detail = System.IO.Path.Combine(host.Server.DataFolder, "soccer/combo/getComboDetail.json");
+			string conditions = System.IO.File.ReadAllText(detail);
+			System.IO.File.WriteAllText(detail, "{\"player_book\": [], \"combo_condition\": null}");
+			bookControlScript book = OpenCombos(host, "team");
+			Assert.True(Run(book, book.onTeamComboButton(Button(List(host, "team"), "teamComboBookButton_1"))));
+			Object.DestroyImmediate(Other(host).Find("comboInfoPanel/dragPanel/comboInfo").gameObject);   // as the detail's back button does
+			System.IO.File.WriteAllText(detail, conditions);
+			book = OpenCombos(host, "player");
+			Assert.True(Run(book, book.onPlayerComboButton(Button(List(host, "player"), "playerComboBookButton_1"))));
+			Transform cond = Other(host).Find("comboInfoPanel/dragPanel/comboInfo/table/comboConditionPanel");
+			Assert.Equal("position1|position6", S(cond.Find("abilityCondition2/positionIconPanel/positionName"), "positionPanel0", "positionPanel1"));
+			Clean();
+		}
+	}
+
+	[Fact]
 	public void DiscoveryListsAPlayersTeamCombosThenHisPlayerCombos()
 	{
 		using (GameHost host = Host("book-open", "book-combo"))
