@@ -107,7 +107,7 @@ public partial class editControlScript : EditControlBase {
 		// by 10 using integer division, so e.g. 23456 becomes 2345 and the remainder is dropped
 		// before rounding.
 		for(int i = 0; i < 11; i++) {
-			var playerObj = DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string, object>;
+			var playerObj = playerUniqueIDs[i] != null ? DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string, object> : null;
 			totalPower += getTotalParamInFormation(playerObj, i);
 		}
 		totalPower = (int)Mathf.RoundToInt(totalPower /10);
