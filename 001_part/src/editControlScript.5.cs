@@ -11,7 +11,7 @@ public partial class editControlScript : EditControlBase
 		for (int i = 0; i < 11; i++)
 		{
 			Transform slot = editSetting.Find(getFindString(i));
-			Dictionary<string, object> player = DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string, object>;
+			Dictionary<string, object> player = playerUniqueIDs[i] != null ? DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string, object> : null;
 			Dictionary<string, object> masterPlayer = (player != null) ? (Dictionary<string, object>)player["m_player"] : null;
 			if (i < 11 && masterPlayer != null)
 			{
@@ -26,7 +26,7 @@ public partial class editControlScript : EditControlBase
 			else
 			{
 				widgetControl.spriteReplace(string.Empty, slot.Find("characterPanel").gameObject, 1);
-				widgetControl.setTextInChildren(playerUniqueIDs[i].ToString(), slot.gameObject);
+				widgetControl.setTextInChildren(playerUniqueIDs[i] + string.Empty, slot.gameObject);
 			}
 		}
 		newBottomPlayersReplace();
