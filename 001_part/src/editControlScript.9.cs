@@ -145,7 +145,7 @@ public partial class editControlScript : EditControlBase
 	/// </summary>
 	public virtual void sarchCombo(int index)
 	{
-		if (comboMainte != 1 && dataControlScript.combo.Count > 0)
+		if (comboMainte != 1 && dataControlScript.combo.Count > 0 && playerUniqueIDs[index] != null)
 		{
 			Dictionary<string,object> dictionary = DataControlBase.player[playerUniqueIDs[index].ToString()] as Dictionary<string,object>;
 			Dictionary<string,object> dictionary2 = (Dictionary<string,object>)dictionary["m_player"];
@@ -281,10 +281,10 @@ public partial class editControlScript : EditControlBase
 		List<int> list2 = new List<int>();
 		for (int i = 0; i < 11; i++)
 		{
-			Dictionary<string,object> dictionary = DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string,object>;
-			Dictionary<string,object> dictionary2 = (Dictionary<string,object>)dictionary["m_player"];
+			Dictionary<string,object> dictionary = playerUniqueIDs[i] != null ? DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string,object> : null;
+			Dictionary<string,object> dictionary2 = dictionary != null ? (Dictionary<string,object>)dictionary["m_player"] : null;
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(list);
-			while (enumerator.MoveNext())
+			while (dictionary2 != null && enumerator.MoveNext())
 			{
 				string text = (string)enumerator.Current;
 				if (dictionary2["player_id"].ToString()==text)
@@ -360,9 +360,9 @@ public partial class editControlScript : EditControlBase
 		for (int i = 0; i < 11; i++)
 		{
 			Transform playerSlot = ((Component)editSetting.Find(getFindString(i))).transform;
-			Dictionary<string,object> dictionary = DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string,object>;
-			Dictionary<string,object> dictionary2 = (Dictionary<string,object>)dictionary["m_player"];
-			if (i < 11)
+			Dictionary<string,object> dictionary = playerUniqueIDs[i] != null ? DataControlBase.player[playerUniqueIDs[i].ToString()] as Dictionary<string,object> : null;
+			Dictionary<string,object> dictionary2 = dictionary != null ? (Dictionary<string,object>)dictionary["m_player"] : null;
+			if (i < 11 && dictionary2 != null)
 			{
 				// Produces ",a,b,...,k," with a leading and trailing comma, which the lookups in
 				// teamCombo and normalCombo depend on.
