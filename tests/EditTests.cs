@@ -219,6 +219,23 @@ public class EditTests : System.IDisposable
 	}
 
 	[Fact]
+	public void AutoReplaceLeavesASlotEmptyWhenNoFreePlayerIsLeftAndStillCountsTheDeck()
+	{
+		using (Start())
+		{
+			// 306..310 are copies of 301's base player, so only six of the free players can play.
+			object copy = ((Dictionary<string, object>)((Dictionary<string, object>)DataControlBase.player["301"])["m_player"])["player_base_id"];
+			foreach (string id in "306 307 308 309 310".Split(' ')) ((Dictionary<string, object>)((Dictionary<string, object>)DataControlBase.player[id])["m_player"])["player_base_id"] = copy;
+			Transform panel = OpenSetting().Find("editSettingCenterPanel/infoPanel");
+			Send("onAutoReplaceButton", Button("autoButton"));
+			Assert.Equal("317,301,302,303,304,311,,,,,,312,313,314,315,316,305", Ids());
+			// The deck's eleven players cost 20 each; the power is that of the six on the pitch.
+			Assert.Equal("[a4e800]220[ffffff] / 400 461", Text(panel, "costPanel/costNumLabel") + " " + Text(panel, "totalPowerPanel/powerNumLabel"));
+			NoErrors();
+		}
+	}
+
+	[Fact]
 	public void TheLeaderChangesOnlyWhenTheServerAccepts()
 	{
 		using (Start())
