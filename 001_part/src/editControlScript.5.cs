@@ -120,6 +120,7 @@ public partial class editControlScript : EditControlBase
 			// When the bench divides evenly, no partial page exists and the division lands one
 			// past the last page. With 21 players that is 2, and the last full page is 1.
 			lastIndex--;
+			newBottomPlayersMaxIndex = lastIndex;
 		}
 		// A last page index of 0 means only one page exists, so both arrows and dragging are
 		// disabled.
