@@ -468,6 +468,21 @@ public class EditTests : System.IDisposable
 		}
 	}
 
+	[Fact]
+	public void TheCoachListIsFetchedAgainWhenThePageOpensAfterLeavingIt()
+	{
+		using (Start("edit-coach"))
+		{
+			Send("onManagerPageButton", Button("managerButton"));
+			Send("onManagerBackTopButton", Button("backButton"));
+			Send("onManagerPageButton", Button("managerButton"));
+			// Leaving cleared the list, so the page asks for it again and shows its cards.
+			Assert.Equal(2, host.Requests("coach/getCoachList").Count);
+			Assert.Equal(2, Num(CoachGrid().Find("0000")));
+			NoErrors();
+		}
+	}
+
 	// A card of the awakening list: three levels under the list window that carries the transition.
 	static GameObject ListCard(string id)
 	{
