@@ -299,6 +299,21 @@ public class PartOTests
 	}
 
 	[Fact]
+	public void TheSubstituteGlowFadesOutWhenTurnedOffWhileStillFadingIn()
+	{
+		lightningScript light = Scene("substitution", null, typeof(UISprite), typeof(Animation), typeof(lightningScript)).GetComponent<lightningScript>();
+		light.StartCoroutine(light.lightOn());
+		Engine.Run(0.1f);
+		light.StartCoroutine(light.lightOff());
+		Engine.Run(0.3f);
+		Assert.Equal(0f, Sprite(light).color.a);
+		light.StartCoroutine(light.lightOn());
+		Engine.Run(0.3f);
+		Assert.Equal(1f, Sprite(light).color.a);
+		NoErrors();
+	}
+
+	[Fact]
 	public void SelfDestroyingObjectsAreGoneAfterTheirTime()
 	{
 		GameObject timed = new GameObject("timed", typeof(autoDestroyScript));
