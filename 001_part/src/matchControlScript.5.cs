@@ -233,7 +233,7 @@ public partial class matchControlScript : MonoBehaviour
                 // The match table button is only enabled when a "cupMatch_list" flag exists and is
                 // not "1". If the key is missing, the button is also dimmed and shown as "Coming
                 // Soon...".
-                if (dataControlScript.maintenance_detail.ContainsKey("cupMatch_list") && !(((dataControlScript.maintenance_detail["cupMatch_list"].ToString() == "1"))))
+                if (dataControlScript.maintenance_detail != null && dataControlScript.maintenance_detail.ContainsKey("cupMatch_list") && !(((dataControlScript.maintenance_detail["cupMatch_list"].ToString() == "1"))))
                 {
                         ((BoxCollider)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton")).gameObject.GetComponent(typeof(BoxCollider)))).enabled = true;
                         (((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject).SetActive(false);
@@ -301,7 +301,7 @@ public partial class matchControlScript : MonoBehaviour
                 ((windowGeneratorScript)((Component)this).gameObject.GetComponent(typeof(windowGeneratorScript))).setCPCenterCardPanel(((Transform)((Transform)userMatch).transform.Find("cupMatchPanel/CPTopPanel/CPCenterPanel/CPCenterCardPanel")).transform);
                 // This is the same maintenance gate as in CPTOPPanelActive. It is repeated here
                 // because CPTop has just been loaded.
-                if (dataControlScript.maintenance_detail.ContainsKey("cupMatch_list") && !(((dataControlScript.maintenance_detail["cupMatch_list"].ToString() == "1"))))
+                if (dataControlScript.maintenance_detail != null && dataControlScript.maintenance_detail.ContainsKey("cupMatch_list") && !(((dataControlScript.maintenance_detail["cupMatch_list"].ToString() == "1"))))
                 {
                         ((BoxCollider)((Component)((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton")).gameObject.GetComponent(typeof(BoxCollider)))).enabled = true;
                         (((Transform)((Transform)CPTop).transform.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen")).gameObject).SetActive(false);
