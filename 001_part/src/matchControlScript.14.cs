@@ -183,7 +183,7 @@ public partial class matchControlScript : MonoBehaviour
 		// The table button is enabled only when maintenance_detail has "cupMatch_list" and its
 		// value is not "1". A missing key counts the same as maintenance, so the button is greyed
 		// out.
-		if (dataControlScript.maintenance_detail.ContainsKey("cupMatch_list") && dataControlScript.maintenance_detail["cupMatch_list"].ToString() != "1")
+		if (dataControlScript.maintenance_detail != null && dataControlScript.maintenance_detail.ContainsKey("cupMatch_list") && dataControlScript.maintenance_detail["cupMatch_list"].ToString() != "1")
 		{
 			matchTableButton.GetComponent<BoxCollider>().enabled = true;
 			blackScreen.gameObject.SetActive(false);
@@ -248,7 +248,7 @@ public partial class matchControlScript : MonoBehaviour
 		Transform matchTableButton = CPTop.Find("CPBottomPanel/CPMatchTableButton");
 		Transform blackScreen = CPTop.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/blackScreen");
 		Transform label = CPTop.Find("CPBottomPanel/CPMatchTableButton/LabelPanel/Label");
-		if (dataControlScript.maintenance_detail.ContainsKey("cupMatch_list") && dataControlScript.maintenance_detail["cupMatch_list"].ToString() != "1")
+		if (dataControlScript.maintenance_detail != null && dataControlScript.maintenance_detail.ContainsKey("cupMatch_list") && dataControlScript.maintenance_detail["cupMatch_list"].ToString() != "1")
 		{
 			matchTableButton.GetComponent<BoxCollider>().enabled = true;
 			blackScreen.gameObject.SetActive(false);
