@@ -711,4 +711,27 @@ public class MatchTests : IDisposable
 			NoErrors();
 		}
 	}
+
+	[Fact]
+	public void AFriendDeletedAndFollowedAgainShowsInTheListOnItsNextOpening()
+	{
+		using (GameHost host = Start("match-friend"))
+		{
+			dataControlScript data = host.Get<dataControlScript>();
+			UIControlScript ui = host.Get<UIControlScript>();
+			data.StartCoroutine(data.getUserMatch(false));
+			Until(() => dataControlScript.userMatch.ContainsKey("user_match_id"), 3f);
+			Transform grid = ui.userMatchPanel.Find("friendMatchPanel/userMatchFriendListPanel/draggablePanel/grid");
+			Send(host, "onFriendListButton", Button("list"));
+			Until(() => Child(grid, "7") != null, 3f);
+			Transform card = Child(grid, "7");
+			Send(host, "onRescissionButton", card.Find("animPanel/rescissionButton").gameObject);
+			Engine.Run(1f);
+			Call(host, "UserMatch/deleteFriend", "onDeleteFriendButton", Button("delete"));
+			Call(host, "UserMatch/addFriend", "onRegisterFriendButton", Button("follow"));
+			Call(host, "UserMatch/getFriendListCount", "onFriendListButton", Button("list"));
+			Assert.True(card.gameObject.activeSelf && Child(grid, "7") == card);
+			NoErrors();
+		}
+	}
 }
