@@ -734,4 +734,20 @@ public class MatchTests : IDisposable
 			NoErrors();
 		}
 	}
+
+	[Fact]
+	public void FriendMatchTopOpensWhenTheServerSendsNoMaintenanceDetails()
+	{
+		using (GameHost host = Start("match-friend", "match-friend-open"))
+		{
+			dataControlScript data = host.Get<dataControlScript>();
+			UIControlScript ui = host.Get<UIControlScript>();
+			data.StartCoroutine(data.getUserMatch(false));
+			Until(() => dataControlScript.userMatch.ContainsKey("user_match_id"), 3f);
+			Transform top = ui.userMatchPanel.Find("friendMatchPanel/friendMatchTopPanel");
+			Call(host, "UserMatch/getFriendListCount", "onFrendMatchButton", Button("friendMatchButton"));
+			Assert.Equal("・フォローフレンドに試合を挑めるのは1日5回までです。", Text(top.Find("mainPanel/tabPanel/tab1Panel/searchID/cautionPanel/Label3")));
+			NoErrors();
+		}
+	}
 }
