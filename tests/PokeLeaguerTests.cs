@@ -310,6 +310,25 @@ public class PokeLeaguerTests : IDisposable
 	}
 
 	[Fact]
+	public void AnEventButtonWithItsOwnRulesOpensTheHoldPanelWithThem()
+	{
+		using (GameHost host = Open("poke-mission"))
+		{
+			UIControlScript ui = host.Get<UIControlScript>();
+			Top(host);
+			pokeLIgaEventButtons rules = new GameObject("eventButton", typeof(pokeLIgaEventButtons)).GetComponent<pokeLIgaEventButtons>();
+			rules.cost = "2";
+			rules.rare = "3";
+			rules.power = "2";
+			rules.gameObject.SendMessage("onHoldButtonFromEvent2", Button("holdButton", PL + "pokeLeaguerHoldSettingPanel"));
+			Engine.Run(1f);
+			Transform sel = ui.pokeLeaguerPanel.Find("pokeLeaguerHoldSettingPanel/regulationSettingPanel/animPanel/selectPanel");
+			Assert.Equal("350,stand_03,edit_C|000", T(sel, "ragulationCost/Cost") + "," + S(sel, "ragulationRare/stand", "ragulationPlayerPower/playerPower") + "|" + A(sel, "ragulationCostNotting", "ragulationPlayerPowerNotting", "ragulationRareNotting"));
+			NoErrors();
+		}
+	}
+
+	[Fact]
 	public void APastLeagueOffersEachOfItsMatchesAndPlaysTheOneChosen()
 	{
 		using (GameHost host = Open())
