@@ -29,9 +29,9 @@ public partial class windowGeneratorScript : MonoBehaviour {
 		
 		foreach (Dictionary<string, System.Object> deckData in DataControlBase.deck.Values){
 			
-			// This is a substring match on the id list, so an id contained inside a longer id also
-			// counts as a match.
-			if(deckData["set_player_ids"].ToString().IndexOf(playerObj["player_unique_id"].ToString()) != -1){
+			// This is a whole-id match on the id list, so an id contained inside a longer id does
+			// not count as a match.
+			if(containsWholeId(deckData["set_player_ids"].ToString(), playerObj["player_unique_id"].ToString())){
 				int deckNo = UnityBuiltins.parseInt(deckData["deck_id"].ToString());
 				// deck_id is treated as 1-based here, while the six deck panels are numbered from
 				// 0.
