@@ -142,9 +142,9 @@ public partial class windowGeneratorScript : MonoBehaviour
 			int value = 10;
 			foreach (Dictionary<string, object> deck in DataControlBase.deck.Values)
 			{
-				// The membership test is a text search for the unique id inside the deck's
+				// The membership test is a whole-id search for the unique id inside the deck's
 				// set_player_ids string.
-				if (deck["set_player_ids"].ToString().IndexOf(player["player_unique_id"].ToString()) != -1)
+				if (containsWholeId(deck["set_player_ids"].ToString(), player["player_unique_id"].ToString()))
 				{
 					int num = UnityBuiltins.parseInt(System.Convert.ToString(deck["deck_id"]));
 					if (value > num)
