@@ -53,10 +53,10 @@ public partial class windowGeneratorScript : MonoBehaviour
 		// Rebuilds a "YYYY-MM-DD hh:mm:ss" style string as "MM/DD/YYYY hh:mm:ss" before parsing.
 		// Characters 4 and 7 are dropped, and everything from index 10 on is kept. Strings shorter
 		// than 10 characters throw.
-		DateTime date = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10));
+		DateTime date = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 		challengeMaster = arg1["challengeMaster"] as Dictionary<string, object>;
 		dateString = System.Convert.ToString(challengeMaster["start_time"]);
-		DateTime olddate = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10));
+		DateTime olddate = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 		if (!DateTime.Equals(date, olddate))
 		{
 			return (date > olddate) ? -1 : 1;
@@ -176,9 +176,9 @@ public partial class windowGeneratorScript : MonoBehaviour
 		if (arg0.ContainsKey("create_date") || arg1.ContainsKey("create_date"))
 		{
 			string dateString = System.Convert.ToString(arg0["create_date"]);
-			DateTime date = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10));
+			DateTime date = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 			dateString = System.Convert.ToString(arg1["create_date"]);
-			DateTime olddate = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10));
+			DateTime olddate = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 			return (date > olddate) ? -1 : 1;
 		}
 		else
@@ -201,9 +201,9 @@ public partial class windowGeneratorScript : MonoBehaviour
 	public virtual int newsDateDescendingOrder(Dictionary<string, object> arg0, Dictionary<string, object> arg1)
 	{
 		string dateString = System.Convert.ToString(arg0["news_date"]);
-		DateTime date = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10));
+		DateTime date = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 		dateString = System.Convert.ToString(arg1["news_date"]);
-		DateTime olddate = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10));
+		DateTime olddate = DateTime.Parse(dateString.Substring(5, 2) + "/" + dateString.Substring(8, 2) + "/" + dateString.Substring(0, 4) + dateString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 		return (date > olddate) ? -1 : 1;
 	}
 
