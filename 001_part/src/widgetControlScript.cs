@@ -430,7 +430,7 @@ public partial class widgetControlScript : WidgetControlBase
 								spriteObj = ((player.transform.parent.Find("specialStand/sprite")).gameObject);
 							}
 							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).atlas = ((dataControlScript)gameObject.GetComponent(typeof(dataControlScript))).commonCharacterAtlas;
-							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).spriteName = "stand_" + standType + rare;
+							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).spriteName = "stand_" + (UnityBuiltins.parseInt(standType) % 100).ToString() + rare;
 							pz = spriteObj.transform.localPosition.z;
 							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).MakePixelPerfect();
 							Vector3 spritePos = spriteObj.transform.localPosition;
@@ -578,7 +578,7 @@ public partial class widgetControlScript : WidgetControlBase
 								spriteObj = ((player.transform.parent.Find("specialStand/sprite")).gameObject);
 							}
 							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).atlas = ((dataControlScript)gameObject.GetComponent(typeof(dataControlScript))).commonCharacterAtlas;
-							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).spriteName = "stand_" + standType + rare;
+							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).spriteName = "stand_" + (UnityBuiltins.parseInt(standType) % 100).ToString() + rare;
 							pz = spriteObj.transform.localPosition.z;
 							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).MakePixelPerfect();
 							Vector3 spritePos = spriteObj.transform.localPosition;
@@ -1205,7 +1205,7 @@ public partial class widgetControlScript : WidgetControlBase
 								spriteObj = ((player.transform.parent.Find("specialStand/sprite")).gameObject);
 							}
 							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).atlas = ((dataControlScript)gameObject.GetComponent(typeof(dataControlScript))).commonCharacterAtlas;
-							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).spriteName = "stand_" + standType + rare;
+							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).spriteName = "stand_" + (UnityBuiltins.parseInt(standType) % 100).ToString() + rare;
 							pz = spriteObj.transform.localPosition.z;
 							((UISprite)spriteObj.gameObject.GetComponent(typeof(UISprite))).MakePixelPerfect();
 							Vector3 spritePos = spriteObj.transform.localPosition;
