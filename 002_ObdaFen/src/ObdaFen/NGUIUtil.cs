@@ -29,7 +29,7 @@ namespace ObdaFen
 			if (PerspectiveCamera.pixelHeight > PerspectiveCamera.pixelWidth) {
 				height = wVal * nguiScreenWidth;
 			} else {
-				width = wVal * nguiScreenHeight;
+				width = nguiScreenHeight / wVal;
 			}
 			pos.x = cameraScreenPoint.x * width;
 			
