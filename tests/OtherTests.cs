@@ -127,6 +127,18 @@ public class OtherTests : IDisposable
 	}
 
 	[Fact]
+	public void TheTopOfAPlayerInTheTutorialListsItsButtonsWhenTheServerGivesNoOrder()
+	{
+		Start();
+		PlayerPrefs.DeleteKey("ttrEnd");
+		Answer("other/getOtherData", "{}");
+		Run(other, other.onOtherHeaderBackButton(B("otherBackButton")));
+		List<GameObject> buttons = host.Get<windowGeneratorScript>().otherButtons;
+		Assert.Equal("0001,0002,0003,0004,0005,0006,0007,0008,0009", string.Join(",", buttons.Select(b => b.name.Substring(20))));
+		Clean();
+	}
+
+	[Fact]
 	public void HelpListsTheCategoriesWithTheirEntriesAndLinks()
 	{
 		Start();
