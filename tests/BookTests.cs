@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Issue 21 (part L): the player book, the combo book, a player's detail with its hexagon chart, the
+// The player book, the combo book, a player's detail with its hexagon chart, the
 // league graphs. The prefabs are missing: their objects are the engine's placeholders, with what
 // Boot's scene sets on them (start/BookScene.cs: transition slots, the charts' corners, the bars' keys).
 [Collection("engine")]

@@ -133,7 +133,7 @@ public class MatchTests : IDisposable
 			Send(host, "challengePlayerDetailReplace", null);
 			Engine.Run(2f);
 			Assert.Equal(1, D(DataControlBase.player["212"])["new_player"]);
-			// The player detail view (part L) needs the full master player, which this data leaves out.
+			// The player detail view needs the full master player, which this data leaves out.
 			NoErrors("editControlScript.editPlayerDetailInit3");
 		}
 	}
@@ -585,7 +585,7 @@ public class MatchTests : IDisposable
 		}
 	}
 
-	// Issue 27: B's detail button opens its group stage through the start's word table: word 907
+	// B's detail button opens its group stage through the start's word table: word 907
 	// cuts "B" out of "B Cup", the CP panels load and B's schedule is asked for.
 	[Fact]
 	public void ACupInItsGroupStageOpensTheCPTopThroughTheStartsWords()

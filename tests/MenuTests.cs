@@ -3,7 +3,7 @@ using Stubs;
 using UnityEngine;
 using Xunit;
 
-// Issue 32: the bottom menu opens each screen from the started game, on the start's own data.
+// The bottom menu opens each screen from the started game, on the start's own data.
 [Collection("engine")]
 public class MenuTests
 {

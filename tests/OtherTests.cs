@@ -7,7 +7,7 @@ using Stubs;
 using UnityEngine;
 using Xunit;
 
-// Issue 22, part M: the other menu, its events, achievements, presents and the store, driven through
+// The other menu, its events, achievements, presents and the store, driven through
 // their own handlers against the game-server stand-in (tests/data/other-menu, other-present).
 [Collection("engine")]
 public class OtherTests : IDisposable

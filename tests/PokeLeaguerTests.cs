@@ -6,7 +6,7 @@ using Stubs;
 using UnityEngine;
 using Xunit;
 
-// Issue 23, part N: the friend league (pokeLeaguer) run from the start against the test's server data
+// The friend league (pokeLeaguer) run from the start against the test's server data
 // (tests/data/poke-*): its top, holding, searching, joining, members, missions, matches and ceremony.
 [Collection("engine")]
 public class PokeLeaguerTests : IDisposable

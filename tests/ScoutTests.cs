@@ -6,7 +6,7 @@ using Stubs;
 using UnityEngine;
 using Xunit;
 
-// Issue 20, part K: the scout screens on the started game, whose scout panel and prefabs are Boot's main scene's.
+// The scout screens on the started game, whose scout panel and prefabs are Boot's main scene's.
 [Collection("engine")]
 public class ScoutTests
 {

@@ -29,7 +29,7 @@ public class StartupTests
 		}
 	}
 
-	// Issue 27: a second launch on the same data path finds the week startGame stored, so it works
+	// A second launch on the same data path finds the week startGame stored, so it works
 	// out the team's force from the start's main deck (11 players of 800, skill 50, each where it
 	// fits best: 11 x 680) before its end, the info popup, as the first launch did.
 	[Fact]
@@ -55,7 +55,7 @@ public class StartupTests
 		}
 	}
 
-	// Issue 27: the start's languageController holds a word for every id the code asks for (in its
+	// The start's languageController holds a word for every id the code asks for (in its
 	// getWord, GetWord and replaceLanguageCode calls, and the two event categories of
 	// windowGeneratorScript.5's categoryText), one line of three columns each.
 	[Fact]
@@ -84,7 +84,7 @@ public class StartupTests
 		return device;
 	}
 
-	// Issue 16: the first launch of a device with no stored inherit code, through the entry window.
+	// The first launch of a device with no stored inherit code, through the entry window.
 	[Fact]
 	public void ANewDeviceRegistersThroughTheEntryWindow()
 	{
@@ -217,7 +217,7 @@ public class StartupTests
 		}
 	}
 
-	// Issue 28: a reload (a server -3 in the awakening, then OK) starts the game again in the same
+	// A reload (a server -3 in the awakening, then OK) starts the game again in the same
 	// process; the server's clock offset is set again, not added to the first start's.
 	[Fact]
 	public void AReloadKeepsTheServersClockOffsetOnce()
@@ -242,7 +242,7 @@ public class StartupTests
 		}
 	}
 
-	// Issue 28: with remand_entry "0" a first launch loads the entry pop-up and opens the entry
+	// With remand_entry "0" a first launch loads the entry pop-up and opens the entry
 	// window (under the scene's unwritten commonPanel, Find answers for the entry panel whether or
 	// not it was loaded).
 	[Fact]
