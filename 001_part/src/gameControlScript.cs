@@ -198,8 +198,8 @@ public partial class gameControlScript: MonoBehaviour
 	{
 		// Reorders a "yyyy?MM?dd..." string to "MM/dd/yyyy" plus the rest before parsing, e.g.
 		// "2024-03-05 10:00:00" becomes "03/05/2024 10:00:00"; the input must have at least 10
-		// characters and parsing follows the current culture.
-		DateTime getTime = DateTime.Parse(timeString.Substring(5,2)+"/"+timeString.Substring(8,2)+"/"+timeString.Substring(0,4)+timeString.Substring(10));
+		// characters and parsing is culture-invariant.
+		DateTime getTime = DateTime.Parse(timeString.Substring(5,2)+"/"+timeString.Substring(8,2)+"/"+timeString.Substring(0,4)+timeString.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 		
 		return getTime;
 	}
@@ -456,7 +456,7 @@ public partial class gameControlScript: MonoBehaviour
 		string serverTime = dataControlScript.admin["server_time"].ToString();
 		// Same reordering as getDateTime: characters 5-6 are month, 8-9 day, 0-3 year, and
 		// everything from index 10 on (the time part) is appended unchanged.
-		DateTime targetTime = DateTime.Parse(serverTime.Substring(5,2) + "/" + serverTime.Substring(8,2) + "/" + serverTime.Substring(0,4) + serverTime.Substring(10));
+		DateTime targetTime = DateTime.Parse(serverTime.Substring(5,2) + "/" + serverTime.Substring(8,2) + "/" + serverTime.Substring(0,4) + serverTime.Substring(10), System.Globalization.CultureInfo.InvariantCulture);
 
 		TimeSpan dff = targetTime - nowTime;
 		// pn is -1, 0 or 1, the sign of the difference; the magnitude is summed from absolute
