@@ -215,7 +215,7 @@ public class LastPlayerEffectExec : EnterPlayerGroupEffectBase
 		}
 	    else
 		{
-			w = ((float)_mainCamera.pixelHeight / (float)_mainCamera.pixelWidth) * 960f;
+			w = ((float)_mainCamera.pixelWidth / (float)_mainCamera.pixelHeight) * 960f;
 			h = 960f;
 		}
 
@@ -260,7 +260,7 @@ public class LastPlayerEffectExec : EnterPlayerGroupEffectBase
 		}
 	    else
 		{
-			w = ((float)_mainCamera.pixelHeight / (float)_mainCamera.pixelWidth) * 960f;
+			w = ((float)_mainCamera.pixelWidth / (float)_mainCamera.pixelHeight) * 960f;
 			h = 960f;
 		}
 
