@@ -45,6 +45,15 @@ public class ScoutInfoScroll : MonoBehaviour
     {
         UpdateFlickInfo();
     }
+    
+    /// <summary>
+    /// Raises the disable event.
+    /// </summary>
+    void OnDisable()
+    {
+        // Coroutines stop on disable, so the running scroll will never clear its own handle.
+        this._scrollAnimCoroutine = null;
+    }
    
     /// <summary>
     /// ドラッグ値の取得
