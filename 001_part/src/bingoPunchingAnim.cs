@@ -22,6 +22,7 @@ public class bingoPunchingAnim : MonoBehaviour {
 	/// </summary>
 	public virtual void OnEnable() {
 		animation[animation.clip.name].time = 0;
+		openFlag = false;
 		animation.Play();
 		animation[animation.clip.name].speed = 0;
 	}
