@@ -184,7 +184,7 @@ public class EnqueteDetailPanel : MonoBehaviour
 			StartCoroutine(((transitionButtonScript)button.GetComponent<transitionButtonScript>()).activeWindow());
 			// Hands over the vote state and the period times worked out in init, so init must have
 			// finished before this button can be used.
-			yield return StartCoroutine(((EnqueteAnswerPanel)((EnqueteAnswerPanel)((Component)((UIControlScript)((UIControlScript)GameObject.Find("gameController").GetComponent<UIControlScript>())).otherPanel.transform.Find("enqueteAnswerPanel")).gameObject.GetComponent<EnqueteAnswerPanel>())).Init(dataControlScript.enqueteQuestionData, choice_type, button, voteFlg, voteDateOver, nowTime, voteEndTime, ((Dictionary<string, object>)enquete_Data["vote_choice_item"]), resultTime));
+			yield return StartCoroutine(((EnqueteAnswerPanel)((EnqueteAnswerPanel)((Component)((UIControlScript)((UIControlScript)GameObject.Find("gameController").GetComponent<UIControlScript>())).otherPanel.transform.Find("enqueteAnswerPanel")).gameObject.GetComponent<EnqueteAnswerPanel>())).Init(dataControlScript.enqueteQuestionData, choice_type, button, voteFlg, voteDateOver, nowTime, voteEndTime, (enquete_Data.ContainsKey("vote_choice_item") ? (Dictionary<string, object>)enquete_Data["vote_choice_item"] : new Dictionary<string, object>()), resultTime));
 		}
 	}
 
