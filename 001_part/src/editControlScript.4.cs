@@ -76,7 +76,7 @@ public partial class editControlScript : EditControlBase
         // 選手交代用の編成設定画面を用いるかどうか
         String editSettingPanelPrefabName = "newEditSettingPanel";
         bool editSettingStrategyFlg = false;
-        if (dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance")
+        if (dataControlScript.maintenance_detail != null && dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance")
             && dataControlScript.maintenance_detail["player_change_maintenance"] != null && object.Equals(dataControlScript.maintenance_detail["player_change_maintenance"], "0")
             && dataControlScript.maintenance_detail.ContainsKey("player_change_target_decks")
             && dataControlScript.maintenance_detail["player_change_target_decks"] != null && !object.Equals(dataControlScript.maintenance_detail["player_change_target_decks"], string.Empty))
@@ -260,7 +260,7 @@ public partial class editControlScript : EditControlBase
 
         // player_changeを見るかどうか。
         bool editSettingStrategyFlg = false;
-        if (dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance")
+        if (dataControlScript.maintenance_detail != null && dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance")
         && dataControlScript.maintenance_detail["player_change_maintenance"] != null && object.Equals(dataControlScript.maintenance_detail["player_change_maintenance"], "0")
         && dataControlScript.maintenance_detail.ContainsKey("player_change_target_decks")
         && dataControlScript.maintenance_detail["player_change_target_decks"] != null && !object.Equals(dataControlScript.maintenance_detail["player_change_target_decks"], string.Empty))
