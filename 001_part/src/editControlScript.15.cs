@@ -305,7 +305,7 @@ public partial class editControlScript : EditControlBase
             bool playerChangeEnabled = false;
             // The player-change variant of the panel is used only when player change is not under
             // maintenance (the flag equals "0") and a non-empty target deck list is given.
-            if (dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance") && dataControlScript.maintenance_detail["player_change_maintenance"] != null && RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_maintenance"], "0") && dataControlScript.maintenance_detail.ContainsKey("player_change_target_decks") && dataControlScript.maintenance_detail["player_change_target_decks"] != null && !RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_target_decks"], string.Empty))
+            if (dataControlScript.maintenance_detail != null && dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance") && dataControlScript.maintenance_detail["player_change_maintenance"] != null && RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_maintenance"], "0") && dataControlScript.maintenance_detail.ContainsKey("player_change_target_decks") && dataControlScript.maintenance_detail["player_change_target_decks"] != null && !RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_target_decks"], string.Empty))
             {
                 // Commas are added around the list, but the search uses the bare tab number. This
                 // means the match is a substring test, and tab "1" also matches an entry such as
@@ -439,7 +439,7 @@ public partial class editControlScript : EditControlBase
 
             // Same deck eligibility test as when opening the panel, including the substring match
             // on the tab number.
-            if (dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance") && dataControlScript.maintenance_detail["player_change_maintenance"] != null && RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_maintenance"], "0") && dataControlScript.maintenance_detail.ContainsKey("player_change_target_decks") && dataControlScript.maintenance_detail["player_change_target_decks"] != null && !RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_target_decks"], string.Empty))
+            if (dataControlScript.maintenance_detail != null && dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance") && dataControlScript.maintenance_detail["player_change_maintenance"] != null && RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_maintenance"], "0") && dataControlScript.maintenance_detail.ContainsKey("player_change_target_decks") && dataControlScript.maintenance_detail["player_change_target_decks"] != null && !RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["player_change_target_decks"], string.Empty))
             {
                 string targetDecks = "," + dataControlScript.maintenance_detail["player_change_target_decks"].ToString() + ",";
                 // The player-change tutorial shows once, only after the basic edit tutorial has
