@@ -86,7 +86,7 @@ public class editPlayerLongTap : MonoBehaviour {
 		// Set true only when player-change maintenance is "0" and the current deck tab is in the
 		// comma-separated target list.
 		bool flg = false;
-		if(dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance")){
+		if(dataControlScript.maintenance_detail!=null && dataControlScript.maintenance_detail.ContainsKey("player_change_maintenance")){
 			if(dataControlScript.maintenance_detail["player_change_maintenance"]!=null && object.Equals(dataControlScript.maintenance_detail["player_change_maintenance"], "0")){
 				if(dataControlScript.maintenance_detail.ContainsKey("player_change_target_decks")){
 					if(dataControlScript.maintenance_detail["player_change_target_decks"]!=null && !object.Equals(dataControlScript.maintenance_detail["player_change_target_decks"], string.Empty)){
