@@ -41,7 +41,7 @@ public IEnumerator progressBarLoop (){
 			// Work runs at most once per whole second; tempSecond holds the next second to act on.
 			if(currentSecond >= tempSecond){
 				leagueControl.leagueInfoLabelReplace();
-				tempSecond = (int)(currentSecond+1);
+				tempSecond = (int)(currentSecond+1) % 86400;
 				if(currentSecond < leagueControl.WTcheckTime[0]){
 					// Each span between check times maps to a fixed share of the bar, with offsets
 					// summing: 0.094, 0.246, 0.428, 0.58, 0.762 and 1.0 at midnight (86400).
