@@ -66,7 +66,7 @@ public class leagueProgressBarScript : MonoBehaviour {
 					leagueControl.leagueInfoLabelReplace();
 
 					// 현제 초 불러오기
-					tempSecond = (int)(currentSecond+1);
+					tempSecond = (int)(currentSecond+1) % 86400;
 					
 					
 					// 12:00 ~ 19:00 (구간1)
