@@ -5,10 +5,10 @@ using UnityEngine;
 using UnityScript.Lang;
 
 // What the pieces of bookControlScript use and no piece holds: the state of the book, the entries
-// of the generator classes, the heads of tl/tm (their MoveNext stands in bookControlScript.4.cs),
+// of the generator classes, the heads of tl/tm (their MoveNext stands in bookControlScript.BookStart.cs),
 // the MoveNext of ty/tz (its body is written out again as arrangeComboTeam in
-// bookControlScript.6.cs), and the paging, grid, filter and player-combo fill of the combo list
-// (their team-combo counterparts stand in bookControlScript.5.cs).
+// bookControlScript.ComboDetail.cs), and the paging, grid, filter and player-combo fill of the combo list
+// (their team-combo counterparts stand in bookControlScript.ComboBookCoroutines.cs).
 public partial class bookControlScript : MonoBehaviour
 {
 	//図鑑メンテナンス中ならtrue (maintenance_detail["book"] == "1")
