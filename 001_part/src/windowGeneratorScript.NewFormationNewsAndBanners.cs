@@ -363,7 +363,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 	
 	
 	/*	MAIN WINDOW	起動時に1度だけ表示	*/
-	// The older main-screen form; makeInfoWindow (windowGeneratorScript.16.cs) builds the list.
+	// The older main-screen form; makeInfoWindow (windowGeneratorScript.PanelSettersAndFormationChange.cs) builds the list.
 	public virtual IEnumerator makeInfoWindowOld (Transform otherInfoPanel , UIDraggableCamera camera , bool fold){
 				
 		Transform otherInfoTemplatePanel = GetComponent<loadControlScript>().LoadTPrefab("mainInfoGridPrefab");
@@ -394,7 +394,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 
 	
 	/*	運営からのお知らせ	*/
-	// The older form; makeInfoWindow2 (windowGeneratorScript.16.cs) builds the row with boo.
+	// The older form; makeInfoWindow2 (windowGeneratorScript.PanelSettersAndFormationChange.cs) builds the row with boo.
 	public virtual IEnumerator makeInfoWindow2Old (Transform otherInfoPanel , UIDraggableCamera camera , Dictionary<string, object> newsObj , int index , bool fold){
 		
 		Transform otherInfoTemplatePanel = GetComponent<loadControlScript>().LoadTPrefab("mainInfoUnderPanelPrefab");
@@ -433,7 +433,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 	
 	
 	
-	// The older form over DataControlBase.events; makeEventWindow (windowGeneratorScript.16.cs)
+	// The older form over DataControlBase.events; makeEventWindow (windowGeneratorScript.PanelSettersAndFormationChange.cs)
 	// builds the list from dataControlScript.news with boq.
 	public virtual IEnumerator makeEventWindowOld(Transform otherEventWindowPanel , UIDraggableCamera camera)
 	{		
