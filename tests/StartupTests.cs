@@ -57,7 +57,7 @@ public class StartupTests
 
 	// The start's languageController holds a word for every id the code asks for (in its
 	// getWord, GetWord and replaceLanguageCode calls, and the two event categories of
-	// windowGeneratorScript.5's categoryText), one line of three columns each.
+	// windowGeneratorScript's categoryText), one line of three columns each.
 	[Fact]
 	public void TheStartsWordTableHasAWordForEveryIdTheCodeAsksFor()
 	{
@@ -66,7 +66,7 @@ public class StartupTests
 			languageControlScript.isLoaded = false;
 			GameObject.Find("languageController").GetComponent<languageControlScript>().loadLocalizeCSV();
 			string root = Path.Combine(System.AppContext.BaseDirectory, "../../../..");
-			List<string> ids = new[] { "001_part/src", "002_ObdaFen/src" }.SelectMany(d => Directory.GetFiles(Path.Combine(root, d), "*.cs", SearchOption.AllDirectories))
+			List<string> ids = Directory.GetFiles(Path.Combine(root, "game"), "*.cs", SearchOption.AllDirectories)
 				.SelectMany(f => Regex.Matches(File.ReadAllText(f), "(?:getWord|GetWord|replaceLanguageCode)\\s*\\(\\s*\"([^\"]*)\"").Select(m => m.Groups[1].Value))
 				.Concat(new[] { "events_0004", "events_0005" }).Distinct().ToList();
 			Assert.InRange(ids.Count, 500, 600);
