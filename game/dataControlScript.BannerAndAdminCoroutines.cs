@@ -12,7 +12,7 @@ public partial class dataControlScript : DataControlBase
 	/// name stops it before any request, so each id is fetched once per atlas.
 	/// </summary>
 	[Serializable]
-	internal sealed class afp : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class LoadBannerTexture2Generator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal int width;
 
@@ -24,7 +24,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript owner;
 
-		public afp(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
+		public LoadBannerTexture2Generator(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
 		{
 			this.width = width;
 			this.height = height;
@@ -113,7 +113,7 @@ public partial class dataControlScript : DataControlBase
 	/// named "writerbanner{id}".
 	/// </summary>
 	[Serializable]
-	internal sealed class afr : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class LoadBannerTexture3Generator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal int width;
 
@@ -125,7 +125,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript owner;
 
-		public afr(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
+		public LoadBannerTexture3Generator(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
 		{
 			this.width = width;
 			this.height = height;
@@ -201,7 +201,7 @@ public partial class dataControlScript : DataControlBase
 	/// first for an id blocks the other.
 	/// </summary>
 	[Serializable]
-	internal sealed class aft : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class LoadBannerTexture4Generator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal int width;
 
@@ -213,7 +213,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript owner;
 
-		public aft(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
+		public LoadBannerTexture4Generator(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
 		{
 			this.width = width;
 			this.height = height;
@@ -288,7 +288,7 @@ public partial class dataControlScript : DataControlBase
 	/// "banner{id}" name and URL.
 	/// </summary>
 	[Serializable]
-	internal sealed class afv : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class LoadBannerTexture5Generator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal int width;
 
@@ -300,7 +300,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript owner;
 
-		public afv(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
+		public LoadBannerTexture5Generator(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
 		{
 			this.width = width;
 			this.height = height;
@@ -375,11 +375,11 @@ public partial class dataControlScript : DataControlBase
 	/// shared static result equals 1 after the request finishes.
 	/// </summary>
 	[Serializable]
-	internal sealed class afx : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendAdminGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal dataControlScript owner;
 
-		public afx(dataControlScript self_)
+		public SendAdminGenerator(dataControlScript self_)
 		{
 			this.owner = self_;
 		}
@@ -402,13 +402,13 @@ public partial class dataControlScript : DataControlBase
 	/// the single-send path.
 	/// </summary>
 	[Serializable]
-	internal sealed class afz : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendAdminMultiGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal bool multi;
 
 		internal dataControlScript owner;
 
-		public afz(bool multi, dataControlScript self_)
+		public SendAdminMultiGenerator(bool multi, dataControlScript self_)
 		{
 			this.multi = multi;
 			this.owner = self_;
@@ -437,11 +437,11 @@ public partial class dataControlScript : DataControlBase
 	/// It goes through networkError with true instead of the send helpers.
 	/// </summary>
 	[Serializable]
-	internal sealed class agb : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendAdminBackGroundGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal dataControlScript owner;
 
-		public agb(dataControlScript self_)
+		public SendAdminBackGroundGenerator(dataControlScript self_)
 		{
 			this.owner = self_;
 		}
@@ -476,11 +476,11 @@ public partial class dataControlScript : DataControlBase
 	/// networkError receives false here.
 	/// </summary>
 	[Serializable]
-	internal sealed class agd : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendAdminForStartSceneGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal dataControlScript owner;
 
-		public agd(dataControlScript self_)
+		public SendAdminForStartSceneGenerator(dataControlScript self_)
 		{
 			this.owner = self_;
 		}

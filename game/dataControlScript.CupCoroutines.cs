@@ -7,9 +7,9 @@ using UnityScript.Lang;
 
 public partial class dataControlScript : DataControlBase
 {
-	internal sealed partial class ajd : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class SendCupMatchFinalScheduleRequestGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal sealed partial class aje : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class SendCupMatchFinalScheduleRequestEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
 			public override bool MoveNext()
 			{

@@ -7,9 +7,9 @@ using MiniJSON_pksc;
 
 public partial class dataControlScript : DataControlBase
 {
-	internal sealed partial class ym : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class SendGetEnemyInfoGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal sealed partial class yn : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class SendGetEnemyInfoEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			/// <summary>
 			/// This runs as a three-step state machine. The first call loads the opponent's user
@@ -93,14 +93,14 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	[Serializable]
-	internal sealed class yq : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class GetDeckGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		[Serializable]
-		internal sealed class yr : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed class GetDeckEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal dataControlScript self;
 
-			public yr(dataControlScript self_)
+			public GetDeckEnumerator(dataControlScript self_)
 			{
 				self = self_;
 			}
@@ -132,26 +132,26 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript self;
 
-		public yq(dataControlScript self_)
+		public GetDeckGenerator(dataControlScript self_)
 		{
 			self = self_;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new yr(self);
+			return new GetDeckEnumerator(self);
 		}
 	}
 
 	[Serializable]
-	internal sealed class ys : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class GetDeckMultiGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		[Serializable]
-		internal sealed class yt : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed class GetDeckMultiEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal dataControlScript self;
 
-			public yt(dataControlScript self_)
+			public GetDeckMultiEnumerator(dataControlScript self_)
 			{
 				self = self_;
 			}
@@ -183,22 +183,22 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript self;
 
-		public ys(dataControlScript self_)
+		public GetDeckMultiGenerator(dataControlScript self_)
 		{
 			self = self_;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new yt(self);
+			return new GetDeckMultiEnumerator(self);
 		}
 	}
 
 	[Serializable]
-	internal sealed class yu : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendDeckGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		[Serializable]
-		internal sealed class yv : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed class SendDeckEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal string playerIDs;
 
@@ -210,7 +210,7 @@ public partial class dataControlScript : DataControlBase
 
 			internal dataControlScript self;
 
-			public yv(int deckID, string formUniqueId, string[] playerUniqueIDs, dataControlScript self_)
+			public SendDeckEnumerator(int deckID, string formUniqueId, string[] playerUniqueIDs, dataControlScript self_)
 			{
 				this.deckID = deckID;
 				this.formUniqueId = formUniqueId;
@@ -254,7 +254,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript self;
 
-		public yu(int deckID, string formUniqueId, string[] playerUniqueIDs, dataControlScript self_)
+		public SendDeckGenerator(int deckID, string formUniqueId, string[] playerUniqueIDs, dataControlScript self_)
 		{
 			this.deckID = deckID;
 			this.formUniqueId = formUniqueId;
@@ -264,15 +264,15 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new yv(deckID, formUniqueId, playerUniqueIDs, self);
+			return new SendDeckEnumerator(deckID, formUniqueId, playerUniqueIDs, self);
 		}
 	}
 
 	[Serializable]
-	internal sealed class yw : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendDeckuseSubstitutionGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		[Serializable]
-		internal sealed class yx : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed class SendDeckuseSubstitutionEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal string targetDecks;
 
@@ -290,7 +290,7 @@ public partial class dataControlScript : DataControlBase
 
 			internal dataControlScript self;
 
-			public yx(int deckID, string formUniqueId, string[] playerUniqueIDs, string substitution_type, dataControlScript self_)
+			public SendDeckuseSubstitutionEnumerator(int deckID, string formUniqueId, string[] playerUniqueIDs, string substitution_type, dataControlScript self_)
 			{
 				this.deckID = deckID;
 				this.formUniqueId = formUniqueId;
@@ -353,7 +353,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript self;
 
-		public yw(int deckID, string formUniqueId, string[] playerUniqueIDs, string substitution_type, dataControlScript self_)
+		public SendDeckuseSubstitutionGenerator(int deckID, string formUniqueId, string[] playerUniqueIDs, string substitution_type, dataControlScript self_)
 		{
 			this.deckID = deckID;
 			this.formUniqueId = formUniqueId;
@@ -364,15 +364,15 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new yx(deckID, formUniqueId, playerUniqueIDs, substitutionType, self);
+			return new SendDeckuseSubstitutionEnumerator(deckID, formUniqueId, playerUniqueIDs, substitutionType, self);
 		}
 	}
 
 	[Serializable]
-	internal sealed class yy : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendCreateDeckGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		[Serializable]
-		internal sealed class yz : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed class SendCreateDeckEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal int deckID;
 
@@ -382,7 +382,7 @@ public partial class dataControlScript : DataControlBase
 
 			internal dataControlScript self;
 
-			public yz(int deckID, string formUniqueId, string playerUniqueIDs, dataControlScript self_)
+			public SendCreateDeckEnumerator(int deckID, string formUniqueId, string playerUniqueIDs, dataControlScript self_)
 			{
 				this.deckID = deckID;
 				this.formUniqueId = formUniqueId;
@@ -416,7 +416,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript self;
 
-		public yy(int deckID, string formUniqueId, string playerUniqueIDs, dataControlScript self_)
+		public SendCreateDeckGenerator(int deckID, string formUniqueId, string playerUniqueIDs, dataControlScript self_)
 		{
 			this.deckID = deckID;
 			this.formUniqueId = formUniqueId;
@@ -426,15 +426,15 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new yz(deckID, formUniqueId, playerUniqueIDs, self);
+			return new SendCreateDeckEnumerator(deckID, formUniqueId, playerUniqueIDs, self);
 		}
 	}
 
 	[Serializable]
-	internal sealed class za : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendCreateDeckCopyGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		[Serializable]
-		internal sealed class zb : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed class SendCreateDeckCopyEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal string targetDecks;
 
@@ -452,7 +452,7 @@ public partial class dataControlScript : DataControlBase
 
 			internal dataControlScript self;
 
-			public zb(int deckID, string formUniqueId, string playerUniqueIDs, bool isCopy, int copyDeckID, dataControlScript self_)
+			public SendCreateDeckCopyEnumerator(int deckID, string formUniqueId, string playerUniqueIDs, bool isCopy, int copyDeckID, dataControlScript self_)
 			{
 				this.deckID = deckID;
 				this.formUniqueId = formUniqueId;
@@ -529,7 +529,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript self;
 
-		public za(int deckID, string formUniqueId, string playerUniqueIDs, bool isCopy, int copyDeckID, dataControlScript self_)
+		public SendCreateDeckCopyGenerator(int deckID, string formUniqueId, string playerUniqueIDs, bool isCopy, int copyDeckID, dataControlScript self_)
 		{
 			this.deckID = deckID;
 			this.formUniqueId = formUniqueId;
@@ -541,21 +541,21 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new zb(deckID, formUniqueId, playerUniqueIDs, isCopy, copyDeckID, self);
+			return new SendCreateDeckCopyEnumerator(deckID, formUniqueId, playerUniqueIDs, isCopy, copyDeckID, self);
 		}
 	}
 
 	[Serializable]
-	internal sealed class zc : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendDeleteDeckGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		[Serializable]
-		internal sealed class zd : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed class SendDeleteDeckEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal int deckID;
 
 			internal dataControlScript self;
 
-			public zd(int deckID, dataControlScript self_)
+			public SendDeleteDeckEnumerator(int deckID, dataControlScript self_)
 			{
 				this.deckID = deckID;
 				self = self_;
@@ -590,7 +590,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript self;
 
-		public zc(int deckID, dataControlScript self_)
+		public SendDeleteDeckGenerator(int deckID, dataControlScript self_)
 		{
 			this.deckID = deckID;
 			self = self_;
@@ -598,21 +598,21 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new zd(deckID, self);
+			return new SendDeleteDeckEnumerator(deckID, self);
 		}
 	}
 
 	[Serializable]
-	internal sealed class ze : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendUpdateDeckMainFlgGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		[Serializable]
-		internal sealed class zf : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed class SendUpdateDeckMainFlgEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal int deckID;
 
 			internal dataControlScript self;
 
-			public zf(int deckID, dataControlScript self_)
+			public SendUpdateDeckMainFlgEnumerator(int deckID, dataControlScript self_)
 			{
 				this.deckID = deckID;
 				self = self_;
@@ -647,7 +647,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript self;
 
-		public ze(int deckID, dataControlScript self_)
+		public SendUpdateDeckMainFlgGenerator(int deckID, dataControlScript self_)
 		{
 			this.deckID = deckID;
 			self = self_;
@@ -655,15 +655,15 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new zf(deckID, self);
+			return new SendUpdateDeckMainFlgEnumerator(deckID, self);
 		}
 	}
 
 	[Serializable]
-	internal sealed class zg : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendInitGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		[Serializable]
-		internal sealed class zh : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed class SendInitEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal Dictionary<string, object> response;
 
@@ -675,7 +675,7 @@ public partial class dataControlScript : DataControlBase
 
 			internal dataControlScript self;
 
-			public zh(string teamName, string inviteID, dataControlScript self_)
+			public SendInitEnumerator(string teamName, string inviteID, dataControlScript self_)
 			{
 				this.teamName = teamName;
 				this.inviteID = inviteID;
@@ -729,7 +729,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript self;
 
-		public zg(string teamName, string inviteID, dataControlScript self_)
+		public SendInitGenerator(string teamName, string inviteID, dataControlScript self_)
 		{
 			this.teamName = teamName;
 			this.inviteID = inviteID;
@@ -738,21 +738,21 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new zh(teamName, inviteID, self);
+			return new SendInitEnumerator(teamName, inviteID, self);
 		}
 	}
 
 	[Serializable]
-	internal sealed class zi : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class SendInit2Generator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		[Serializable]
-		internal sealed class zj : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed class SendInit2Enumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal string question;
 
 			internal dataControlScript self;
 
-			public zj(string question, dataControlScript self_)
+			public SendInit2Enumerator(string question, dataControlScript self_)
 			{
 				this.question = question;
 				self = self_;
@@ -785,7 +785,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript self;
 
-		public zi(string question, dataControlScript self_)
+		public SendInit2Generator(string question, dataControlScript self_)
 		{
 			this.question = question;
 			self = self_;
@@ -793,7 +793,7 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new zj(question, self);
+			return new SendInit2Enumerator(question, self);
 		}
 	}
 

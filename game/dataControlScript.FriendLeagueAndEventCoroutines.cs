@@ -7,9 +7,9 @@ using Object = UnityEngine.Object;
 
 public partial class dataControlScript : DataControlBase
 {
-    internal sealed partial class amd : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed partial class SendGetFinalGameHighlightGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
-        internal sealed partial class ame : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed partial class SendGetFinalGameHighlightEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             public override bool MoveNext()
             {
@@ -41,11 +41,11 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class amf : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class SetnGetPokeleaguerCampaignGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal dataControlScript owner;
 
-        public amf(dataControlScript self_)
+        public SetnGetPokeleaguerCampaignGenerator(dataControlScript self_)
         {
             owner = self_;
         }
@@ -90,11 +90,11 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class amh : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class SetnGetPokeleaguerCampaignMultiGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal dataControlScript owner;
 
-        public amh(dataControlScript self_)
+        public SetnGetPokeleaguerCampaignMultiGenerator(dataControlScript self_)
         {
             owner = self_;
         }
@@ -179,11 +179,11 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class amj : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class SendGetWebInvitedCampaignGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal dataControlScript owner;
 
-        public amj(dataControlScript self_)
+        public SendGetWebInvitedCampaignGenerator(dataControlScript self_)
         {
             owner = self_;
         }
@@ -264,11 +264,11 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class aml : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class GetSupporterEventGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal dataControlScript owner;
 
-        public aml(dataControlScript self_)
+        public GetSupporterEventGenerator(dataControlScript self_)
         {
             owner = self_;
         }
@@ -313,13 +313,13 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class amn : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class SearchSuppoorterIDGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal string supporterEventId;
         internal string supporterId;
         internal dataControlScript owner;
 
-        public amn(string supporter_event_id, string supporter_id, dataControlScript self_)
+        public SearchSuppoorterIDGenerator(string supporter_event_id, string supporter_id, dataControlScript self_)
         {
             supporterEventId = supporter_event_id;
             supporterId = supporter_id;
@@ -374,7 +374,7 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class amp : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class CooperateExecGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal string supporterEventId;
         internal string toOsId;
@@ -382,7 +382,7 @@ public partial class dataControlScript : DataControlBase
         internal string cooperationType;
         internal dataControlScript owner;
 
-        public amp(
+        public CooperateExecGenerator(
             string supporter_event_id,
             string to_os_id,
             string to_user_id,
@@ -449,12 +449,12 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class amr : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class GetSupporterFriendListGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal string supporterEventId;
         internal dataControlScript owner;
 
-        public amr(string supporter_event_id, dataControlScript self_)
+        public GetSupporterFriendListGenerator(string supporter_event_id, dataControlScript self_)
         {
             supporterEventId = supporter_event_id;
             owner = self_;
@@ -521,11 +521,11 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class amt : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class GetRookieBingoDataGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal dataControlScript owner;
 
-        public amt(dataControlScript self_)
+        public GetRookieBingoDataGenerator(dataControlScript self_)
         {
             owner = self_;
         }
@@ -573,11 +573,11 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class amv : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class GetBingoDataGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal dataControlScript owner;
 
-        public amv(dataControlScript self_)
+        public GetBingoDataGenerator(dataControlScript self_)
         {
             owner = self_;
         }
@@ -623,12 +623,12 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class amx : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class EntryBingoGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal string bingoId;
         internal dataControlScript owner;
 
-        public amx(string bingo_id, dataControlScript self_)
+        public EntryBingoGenerator(string bingo_id, dataControlScript self_)
         {
             bingoId = bingo_id;
             owner = self_;
@@ -679,11 +679,11 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class amz : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class GetOtherTopDataGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal dataControlScript owner;
 
-        public amz(dataControlScript self_)
+        public GetOtherTopDataGenerator(dataControlScript self_)
         {
             owner = self_;
         }
@@ -729,11 +729,11 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class anb : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class GetEnqueteTopDataGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal dataControlScript owner;
 
-        public anb(dataControlScript self_)
+        public GetEnqueteTopDataGenerator(dataControlScript self_)
         {
             owner = self_;
         }

@@ -3,8 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 
 public partial class dataControlScript : DataControlBase{
-	internal sealed partial class ahb : Boo.Lang.GenericGenerator<Coroutine> {
-	internal sealed partial class ahc : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator {
+	internal sealed partial class NetworkErrorGenerator : Boo.Lang.GenericGenerator<Coroutine> {
+	internal sealed partial class NetworkErrorEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator {
 		/// <summary>
 		/// Each state below is the step to resume at once the yielded coroutine finishes; state 9
 		/// is the shared exit, and returning false ends the enumeration.

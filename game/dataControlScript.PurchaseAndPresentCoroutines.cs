@@ -7,22 +7,22 @@ using Boo.Lang.Runtime;
 public partial class dataControlScript : DataControlBase
 {
     [Serializable]
-    internal sealed class aai : Boo.Lang.GenericGenerator<object>
+    internal sealed class ScoutPlayerParseGenerator : Boo.Lang.GenericGenerator<object>
     {
         internal int scoutType;
 
         internal dataControlScript owner;
 
-        public aai(int scoutType, dataControlScript self_)
+        public ScoutPlayerParseGenerator(int scoutType, dataControlScript self_)
         {
             this.scoutType = scoutType;
             owner = self_;
         }
 
-        public override System.Collections.Generic.IEnumerator<object> GetEnumerator() => new aaj(scoutType, owner);
+        public override System.Collections.Generic.IEnumerator<object> GetEnumerator() => new ScoutPlayerParseEnumerator(scoutType, owner);
 
         [Serializable]
-        internal sealed class aaj : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+        internal sealed class ScoutPlayerParseEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
             internal System.Collections.Generic.Dictionary<string, object> response;
 
@@ -36,7 +36,7 @@ public partial class dataControlScript : DataControlBase
 
             internal dataControlScript owner;
 
-            public aaj(int scoutType, dataControlScript self_)
+            public ScoutPlayerParseEnumerator(int scoutType, dataControlScript self_)
             {
                 this.scoutType = scoutType;
                 owner = self_;
@@ -90,7 +90,7 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class aak : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class SendPurchaseCoinGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal int coin;
 
@@ -98,17 +98,17 @@ public partial class dataControlScript : DataControlBase
 
         internal dataControlScript owner;
 
-        public aak(int coin, string receipt, dataControlScript self_)
+        public SendPurchaseCoinGenerator(int coin, string receipt, dataControlScript self_)
         {
             this.coin = coin;
             this.receipt = receipt;
             owner = self_;
         }
 
-        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aal(coin, receipt, owner);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new SendPurchaseCoinEnumerator(coin, receipt, owner);
 
         [Serializable]
-        internal sealed class aal : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class SendPurchaseCoinEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal System.Collections.Generic.Dictionary<string, object> response;
 
@@ -118,7 +118,7 @@ public partial class dataControlScript : DataControlBase
 
             internal dataControlScript owner;
 
-            public aal(int coin, string receipt, dataControlScript self_)
+            public SendPurchaseCoinEnumerator(int coin, string receipt, dataControlScript self_)
             {
                 this.coin = coin;
                 this.receipt = receipt;
@@ -149,7 +149,7 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class aam : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class SendPurchaseCoinOrderGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal int coin;
 
@@ -161,7 +161,7 @@ public partial class dataControlScript : DataControlBase
 
         internal dataControlScript owner;
 
-        public aam(int coin, string receipt, string order_id, string json, dataControlScript self_)
+        public SendPurchaseCoinOrderGenerator(int coin, string receipt, string order_id, string json, dataControlScript self_)
         {
             this.coin = coin;
             this.receipt = receipt;
@@ -170,10 +170,10 @@ public partial class dataControlScript : DataControlBase
             owner = self_;
         }
 
-        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aan(coin, receipt, orderId, json, owner);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new SendPurchaseCoinOrderEnumerator(coin, receipt, orderId, json, owner);
 
         [Serializable]
-        internal sealed class aan : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class SendPurchaseCoinOrderEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal System.Collections.Generic.Dictionary<string, object> response;
 
@@ -187,7 +187,7 @@ public partial class dataControlScript : DataControlBase
 
             internal dataControlScript owner;
 
-            public aan(int coin, string receipt, string order_id, string json, dataControlScript self_)
+            public SendPurchaseCoinOrderEnumerator(int coin, string receipt, string order_id, string json, dataControlScript self_)
             {
                 this.coin = coin;
                 this.receipt = receipt;
@@ -220,22 +220,22 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class aao : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class SendExpandMaxPlayerAddNumGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal int addNum;
 
         internal dataControlScript owner;
 
-        public aao(int addNum, dataControlScript self_)
+        public SendExpandMaxPlayerAddNumGenerator(int addNum, dataControlScript self_)
         {
             this.addNum = addNum;
             owner = self_;
         }
 
-        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aap(addNum, owner);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new SendExpandMaxPlayerAddNumEnumerator(addNum, owner);
 
         [Serializable]
-        internal sealed class aap : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class SendExpandMaxPlayerAddNumEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal int fbPoint;
 
@@ -249,7 +249,7 @@ public partial class dataControlScript : DataControlBase
 
             internal dataControlScript owner;
 
-            public aap(int addNum, dataControlScript self_)
+            public SendExpandMaxPlayerAddNumEnumerator(int addNum, dataControlScript self_)
             {
                 this.addNum = addNum;
                 owner = self_;
@@ -282,22 +282,22 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class aaq : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class SendExpandMaxPlayerGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal dataControlScript owner;
 
-        public aaq(dataControlScript self_) => owner = self_;
+        public SendExpandMaxPlayerGenerator(dataControlScript self_) => owner = self_;
 
-        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aar(owner);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new SendExpandMaxPlayerEnumerator(owner);
 
         [Serializable]
-        internal sealed class aar : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class SendExpandMaxPlayerEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal System.Collections.Generic.Dictionary<string, object> response;
 
             internal dataControlScript owner;
 
-            public aar(dataControlScript self_) => owner = self_;
+            public SendExpandMaxPlayerEnumerator(dataControlScript self_) => owner = self_;
 
             public override bool MoveNext()
             {
@@ -323,22 +323,22 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class aas : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class SendReceivePresentGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal string seqId;
 
         internal dataControlScript owner;
 
-        public aas(string seq_id, dataControlScript self_)
+        public SendReceivePresentGenerator(string seq_id, dataControlScript self_)
         {
             seqId = seq_id;
             owner = self_;
         }
 
-        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aat(seqId, owner);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new SendReceivePresentEnumerator(seqId, owner);
 
         [Serializable]
-        internal sealed class aat : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class SendReceivePresentEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal System.Collections.Generic.Dictionary<string, object> response;
 
@@ -346,7 +346,7 @@ public partial class dataControlScript : DataControlBase
 
             internal dataControlScript owner;
 
-            public aat(string seq_id, dataControlScript self_)
+            public SendReceivePresentEnumerator(string seq_id, dataControlScript self_)
             {
                 seqId = seq_id;
                 owner = self_;
@@ -379,22 +379,22 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class aau : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class SendReceivePresentAllGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal dataControlScript owner;
 
-        public aau(dataControlScript self_) => owner = self_;
+        public SendReceivePresentAllGenerator(dataControlScript self_) => owner = self_;
 
-        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aav(owner);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new SendReceivePresentAllEnumerator(owner);
 
         [Serializable]
-        internal sealed class aav : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class SendReceivePresentAllEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal System.Collections.Generic.Dictionary<string, object> response;
 
             internal dataControlScript owner;
 
-            public aav(dataControlScript self_) => owner = self_;
+            public SendReceivePresentAllEnumerator(dataControlScript self_) => owner = self_;
 
             public override bool MoveNext()
             {
@@ -425,22 +425,22 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class aaw : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class ReceivedPresentParseGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal System.Collections.Generic.Dictionary<string, object> resultObj;
 
         internal dataControlScript owner;
 
-        public aaw(System.Collections.Generic.Dictionary<string, object> resultObj, dataControlScript self_)
+        public ReceivedPresentParseGenerator(System.Collections.Generic.Dictionary<string, object> resultObj, dataControlScript self_)
         {
             this.resultObj = resultObj;
             owner = self_;
         }
 
-        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aax(resultObj, owner);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new ReceivedPresentParseEnumerator(resultObj, owner);
 
         [Serializable]
-        internal sealed class aax : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class ReceivedPresentParseEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal System.Collections.Generic.List<object> presents;
 
@@ -462,7 +462,7 @@ public partial class dataControlScript : DataControlBase
 
             internal dataControlScript owner;
 
-            public aax(System.Collections.Generic.Dictionary<string, object> resultObj, dataControlScript self_)
+            public ReceivedPresentParseEnumerator(System.Collections.Generic.Dictionary<string, object> resultObj, dataControlScript self_)
             {
                 this.resultObj = resultObj;
                 owner = self_;
@@ -601,22 +601,22 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class aay : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class SendGetItemGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal dataControlScript owner;
 
-        public aay(dataControlScript self_) => owner = self_;
+        public SendGetItemGenerator(dataControlScript self_) => owner = self_;
 
-        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new aaz(owner);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new SendGetItemEnumerator(owner);
 
         [Serializable]
-        internal sealed class aaz : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class SendGetItemEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal System.Collections.Generic.Dictionary<string, object> response;
 
             internal dataControlScript owner;
 
-            public aaz(dataControlScript self_) => owner = self_;
+            public SendGetItemEnumerator(dataControlScript self_) => owner = self_;
 
             public override bool MoveNext()
             {
@@ -644,28 +644,28 @@ public partial class dataControlScript : DataControlBase
     }
 
     [Serializable]
-    internal sealed class aba : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class SendGetPresentGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal bool isAsync;
 
         internal dataControlScript owner;
 
-        public aba(bool @async, dataControlScript self_)
+        public SendGetPresentGenerator(bool @async, dataControlScript self_)
         {
             isAsync = @async;
             owner = self_;
         }
 
-        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new abb(isAsync, owner);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new SendGetPresentEnumerator(isAsync, owner);
 
         [Serializable]
-        internal sealed class abb : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class SendGetPresentEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal bool isAsync;
 
             internal dataControlScript owner;
 
-            public abb(bool @async, dataControlScript self_)
+            public SendGetPresentEnumerator(bool @async, dataControlScript self_)
             {
                 isAsync = @async;
                 owner = self_;

@@ -5,9 +5,9 @@ using System;
 
 public partial class dataControlScript: DataControlBase
 {
-    internal sealed partial class xe: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed partial class DataInitGenerator: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
-        internal sealed partial class xf: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed partial class DataInitEnumerator: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             public override bool MoveNext()
             {
@@ -194,27 +194,27 @@ public partial class dataControlScript: DataControlBase
     /// challengeParse used at startup.
     /// </summary>
     [Serializable]
-        internal sealed class xi: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+        internal sealed class SendGetChallengeDataGenerator: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal dataControlScript owner;
         
-        public xi(dataControlScript self_)
+        public SendGetChallengeDataGenerator(dataControlScript self_)
         {
             owner = self_;
         }
         
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.xi.xj(owner);
+            return new dataControlScript.SendGetChallengeDataGenerator.SendGetChallengeDataEnumerator(owner);
         }
         
         [Serializable]
-            internal sealed class xj: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+            internal sealed class SendGetChallengeDataEnumerator: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal List<object> challengeList;
             internal dataControlScript owner;
             
-            public xj(dataControlScript self_)
+            public SendGetChallengeDataEnumerator(dataControlScript self_)
             {
                 owner = self_;
             }
@@ -253,12 +253,12 @@ public partial class dataControlScript: DataControlBase
     /// result handling.
     /// </summary>
     [Serializable]
-        internal sealed class xu: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+        internal sealed class SendGetPlayerGenerator: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal bool isAsync;
         internal dataControlScript owner;
         
-        public xu(bool @async, dataControlScript self_)
+        public SendGetPlayerGenerator(bool @async, dataControlScript self_)
         {
             isAsync = @async;
             owner = self_;
@@ -266,16 +266,16 @@ public partial class dataControlScript: DataControlBase
         
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.xu.xv(isAsync, owner);
+            return new dataControlScript.SendGetPlayerGenerator.SendGetPlayerEnumerator(isAsync, owner);
         }
         
         [Serializable]
-            internal sealed class xv: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+            internal sealed class SendGetPlayerEnumerator: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal bool isAsync;
             internal dataControlScript owner;
             
-            public xv(bool @async, dataControlScript self_)
+            public SendGetPlayerEnumerator(bool @async, dataControlScript self_)
             {
                 isAsync = @async;
                 owner = self_;
@@ -318,12 +318,12 @@ public partial class dataControlScript: DataControlBase
     /// frame.
     /// </summary>
     [Serializable]
-        internal sealed class xw: Boo.Lang.GenericGenerator<object>
+        internal sealed class PlayerParseGenerator: Boo.Lang.GenericGenerator<object>
     {
         internal List<object> list;
         internal dataControlScript owner;
         
-        public xw(List<object> list, dataControlScript self_)
+        public PlayerParseGenerator(List<object> list, dataControlScript self_)
         {
             this.list = list;
             owner = self_;
@@ -331,18 +331,18 @@ public partial class dataControlScript: DataControlBase
         
         public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
         {
-            return new dataControlScript.xw.xx(list, owner);
+            return new dataControlScript.PlayerParseGenerator.PlayerParseEnumerator(list, owner);
         }
         
         [Serializable]
-            internal sealed class xx: Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+            internal sealed class PlayerParseEnumerator: Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
             internal Dictionary<string, object> entry;
             internal System.Collections.IEnumerator enumerator;
             internal List<object> list;
             internal dataControlScript owner;
             
-            public xx(List<object> list, dataControlScript self_)
+            public PlayerParseEnumerator(List<object> list, dataControlScript self_)
             {
                 this.list = list;
                 owner = self_;
@@ -384,12 +384,12 @@ public partial class dataControlScript: DataControlBase
     /// fields, then picks the user's own coach.
     /// </summary>
     [Serializable]
-        internal sealed class xy: Boo.Lang.GenericGenerator<object>
+        internal sealed class CoachParseGenerator: Boo.Lang.GenericGenerator<object>
     {
         internal List<object> list;
         internal dataControlScript owner;
         
-        public xy(List<object> list, dataControlScript self_)
+        public CoachParseGenerator(List<object> list, dataControlScript self_)
         {
             this.list = list;
             owner = self_;
@@ -397,11 +397,11 @@ public partial class dataControlScript: DataControlBase
         
         public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
         {
-            return new dataControlScript.xy.xz(list, owner);
+            return new dataControlScript.CoachParseGenerator.CoachParseEnumerator(list, owner);
         }
         
         [Serializable]
-            internal sealed class xz: Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+            internal sealed class CoachParseEnumerator: Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
             internal Dictionary<string, object> entry;
             internal string coachId;
@@ -410,7 +410,7 @@ public partial class dataControlScript: DataControlBase
             internal List<object> list;
             internal dataControlScript owner;
             
-            public xz(List<object> list, dataControlScript self_)
+            public CoachParseEnumerator(List<object> list, dataControlScript self_)
             {
                 this.list = list;
                 owner = self_;
@@ -463,12 +463,12 @@ public partial class dataControlScript: DataControlBase
     /// week.
     /// </summary>
     [Serializable]
-        internal sealed class yg: Boo.Lang.GenericGenerator<object>
+        internal sealed class MLeagueParseGenerator: Boo.Lang.GenericGenerator<object>
     {
         internal List<object> list;
         internal dataControlScript owner;
         
-        public yg(List<object> list, dataControlScript self_)
+        public MLeagueParseGenerator(List<object> list, dataControlScript self_)
         {
             this.list = list;
             owner = self_;
@@ -476,11 +476,11 @@ public partial class dataControlScript: DataControlBase
         
         public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
         {
-            return new dataControlScript.yg.yh(list, owner);
+            return new dataControlScript.MLeagueParseGenerator.MLeagueParseEnumerator(list, owner);
         }
         
         [Serializable]
-            internal sealed class yh: Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+            internal sealed class MLeagueParseEnumerator: Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
             internal int index;
             internal Dictionary<string, object> entry;
@@ -488,7 +488,7 @@ public partial class dataControlScript: DataControlBase
             internal List<object> list;
             internal dataControlScript owner;
             
-            public yh(List<object> list, dataControlScript self_)
+            public MLeagueParseEnumerator(List<object> list, dataControlScript self_)
             {
                 this.list = list;
                 owner = self_;
@@ -530,13 +530,13 @@ public partial class dataControlScript: DataControlBase
     /// left in owner.www for the caller to read.
     /// </summary>
     [Serializable]
-        internal sealed class yi: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+        internal sealed class SendGetUserGenerator: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal string userID;
         internal bool multi;
         internal dataControlScript owner;
         
-        public yi(string userID, bool multi, dataControlScript self_)
+        public SendGetUserGenerator(string userID, bool multi, dataControlScript self_)
         {
             this.userID = userID;
             this.multi = multi;
@@ -545,17 +545,17 @@ public partial class dataControlScript: DataControlBase
         
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.yi.yj(userID, multi, owner);
+            return new dataControlScript.SendGetUserGenerator.SendGetUserEnumerator(userID, multi, owner);
         }
         
         [Serializable]
-            internal sealed class yj: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+            internal sealed class SendGetUserEnumerator: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal string userID;
             internal bool multi;
             internal dataControlScript owner;
             
-            public yj(string userID, bool multi, dataControlScript self_)
+            public SendGetUserEnumerator(string userID, bool multi, dataControlScript self_)
             {
                 this.userID = userID;
                 this.multi = multi;
@@ -590,27 +590,27 @@ public partial class dataControlScript: DataControlBase
     /// User refresh: fetches the current user, then applies it through setUserInfoWithLeagueId.
     /// </summary>
     [Serializable]
-        internal sealed class yk: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+        internal sealed class SendGetMyUserinfoGenerator: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal dataControlScript owner;
         
-        public yk(dataControlScript self_)
+        public SendGetMyUserinfoGenerator(dataControlScript self_)
         {
             owner = self_;
         }
         
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.yk.yl(owner);
+            return new dataControlScript.SendGetMyUserinfoGenerator.SendGetMyUserinfoEnumerator(owner);
         }
         
         [Serializable]
-            internal sealed class yl: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+            internal sealed class SendGetMyUserinfoEnumerator: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal Dictionary<string, object> userInfo;
             internal dataControlScript owner;
             
-            public yl(dataControlScript self_)
+            public SendGetMyUserinfoEnumerator(dataControlScript self_)
             {
                 owner = self_;
             }
@@ -640,13 +640,13 @@ public partial class dataControlScript: DataControlBase
     }
     
     [Serializable]
-        internal sealed partial class ym: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+        internal sealed partial class SendGetEnemyInfoGenerator: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal string fee;
         internal int fef;
         internal dataControlScript feg;
         
-        public ym(string enemyUserID, int leagueMode, dataControlScript self_)
+        public SendGetEnemyInfoGenerator(string enemyUserID, int leagueMode, dataControlScript self_)
         {
             fee = enemyUserID;
             fef = leagueMode;
@@ -655,11 +655,11 @@ public partial class dataControlScript: DataControlBase
         
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.ym.yn(fee, fef, feg);
+            return new dataControlScript.SendGetEnemyInfoGenerator.SendGetEnemyInfoEnumerator(fee, fef, feg);
         }
         
         [Serializable]
-            internal sealed partial class yn: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+            internal sealed partial class SendGetEnemyInfoEnumerator: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal int feh;
             internal int fei;
@@ -669,7 +669,7 @@ public partial class dataControlScript: DataControlBase
             internal int fem;
             internal dataControlScript fen;
             
-            public yn(string enemyUserID, int leagueMode, dataControlScript self_)
+            public SendGetEnemyInfoEnumerator(string enemyUserID, int leagueMode, dataControlScript self_)
             {
                 fel = enemyUserID;
                 fem = leagueMode;

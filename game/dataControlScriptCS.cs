@@ -140,13 +140,13 @@ public partial class dataControlScript : DataControlBase
         }
     }
     [System.Serializable]
-    internal sealed class afb : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class LoadScoutManAssetBundleGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal string textureName;
         internal int version;
         internal bool makeUIAtlas;
         internal dataControlScript self;
-        public afb(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
+        public LoadScoutManAssetBundleGenerator(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
         {
             this.textureName = textureName;
             this.version = version;
@@ -155,10 +155,10 @@ public partial class dataControlScript : DataControlBase
         }
         public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.afb.afc(textureName, version, makeUIAtlas, self);
+            return new dataControlScript.LoadScoutManAssetBundleGenerator.LoadScoutManAssetBundleEnumerator(textureName, version, makeUIAtlas, self);
         }
         [System.Serializable]
-        internal sealed class afc : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class LoadScoutManAssetBundleEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal UnityEngine.Transform atlas;
             internal string url;
@@ -172,7 +172,7 @@ public partial class dataControlScript : DataControlBase
             internal int version;
             internal bool makeUIAtlas;
             internal dataControlScript self;
-            public afc(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
+            public LoadScoutManAssetBundleEnumerator(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
             {
                 this.textureName = textureName;
                 this.version = version;
@@ -307,13 +307,13 @@ public partial class dataControlScript : DataControlBase
         }
     }
     [System.Serializable]
-    internal sealed class afd : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class LoadUniformAssetBundleGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal string textureName;
         internal int version;
         internal bool makeUIAtlas;
         internal dataControlScript self;
-        public afd(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
+        public LoadUniformAssetBundleGenerator(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
         {
             this.textureName = textureName;
             this.version = version;
@@ -322,10 +322,10 @@ public partial class dataControlScript : DataControlBase
         }
         public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.afd.afe(textureName, version, makeUIAtlas, self);
+            return new dataControlScript.LoadUniformAssetBundleGenerator.LoadUniformAssetBundleEnumerator(textureName, version, makeUIAtlas, self);
         }
         [System.Serializable]
-        internal sealed class afe : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class LoadUniformAssetBundleEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal UnityEngine.Transform atlas;
             internal string url;
@@ -339,7 +339,7 @@ public partial class dataControlScript : DataControlBase
             internal int version;
             internal bool makeUIAtlas;
             internal dataControlScript self;
-            public afe(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
+            public LoadUniformAssetBundleEnumerator(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
             {
                 this.textureName = textureName;
                 this.version = version;
@@ -463,13 +463,13 @@ public partial class dataControlScript : DataControlBase
         }
     }
     [System.Serializable]
-    internal sealed class aff : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class LoadComboParamAssetBundleGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal string textureName;
         internal int version;
         internal bool makeUIAtlas;
         internal dataControlScript self;
-        public aff(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
+        public LoadComboParamAssetBundleGenerator(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
         {
             this.textureName = textureName;
             this.version = version;
@@ -478,10 +478,10 @@ public partial class dataControlScript : DataControlBase
         }
         public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.aff.afg(textureName, version, makeUIAtlas, self);
+            return new dataControlScript.LoadComboParamAssetBundleGenerator.LoadComboParamAssetBundleEnumerator(textureName, version, makeUIAtlas, self);
         }
         [System.Serializable]
-        internal sealed class afg : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class LoadComboParamAssetBundleEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal UnityEngine.Transform atlas;
             internal string url;
@@ -495,7 +495,7 @@ public partial class dataControlScript : DataControlBase
             internal int version;
             internal bool makeUIAtlas;
             internal dataControlScript self;
-            public afg(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
+            public LoadComboParamAssetBundleEnumerator(string textureName, int version, bool makeUIAtlas, dataControlScript self_)
             {
                 this.textureName = textureName;
                 this.version = version;
@@ -621,13 +621,13 @@ public partial class dataControlScript : DataControlBase
     /// the finished WWW to the callback.
     /// </summary>
     [System.Serializable]
-    internal sealed class afl : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class DownloadAssetBundleGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal string assetBundleUrl;
         internal int version;
         internal Boo.Lang.ICallable complete;
         internal dataControlScript self;
-        public afl(string assetBundleUrl, int version, Boo.Lang.ICallable complete, dataControlScript self_)
+        public DownloadAssetBundleGenerator(string assetBundleUrl, int version, Boo.Lang.ICallable complete, dataControlScript self_)
         {
             this.assetBundleUrl = assetBundleUrl;
             this.version = version;
@@ -636,10 +636,10 @@ public partial class dataControlScript : DataControlBase
         }
         public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.afl.afm(assetBundleUrl, version, complete, self);
+            return new dataControlScript.DownloadAssetBundleGenerator.DownloadAssetBundleEnumerator(assetBundleUrl, version, complete, self);
         }
         [System.Serializable]
-        internal sealed class afm : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class DownloadAssetBundleEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal bool downloaded;
             internal int errorCount;
@@ -648,7 +648,7 @@ public partial class dataControlScript : DataControlBase
             internal int version;
             internal Boo.Lang.ICallable complete;
             internal dataControlScript self;
-            public afm(string assetBundleUrl, int version, Boo.Lang.ICallable complete, dataControlScript self_)
+            public DownloadAssetBundleEnumerator(string assetBundleUrl, int version, Boo.Lang.ICallable complete, dataControlScript self_)
             {
                 this.assetBundleUrl = assetBundleUrl;
                 this.version = version;
@@ -743,14 +743,14 @@ public partial class dataControlScript : DataControlBase
     /// be turned into a banner atlas material.
     /// </summary>
     [System.Serializable]
-    internal sealed class afn : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class LoadBannerTextureGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal int width;
         internal int height;
         internal string id;
         internal bool makeUIAtlas;
         internal dataControlScript self;
-        public afn(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
+        public LoadBannerTextureGenerator(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
         {
             this.width = width;
             this.height = height;
@@ -760,10 +760,10 @@ public partial class dataControlScript : DataControlBase
         }
         public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.afn.afo(width, height, id, makeUIAtlas, self);
+            return new dataControlScript.LoadBannerTextureGenerator.LoadBannerTextureEnumerator(width, height, id, makeUIAtlas, self);
         }
         [System.Serializable]
-        internal sealed class afo : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class LoadBannerTextureEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal UnityEngine.Transform atlas;
             internal string url;
@@ -777,7 +777,7 @@ public partial class dataControlScript : DataControlBase
             internal string id;
             internal bool makeUIAtlas;
             internal dataControlScript self;
-            public afo(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
+            public LoadBannerTextureEnumerator(int width, int height, string id, bool makeUIAtlas, dataControlScript self_)
             {
                 this.width = width;
                 this.height = height;

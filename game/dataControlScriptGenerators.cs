@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // The heads (fields, constructors, GetEnumerator) of the generator classes whose MoveNext stands
-// in the other pieces of dataControlScript, and dataInit, the entry of the start download (xe).
+// in the other pieces of dataControlScript, and dataInit, the entry of the start download (DataInitGenerator).
 public partial class dataControlScript : DataControlBase
 {
 	/// <summary>
@@ -13,30 +13,30 @@ public partial class dataControlScript : DataControlBase
 	/// </summary>
 	public IEnumerator dataInit()
 	{
-		return new xe(this).GetEnumerator();
+		return new DataInitGenerator(this).GetEnumerator();
 	}
 
 	[Serializable]
-	internal sealed partial class xe : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class DataInitGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal dataControlScript fai;
 
-		public xe(dataControlScript self_)
+		public DataInitGenerator(dataControlScript self_)
 		{
 			fai = self_;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new xf(fai);
+			return new DataInitEnumerator(fai);
 		}
 
 		[Serializable]
-		internal sealed partial class xf : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class DataInitEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal dataControlScript fai;
 
-			public xf(dataControlScript self_)
+			public DataInitEnumerator(dataControlScript self_)
 			{
 				fai = self_;
 			}
@@ -60,7 +60,7 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	[Serializable]
-	internal sealed partial class ahb : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class NetworkErrorGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal WWW ghk;
 
@@ -68,7 +68,7 @@ public partial class dataControlScript : DataControlBase
 
 		internal dataControlScript ghm;
 
-		public ahb(WWW www2, bool popUpFlag, dataControlScript self_)
+		public NetworkErrorGenerator(WWW www2, bool popUpFlag, dataControlScript self_)
 		{
 			ghk = www2;
 			ghl = popUpFlag;
@@ -77,11 +77,11 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new ahc(ghk, ghl, ghm);
+			return new NetworkErrorEnumerator(ghk, ghl, ghm);
 		}
 
 		[Serializable]
-		internal sealed partial class ahc : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class NetworkErrorEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal Dictionary<string, object> ghn;
 
@@ -91,7 +91,7 @@ public partial class dataControlScript : DataControlBase
 
 			internal dataControlScript ghq;
 
-			public ahc(WWW www2, bool popUpFlag, dataControlScript self_)
+			public NetworkErrorEnumerator(WWW www2, bool popUpFlag, dataControlScript self_)
 			{
 				gho = www2;
 				ghp = popUpFlag;
@@ -101,13 +101,13 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	[Serializable]
-	internal sealed partial class ajd : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class SendCupMatchFinalScheduleRequestGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal string gmj;
 
 		internal dataControlScript gmk;
 
-		public ajd(string cup_id, dataControlScript self_)
+		public SendCupMatchFinalScheduleRequestGenerator(string cup_id, dataControlScript self_)
 		{
 			gmj = cup_id;
 			gmk = self_;
@@ -115,17 +115,17 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new aje(gmj, gmk);
+			return new SendCupMatchFinalScheduleRequestEnumerator(gmj, gmk);
 		}
 
 		[Serializable]
-		internal sealed partial class aje : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class SendCupMatchFinalScheduleRequestEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal string gml;
 
 			internal dataControlScript gmm;
 
-			public aje(string cup_id, dataControlScript self_)
+			public SendCupMatchFinalScheduleRequestEnumerator(string cup_id, dataControlScript self_)
 			{
 				gml = cup_id;
 				gmm = self_;
@@ -134,13 +134,13 @@ public partial class dataControlScript : DataControlBase
 	}
 
 	[Serializable]
-	internal sealed partial class amd : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class SendGetFinalGameHighlightGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal string gxw;
 
 		internal dataControlScript gxx;
 
-		public amd(string leaguer_id, dataControlScript self_)
+		public SendGetFinalGameHighlightGenerator(string leaguer_id, dataControlScript self_)
 		{
 			gxw = leaguer_id;
 			gxx = self_;
@@ -148,17 +148,17 @@ public partial class dataControlScript : DataControlBase
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new ame(gxw, gxx);
+			return new SendGetFinalGameHighlightEnumerator(gxw, gxx);
 		}
 
 		[Serializable]
-		internal sealed partial class ame : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class SendGetFinalGameHighlightEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal string gxy;
 
 			internal dataControlScript gxz;
 
-			public ame(string leaguer_id, dataControlScript self_)
+			public SendGetFinalGameHighlightEnumerator(string leaguer_id, dataControlScript self_)
 			{
 				gxy = leaguer_id;
 				gxz = self_;
