@@ -20,11 +20,11 @@ internal static class BooCoerce
 public partial class editControlScript : EditControlBase
 {
     [Serializable]
-    internal sealed class aqw : Boo.Lang.GenericGenerator<object>
+    internal sealed class AutoReplaceDeckGenerator : Boo.Lang.GenericGenerator<object>
     {
         internal editControlScript owner;
 
-        public aqw(editControlScript self_)
+        public AutoReplaceDeckGenerator(editControlScript self_)
         {
             owner = self_;
         }
@@ -283,12 +283,12 @@ public partial class editControlScript : EditControlBase
     }
 
     [Serializable]
-    internal sealed class aqy : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class OnEditSettingButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject button;
         internal editControlScript owner;
 
-        public aqy(GameObject button, editControlScript self_)
+        public OnEditSettingButtonGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             owner = self_;
@@ -358,11 +358,11 @@ public partial class editControlScript : EditControlBase
     }
 
     [Serializable]
-    internal sealed class ara : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class EditSettingInitGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal editControlScript owner;
 
-        public ara(editControlScript self_)
+        public EditSettingInitGenerator(editControlScript self_)
         {
             owner = self_;
         }
@@ -456,32 +456,32 @@ public partial class editControlScript : EditControlBase
     }
 
     [Serializable]
-    internal sealed partial class arc : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed partial class OnFormationSelectButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject hoa;
         internal editControlScript hob;
 
-        public arc(GameObject button, editControlScript self_)
+        public OnFormationSelectButtonGenerator(GameObject button, editControlScript self_)
         {
             hoa = button;
             hob = self_;
         }
 
         /// <summary>
-        /// Each enumeration returns a fresh ard enumerator holding the same button and owner.
+        /// Each enumeration returns a fresh OnFormationSelectButtonEnumerator enumerator holding the same button and owner.
         /// </summary>
         public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new ard(hoa, hob);
+            return new OnFormationSelectButtonEnumerator(hoa, hob);
         }
 
         [Serializable]
-        internal sealed partial class ard : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, IEnumerator
+        internal sealed partial class OnFormationSelectButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, IEnumerator
         {
             internal GameObject hoc;
             internal editControlScript hod;
 
-            public ard(GameObject button, editControlScript self_)
+            public OnFormationSelectButtonEnumerator(GameObject button, editControlScript self_)
             {
                 hoc = button;
                 hod = self_;

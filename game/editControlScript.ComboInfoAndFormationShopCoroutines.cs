@@ -7,7 +7,7 @@ using Boo.Lang;
 
 public partial class editControlScript : EditControlBase
 {
-    internal sealed partial class aro : GenericGenerator<Coroutine>
+    internal sealed partial class FormationPopUpReplaceForShopGenerator : GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
@@ -15,7 +15,7 @@ public partial class editControlScript : EditControlBase
 
         internal editControlScript owner;
 
-        public aro(GameObject button, Dictionary<System.String, System.Object> form, editControlScript self_)
+        public FormationPopUpReplaceForShopGenerator(GameObject button, Dictionary<System.String, System.Object> form, editControlScript self_)
         {
             this.button = button;
             this.form = form;
@@ -24,11 +24,11 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new arp(this.button, this.form, this.owner);
+            return new FormationPopUpReplaceForShopEnumerator(this.button, this.form, this.owner);
         }
 
         [System.Serializable]
-        internal sealed class arp : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class FormationPopUpReplaceForShopEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             /// <summary>
             /// The following fields hold state across yields because this enumerator resumes in
@@ -54,7 +54,7 @@ public partial class editControlScript : EditControlBase
 
             internal editControlScript owner;
 
-            public arp(GameObject button, Dictionary<System.String, System.Object> form, editControlScript self_)
+            public FormationPopUpReplaceForShopEnumerator(GameObject button, Dictionary<System.String, System.Object> form, editControlScript self_)
             {
                 this.button = button;
                 this.form = form;
@@ -114,13 +114,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class arq : GenericGenerator<YieldInstruction>
+    internal sealed class OnComboCountPanelGenerator : GenericGenerator<YieldInstruction>
     {
         internal GameObject button;
 
         internal editControlScript owner;
 
-        public arq(GameObject button, editControlScript self_)
+        public OnComboCountPanelGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.owner = self_;
@@ -128,11 +128,11 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
         {
-            return new arr(this.button, this.owner);
+            return new OnComboCountPanelEnumerator(this.button, this.owner);
         }
 
         [System.Serializable]
-        internal sealed class arr : GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed class OnComboCountPanelEnumerator : GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             internal Transform popUp;
 
@@ -144,7 +144,7 @@ public partial class editControlScript : EditControlBase
 
             internal editControlScript owner;
 
-            public arr(GameObject button, editControlScript self_)
+            public OnComboCountPanelEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.owner = self_;
@@ -186,13 +186,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class ars : GenericGenerator<Coroutine>
+    internal sealed class OnComboInfoBackButtonGenerator : GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript owner;
 
-        public ars(GameObject button, editControlScript self_)
+        public OnComboInfoBackButtonGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.owner = self_;
@@ -200,17 +200,17 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new art(this.button, this.owner);
+            return new OnComboInfoBackButtonEnumerator(this.button, this.owner);
         }
 
         [System.Serializable]
-        internal sealed partial class art : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed partial class OnComboInfoBackButtonEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal editControlScript owner;
 
-            public art(GameObject button, editControlScript self_)
+            public OnComboInfoBackButtonEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.owner = self_;
@@ -240,22 +240,22 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class aru : GenericGenerator<System.Object>
+    internal sealed class CreateComboInfoListGenerator : GenericGenerator<System.Object>
     {
         internal editControlScript owner;
 
-        public aru(editControlScript self_)
+        public CreateComboInfoListGenerator(editControlScript self_)
         {
             this.owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<System.Object> GetEnumerator()
         {
-            return new arv(this.owner);
+            return new CreateComboInfoListEnumerator(this.owner);
         }
 
         [System.Serializable]
-        internal sealed class arv : GenericGeneratorEnumerator<System.Object>, System.Collections.IEnumerator
+        internal sealed class CreateComboInfoListEnumerator : GenericGeneratorEnumerator<System.Object>, System.Collections.IEnumerator
         {
             internal Transform infoListPanel;
 
@@ -263,7 +263,7 @@ public partial class editControlScript : EditControlBase
 
             internal editControlScript owner;
 
-            public arv(editControlScript self_)
+            public CreateComboInfoListEnumerator(editControlScript self_)
             {
                 this.owner = self_;
             }
@@ -329,26 +329,26 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class arw : GenericGenerator<System.Object>
+    internal sealed class DeleteComboLineGenerator : GenericGenerator<System.Object>
     {
         internal editControlScript owner;
 
-        public arw(editControlScript self_)
+        public DeleteComboLineGenerator(editControlScript self_)
         {
             this.owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<System.Object> GetEnumerator()
         {
-            return new arx(this.owner);
+            return new DeleteComboLineEnumerator(this.owner);
         }
 
         [System.Serializable]
-        internal sealed class arx : GenericGeneratorEnumerator<System.Object>, System.Collections.IEnumerator
+        internal sealed class DeleteComboLineEnumerator : GenericGeneratorEnumerator<System.Object>, System.Collections.IEnumerator
         {
             internal editControlScript owner;
 
-            public arx(editControlScript self_)
+            public DeleteComboLineEnumerator(editControlScript self_)
             {
                 this.owner = self_;
             }
@@ -385,13 +385,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class ary : GenericGenerator<Coroutine>
+    internal sealed class OnPlayerListButton2Generator : GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript owner;
 
-        public ary(GameObject button, editControlScript self_)
+        public OnPlayerListButton2Generator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.owner = self_;
@@ -399,17 +399,17 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new arz(this.button, this.owner);
+            return new OnPlayerListButton2Enumerator(this.button, this.owner);
         }
 
         [System.Serializable]
-        internal sealed class arz : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnPlayerListButton2Enumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal editControlScript owner;
 
-            public arz(GameObject button, editControlScript self_)
+            public OnPlayerListButton2Enumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.owner = self_;
@@ -437,13 +437,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class asa : GenericGenerator<Coroutine>
+    internal sealed class OnEditSettingBackButton2Generator : GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript owner;
 
-        public asa(GameObject button, editControlScript self_)
+        public OnEditSettingBackButton2Generator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.owner = self_;
@@ -451,11 +451,11 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new asb(this.button, this.owner);
+            return new OnEditSettingBackButton2Enumerator(this.button, this.owner);
         }
 
         [System.Serializable]
-        internal sealed class asb : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnEditSettingBackButton2Enumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject popUp;
 
@@ -465,7 +465,7 @@ public partial class editControlScript : EditControlBase
 
             internal editControlScript owner;
 
-            public asb(GameObject button, editControlScript self_)
+            public OnEditSettingBackButton2Enumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.owner = self_;
@@ -551,26 +551,26 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class asc : GenericGenerator<Coroutine>
+    internal sealed class OnFormationDeleteButton2Generator : GenericGenerator<Coroutine>
     {
         internal editControlScript owner;
 
-        public asc(editControlScript self_)
+        public OnFormationDeleteButton2Generator(editControlScript self_)
         {
             this.owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new asd(this.owner);
+            return new OnFormationDeleteButton2Enumerator(this.owner);
         }
 
         [System.Serializable]
-        internal sealed class asd : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnFormationDeleteButton2Enumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal editControlScript owner;
 
-            public asd(editControlScript self_)
+            public OnFormationDeleteButton2Enumerator(editControlScript self_)
             {
                 this.owner = self_;
             }
@@ -618,13 +618,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class ase : GenericGenerator<Coroutine>
+    internal sealed class OnFormShopTopButtonGenerator : GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript owner;
 
-        public ase(GameObject button, editControlScript self_)
+        public OnFormShopTopButtonGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.owner = self_;
@@ -632,17 +632,17 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new asf(this.button, this.owner);
+            return new OnFormShopTopButtonEnumerator(this.button, this.owner);
         }
 
         [System.Serializable]
-        internal sealed class asf : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnFormShopTopButtonEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal editControlScript owner;
 
-            public asf(GameObject button, editControlScript self_)
+            public OnFormShopTopButtonEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.owner = self_;
@@ -765,13 +765,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class asg : GenericGenerator<Coroutine>
+    internal sealed class OnFormShopTopListButtonGenerator : GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript owner;
 
-        public asg(GameObject button, editControlScript self_)
+        public OnFormShopTopListButtonGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.owner = self_;
@@ -779,11 +779,11 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new ash(this.button, this.owner);
+            return new OnFormShopTopListButtonEnumerator(this.button, this.owner);
         }
 
         [System.Serializable]
-        internal sealed partial class ash : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed partial class OnFormShopTopListButtonEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal string text;
 
@@ -827,7 +827,7 @@ public partial class editControlScript : EditControlBase
 
             internal editControlScript owner;
 
-            public ash(GameObject button, editControlScript self_)
+            public OnFormShopTopListButtonEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.owner = self_;
@@ -858,13 +858,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed partial class asi : GenericGenerator<System.Object>
+    internal sealed partial class OnFormShopTopListTabButtonGenerator : GenericGenerator<System.Object>
     {
         internal GameObject button;
 
         internal editControlScript owner;
 
-        public asi(GameObject button, editControlScript self_)
+        public OnFormShopTopListTabButtonGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.owner = self_;
@@ -872,7 +872,7 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<System.Object> GetEnumerator()
         {
-            return new asj(this.button, this.owner);
+            return new OnFormShopTopListTabButtonEnumerator(this.button, this.owner);
         }
     }
 }

@@ -85,7 +85,7 @@ public partial class editControlScript : EditControlBase {
 			getFormationData(currentFormUniqueIDs[currentFormTab -1]);
 			// This coroutine is started without waiting. autoReplaceDeck yields only after it has
 			// done all its work, so the deck is refilled before getTotalCost runs.
-			StartCoroutine(new aqw(this).GetEnumerator());
+			StartCoroutine(new AutoReplaceDeckGenerator(this).GetEnumerator());
 			getTotalCost();
 		}
 		yield return null;
@@ -256,7 +256,7 @@ public partial class editControlScript : EditControlBase {
 		return areaID;
 	}
 	public virtual IEnumerator onAutoReplaceButton(GameObject button) {
-		yield return StartCoroutine(new aqw(this).GetEnumerator());
+		yield return StartCoroutine(new AutoReplaceDeckGenerator(this).GetEnumerator());
 		getTotalCost();
 		editSettingReplace();
 		editFlag = true;

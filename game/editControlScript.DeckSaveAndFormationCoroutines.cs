@@ -8,9 +8,9 @@ using UnityScript.Lang;
 
 public partial class editControlScript : EditControlBase
 {
-	internal sealed partial class api : GenericGenerator<Coroutine>
+	internal sealed partial class OnEditSettingBackButtonGenerator : GenericGenerator<Coroutine>
 	{
-		internal sealed partial class apj : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class OnEditSettingBackButtonEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			public override bool MoveNext()
 			{
@@ -101,13 +101,13 @@ public partial class editControlScript : EditControlBase
 	}
 
 	[Serializable]
-	internal sealed class apk : GenericGenerator<Coroutine>
+	internal sealed class OnEditSettingSaveButtonGenerator : GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 
 		internal editControlScript owner;
 
-		public apk(GameObject button, editControlScript self_)
+		public OnEditSettingSaveButtonGenerator(GameObject button, editControlScript self_)
 		{
 			this.button = button;
 			owner = self_;
@@ -138,11 +138,11 @@ public partial class editControlScript : EditControlBase
 	}
 
 	[Serializable]
-	internal sealed class apm : GenericGenerator<Coroutine>
+	internal sealed class OnEditSettingSaveConfirmButtonGenerator : GenericGenerator<Coroutine>
 	{
 		internal editControlScript owner;
 
-		public apm(editControlScript self_)
+		public OnEditSettingSaveConfirmButtonGenerator(editControlScript self_)
 		{
 			owner = self_;
 		}
@@ -161,13 +161,13 @@ public partial class editControlScript : EditControlBase
 	}
 
 	[Serializable]
-	internal sealed class apo : GenericGenerator<Coroutine>
+	internal sealed class EditSettingSaveGenerator : GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 
 		internal editControlScript owner;
 
-		public apo(GameObject button, editControlScript self_)
+		public EditSettingSaveGenerator(GameObject button, editControlScript self_)
 		{
 			this.button = button;
 			owner = self_;
@@ -243,13 +243,13 @@ public partial class editControlScript : EditControlBase
 	}
 
 	[Serializable]
-	internal sealed class apq : GenericGenerator<Coroutine>
+	internal sealed class OnFormationCopyButtonGenerator : GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 
 		internal editControlScript owner;
 
-		public apq(GameObject button, editControlScript self_)
+		public OnFormationCopyButtonGenerator(GameObject button, editControlScript self_)
 		{
 			this.button = button;
 			owner = self_;
@@ -278,11 +278,11 @@ public partial class editControlScript : EditControlBase
 	}
 
 	[Serializable]
-	internal sealed class aps : GenericGenerator<Coroutine>
+	internal sealed class OnFormationDeleteButtonGenerator : GenericGenerator<Coroutine>
 	{
 		internal editControlScript owner;
 
-		public aps(editControlScript self_)
+		public OnFormationDeleteButtonGenerator(editControlScript self_)
 		{
 			owner = self_;
 		}
@@ -307,13 +307,13 @@ public partial class editControlScript : EditControlBase
 	}
 
 	[Serializable]
-	internal sealed class apu : GenericGenerator<Coroutine>
+	internal sealed class OnFormationChangeButtonGenerator : GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 
 		internal editControlScript owner;
 
-		public apu(GameObject button, editControlScript self_)
+		public OnFormationChangeButtonGenerator(GameObject button, editControlScript self_)
 		{
 			this.button = button;
 			owner = self_;
@@ -332,13 +332,13 @@ public partial class editControlScript : EditControlBase
 	}
 
 	[Serializable]
-	internal sealed class apw : GenericGenerator<Coroutine>
+	internal sealed class OnFormationNewButtonGenerator : GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 
 		internal editControlScript owner;
 
-		public apw(GameObject button, editControlScript self_)
+		public OnFormationNewButtonGenerator(GameObject button, editControlScript self_)
 		{
 			this.button = button;
 			owner = self_;
@@ -364,13 +364,13 @@ public partial class editControlScript : EditControlBase
 	}
 
 	[Serializable]
-	internal sealed class apy : GenericGenerator<Coroutine>
+	internal sealed class OnFormationToMainButtonGenerator : GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 
 		internal editControlScript owner;
 
-		public apy(GameObject button, editControlScript self_)
+		public OnFormationToMainButtonGenerator(GameObject button, editControlScript self_)
 		{
 			this.button = button;
 			owner = self_;
@@ -393,13 +393,13 @@ public partial class editControlScript : EditControlBase
 	}
 
 	[Serializable]
-	internal sealed class aqa : GenericGenerator<Coroutine>
+	internal sealed class ChangeMainFormationGenerator : GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 
 		internal editControlScript owner;
 
-		public aqa(GameObject button, editControlScript self_)
+		public ChangeMainFormationGenerator(GameObject button, editControlScript self_)
 		{
 			this.button = button;
 			owner = self_;
@@ -427,13 +427,13 @@ public partial class editControlScript : EditControlBase
 	}
 
 	[Serializable]
-	internal sealed class aqc : GenericGenerator<Coroutine>
+	internal sealed class OnPlayerReplaceListBackButtonGenerator : GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 
 		internal editControlScript owner;
 
-		public aqc(GameObject button, editControlScript self_)
+		public OnPlayerReplaceListBackButtonGenerator(GameObject button, editControlScript self_)
 		{
 			this.button = button;
 			owner = self_;

@@ -4,10 +4,10 @@ using System.Collections.Generic;
 
 public partial class editControlScript : EditControlBase
 {
-    internal sealed partial class asi : Boo.Lang.GenericGenerator<object>
+    internal sealed partial class OnFormShopTopListTabButtonGenerator : Boo.Lang.GenericGenerator<object>
     {
         [System.Serializable]
-        internal sealed class asj : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+        internal sealed class OnFormShopTopListTabButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
             internal string hto;
 
@@ -55,7 +55,7 @@ public partial class editControlScript : EditControlBase
             /// The constructor stores only the button and the edit script. The other fields start
             /// at their defaults.
             /// </summary>
-            public asj(GameObject button, editControlScript self_)
+            public OnFormShopTopListTabButtonEnumerator(GameObject button, editControlScript self_)
             {
                 huh = button;
                 hui = self_;
@@ -92,13 +92,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class ask : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class OnToFormShopButtonOriginGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript self_;
 
-        public ask(GameObject button, editControlScript self_)
+        public OnToFormShopButtonOriginGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -106,11 +106,11 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new asl(button, self_);
+            return new OnToFormShopButtonOriginEnumerator(button, self_);
         }
 
         [System.Serializable]
-        internal sealed class asl : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnToFormShopButtonOriginEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal string formId;
 
@@ -118,7 +118,7 @@ public partial class editControlScript : EditControlBase
 
             internal editControlScript self_;
 
-            public asl(GameObject button, editControlScript self_)
+            public OnToFormShopButtonOriginEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -153,13 +153,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class asm : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class OnBackToFormShopTopGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript self_;
 
-        public asm(GameObject button, editControlScript self_)
+        public OnBackToFormShopTopGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -167,17 +167,17 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new asn(button, self_);
+            return new OnBackToFormShopTopEnumerator(button, self_);
         }
 
         [System.Serializable]
-        internal sealed class asn : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnBackToFormShopTopEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal editControlScript self_;
 
-            public asn(GameObject button, editControlScript self_)
+            public OnBackToFormShopTopEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -237,13 +237,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class aso : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class OnUnlockFormationButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript self_;
 
-        public aso(GameObject button, editControlScript self_)
+        public OnUnlockFormationButtonGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -251,11 +251,11 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new asp(button, self_);
+            return new OnUnlockFormationButtonEnumerator(button, self_);
         }
 
         [System.Serializable]
-        internal sealed class asp : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnUnlockFormationButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal string formId;
 
@@ -265,7 +265,7 @@ public partial class editControlScript : EditControlBase
 
             internal editControlScript self_;
 
-            public asp(GameObject button, editControlScript self_)
+            public OnUnlockFormationButtonEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -309,13 +309,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class asq : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class OnUnlockFormOKButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript self_;
 
-        public asq(GameObject button, editControlScript self_)
+        public OnUnlockFormOKButtonGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -323,11 +323,11 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new asr(button, self_);
+            return new OnUnlockFormOKButtonEnumerator(button, self_);
         }
 
         [System.Serializable]
-        internal sealed class asr : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnUnlockFormOKButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal string formId;
 
@@ -349,7 +349,7 @@ public partial class editControlScript : EditControlBase
 
             internal editControlScript self_;
 
-            public asr(GameObject button, editControlScript self_)
+            public OnUnlockFormOKButtonEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -470,13 +470,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class ass : Boo.Lang.GenericGenerator<object>
+    internal sealed class EditOpenNewFormationPopUpGenerator : Boo.Lang.GenericGenerator<object>
     {
         internal string formUniqueID;
 
         internal editControlScript self_;
 
-        public ass(string formUniqueID, editControlScript self_)
+        public EditOpenNewFormationPopUpGenerator(string formUniqueID, editControlScript self_)
         {
             this.formUniqueID = formUniqueID;
             this.self_ = self_;
@@ -484,17 +484,17 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
         {
-            return new ast(formUniqueID, self_);
+            return new EditOpenNewFormationPopUpEnumerator(formUniqueID, self_);
         }
 
         [System.Serializable]
-        internal sealed class ast : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+        internal sealed class EditOpenNewFormationPopUpEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
             internal string formUniqueID;
 
             internal editControlScript self_;
 
-            public ast(string formUniqueID, editControlScript self_)
+            public EditOpenNewFormationPopUpEnumerator(string formUniqueID, editControlScript self_)
             {
                 this.formUniqueID = formUniqueID;
                 this.self_ = self_;
@@ -535,13 +535,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class asu : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class OnFormShopDetailBackTopButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript self_;
 
-        public asu(GameObject button, editControlScript self_)
+        public OnFormShopDetailBackTopButtonGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -549,17 +549,17 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new asv(button, self_);
+            return new OnFormShopDetailBackTopButtonEnumerator(button, self_);
         }
 
         [System.Serializable]
-        internal sealed class asv : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnFormShopDetailBackTopButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal editControlScript self_;
 
-            public asv(GameObject button, editControlScript self_)
+            public OnFormShopDetailBackTopButtonEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -588,13 +588,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class asw : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class CloseLongTapPopUpGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript self_;
 
-        public asw(GameObject button, editControlScript self_)
+        public CloseLongTapPopUpGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -602,17 +602,17 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new asx(button, self_);
+            return new CloseLongTapPopUpEnumerator(button, self_);
         }
 
         [System.Serializable]
-        internal sealed class asx : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class CloseLongTapPopUpEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal editControlScript self_;
 
-            public asx(GameObject button, editControlScript self_)
+            public CloseLongTapPopUpEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -638,13 +638,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class asy : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class CloseLongTapPlayerChangePopUpGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript self_;
 
-        public asy(GameObject button, editControlScript self_)
+        public CloseLongTapPlayerChangePopUpGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -652,17 +652,17 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new asz(button, self_);
+            return new CloseLongTapPlayerChangePopUpEnumerator(button, self_);
         }
 
         [System.Serializable]
-        internal sealed class asz : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class CloseLongTapPlayerChangePopUpEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal editControlScript self_;
 
-            public asz(GameObject button, editControlScript self_)
+            public CloseLongTapPlayerChangePopUpEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -688,26 +688,26 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class ata : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class CloseTutorialPlayrchangePopUpGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal editControlScript self_;
 
-        public ata(editControlScript self_)
+        public CloseTutorialPlayrchangePopUpGenerator(editControlScript self_)
         {
             this.self_ = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new atb(self_);
+            return new CloseTutorialPlayrchangePopUpEnumerator(self_);
         }
 
         [System.Serializable]
-        internal sealed class atb : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class CloseTutorialPlayrchangePopUpEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal editControlScript self_;
 
-            public atb(editControlScript self_)
+            public CloseTutorialPlayrchangePopUpEnumerator(editControlScript self_)
             {
                 this.self_ = self_;
             }
@@ -738,13 +738,13 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed class atc : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class OnBackPlayerListFromAwakeResetGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject button;
 
         internal editControlScript self_;
 
-        public atc(GameObject button, editControlScript self_)
+        public OnBackPlayerListFromAwakeResetGenerator(GameObject button, editControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -752,11 +752,11 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new atd(button, self_);
+            return new OnBackPlayerListFromAwakeResetEnumerator(button, self_);
         }
 
         [System.Serializable]
-        internal sealed class atd : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnBackPlayerListFromAwakeResetEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal Transform listPanel;
 
@@ -766,7 +766,7 @@ public partial class editControlScript : EditControlBase
 
             internal editControlScript self_;
 
-            public atd(GameObject button, editControlScript self_)
+            public OnBackPlayerListFromAwakeResetEnumerator(GameObject button, editControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -817,7 +817,7 @@ public partial class editControlScript : EditControlBase
     }
 
     [System.Serializable]
-    internal sealed partial class ate : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed partial class OnPlayerAwakeResetGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject hwi;
 
@@ -826,7 +826,7 @@ public partial class editControlScript : EditControlBase
         /// <summary>
         /// The constructor stores only the button and the edit script.
         /// </summary>
-        public ate(GameObject button, editControlScript self_)
+        public OnPlayerAwakeResetGenerator(GameObject button, editControlScript self_)
         {
             hwi = button;
             hwj = self_;
@@ -834,11 +834,11 @@ public partial class editControlScript : EditControlBase
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new atf(hwi, hwj);
+            return new OnPlayerAwakeResetEnumerator(hwi, hwj);
         }
 
         [System.Serializable]
-        internal sealed partial class atf : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed partial class OnPlayerAwakeResetEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal string hwk;
 
@@ -846,7 +846,7 @@ public partial class editControlScript : EditControlBase
 
             internal editControlScript hwm;
 
-            public atf(GameObject button, editControlScript self_)
+            public OnPlayerAwakeResetEnumerator(GameObject button, editControlScript self_)
             {
                 hwl = button;
                 hwm = self_;

@@ -7,26 +7,26 @@ using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 public partial class editControlScript : EditControlBase {
-    internal sealed partial class aos : GenericGenerator<Coroutine> {
+    internal sealed partial class OnPlayerListButtonGenerator : GenericGenerator<Coroutine> {
         internal GameObject button;
         internal editControlScript self_;
 
-        public aos(GameObject button, editControlScript self_) {
+        public OnPlayerListButtonGenerator(GameObject button, editControlScript self_) {
             this.button = button;
             this.self_ = self_;
         }
 
         public override IEnumerator<Coroutine> GetEnumerator() {
-            return new aot(button, self_);
+            return new OnPlayerListButtonEnumerator(button, self_);
         }
 
-        internal sealed partial class aot : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
+        internal sealed partial class OnPlayerListButtonEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
             internal Transform hgm;
             internal Transform hgn;
             internal GameObject hgo;
             internal editControlScript hgp;
 
-            public aot(GameObject button, editControlScript self_) {
+            public OnPlayerListButtonEnumerator(GameObject button, editControlScript self_) {
                 hgo = button;
                 hgp = self_;
             }
@@ -56,7 +56,7 @@ public partial class editControlScript : EditControlBase {
                     // the rows are created on the panel that ends up visible.
                     return Yield(3, hgp.StartCoroutine_Auto(((transitionButtonScript)hgo.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
                 case 3:
-                    // Opening this screen always starts at page 1. The aov and aox generators
+                    // Opening this screen always starts at page 1. The OnPlayerListButtonFromDetailEnumerator and OnPlayerListButtonFromDeleteEnumerator generators
                     // leave playerListPageCurrentIndex unchanged and rebuild the page the user was
                     // already on.
                     hgp.playerListPageCurrentIndex = 1;
@@ -78,30 +78,30 @@ public partial class editControlScript : EditControlBase {
 
     /// <summary>
     /// Rebuilds the edit player list after the screen is loaded and the button transition has run.
-    /// Unlike aot, it keeps the current page index.
+    /// Unlike OnPlayerListButtonEnumerator, it keeps the current page index.
     /// </summary>
     [Serializable]
-    internal sealed class aou : GenericGenerator<Coroutine> {
+    internal sealed class OnPlayerListButtonFromDetailGenerator : GenericGenerator<Coroutine> {
         internal GameObject button;
         internal editControlScript self_;
 
-        public aou(GameObject button, editControlScript self_) {
+        public OnPlayerListButtonFromDetailGenerator(GameObject button, editControlScript self_) {
             this.button = button;
             this.self_ = self_;
         }
 
         public override IEnumerator<Coroutine> GetEnumerator() {
-            return new aov(button, self_);
+            return new OnPlayerListButtonFromDetailEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class aov : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
+        internal sealed class OnPlayerListButtonFromDetailEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
             internal Transform editPlayerListPanel;
             internal Transform currentPanel;
             internal GameObject button;
             internal editControlScript self_;
 
-            public aov(GameObject button, editControlScript self_) {
+            public OnPlayerListButtonFromDetailEnumerator(GameObject button, editControlScript self_) {
                 this.button = button;
                 this.self_ = self_;
             }
@@ -135,31 +135,31 @@ public partial class editControlScript : EditControlBase {
     }
 
     /// <summary>
-    /// Same sequence as aou, run from a different button. The rebuilt list keeps the current page
+    /// Same sequence as OnPlayerListButtonFromDetailGenerator, run from a different button. The rebuilt list keeps the current page
     /// and sort.
     /// </summary>
     [Serializable]
-    internal sealed class aow : GenericGenerator<Coroutine> {
+    internal sealed class OnPlayerListButtonFromDeleteGenerator : GenericGenerator<Coroutine> {
         internal GameObject button;
         internal editControlScript self_;
 
-        public aow(GameObject button, editControlScript self_) {
+        public OnPlayerListButtonFromDeleteGenerator(GameObject button, editControlScript self_) {
             this.button = button;
             this.self_ = self_;
         }
 
         public override IEnumerator<Coroutine> GetEnumerator() {
-            return new aox(button, self_);
+            return new OnPlayerListButtonFromDeleteEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class aox : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
+        internal sealed class OnPlayerListButtonFromDeleteEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
             internal Transform editPlayerListPanel;
             internal Transform currentPanel;
             internal GameObject button;
             internal editControlScript self_;
 
-            public aox(GameObject button, editControlScript self_) {
+            public OnPlayerListButtonFromDeleteEnumerator(GameObject button, editControlScript self_) {
                 this.button = button;
                 this.self_ = self_;
             }
@@ -193,21 +193,21 @@ public partial class editControlScript : EditControlBase {
     /// leader and delete controls.
     /// </summary>
     [Serializable]
-    internal sealed class aoy : GenericGenerator<Coroutine> {
+    internal sealed class OnPlayerListCardOldGenerator : GenericGenerator<Coroutine> {
         internal GameObject button;
         internal editControlScript self_;
 
-        public aoy(GameObject button, editControlScript self_) {
+        public OnPlayerListCardOldGenerator(GameObject button, editControlScript self_) {
             this.button = button;
             this.self_ = self_;
         }
 
         public override IEnumerator<Coroutine> GetEnumerator() {
-            return new aoz(button, self_);
+            return new OnPlayerListCardOldEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class aoz : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
+        internal sealed class OnPlayerListCardOldEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
             internal Transform editPlayerDetailPanel;
             internal string playerUniqueID;
             internal Transform teamViewPlayerEditButton;
@@ -215,7 +215,7 @@ public partial class editControlScript : EditControlBase {
             internal GameObject button;
             internal editControlScript self_;
 
-            public aoz(GameObject button, editControlScript self_) {
+            public OnPlayerListCardOldEnumerator(GameObject button, editControlScript self_) {
                 this.button = button;
                 this.self_ = self_;
             }
@@ -263,21 +263,21 @@ public partial class editControlScript : EditControlBase {
     }
 
     [Serializable]
-    internal sealed class apa : GenericGenerator<Coroutine> {
+    internal sealed class OnPlayerListCardGenerator : GenericGenerator<Coroutine> {
         internal GameObject button;
         internal editControlScript self_;
 
-        public apa(GameObject button, editControlScript self_) {
+        public OnPlayerListCardGenerator(GameObject button, editControlScript self_) {
             this.button = button;
             this.self_ = self_;
         }
 
         public override IEnumerator<Coroutine> GetEnumerator() {
-            return new apb(button, self_);
+            return new OnPlayerListCardEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class apb : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
+        internal sealed class OnPlayerListCardEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
             internal Transform editPlayerDetailPanel;
             internal string playerUniqueID;
             internal Transform teamViewPlayerEditButton;
@@ -288,7 +288,7 @@ public partial class editControlScript : EditControlBase {
             internal GameObject button;
             internal editControlScript self_;
 
-            public apb(GameObject button, editControlScript self_) {
+            public OnPlayerListCardEnumerator(GameObject button, editControlScript self_) {
                 this.button = button;
                 this.self_ = self_;
             }
@@ -354,26 +354,26 @@ public partial class editControlScript : EditControlBase {
     /// UI changes only on success.
     /// </summary>
     [Serializable]
-    internal sealed class apc : GenericGenerator<Coroutine> {
+    internal sealed class OnLeaderChangeButtonGenerator : GenericGenerator<Coroutine> {
         internal GameObject button;
         internal editControlScript self_;
 
-        public apc(GameObject button, editControlScript self_) {
+        public OnLeaderChangeButtonGenerator(GameObject button, editControlScript self_) {
             this.button = button;
             this.self_ = self_;
         }
 
         public override IEnumerator<Coroutine> GetEnumerator() {
-            return new apd(button, self_);
+            return new OnLeaderChangeButtonEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class apd : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
+        internal sealed class OnLeaderChangeButtonEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
             internal string playerUniqueID;
             internal GameObject button;
             internal editControlScript self_;
 
-            public apd(GameObject button, editControlScript self_) {
+            public OnLeaderChangeButtonEnumerator(GameObject button, editControlScript self_) {
                 this.button = button;
                 this.self_ = self_;
             }
@@ -393,7 +393,7 @@ public partial class editControlScript : EditControlBase {
                     return Yield(3, self_.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
                 case 3:
                     // After success the leader button is hidden and the sibling "now leader" panel
-                    // is shown, matching what aoz and apb display for the current leader.
+                    // is shown, matching what OnPlayerListCardOldEnumerator and OnPlayerListCardEnumerator display for the current leader.
                     NGUITools.SetActive(button.gameObject, false);
                     NGUITools.SetActive(button.transform.parent.Find("playerDetailNowLeaderPanel").gameObject, true);
                     YieldDefault(1);
@@ -413,21 +413,21 @@ public partial class editControlScript : EditControlBase {
     /// popup, then runs the transition to open it.
     /// </summary>
     [Serializable]
-    internal sealed class ape : GenericGenerator<Coroutine> {
+    internal sealed class OnPlayerDeleteButtonGenerator : GenericGenerator<Coroutine> {
         internal GameObject button;
         internal editControlScript self_;
 
-        public ape(GameObject button, editControlScript self_) {
+        public OnPlayerDeleteButtonGenerator(GameObject button, editControlScript self_) {
             this.button = button;
             this.self_ = self_;
         }
 
         public override IEnumerator<Coroutine> GetEnumerator() {
-            return new apf(button, self_);
+            return new OnPlayerDeleteButtonEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class apf : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
+        internal sealed class OnPlayerDeleteButtonEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
             internal int result;
             internal string sendPlayerUniqueID;
             internal string player_id;
@@ -435,7 +435,7 @@ public partial class editControlScript : EditControlBase {
             internal GameObject button;
             internal editControlScript self_;
 
-            public apf(GameObject button, editControlScript self_) {
+            public OnPlayerDeleteButtonEnumerator(GameObject button, editControlScript self_) {
                 this.button = button;
                 this.self_ = self_;
             }
@@ -509,21 +509,21 @@ public partial class editControlScript : EditControlBase {
     /// the tapped button and the script in hiu and hiv.
     /// </summary>
     [Serializable]
-    internal sealed class apg : GenericGenerator<YieldInstruction> {
+    internal sealed class PlayerDeleteGenerator : GenericGenerator<YieldInstruction> {
         internal GameObject button;
         internal editControlScript self_;
 
-        public apg(GameObject button, editControlScript self_) {
+        public PlayerDeleteGenerator(GameObject button, editControlScript self_) {
             this.button = button;
             this.self_ = self_;
         }
 
         public override IEnumerator<YieldInstruction> GetEnumerator() {
-            return new aph(button, self_);
+            return new PlayerDeleteEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed partial class aph : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator {
+        internal sealed partial class PlayerDeleteEnumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator {
             internal string hik;
             internal string hil;
             internal Dictionary<string, object> him;
@@ -537,7 +537,7 @@ public partial class editControlScript : EditControlBase {
             internal GameObject hiu;
             internal editControlScript hiv;
 
-            public aph(GameObject button, editControlScript self_) {
+            public PlayerDeleteEnumerator(GameObject button, editControlScript self_) {
                 hiu = button;
                 hiv = self_;
             }
@@ -578,23 +578,23 @@ public partial class editControlScript : EditControlBase {
     }
 
     [Serializable]
-    internal sealed partial class api : GenericGenerator<Coroutine> {
+    internal sealed partial class OnEditSettingBackButtonGenerator : GenericGenerator<Coroutine> {
         internal GameObject button;
         internal editControlScript self_;
 
-        public api(GameObject button, editControlScript self_) {
+        public OnEditSettingBackButtonGenerator(GameObject button, editControlScript self_) {
             this.button = button;
             this.self_ = self_;
         }
 
         public override IEnumerator<Coroutine> GetEnumerator() {
-            return new apj(button, self_);
+            return new OnEditSettingBackButtonEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed partial class apj : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
+        internal sealed partial class OnEditSettingBackButtonEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
             /// <summary>
-            /// Enumerator state for api. The constructor stores the tapped button in hja and the
+            /// Enumerator state for OnEditSettingBackButtonGenerator. The constructor stores the tapped button in hja and the
             /// script in hjb.
             /// </summary>
             internal GameObject hiy;
@@ -602,7 +602,7 @@ public partial class editControlScript : EditControlBase {
             internal GameObject hja;
             internal editControlScript hjb;
 
-            public apj(GameObject button, editControlScript self_) {
+            public OnEditSettingBackButtonEnumerator(GameObject button, editControlScript self_) {
                 hja = button;
                 hjb = self_;
             }

@@ -205,7 +205,7 @@ public partial class editControlScript : EditControlBase
             // currentFormTab is numbered from 1, so tab 1 uses index 0.
             getFormationData(currentFormUniqueIDs[editControlScript.currentFormTab - 1]);
             // Not awaited, so getTotalCost can run before the automatic replacement finishes.
-            StartCoroutine_Auto(new aqw(this).GetEnumerator());
+            StartCoroutine_Auto(new AutoReplaceDeckGenerator(this).GetEnumerator());
             getTotalCost();
         }
         yield return null;
@@ -214,7 +214,7 @@ public partial class editControlScript : EditControlBase
     public virtual IEnumerator autoReplaceButton(GameObject button){
         // Awaited here, unlike in checkDeckPlayers, so the cost and layout below reflect the
         // replaced deck.
-        yield return StartCoroutine_Auto(new aqw(this).GetEnumerator());
+        yield return StartCoroutine_Auto(new AutoReplaceDeckGenerator(this).GetEnumerator());
         getTotalCost();
         editSettingReplace();
         // Marks the deck as changed, so the automatic replacement counts as an edit that still
