@@ -794,13 +794,13 @@ public partial class matchControlScript : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class bcs : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed partial class OnCTMatchHighLightBackButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal GameObject button;
 
 		internal matchControlScript owner;
 
-		public bcs(GameObject button, matchControlScript self_)
+		public OnCTMatchHighLightBackButtonGenerator(GameObject button, matchControlScript self_)
 		{
 			this.button = button;
 			owner = self_;
@@ -808,11 +808,11 @@ public partial class matchControlScript : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new matchControlScript.bcs.bct(button, owner);
+			return new matchControlScript.OnCTMatchHighLightBackButtonGenerator.OnCTMatchHighLightBackButtonEnumerator(button, owner);
 		}
 
 		[Serializable]
-		internal sealed partial class bct : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class OnCTMatchHighLightBackButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
 			internal Transform jhp;
 
@@ -822,7 +822,7 @@ public partial class matchControlScript : MonoBehaviour
 
 			internal matchControlScript jhs;
 
-			public bct(GameObject button, matchControlScript self_)
+			public OnCTMatchHighLightBackButtonEnumerator(GameObject button, matchControlScript self_)
 			{
 				jhr = button;
 				jhs = self_;

@@ -7,13 +7,13 @@ using UnityScript.Lang;
 public partial class matchControlScript : MonoBehaviour
 {
     [Serializable]
-    internal sealed class bak : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnBookmarkButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal matchControlScript self_;
 
-        public bak(GameObject button, matchControlScript self_)
+        public OnBookmarkButtonGenerator(GameObject button, matchControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -21,17 +21,17 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bal(button, self_);
+            return new OnBookmarkButtonEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class bal : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnBookmarkButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal matchControlScript self_;
 
-            public bal(GameObject button, matchControlScript self_)
+            public OnBookmarkButtonEnumerator(GameObject button, matchControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -72,13 +72,13 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bam : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnFriendListButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal matchControlScript self_;
 
-        public bam(GameObject button, matchControlScript self_)
+        public OnFriendListButtonGenerator(GameObject button, matchControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -86,11 +86,11 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
         {
-            return new ban(button, self_);
+            return new OnFriendListButtonEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class ban : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnFriendListButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             internal Transform draggablePanel;
 
@@ -118,7 +118,7 @@ public partial class matchControlScript : MonoBehaviour
 
             internal matchControlScript self_;
 
-            public ban(GameObject button, matchControlScript self_)
+            public OnFriendListButtonEnumerator(GameObject button, matchControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -253,13 +253,13 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bao : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnFriendCardStartMatchButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal matchControlScript self_;
 
-        public bao(GameObject button, matchControlScript self_)
+        public OnFriendCardStartMatchButtonGenerator(GameObject button, matchControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -267,11 +267,11 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bap(button, self_);
+            return new OnFriendCardStartMatchButtonEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class bap : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnFriendCardStartMatchButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             internal Dictionary<string, object> userMatchData;
 
@@ -293,7 +293,7 @@ public partial class matchControlScript : MonoBehaviour
 
             internal matchControlScript self_;
 
-            public bap(GameObject button, matchControlScript self_)
+            public OnFriendCardStartMatchButtonEnumerator(GameObject button, matchControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -359,13 +359,13 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class baq : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnRescissionButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal matchControlScript self_;
 
-        public baq(GameObject button, matchControlScript self_)
+        public OnRescissionButtonGenerator(GameObject button, matchControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -373,11 +373,11 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bar(button, self_);
+            return new OnRescissionButtonEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class bar : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnRescissionButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             internal Transform card;
 
@@ -391,7 +391,7 @@ public partial class matchControlScript : MonoBehaviour
 
             internal matchControlScript self_;
 
-            public bar(GameObject button, matchControlScript self_)
+            public OnRescissionButtonEnumerator(GameObject button, matchControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -429,13 +429,13 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bas : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnRescissionButton2Generator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal matchControlScript self_;
 
-        public bas(GameObject button, matchControlScript self_)
+        public OnRescissionButton2Generator(GameObject button, matchControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -443,11 +443,11 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bat(button, self_);
+            return new OnRescissionButton2Enumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class bat : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnRescissionButton2Enumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             internal Transform popUp;
 
@@ -459,7 +459,7 @@ public partial class matchControlScript : MonoBehaviour
 
             internal matchControlScript self_;
 
-            public bat(GameObject button, matchControlScript self_)
+            public OnRescissionButton2Enumerator(GameObject button, matchControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -497,13 +497,13 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bau : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnRegisterFriendButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal matchControlScript self_;
 
-        public bau(GameObject button, matchControlScript self_)
+        public OnRegisterFriendButtonGenerator(GameObject button, matchControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -511,17 +511,17 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bav(button, self_);
+            return new OnRegisterFriendButtonEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class bav : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnRegisterFriendButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal matchControlScript self_;
 
-            public bav(GameObject button, matchControlScript self_)
+            public OnRegisterFriendButtonEnumerator(GameObject button, matchControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -558,13 +558,13 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class baw : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnDeleteFriendButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal matchControlScript self_;
 
-        public baw(GameObject button, matchControlScript self_)
+        public OnDeleteFriendButtonGenerator(GameObject button, matchControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -572,11 +572,11 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bax(button, self_);
+            return new OnDeleteFriendButtonEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed class bax : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnDeleteFriendButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             internal Dictionary<string, object> friendData;
 
@@ -590,7 +590,7 @@ public partial class matchControlScript : MonoBehaviour
 
             internal matchControlScript self_;
 
-            public bax(GameObject button, matchControlScript self_)
+            public OnDeleteFriendButtonEnumerator(GameObject button, matchControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;
@@ -662,13 +662,13 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class bay : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed partial class OnDeletedOKButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal matchControlScript self_;
 
-        public bay(GameObject button, matchControlScript self_)
+        public OnDeletedOKButtonGenerator(GameObject button, matchControlScript self_)
         {
             this.button = button;
             this.self_ = self_;
@@ -676,17 +676,17 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
         {
-            return new baz(button, self_);
+            return new OnDeletedOKButtonEnumerator(button, self_);
         }
 
         [Serializable]
-        internal sealed partial class baz : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed partial class OnDeletedOKButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal matchControlScript self_;
 
-            public baz(GameObject button, matchControlScript self_)
+            public OnDeletedOKButtonEnumerator(GameObject button, matchControlScript self_)
             {
                 this.button = button;
                 this.self_ = self_;

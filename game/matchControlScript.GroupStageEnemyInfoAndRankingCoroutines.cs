@@ -5,9 +5,9 @@ using UnityEngine;
 
 public partial class matchControlScript : MonoBehaviour
 {
-    internal sealed partial class bcs : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed partial class OnCTMatchHighLightBackButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
-        internal sealed partial class bct : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed partial class OnCTMatchHighLightBackButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             /// <summary>
             /// Resumes the post-match flow: refresh the player first, then open exactly one of the
@@ -121,23 +121,23 @@ public partial class matchControlScript : MonoBehaviour
     /// CPEnemyTeamInfoReplace2.
     /// </summary>
     [Serializable]
-    internal sealed class bcu : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class CPEnemyTeamInfoReplaceGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal UnityEngine.GameObject button;
         internal int id;
         internal matchControlScript owner;
 
-        public bcu(UnityEngine.GameObject button, int id, matchControlScript self_)
+        public CPEnemyTeamInfoReplaceGenerator(UnityEngine.GameObject button, int id, matchControlScript self_)
         {
             this.button = button;
             this.id = id;
             owner = self_;
         }
 
-        public override IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new matchControlScript.bcu.bcv(button, id, owner);
+        public override IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new matchControlScript.CPEnemyTeamInfoReplaceGenerator.CPEnemyTeamInfoReplaceEnumerator(button, id, owner);
 
         [Serializable]
-        internal sealed class bcv : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class CPEnemyTeamInfoReplaceEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal System.Collections.Generic.Dictionary<string, object> scheduleData;
 
@@ -189,7 +189,7 @@ public partial class matchControlScript : MonoBehaviour
 
             internal matchControlScript owner;
 
-            public bcv(UnityEngine.GameObject button, int id, matchControlScript self_)
+            public CPEnemyTeamInfoReplaceEnumerator(UnityEngine.GameObject button, int id, matchControlScript self_)
             {
                 this.button = button;
                 this.id = id;
@@ -374,23 +374,23 @@ public partial class matchControlScript : MonoBehaviour
     /// uses doTransition rather than activeWindow, and skips no cups.
     /// </summary>
     [Serializable]
-    internal sealed class bcw : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class CPEnemyTeamInfoReplace2Generator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal UnityEngine.GameObject button;
         internal int id;
         internal matchControlScript owner;
 
-        public bcw(UnityEngine.GameObject button, int id, matchControlScript self_)
+        public CPEnemyTeamInfoReplace2Generator(UnityEngine.GameObject button, int id, matchControlScript self_)
         {
             this.button = button;
             this.id = id;
             owner = self_;
         }
 
-        public override IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new matchControlScript.bcw.bcx(button, id, owner);
+        public override IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new matchControlScript.CPEnemyTeamInfoReplace2Generator.CPEnemyTeamInfoReplace2Enumerator(button, id, owner);
 
         [Serializable]
-        internal sealed class bcx : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class CPEnemyTeamInfoReplace2Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal System.Collections.Generic.Dictionary<string, object> scheduleData;
 
@@ -440,7 +440,7 @@ public partial class matchControlScript : MonoBehaviour
 
             internal matchControlScript owner;
 
-            public bcx(UnityEngine.GameObject button, int id, matchControlScript self_)
+            public CPEnemyTeamInfoReplace2Enumerator(UnityEngine.GameObject button, int id, matchControlScript self_)
             {
                 this.button = button;
                 this.id = id;
@@ -448,7 +448,7 @@ public partial class matchControlScript : MonoBehaviour
             }
 
             /// <summary>
-            /// Same steps as bcv, except that no match is filtered by cup index and there is no
+            /// Same steps as CPEnemyTeamInfoReplaceEnumerator, except that no match is filtered by cup index and there is no
             /// fallback when nothing is shown. It ends after filling the panel.
             /// </summary>
             public override bool MoveNext()
@@ -475,7 +475,7 @@ public partial class matchControlScript : MonoBehaviour
                         scheduleData = dataControlScript.CPSchedule[id] as System.Collections.Generic.Dictionary<string, object>;
                         return Yield(2, owner.StartCoroutine_Auto(((dataControlScript)((Component)owner).gameObject.GetComponent(typeof(dataControlScript))).sendGetCPEnemyInfo(scheduleData["user_enemy_id"].ToString(), scheduleData["cup_id"].ToString(), true)));
                 }
-                // Same scroll reset as in bcv: clip y -98 and panel offset y 0.
+                // Same scroll reset as in CPEnemyTeamInfoReplaceEnumerator: clip y -98 and panel offset y 0.
                 clipY = -98;
                 clipRange = ((UIPanel)((Component)((Component)panel).transform.Find("CPEnemyTeamInfoDragPanel")).gameObject.GetComponent(typeof(UIPanel))).clipRange;
                 clipRange.y = clipY;
@@ -583,22 +583,22 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class bcy : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed partial class OnCPRankingButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal UnityEngine.GameObject jjw;
 
         internal matchControlScript jjx;
 
-        public bcy(UnityEngine.GameObject button, matchControlScript self_)
+        public OnCPRankingButtonGenerator(UnityEngine.GameObject button, matchControlScript self_)
         {
             jjw = button;
             jjx = self_;
         }
 
-        public override IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new matchControlScript.bcy.bcz(jjw, jjx);
+        public override IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new matchControlScript.OnCPRankingButtonGenerator.OnCPRankingButtonEnumerator(jjw, jjx);
 
         [Serializable]
-        internal sealed partial class bcz : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed partial class OnCPRankingButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal UnityEngine.GameObject jjy;
 
@@ -608,7 +608,7 @@ public partial class matchControlScript : MonoBehaviour
 
             internal matchControlScript jkb;
 
-            public bcz(UnityEngine.GameObject button, matchControlScript self_)
+            public OnCPRankingButtonEnumerator(UnityEngine.GameObject button, matchControlScript self_)
             {
                 jka = button;
                 jkb = self_;

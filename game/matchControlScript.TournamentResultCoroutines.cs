@@ -6,9 +6,9 @@ using UnityScript.Lang;
 
 public partial class matchControlScript : MonoBehaviour
 {
-	internal sealed partial class bdo : GenericGenerator<Coroutine>
+	internal sealed partial class CTEnemyTeamInfoReplaceGenerator : GenericGenerator<Coroutine>
 	{
-		internal sealed partial class bdp : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class CTEnemyTeamInfoReplaceEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			/// <summary>
 			/// State machine: the default entry sends the enemy info request, 2 opens the panel
@@ -670,12 +670,12 @@ public partial class matchControlScript : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed partial class bea : GenericGenerator<YieldInstruction>
+	internal sealed partial class CTCeremonyInitGenerator : GenericGenerator<YieldInstruction>
 	{
 		internal GameObject button;
 		internal matchControlScript self_;
 
-		public bea(GameObject button, matchControlScript self_)
+		public CTCeremonyInitGenerator(GameObject button, matchControlScript self_)
 		{
 			this.button = button;
 			this.self_ = self_;
@@ -683,11 +683,11 @@ public partial class matchControlScript : MonoBehaviour
 
 		public override IEnumerator<YieldInstruction> GetEnumerator()
 		{
-			return new beb(button, self_);
+			return new CTCeremonyInitEnumerator(button, self_);
 		}
 
 		[System.Serializable]
-		internal sealed partial class beb : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+		internal sealed partial class CTCeremonyInitEnumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
 		{
 			internal Transform exchangeBackPanel;
 			internal Transform backPanel;
@@ -700,7 +700,7 @@ public partial class matchControlScript : MonoBehaviour
 			internal GameObject button;
 			internal matchControlScript self_;
 
-			public beb(GameObject button, matchControlScript self_)
+			public CTCeremonyInitEnumerator(GameObject button, matchControlScript self_)
 			{
 				this.button = button;
 				this.self_ = self_;

@@ -6,13 +6,13 @@ using System.Collections.Generic;
 public partial class matchControlScript : MonoBehaviour
 {
     [Serializable]
-    internal sealed partial class bdi : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed partial class OnTournamentTableButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal UnityEngine.GameObject jlr;
 
         internal matchControlScript jls;
 
-        public bdi(UnityEngine.GameObject button, matchControlScript self_)
+        public OnTournamentTableButtonGenerator(UnityEngine.GameObject button, matchControlScript self_)
         {
             this.jlr = button;
             this.jls = self_;
@@ -20,11 +20,11 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new bdj(this.jlr, this.jls);
+            return new OnTournamentTableButtonEnumerator(this.jlr, this.jls);
         }
 
         [Serializable]
-        internal sealed partial class bdj : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, IEnumerator
+        internal sealed partial class OnTournamentTableButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, IEnumerator
         {
             internal string jlt;
 
@@ -42,7 +42,7 @@ public partial class matchControlScript : MonoBehaviour
 
             internal matchControlScript jma;
 
-            public bdj(UnityEngine.GameObject button, matchControlScript self_)
+            public OnTournamentTableButtonEnumerator(UnityEngine.GameObject button, matchControlScript self_)
             {
                 this.jlz = button;
                 this.jma = self_;
@@ -276,13 +276,13 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bdk : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class OnTournamentTable2ButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal UnityEngine.GameObject button;
 
         internal matchControlScript owner;
 
-        public bdk(UnityEngine.GameObject button, matchControlScript self_)
+        public OnTournamentTable2ButtonGenerator(UnityEngine.GameObject button, matchControlScript self_)
         {
             this.button = button;
             this.owner = self_;
@@ -445,13 +445,13 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bdm : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class OnCTCardButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal UnityEngine.GameObject button;
 
         internal matchControlScript owner;
 
-        public bdm(UnityEngine.GameObject button, matchControlScript self_)
+        public OnCTCardButtonGenerator(UnityEngine.GameObject button, matchControlScript self_)
         {
             this.button = button;
             this.owner = self_;
@@ -459,7 +459,7 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new matchControlScript.bdm.Enumerator(this.button, this.owner);
+            return new matchControlScript.OnCTCardButtonGenerator.Enumerator(this.button, this.owner);
         }
 
         [Serializable]
@@ -585,7 +585,7 @@ public partial class matchControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class bdo : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed partial class CTEnemyTeamInfoReplaceGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal UnityEngine.GameObject jmr;
 
@@ -593,7 +593,7 @@ public partial class matchControlScript : MonoBehaviour
 
         internal matchControlScript jmt;
 
-        public bdo(UnityEngine.GameObject button, int id, matchControlScript self_)
+        public CTEnemyTeamInfoReplaceGenerator(UnityEngine.GameObject button, int id, matchControlScript self_)
         {
             this.jmr = button;
             this.jms = id;
@@ -602,11 +602,11 @@ public partial class matchControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new bdp(this.jmr, this.jms, this.jmt);
+            return new CTEnemyTeamInfoReplaceEnumerator(this.jmr, this.jms, this.jmt);
         }
 
         [Serializable]
-        internal sealed partial class bdp : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, IEnumerator
+        internal sealed partial class CTEnemyTeamInfoReplaceEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, IEnumerator
         {
             internal Dictionary<string, object> jmu;
 
@@ -658,7 +658,7 @@ public partial class matchControlScript : MonoBehaviour
 
             internal matchControlScript jns;
 
-            public bdp(UnityEngine.GameObject button, int id, matchControlScript self_)
+            public CTEnemyTeamInfoReplaceEnumerator(UnityEngine.GameObject button, int id, matchControlScript self_)
             {
                 this.jnq = button;
                 this.jnr = id;
