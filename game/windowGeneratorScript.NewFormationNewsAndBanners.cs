@@ -394,7 +394,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 
 	
 	/*	運営からのお知らせ	*/
-	// The older form; makeInfoWindow2 (windowGeneratorScript.PanelSettersAndFormationChange.cs) builds the row with boo.
+	// The older form; makeInfoWindow2 (windowGeneratorScript.PanelSettersAndFormationChange.cs) builds the row with MakeInfoWindow2Generator.
 	public virtual IEnumerator makeInfoWindow2Old (Transform otherInfoPanel , UIDraggableCamera camera , Dictionary<string, object> newsObj , int index , bool fold){
 		
 		Transform otherInfoTemplatePanel = GetComponent<loadControlScript>().LoadTPrefab("mainInfoUnderPanelPrefab");
@@ -434,7 +434,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 	
 	
 	// The older form over DataControlBase.events; makeEventWindow (windowGeneratorScript.PanelSettersAndFormationChange.cs)
-	// builds the list from dataControlScript.news with boq.
+	// builds the list from dataControlScript.news with MakeEventWindowGenerator.
 	public virtual IEnumerator makeEventWindowOld(Transform otherEventWindowPanel , UIDraggableCamera camera)
 	{		
 		

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public partial class windowGeneratorScript : MonoBehaviour
 {
-    internal sealed partial class boo : Boo.Lang.GenericGenerator<object>
+    internal sealed partial class MakeInfoWindow2Generator : Boo.Lang.GenericGenerator<object>
     {
         internal Transform lhv;
         internal UIDraggableCamera lhw;
@@ -13,7 +13,7 @@ public partial class windowGeneratorScript : MonoBehaviour
         internal int lhy;
         internal bool lhz;
         internal windowGeneratorScript lia;
-        public boo(Transform otherInfoPanel, UIDraggableCamera camera, Dictionary<string, object> newsObj, int index, bool fold, windowGeneratorScript self_)
+        public MakeInfoWindow2Generator(Transform otherInfoPanel, UIDraggableCamera camera, Dictionary<string, object> newsObj, int index, bool fold, windowGeneratorScript self_)
         {
             lhv = otherInfoPanel;
             lhw = camera;
@@ -24,9 +24,9 @@ public partial class windowGeneratorScript : MonoBehaviour
         }
         public override IEnumerator<object> GetEnumerator()
         {
-            return new bop(lhv, lhw, lhx, lhy, lhz, lia);
+            return new MakeInfoWindow2Enumerator(lhv, lhw, lhx, lhy, lhz, lia);
         }
-        internal sealed partial class bop : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
+        internal sealed partial class MakeInfoWindow2Enumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
         {
             internal Transform lhl;
             internal Transform lhm;
@@ -44,7 +44,7 @@ public partial class windowGeneratorScript : MonoBehaviour
             internal int lhy;
             internal bool lhz;
             internal windowGeneratorScript lia;
-            public bop(Transform otherInfoPanel, UIDraggableCamera camera, Dictionary<string, object> newsObj, int index, bool fold, windowGeneratorScript self_)
+            public MakeInfoWindow2Enumerator(Transform otherInfoPanel, UIDraggableCamera camera, Dictionary<string, object> newsObj, int index, bool fold, windowGeneratorScript self_)
             {
                 lhv = otherInfoPanel;
                 lhw = camera;
@@ -149,12 +149,12 @@ public partial class windowGeneratorScript : MonoBehaviour
     /// no-banner row.
     /// </summary>
     [Serializable()]
-    internal sealed class boq : Boo.Lang.GenericGenerator<object>
+    internal sealed class MakeEventWindowGenerator : Boo.Lang.GenericGenerator<object>
     {
         internal Transform otherEventWindowPanel;
         internal UIDraggableCamera camera;
         internal windowGeneratorScript self;
-        public boq(Transform otherEventWindowPanel, UIDraggableCamera camera, windowGeneratorScript self_)
+        public MakeEventWindowGenerator(Transform otherEventWindowPanel, UIDraggableCamera camera, windowGeneratorScript self_)
         {
             this.otherEventWindowPanel = otherEventWindowPanel;
             this.camera = camera;
@@ -162,10 +162,10 @@ public partial class windowGeneratorScript : MonoBehaviour
         }
         public override IEnumerator<object> GetEnumerator()
         {
-            return new bor(otherEventWindowPanel, camera, self);
+            return new MakeEventWindowEnumerator(otherEventWindowPanel, camera, self);
         }
         [Serializable()]
-        internal sealed class bor : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
+        internal sealed class MakeEventWindowEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
         {
             internal Transform gridPrefab;
             internal Transform bannerPrefab;
@@ -184,7 +184,7 @@ public partial class windowGeneratorScript : MonoBehaviour
             internal Transform otherEventWindowPanel;
             internal UIDraggableCamera camera;
             internal windowGeneratorScript self;
-            public bor(Transform otherEventWindowPanel, UIDraggableCamera camera, windowGeneratorScript self_)
+            public MakeEventWindowEnumerator(Transform otherEventWindowPanel, UIDraggableCamera camera, windowGeneratorScript self_)
             {
                 this.otherEventWindowPanel = otherEventWindowPanel;
                 this.camera = camera;
@@ -290,7 +290,7 @@ public partial class windowGeneratorScript : MonoBehaviour
     /// the almost-finished notice.
     /// </summary>
     [Serializable()]
-    internal sealed class bos : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class BannerReplaceGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal int width;
         internal int height;
@@ -298,7 +298,7 @@ public partial class windowGeneratorScript : MonoBehaviour
         internal UISprite bannerSprite;
         internal bool downLoad;
         internal windowGeneratorScript self;
-        public bos(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
+        public BannerReplaceGenerator(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
         {
             this.width = width;
             this.height = height;
@@ -309,10 +309,10 @@ public partial class windowGeneratorScript : MonoBehaviour
         }
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bot(width, height, newsObj, bannerSprite, downLoad, self);
+            return new BannerReplaceEnumerator(width, height, newsObj, bannerSprite, downLoad, self);
         }
         [Serializable()]
-        internal sealed class bot : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed class BannerReplaceEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal int width;
             internal int height;
@@ -320,7 +320,7 @@ public partial class windowGeneratorScript : MonoBehaviour
             internal UISprite bannerSprite;
             internal bool downLoad;
             internal windowGeneratorScript self;
-            public bot(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
+            public BannerReplaceEnumerator(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
             {
                 this.width = width;
                 this.height = height;
@@ -369,7 +369,7 @@ public partial class windowGeneratorScript : MonoBehaviour
     /// "columnbanner" plus image_num, and the given bannerName as the sprite.
     /// </summary>
     [Serializable()]
-    internal sealed class bou : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class BannerReplace2Generator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal int width;
         internal int height;
@@ -378,7 +378,7 @@ public partial class windowGeneratorScript : MonoBehaviour
         internal bool downLoad;
         internal string bannerName;
         internal windowGeneratorScript self;
-        public bou(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, string bannerName, windowGeneratorScript self_)
+        public BannerReplace2Generator(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, string bannerName, windowGeneratorScript self_)
         {
             this.width = width;
             this.height = height;
@@ -390,10 +390,10 @@ public partial class windowGeneratorScript : MonoBehaviour
         }
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bov(width, height, newsObj, bannerSprite, downLoad, bannerName, self);
+            return new BannerReplace2Enumerator(width, height, newsObj, bannerSprite, downLoad, bannerName, self);
         }
         [Serializable()]
-        internal sealed class bov : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed class BannerReplace2Enumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal int width;
             internal int height;
@@ -402,7 +402,7 @@ public partial class windowGeneratorScript : MonoBehaviour
             internal bool downLoad;
             internal string bannerName;
             internal windowGeneratorScript self;
-            public bov(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, string bannerName, windowGeneratorScript self_)
+            public BannerReplace2Enumerator(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, string bannerName, windowGeneratorScript self_)
             {
                 this.width = width;
                 this.height = height;
@@ -444,7 +444,7 @@ public partial class windowGeneratorScript : MonoBehaviour
     /// and the given bannerName.
     /// </summary>
     [Serializable()]
-    internal sealed class bow : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class BannerReplace3Generator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal int width;
         internal int height;
@@ -453,7 +453,7 @@ public partial class windowGeneratorScript : MonoBehaviour
         internal bool downLoad;
         internal string bannerName;
         internal windowGeneratorScript self;
-        public bow(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, string bannerName, windowGeneratorScript self_)
+        public BannerReplace3Generator(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, string bannerName, windowGeneratorScript self_)
         {
             this.width = width;
             this.height = height;
@@ -465,10 +465,10 @@ public partial class windowGeneratorScript : MonoBehaviour
         }
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new box(width, height, newsObj, bannerSprite, downLoad, bannerName, self);
+            return new BannerReplace3Enumerator(width, height, newsObj, bannerSprite, downLoad, bannerName, self);
         }
         [Serializable()]
-        internal sealed class box : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed class BannerReplace3Enumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal int width;
             internal int height;
@@ -477,7 +477,7 @@ public partial class windowGeneratorScript : MonoBehaviour
             internal bool downLoad;
             internal string bannerName;
             internal windowGeneratorScript self;
-            public box(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, string bannerName, windowGeneratorScript self_)
+            public BannerReplace3Enumerator(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, string bannerName, windowGeneratorScript self_)
             {
                 this.width = width;
                 this.height = height;
@@ -518,7 +518,7 @@ public partial class windowGeneratorScript : MonoBehaviour
     /// to check, it never touches the almost-finished notice.
     /// </summary>
     [Serializable()]
-    internal sealed class boy : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class BannerReplace4Generator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal int width;
         internal int height;
@@ -526,7 +526,7 @@ public partial class windowGeneratorScript : MonoBehaviour
         internal UISprite bannerSprite;
         internal bool downLoad;
         internal windowGeneratorScript self;
-        public boy(int width, int height, string image_num, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
+        public BannerReplace4Generator(int width, int height, string image_num, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
         {
             this.width = width;
             this.height = height;
@@ -537,10 +537,10 @@ public partial class windowGeneratorScript : MonoBehaviour
         }
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new boz(width, height, imageNum, bannerSprite, downLoad, self);
+            return new BannerReplace4Enumerator(width, height, imageNum, bannerSprite, downLoad, self);
         }
         [Serializable()]
-        internal sealed class boz : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed class BannerReplace4Enumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal int width;
             internal int height;
@@ -548,7 +548,7 @@ public partial class windowGeneratorScript : MonoBehaviour
             internal UISprite bannerSprite;
             internal bool downLoad;
             internal windowGeneratorScript self;
-            public boz(int width, int height, string image_num, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
+            public BannerReplace4Enumerator(int width, int height, string image_num, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
             {
                 this.width = width;
                 this.height = height;
@@ -581,7 +581,7 @@ public partial class windowGeneratorScript : MonoBehaviour
     /// Same as the first banner routine except that the download step calls loadBannerTexture5.
     /// </summary>
     [Serializable()]
-    internal sealed class bpa : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class BannerReplaceNewGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal int width;
         internal int height;
@@ -589,7 +589,7 @@ public partial class windowGeneratorScript : MonoBehaviour
         internal UISprite bannerSprite;
         internal bool downLoad;
         internal windowGeneratorScript self;
-        public bpa(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
+        public BannerReplaceNewGenerator(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
         {
             this.width = width;
             this.height = height;
@@ -600,10 +600,10 @@ public partial class windowGeneratorScript : MonoBehaviour
         }
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bpb(width, height, newsObj, bannerSprite, downLoad, self);
+            return new BannerReplaceNewEnumerator(width, height, newsObj, bannerSprite, downLoad, self);
         }
         [Serializable()]
-        internal sealed class bpb : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed class BannerReplaceNewEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal int width;
             internal int height;
@@ -611,7 +611,7 @@ public partial class windowGeneratorScript : MonoBehaviour
             internal UISprite bannerSprite;
             internal bool downLoad;
             internal windowGeneratorScript self;
-            public bpb(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
+            public BannerReplaceNewEnumerator(int width, int height, Dictionary<string, object> newsObj, UISprite bannerSprite, bool downLoad, windowGeneratorScript self_)
             {
                 this.width = width;
                 this.height = height;
@@ -647,10 +647,10 @@ public partial class windowGeneratorScript : MonoBehaviour
         }
     }
     [Serializable()]
-    internal sealed partial class bpc : Boo.Lang.GenericGenerator<object>
+    internal sealed partial class MakeOtherTopWindowGenerator : Boo.Lang.GenericGenerator<object>
     {
         internal windowGeneratorScript llh;
-        public bpc(windowGeneratorScript self_)
+        public MakeOtherTopWindowGenerator(windowGeneratorScript self_)
         {
             llh = self_;
         }

@@ -402,7 +402,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator makeCPWindow(int currentListIndex, int scheduleNum, bool remake)
 	{
-		return new bpe(currentListIndex, scheduleNum, remake, this).GetEnumerator();
+		return new MakeCPWindowGenerator(currentListIndex, scheduleNum, remake, this).GetEnumerator();
 	}
 
 	/// <summary>
@@ -410,6 +410,6 @@ public partial class windowGeneratorScript : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator makeCPCard(int currentListIndex, Transform instancedWindow, int scheduleNum)
 	{
-		return new bpg(currentListIndex, instancedWindow, scheduleNum, this).GetEnumerator();
+		return new MakeCPCardGenerator(currentListIndex, instancedWindow, scheduleNum, this).GetEnumerator();
 	}
 }

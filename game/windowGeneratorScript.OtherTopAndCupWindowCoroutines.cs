@@ -7,7 +7,7 @@ using UnityScript.Lang;
 
 public partial class windowGeneratorScript : MonoBehaviour
 {
-	internal sealed partial class bpc : Boo.Lang.GenericGenerator<object>
+	internal sealed partial class MakeOtherTopWindowGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		/// <summary>
 		/// Each enumeration gets a new Enumerator, so the rebuild always starts again from its
@@ -15,7 +15,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 		/// </summary>
 		public override IEnumerator<object> GetEnumerator()
 		{
-			return new bpc.Enumerator(llh);
+			return new MakeOtherTopWindowGenerator.Enumerator(llh);
 		}
 
         [Serializable]
@@ -332,7 +332,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class bpe : Boo.Lang.GenericGenerator<object>
+	internal sealed class MakeCPWindowGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal int currentListIndex;
 
@@ -346,7 +346,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 		/// Keeps the list index, schedule number and remake flag so that each enumeration starts
 		/// from the same values.
 		/// </summary>
-		public bpe(int currentListIndex, int scheduleNum, bool remake, windowGeneratorScript self_)
+		public MakeCPWindowGenerator(int currentListIndex, int scheduleNum, bool remake, windowGeneratorScript self_)
 		{
 			this.currentListIndex = currentListIndex;
 			this.scheduleNum = scheduleNum;
@@ -357,7 +357,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 		public override IEnumerator<object> GetEnumerator()
 		{
 			// A new Enumerator per enumeration, built from the stored arguments.
-			return new bpe.Enumerator(this.currentListIndex, this.scheduleNum, this.remake, this.owner);
+			return new MakeCPWindowGenerator.Enumerator(this.currentListIndex, this.scheduleNum, this.remake, this.owner);
 		}
 
         [Serializable]
@@ -471,7 +471,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class bpg : Boo.Lang.GenericGenerator<object>
+	internal sealed class MakeCPCardGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal int currentListIndex;
 
@@ -485,7 +485,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 		/// Keeps the arguments so that each enumeration from GetEnumerator starts from the same
 		/// values.
 		/// </summary>
-		public bpg(int currentListIndex, Transform instancedWindow, int scheduleNum, windowGeneratorScript self_)
+		public MakeCPCardGenerator(int currentListIndex, Transform instancedWindow, int scheduleNum, windowGeneratorScript self_)
 		{
 			this.currentListIndex = currentListIndex;
 			this.instancedWindow = instancedWindow;
@@ -495,7 +495,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 
 		public override IEnumerator<object> GetEnumerator()
 		{
-			return new windowGeneratorScript.bpg.Enumerator(this.currentListIndex, this.instancedWindow, this.scheduleNum, this.owner);
+			return new windowGeneratorScript.MakeCPCardGenerator.Enumerator(this.currentListIndex, this.instancedWindow, this.scheduleNum, this.owner);
 		}
 
         [Serializable]
@@ -604,21 +604,21 @@ public partial class windowGeneratorScript : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class bpi : Boo.Lang.GenericGenerator<object>
+	internal sealed class MakeCTWindowGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal windowGeneratorScript owner;
 
 		/// <summary>
 		/// Holds only the owning script, and all card state lives in the enumerator.
 		/// </summary>
-		public bpi(windowGeneratorScript self_)
+		public MakeCTWindowGenerator(windowGeneratorScript self_)
 		{
 			this.owner = self_;
 		}
 
 		public override IEnumerator<object> GetEnumerator()
 		{
-			return new bpi.Enumerator(this.owner);
+			return new MakeCTWindowGenerator.Enumerator(this.owner);
 		}
 
         [Serializable]
@@ -707,11 +707,11 @@ public partial class windowGeneratorScript : MonoBehaviour
 
 	public virtual IEnumerator makeCTCard(Transform instancedWindow)
 	{
-		return new bpk(instancedWindow, this).GetEnumerator();
+		return new MakeCTCardGenerator(instancedWindow, this).GetEnumerator();
 	}
 
 	[Serializable]
-	internal sealed class bpk : Boo.Lang.GenericGenerator<object>
+	internal sealed class MakeCTCardGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal Transform instancedWindow;
 
@@ -720,7 +720,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 		/// <summary>
 		/// Keeps the target window so each enumeration starts from it.
 		/// </summary>
-		public bpk(Transform instancedWindow, windowGeneratorScript self_)
+		public MakeCTCardGenerator(Transform instancedWindow, windowGeneratorScript self_)
 		{
 			this.instancedWindow = instancedWindow;
 			this.owner = self_;
@@ -728,7 +728,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 
 		public override IEnumerator<object> GetEnumerator()
 		{
-			return new windowGeneratorScript.bpk.Enumerator(this.instancedWindow, this.owner);
+			return new windowGeneratorScript.MakeCTCardGenerator.Enumerator(this.instancedWindow, this.owner);
 		}
 
         [Serializable]
@@ -859,7 +859,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class bpm : Boo.Lang.GenericGenerator<object>
+	internal sealed partial class MakeFormShopWindowGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal string formId;
 
@@ -868,7 +868,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 		/// <summary>
 		/// Keeps form_id so every enumeration from GetEnumerator starts from it.
 		/// </summary>
-		public bpm(string form_id, windowGeneratorScript self_)
+		public MakeFormShopWindowGenerator(string form_id, windowGeneratorScript self_)
 		{
 			this.formId = form_id;
 			this.owner = self_;
@@ -876,11 +876,11 @@ public partial class windowGeneratorScript : MonoBehaviour
 
 		public override IEnumerator<object> GetEnumerator()
 		{
-			return new windowGeneratorScript.bpm.bpn(this.formId, this.owner);
+			return new windowGeneratorScript.MakeFormShopWindowGenerator.MakeFormShopWindowEnumerator(this.formId, this.owner);
 		}
 
 		[Serializable]
-		internal sealed class bpn : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
+		internal sealed class MakeFormShopWindowEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
 		{
 			internal string formId;
 
@@ -888,7 +888,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 
 			internal IEnumerator steps;
 
-			public bpn(string form_id, windowGeneratorScript self_)
+			public MakeFormShopWindowEnumerator(string form_id, windowGeneratorScript self_)
 			{
 				this.formId = form_id;
 				this.owner = self_;

@@ -87,11 +87,11 @@ public partial class windowGeneratorScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same pattern as makeCPWindow: the CT list of four cards, built by bpi.
+	/// Same pattern as makeCPWindow: the CT list of four cards, built by MakeCTWindowGenerator.
 	/// </summary>
 	public virtual IEnumerator makeCTWindow()
 	{
-		return new bpi(this).GetEnumerator();
+		return new MakeCTWindowGenerator(this).GetEnumerator();
 	}
 
 	/// <summary>
@@ -103,19 +103,19 @@ public partial class windowGeneratorScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// One news row for newsObj at index, built by boo.
+	/// One news row for newsObj at index, built by MakeInfoWindow2Generator.
 	/// </summary>
 	public virtual IEnumerator makeInfoWindow2(Transform otherInfoPanel, UIDraggableCamera camera, Dictionary<string, object> newsObj, int index, bool fold)
 	{
-		return new boo(otherInfoPanel, camera, newsObj, index, fold, this).GetEnumerator();
+		return new MakeInfoWindow2Generator(otherInfoPanel, camera, newsObj, index, fold, this).GetEnumerator();
 	}
 
 	/// <summary>
-	/// The event list (news of type "1"), built by boq.
+	/// The event list (news of type "1"), built by MakeEventWindowGenerator.
 	/// </summary>
 	public virtual IEnumerator makeEventWindow(Transform otherEventWindowPanel, UIDraggableCamera camera)
 	{
-		return new boq(otherEventWindowPanel, camera, this).GetEnumerator();
+		return new MakeEventWindowGenerator(otherEventWindowPanel, camera, this).GetEnumerator();
 	}
 
 	/// <summary>
@@ -124,7 +124,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator makeEventBunnerWindow(Transform otherEventWindowPanel, UIDraggableCamera camera)
 	{
-		return new boq(otherEventWindowPanel, camera, this).GetEnumerator();
+		return new MakeEventWindowGenerator(otherEventWindowPanel, camera, this).GetEnumerator();
 	}
 
 	/// <summary>
