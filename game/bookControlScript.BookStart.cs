@@ -12,9 +12,9 @@ using UnityEngine;
 // *****************************************
 public partial class bookControlScript : MonoBehaviour
 {
-	internal sealed partial class tl : GenericGenerator<Coroutine>
+	internal sealed partial class BookStartGenerator : GenericGenerator<Coroutine>
 	{
-		internal sealed partial class tm : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class BookStartEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			public override bool MoveNext()
 			{
@@ -303,7 +303,7 @@ public partial class bookControlScript : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class tn : GenericGenerator<Coroutine>
+	internal sealed partial class ComboBookInitGenerator : GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 		internal bookControlScript self_;
@@ -312,7 +312,7 @@ public partial class bookControlScript : MonoBehaviour
 		/// Holds the pressed button and the owning script so the enumerator can be created from
 		/// them.
 		/// </summary>
-		public tn(GameObject button, bookControlScript self_)
+		public ComboBookInitGenerator(GameObject button, bookControlScript self_)
 		{
 			this.button = button;
 			this.self_ = self_;
@@ -320,11 +320,11 @@ public partial class bookControlScript : MonoBehaviour
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new tp(button, self_);
+			return new ComboBookInitEnumerator(button, self_);
 		}
 
 		[Serializable]
-		internal sealed partial class tp : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class ComboBookInitEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal string eks;
 			internal Dictionary<string, object> ekt;
@@ -338,7 +338,7 @@ public partial class bookControlScript : MonoBehaviour
 			/// <summary>
 			/// The enumerator keeps its own references to the button and the owning script.
 			/// </summary>
-			public tp(GameObject button, bookControlScript self_)
+			public ComboBookInitEnumerator(GameObject button, bookControlScript self_)
 			{
 				eky = button;
 				ekz = self_;

@@ -3,9 +3,9 @@ using UnityScript.Lang;
 
 public partial class bookControlScript : UnityEngine.MonoBehaviour
 {
-	internal sealed partial class tn : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed partial class ComboBookInitGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
-		internal sealed partial class tp : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class ComboBookInitEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			public override bool MoveNext()
 			{
@@ -131,29 +131,29 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class tq : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed class OnComboUpdateLogGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal UnityEngine.GameObject targetButton;
 
 		internal bookControlScript owner;
 
-		public tq(UnityEngine.GameObject button, bookControlScript self_)
+		public OnComboUpdateLogGenerator(UnityEngine.GameObject button, bookControlScript self_)
 		{
 			targetButton = button;
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
-			=> new tr(targetButton, owner);
+			=> new OnComboUpdateLogEnumerator(targetButton, owner);
 
 		[System.Serializable]
-		internal sealed class tr : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed class OnComboUpdateLogEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.GameObject targetButton;
 
 			internal bookControlScript owner;
 
-			public tr(UnityEngine.GameObject button, bookControlScript self_)
+			public OnComboUpdateLogEnumerator(UnityEngine.GameObject button, bookControlScript self_)
 			{
 				targetButton = button;
 				owner = self_;
@@ -173,24 +173,24 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class ts : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class ComboBookTermGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal bookControlScript owner;
 
-		public ts(bookControlScript self_)
+		public ComboBookTermGenerator(bookControlScript self_)
 		{
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
-			=> new tt(owner);
+			=> new ComboBookTermEnumerator(owner);
 
 		[System.Serializable]
-		internal sealed class tt : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class ComboBookTermEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal bookControlScript owner;
 
-			public tt(bookControlScript self_)
+			public ComboBookTermEnumerator(bookControlScript self_)
 			{
 				owner = self_;
 			}
@@ -229,23 +229,23 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class tu : Boo.Lang.GenericGenerator<object>
+	internal sealed class TeamComboListButtonReplaceGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal int page;
 
 		internal bookControlScript owner;
 
-		public tu(int pageNum, bookControlScript self_)
+		public TeamComboListButtonReplaceGenerator(int pageNum, bookControlScript self_)
 		{
 			page = pageNum;
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
-			=> new tv(page, owner);
+			=> new TeamComboListButtonReplaceEnumerator(page, owner);
 
 		[System.Serializable]
-		internal sealed class tv : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed class TeamComboListButtonReplaceEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal int buttonIndex;
 
@@ -259,7 +259,7 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 
 			internal bookControlScript owner;
 
-			public tv(int pageNum, bookControlScript self_)
+			public TeamComboListButtonReplaceEnumerator(int pageNum, bookControlScript self_)
 			{
 				page = pageNum;
 				owner = self_;
@@ -341,23 +341,23 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class tw : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed class TeamListButtonReplaceGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal int buttonIndex;
 
 		internal bookControlScript owner;
 
-		public tw(int index, bookControlScript self_)
+		public TeamListButtonReplaceGenerator(int index, bookControlScript self_)
 		{
 			buttonIndex = index;
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
-			=> new tx(buttonIndex, owner);
+			=> new TeamListButtonReplaceEnumerator(buttonIndex, owner);
 
 		[System.Serializable]
-		internal sealed class tx : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed class TeamListButtonReplaceEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.Transform panel;
 
@@ -395,7 +395,7 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 
 			internal bookControlScript owner;
 
-			public tx(int index, bookControlScript self_)
+			public TeamListButtonReplaceEnumerator(int index, bookControlScript self_)
 			{
 				buttonIndex = index;
 				owner = self_;
@@ -526,23 +526,23 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed partial class ty : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed partial class TeamComboListButtonDefaultGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal int buttonIndex;
 
 		internal bookControlScript owner;
 
-		public ty(int index, bookControlScript self_)
+		public TeamComboListButtonDefaultGenerator(int index, bookControlScript self_)
 		{
 			buttonIndex = index;
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
-			=> new tz(buttonIndex, owner);
+			=> new TeamComboListButtonDefaultEnumerator(buttonIndex, owner);
 
 		[System.Serializable]
-		internal sealed partial class tz : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class TeamComboListButtonDefaultEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.Transform emk;
 
@@ -564,7 +564,7 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 
 			internal bookControlScript emt;
 
-			public tz(int index, bookControlScript self_)
+			public TeamComboListButtonDefaultEnumerator(int index, bookControlScript self_)
 			{
 				ems = index;
 				emt = self_;

@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityScript.Lang;
 
 // What the pieces of bookControlScript use and no piece holds: the state of the book, the entries
-// of the generator classes, the heads of tl/tm (their MoveNext stands in bookControlScript.BookStart.cs),
-// the MoveNext of ty/tz (its body is written out again as arrangeComboTeam in
+// of the generator classes, the heads of BookStartGenerator/BookStartEnumerator (their MoveNext stands in bookControlScript.BookStart.cs),
+// the MoveNext of TeamComboListButtonDefaultGenerator/TeamComboListButtonDefaultEnumerator (its body is written out again as arrangeComboTeam in
 // bookControlScript.ComboDetail.cs), and the paging, grid, filter and player-combo fill of the combo list
 // (their team-combo counterparts stand in bookControlScript.ComboBookCoroutines.cs).
 public partial class bookControlScript : MonoBehaviour
@@ -72,49 +72,49 @@ public partial class bookControlScript : MonoBehaviour
 	//図鑑トップを開く
 	public virtual IEnumerator bookStart(GameObject button)
 	{
-		return new tl(button, this).GetEnumerator();
+		return new BookStartGenerator(button, this).GetEnumerator();
 	}
 
 	//コンボ図鑑 (チーム / 選手) の一覧を開く
 	public virtual IEnumerator comboBookInit(GameObject button)
 	{
-		return new tn(button, this).GetEnumerator();
+		return new ComboBookInitGenerator(button, this).GetEnumerator();
 	}
 
 	//コンボ更新ログのボタン
 	public virtual IEnumerator onComboUpdateLog(GameObject button)
 	{
-		return new tq(button, this).GetEnumerator();
+		return new OnComboUpdateLogGenerator(button, this).GetEnumerator();
 	}
 
 	//コンボ図鑑を閉じる時にグリッドを消す
 	public virtual IEnumerator comboBookTerm()
 	{
-		return new ts(this).GetEnumerator();
+		return new ComboBookTermGenerator(this).GetEnumerator();
 	}
 
 	public virtual IEnumerator teamComboListButtonReplace(int pageNum)
 	{
-		return new tu(pageNum, this).GetEnumerator();
+		return new TeamComboListButtonReplaceGenerator(pageNum, this).GetEnumerator();
 	}
 
 	public virtual IEnumerator teamListButtonReplace(int index)
 	{
-		return new tw(index, this).GetEnumerator();
+		return new TeamListButtonReplaceGenerator(index, this).GetEnumerator();
 	}
 
 	public virtual IEnumerator teamComboListButtonDefault(int index)
 	{
-		return new ty(index, this).GetEnumerator();
+		return new TeamComboListButtonDefaultGenerator(index, this).GetEnumerator();
 	}
 
 	[Serializable]
-	internal sealed partial class tl : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class BookStartGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 		internal bookControlScript self_;
 
-		public tl(GameObject button, bookControlScript self_)
+		public BookStartGenerator(GameObject button, bookControlScript self_)
 		{
 			this.button = button;
 			this.self_ = self_;
@@ -122,11 +122,11 @@ public partial class bookControlScript : MonoBehaviour
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new tm(button, self_);
+			return new BookStartEnumerator(button, self_);
 		}
 
 		[Serializable]
-		internal sealed partial class tm : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class BookStartEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal GameObject ejf;
 			internal GameObject ejg;
@@ -165,7 +165,7 @@ public partial class bookControlScript : MonoBehaviour
 			internal GameObject eko;
 			internal bookControlScript ekp;
 
-			public tm(GameObject button, bookControlScript self_)
+			public BookStartEnumerator(GameObject button, bookControlScript self_)
 			{
 				eko = button;
 				ekp = self_;
@@ -173,9 +173,9 @@ public partial class bookControlScript : MonoBehaviour
 		}
 	}
 
-	internal sealed partial class ty
+	internal sealed partial class TeamComboListButtonDefaultGenerator
 	{
-		internal sealed partial class tz
+		internal sealed partial class TeamComboListButtonDefaultEnumerator
 		{
 			public override bool MoveNext()
 			{
