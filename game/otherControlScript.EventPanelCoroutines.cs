@@ -7,9 +7,9 @@ using UnityScript.Lang;
 
 public partial class otherControlScript : MonoBehaviour
 {
-    internal sealed partial class bgb : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed partial class OnTeamInviteButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
-        internal sealed partial class bgc : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed partial class OnTeamInviteButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             public override bool MoveNext()
             {
@@ -115,12 +115,12 @@ public partial class otherControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bgd : Boo.Lang.GenericGenerator<object>
+    internal sealed class CreateItemListGenerator : Boo.Lang.GenericGenerator<object>
     {
         internal Transform parent;
         internal Dictionary<string, object> eventInvite;
         internal otherControlScript owner;
-        public bgd(Transform parent, Dictionary<string, object> eventInvite, otherControlScript self_)
+        public CreateItemListGenerator(Transform parent, Dictionary<string, object> eventInvite, otherControlScript self_)
             : base()
         {
             this.parent = parent;
@@ -130,11 +130,11 @@ public partial class otherControlScript : MonoBehaviour
 
         public override IEnumerator<object> GetEnumerator()
         {
-            return new bge(parent, eventInvite, owner);
+            return new CreateItemListEnumerator(parent, eventInvite, owner);
         }
 
         [Serializable]
-        internal sealed class bge : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
+        internal sealed class CreateItemListEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
         {
             internal List<object> items;
             internal Transform grid;
@@ -146,7 +146,7 @@ public partial class otherControlScript : MonoBehaviour
             internal Transform parent;
             internal Dictionary<string, object> eventInvite;
             internal otherControlScript owner;
-            public bge(Transform parent, Dictionary<string, object> eventInvite, otherControlScript self_)
+            public CreateItemListEnumerator(Transform parent, Dictionary<string, object> eventInvite, otherControlScript self_)
                 : base()
             {
                 this.parent = parent;
@@ -223,11 +223,11 @@ public partial class otherControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bgf : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnStampRallyButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
         internal otherControlScript owner;
-        public bgf(GameObject button, otherControlScript self_)
+        public OnStampRallyButtonGenerator(GameObject button, otherControlScript self_)
             : base()
         {
             this.button = button;
@@ -236,16 +236,16 @@ public partial class otherControlScript : MonoBehaviour
 
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bgg(button, owner);
+            return new OnStampRallyButtonEnumerator(button, owner);
         }
 
         [Serializable]
-        internal sealed class bgg : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed class OnStampRallyButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal Dictionary<string, object> requestParams;
             internal GameObject button;
             internal otherControlScript owner;
-            public bgg(GameObject button, otherControlScript self_)
+            public OnStampRallyButtonEnumerator(GameObject button, otherControlScript self_)
                 : base()
             {
                 this.button = button;
@@ -300,11 +300,11 @@ public partial class otherControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class telrolor : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnSupporterEventButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
         internal otherControlScript owner;
-        public telrolor(GameObject button, otherControlScript self_)
+        public OnSupporterEventButtonGenerator(GameObject button, otherControlScript self_)
             : base()
         {
             this.button = button;
@@ -313,15 +313,15 @@ public partial class otherControlScript : MonoBehaviour
 
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bgi(button, owner);
+            return new OnSupporterEventButtonEnumerator(button, owner);
         }
 
         [Serializable]
-        internal sealed class bgi : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed class OnSupporterEventButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal GameObject button;
             internal otherControlScript owner;
-            public bgi(GameObject button, otherControlScript self_)
+            public OnSupporterEventButtonEnumerator(GameObject button, otherControlScript self_)
                 : base()
             {
                 this.button = button;
@@ -377,11 +377,11 @@ public partial class otherControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bgj : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnBackFromSupporterEvnetGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
         internal otherControlScript owner;
-        public bgj(GameObject button, otherControlScript self_)
+        public OnBackFromSupporterEvnetGenerator(GameObject button, otherControlScript self_)
             : base()
         {
             this.button = button;
@@ -390,15 +390,15 @@ public partial class otherControlScript : MonoBehaviour
 
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bgk(button, owner);
+            return new OnBackFromSupporterEvnetEnumerator(button, owner);
         }
 
         [Serializable]
-        internal sealed class bgk : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed class OnBackFromSupporterEvnetEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal GameObject button;
             internal otherControlScript owner;
-            public bgk(GameObject button, otherControlScript self_)
+            public OnBackFromSupporterEvnetEnumerator(GameObject button, otherControlScript self_)
                 : base()
             {
                 this.button = button;
@@ -429,11 +429,11 @@ public partial class otherControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bgl : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OnRookieBingoEventButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
         internal otherControlScript owner;
-        public bgl(GameObject button, otherControlScript self_)
+        public OnRookieBingoEventButtonGenerator(GameObject button, otherControlScript self_)
             : base()
         {
             this.button = button;
@@ -442,15 +442,15 @@ public partial class otherControlScript : MonoBehaviour
 
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bgm(button, owner);
+            return new OnRookieBingoEventButtonEnumerator(button, owner);
         }
 
         [Serializable]
-        internal sealed class bgm : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed class OnRookieBingoEventButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal GameObject button;
             internal otherControlScript owner;
-            public bgm(GameObject button, otherControlScript self_)
+            public OnRookieBingoEventButtonEnumerator(GameObject button, otherControlScript self_)
                 : base()
             {
                 this.button = button;
@@ -504,11 +504,11 @@ public partial class otherControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class bgn : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed partial class OnBingoEventButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject jyn;
         internal otherControlScript jyo;
-        public bgn(GameObject button, otherControlScript self_)
+        public OnBingoEventButtonGenerator(GameObject button, otherControlScript self_)
             : base()
         {
             jyn = button;
@@ -517,15 +517,15 @@ public partial class otherControlScript : MonoBehaviour
 
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new bgo(jyn, jyo);
+            return new OnBingoEventButtonEnumerator(jyn, jyo);
         }
 
         [Serializable]
-        internal sealed partial class bgo : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed partial class OnBingoEventButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal GameObject jyp;
             internal otherControlScript jyq;
-            public bgo(GameObject button, otherControlScript self_)
+            public OnBingoEventButtonEnumerator(GameObject button, otherControlScript self_)
                 : base()
             {
                 jyp = button;
@@ -541,7 +541,7 @@ public partial class otherControlScript : MonoBehaviour
                     case 4:
                         jyq.StartCoroutine_Auto(((transitionInfos)jyp.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
                         jyq.StartCoroutine_Auto(((transitionButtonScript)jyp.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
-                        // The normal bingo: Init gets 1 here, where the rookie bingo (bgm) passes 0.
+                        // The normal bingo: Init gets 1 here, where the rookie bingo (OnRookieBingoEventButtonEnumerator) passes 0.
                         jyq.StartCoroutine_Auto(((bingoEventControl)((Component)((Component)jyq.UIControl.otherPanel).transform.Find("bingoEventPanel")).gameObject.GetComponent(typeof(bingoEventControl))).Init(((Component)jyq).gameObject, 1));
                         jyq.StartCoroutine_Auto(((transitionButtonScript)jyp.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
                         YieldDefault(1);

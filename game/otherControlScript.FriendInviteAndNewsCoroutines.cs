@@ -1,13 +1,13 @@
 public partial class otherControlScript : UnityEngine.MonoBehaviour
 {
 	[System.Serializable]
-	internal sealed partial class bfl : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed partial class OnOtherInviteButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal UnityEngine.GameObject button;
 		
 		internal otherControlScript owner;
 		
-		public bfl(UnityEngine.GameObject button, otherControlScript self_)
+		public OnOtherInviteButtonGenerator(UnityEngine.GameObject button, otherControlScript self_)
 		{
 			this.button = button;
 			this.owner = self_;
@@ -15,11 +15,11 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new bfm(this.button, this.owner);
+			return new OnOtherInviteButtonEnumerator(this.button, this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed partial class bfm : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class OnOtherInviteButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.Transform jta;
 			
@@ -27,7 +27,7 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 			
 			internal otherControlScript jtc;
 			
-			public bfm(UnityEngine.GameObject button, otherControlScript self_)
+			public OnOtherInviteButtonEnumerator(UnityEngine.GameObject button, otherControlScript self_)
 			{
 				this.jtb = button;
 				this.jtc = self_;
@@ -125,13 +125,13 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class bfn : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed class InvitedRewardReplaceGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal UnityEngine.Transform panel;
 		
 		internal otherControlScript owner;
 		
-		public bfn(UnityEngine.Transform panel, otherControlScript self_)
+		public InvitedRewardReplaceGenerator(UnityEngine.Transform panel, otherControlScript self_)
 		{
 			this.panel = panel;
 			this.owner = self_;
@@ -139,11 +139,11 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new bfo(this.panel, this.owner);
+			return new InvitedRewardReplaceEnumerator(this.panel, this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class bfo : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed class InvitedRewardReplaceEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.Transform banner;
 			
@@ -161,7 +161,7 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 			
 			internal otherControlScript owner;
 			
-			public bfo(UnityEngine.Transform panel, otherControlScript self_)
+			public InvitedRewardReplaceEnumerator(UnityEngine.Transform panel, otherControlScript self_)
 			{
 				this.panel = panel;
 				this.owner = self_;
@@ -223,13 +223,13 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class bfp : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed class OnOtherEventButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal UnityEngine.GameObject button;
 		
 		internal otherControlScript owner;
 		
-		public bfp(UnityEngine.GameObject button, otherControlScript self_)
+		public OnOtherEventButtonGenerator(UnityEngine.GameObject button, otherControlScript self_)
 		{
 			this.button = button;
 			this.owner = self_;
@@ -237,11 +237,11 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new bfq(this.button, this.owner);
+			return new OnOtherEventButtonEnumerator(this.button, this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class bfq : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed class OnOtherEventButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.Transform eventListPanel;
 			
@@ -249,7 +249,7 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 			
 			internal otherControlScript owner;
 			
-			public bfq(UnityEngine.GameObject button, otherControlScript self_)
+			public OnOtherEventButtonEnumerator(UnityEngine.GameObject button, otherControlScript self_)
 			{
 				this.button = button;
 				this.owner = self_;
@@ -301,13 +301,13 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class bfr : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed class OnOtherEventBunnerGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal UnityEngine.GameObject button;
 		
 		internal otherControlScript owner;
 		
-		public bfr(UnityEngine.GameObject button, otherControlScript self_)
+		public OnOtherEventBunnerGenerator(UnityEngine.GameObject button, otherControlScript self_)
 		{
 			this.button = button;
 			this.owner = self_;
@@ -315,11 +315,11 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new bfs(this.button, this.owner);
+			return new OnOtherEventBunnerEnumerator(this.button, this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class bfs : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed class OnOtherEventBunnerEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.Transform panelTransform;
 			
@@ -353,7 +353,7 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 			
 			internal otherControlScript owner;
 			
-			public bfs(UnityEngine.GameObject button, otherControlScript self_)
+			public OnOtherEventBunnerEnumerator(UnityEngine.GameObject button, otherControlScript self_)
 			{
 				this.button = button;
 				this.owner = self_;
@@ -389,13 +389,13 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class bft : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed class OnNameChangePopUpOKButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal UnityEngine.GameObject button;
 		
 		internal otherControlScript owner;
 		
-		public bft(UnityEngine.GameObject button, otherControlScript self_)
+		public OnNameChangePopUpOKButtonGenerator(UnityEngine.GameObject button, otherControlScript self_)
 		{
 			this.button = button;
 			this.owner = self_;
@@ -403,17 +403,17 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new bfu(this.button, this.owner);
+			return new OnNameChangePopUpOKButtonEnumerator(this.button, this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class bfu : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed class OnNameChangePopUpOKButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.GameObject button;
 			
 			internal otherControlScript owner;
 			
-			public bfu(UnityEngine.GameObject button, otherControlScript self_)
+			public OnNameChangePopUpOKButtonEnumerator(UnityEngine.GameObject button, otherControlScript self_)
 			{
 				this.button = button;
 				this.owner = self_;
@@ -487,13 +487,13 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class bfv : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed class OnDataResetButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal UnityEngine.GameObject button;
 		
 		internal otherControlScript owner;
 		
-		public bfv(UnityEngine.GameObject button, otherControlScript self_)
+		public OnDataResetButtonGenerator(UnityEngine.GameObject button, otherControlScript self_)
 		{
 			this.button = button;
 			this.owner = self_;
@@ -501,17 +501,17 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new bfw(this.button, this.owner);
+			return new OnDataResetButtonEnumerator(this.button, this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class bfw : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed class OnDataResetButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.GameObject button;
 			
 			internal otherControlScript owner;
 			
-			public bfw(UnityEngine.GameObject button, otherControlScript self_)
+			public OnDataResetButtonEnumerator(UnityEngine.GameObject button, otherControlScript self_)
 			{
 				this.button = button;
 				this.owner = self_;
@@ -597,13 +597,13 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed partial class bfx : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed partial class OnTweetEventButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal UnityEngine.GameObject button;
 		
 		internal otherControlScript owner;
 		
-		public bfx(UnityEngine.GameObject button, otherControlScript self_)
+		public OnTweetEventButtonGenerator(UnityEngine.GameObject button, otherControlScript self_)
 		{
 			this.button = button;
 			this.owner = self_;
@@ -611,11 +611,11 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new bfy(this.button, this.owner);
+			return new OnTweetEventButtonEnumerator(this.button, this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed partial class bfy : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class OnTweetEventButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.Transform juu;
 			
@@ -685,7 +685,7 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 			
 			internal otherControlScript jwb;
 			
-			public bfy(UnityEngine.GameObject button, otherControlScript self_)
+			public OnTweetEventButtonEnumerator(UnityEngine.GameObject button, otherControlScript self_)
 			{
 				this.jwa = button;
 				this.jwb = self_;

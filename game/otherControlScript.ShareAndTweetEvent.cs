@@ -112,12 +112,12 @@ public partial class otherControlScript : MonoBehaviour
 
     /// <summary>
     /// Opens the tweet event panel: its banner, title, counts, today's reward and the list of the
-    /// others (the generator bfx); the panel's own button posts the tweet
+    /// others (the generator OnTweetEventButtonGenerator); the panel's own button posts the tweet
     /// (onTweetEventCampaignButton).
     /// </summary>
     public virtual IEnumerator onTweetEventButton(GameObject button)
     {
-        return new bfx(button, this).GetEnumerator();
+        return new OnTweetEventButtonGenerator(button, this).GetEnumerator();
     }
     
     /// <summary>

@@ -3,9 +3,9 @@ using UnityEngine;
 
 public partial class otherControlScript : MonoBehaviour
 {
-	internal sealed partial class bfx : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class OnTweetEventButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal sealed partial class bfy : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class OnTweetEventButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
 			public override bool MoveNext()
 			{
@@ -242,13 +242,13 @@ public partial class otherControlScript : MonoBehaviour
 	/// locally, opens a prefilled post and raises the shown counts.
 	/// </summary>
 	[Serializable]
-	internal sealed class bfz : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class OnTweetEventCampaignButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal GameObject button;
 
 		internal otherControlScript owner;
 
-		public bfz(GameObject button, otherControlScript self_)
+		public OnTweetEventCampaignButtonGenerator(GameObject button, otherControlScript self_)
 		{
 			this.button = button;
 			owner = self_;
@@ -256,11 +256,11 @@ public partial class otherControlScript : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new bga(button, owner);
+			return new OnTweetEventCampaignButtonEnumerator(button, owner);
 		}
 
 		[Serializable]
-		internal sealed class bga : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed class OnTweetEventCampaignButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
 			internal Transform tweetPanel;
 
@@ -286,7 +286,7 @@ public partial class otherControlScript : MonoBehaviour
 
 			internal otherControlScript owner;
 
-			public bga(GameObject button, otherControlScript self_)
+			public OnTweetEventCampaignButtonEnumerator(GameObject button, otherControlScript self_)
 			{
 				this.button = button;
 				owner = self_;
@@ -368,13 +368,13 @@ public partial class otherControlScript : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class bgb : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class OnTeamInviteButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal GameObject jwr;
 
 		internal otherControlScript jws;
 
-		public bgb(GameObject button, otherControlScript self_)
+		public OnTeamInviteButtonGenerator(GameObject button, otherControlScript self_)
 		{
 			jwr = button;
 			jws = self_;
@@ -382,11 +382,11 @@ public partial class otherControlScript : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new bgc(jwr, jws);
+			return new OnTeamInviteButtonEnumerator(jwr, jws);
 		}
 
 		[Serializable]
-		internal sealed partial class bgc : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class OnTeamInviteButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
 			internal Transform jwt;
 
@@ -420,7 +420,7 @@ public partial class otherControlScript : MonoBehaviour
 
 			internal otherControlScript jxi;
 
-			public bgc(GameObject button, otherControlScript self_)
+			public OnTeamInviteButtonEnumerator(GameObject button, otherControlScript self_)
 			{
 				jxh = button;
 				jxi = self_;
