@@ -5,12 +5,12 @@ using Boo.Lang.Runtime;
 
 public partial class gameControlScript : UnityEngine.MonoBehaviour
 {
-	internal sealed partial class aty : Boo.Lang.GenericGenerator<object>
+	internal sealed partial class ExecDownlaodGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal System.Collections.Generic.Dictionary<string, object> downloadData;
 		internal gameControlScript self;
 		
-		public aty(System.Collections.Generic.Dictionary<string, object> downloadData, gameControlScript self_)
+		public ExecDownlaodGenerator(System.Collections.Generic.Dictionary<string, object> downloadData, gameControlScript self_)
 		{
 			this.downloadData = downloadData;
 			this.self = self_;
@@ -18,7 +18,7 @@ public partial class gameControlScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new gameControlScript.aty.AssetBundleLoadEnumerator(this.downloadData, this.self);
+			return new gameControlScript.ExecDownlaodGenerator.AssetBundleLoadEnumerator(this.downloadData, this.self);
 		}
 		
 		/// <summary>
@@ -811,18 +811,18 @@ public partial class gameControlScript : UnityEngine.MonoBehaviour
 	}
 	
 	[Serializable]
-	internal sealed partial class auq : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed partial class OpenDebugSettingPopUpGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal gameControlScript self;
 		
-		public auq(gameControlScript self_)
+		public OpenDebugSettingPopUpGenerator(gameControlScript self_)
 		{
 			this.self = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new gameControlScript.auq.aur(this.self);
+			return new gameControlScript.OpenDebugSettingPopUpGenerator.OpenDebugSettingPopUpEnumerator(this.self);
 		}
 	}
 }

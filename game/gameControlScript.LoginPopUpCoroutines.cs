@@ -7,14 +7,14 @@ using UnityScript.Lang;
 
 public partial class gameControlScript : MonoBehaviour
 {
-    internal sealed partial class auq : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed partial class OpenDebugSettingPopUpGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         [Serializable]
-        internal sealed class aur : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed class OpenDebugSettingPopUpEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             internal gameControlScript self;
 
-            public aur(gameControlScript self_)
+            public OpenDebugSettingPopUpEnumerator(gameControlScript self_)
             {
                 self = self_;
             }
@@ -54,11 +54,11 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class aus : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OpenInfoPopUpGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal gameControlScript self;
 
-        public aus(gameControlScript self_)
+        public OpenInfoPopUpGenerator(gameControlScript self_)
         {
             self = self_;
         }
@@ -109,13 +109,13 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class auu : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class OpneEventPopUpGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal GameObject button;
 
         internal gameControlScript self;
 
-        public auu(GameObject button, gameControlScript self_)
+        public OpneEventPopUpGenerator(GameObject button, gameControlScript self_)
         {
             this.button = button;
             self = self_;
@@ -165,11 +165,11 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class auw : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class LoginBonusInitGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal gameControlScript self;
 
-        public auw(gameControlScript self_)
+        public LoginBonusInitGenerator(gameControlScript self_)
         {
             self = self_;
         }
@@ -264,11 +264,11 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class auy : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class EventLoginBonusInitGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal gameControlScript self;
 
-        public auy(gameControlScript self_)
+        public EventLoginBonusInitGenerator(gameControlScript self_)
         {
             self = self_;
         }
@@ -379,11 +379,11 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class ava : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class ComeBackLoginBonusStartGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal gameControlScript self;
 
-        public ava(gameControlScript self_)
+        public ComeBackLoginBonusStartGenerator(gameControlScript self_)
         {
             self = self_;
         }
@@ -463,11 +463,11 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class avc : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class ComeBackLoginBonusEndGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal gameControlScript self;
 
-        public avc(gameControlScript self_)
+        public ComeBackLoginBonusEndGenerator(gameControlScript self_)
         {
             self = self_;
         }
@@ -573,11 +573,11 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class ave : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed class ComeBackLoginBonusInitGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal gameControlScript self;
 
-        public ave(gameControlScript self_)
+        public ComeBackLoginBonusInitGenerator(gameControlScript self_)
         {
             self = self_;
         }
@@ -678,19 +678,19 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class avg : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed partial class LeagueRankCheckGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal gameControlScript self;
 
-        public avg(gameControlScript self_)
+        public LeagueRankCheckGenerator(gameControlScript self_)
         {
             self = self_;
         }
 
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            // The enumeration work is done in avh, which receives the controller.
-            return new avh(self);
+            // The enumeration work is done in LeagueRankCheckEnumerator, which receives the controller.
+            return new LeagueRankCheckEnumerator(self);
         }
     }
 }

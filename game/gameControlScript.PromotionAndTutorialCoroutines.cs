@@ -6,10 +6,10 @@ using UnityScript.Lang;
 
 public partial class gameControlScript : MonoBehaviour
 {
-    internal sealed partial class avg : GenericGenerator<Coroutine>
+    internal sealed partial class LeagueRankCheckGenerator : GenericGenerator<Coroutine>
     {
         [System.Serializable]
-        internal sealed class avh : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+        internal sealed class LeagueRankCheckEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
         {
             internal Dictionary<string, object> lastWeekResult;
             internal Dictionary<string, object> league;
@@ -17,7 +17,7 @@ public partial class gameControlScript : MonoBehaviour
             internal int leagueRank;
             internal int rankChange;
             internal gameControlScript owner;
-            public avh(gameControlScript self_)
+            public LeagueRankCheckEnumerator(gameControlScript self_)
             { owner = self_; }
             public override bool MoveNext()
             {
@@ -447,19 +447,19 @@ public partial class gameControlScript : MonoBehaviour
         }
     }
     [System.Serializable]
-    internal sealed partial class avq : GenericGenerator<YieldInstruction>
+    internal sealed partial class DevOpenTutorialWindow2Generator : GenericGenerator<YieldInstruction>
     {
         internal GameObject button;
         internal gameControlScript owner;
-        public avq(GameObject button, gameControlScript self_)
+        public DevOpenTutorialWindow2Generator(GameObject button, gameControlScript self_)
         {
             this.button = button;
             owner = self_;
         }
         public override IEnumerator<YieldInstruction> GetEnumerator()
-        { return new avr(button, owner); }
+        { return new DevOpenTutorialWindow2Enumerator(button, owner); }
         [System.Serializable]
-        internal sealed partial class avr : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
+        internal sealed partial class DevOpenTutorialWindow2Enumerator : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
         {
             internal Dictionary<string, object> ifn;
             internal string ifo;
@@ -467,7 +467,7 @@ public partial class gameControlScript : MonoBehaviour
             internal System.Collections.IEnumerator ifq;
             internal GameObject ifr;
             internal gameControlScript ifs;
-            public avr(GameObject button, gameControlScript self_)
+            public DevOpenTutorialWindow2Enumerator(GameObject button, gameControlScript self_)
             {
                 ifr = button;
                 ifs = self_;

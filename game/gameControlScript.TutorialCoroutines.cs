@@ -5,9 +5,9 @@ using UnityScript.Lang;
 
 public partial class gameControlScript : MonoBehaviour
 {
-    internal sealed partial class avq : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+    internal sealed partial class DevOpenTutorialWindow2Generator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
-        internal sealed partial class avr : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed partial class DevOpenTutorialWindow2Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             /// <summary>
             /// Each case runs one step and passes the next state to Yield; 1 marks the run
@@ -74,13 +74,13 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed class avs : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+    internal sealed class DevOpenTutorialWindow3Generator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
         internal GameObject button;
 
         internal gameControlScript owner;
 
-        public avs(GameObject button, gameControlScript self_)
+        public DevOpenTutorialWindow3Generator(GameObject button, gameControlScript self_)
         {
             this.button = button;
             this.owner = self_;
@@ -88,17 +88,17 @@ public partial class gameControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
         {
-            return new gameControlScript.avs.avt(this.button, this.owner);
+            return new gameControlScript.DevOpenTutorialWindow3Generator.DevOpenTutorialWindow3Enumerator(this.button, this.owner);
         }
 
         [System.Serializable]
-        internal sealed class avt : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed class DevOpenTutorialWindow3Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal gameControlScript owner;
 
-            public avt(GameObject button, gameControlScript self_)
+            public DevOpenTutorialWindow3Enumerator(GameObject button, gameControlScript self_)
             {
                 this.button = button;
                 this.owner = self_;
@@ -137,26 +137,26 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed class avu : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+    internal sealed class OpenStartTutrialPopUpGenerator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
         internal gameControlScript owner;
 
-        public avu(gameControlScript self_)
+        public OpenStartTutrialPopUpGenerator(gameControlScript self_)
         {
             this.owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
         {
-            return new gameControlScript.avu.avv(this.owner);
+            return new gameControlScript.OpenStartTutrialPopUpGenerator.OpenStartTutrialPopUpEnumerator(this.owner);
         }
 
         [System.Serializable]
-        internal sealed class avv : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed class OpenStartTutrialPopUpEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             internal gameControlScript owner;
 
-            public avv(gameControlScript self_)
+            public OpenStartTutrialPopUpEnumerator(gameControlScript self_)
             {
                 this.owner = self_;
             }
@@ -188,26 +188,26 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed class avw : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+    internal sealed class DevOpenStartTutrialPopUpGenerator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
         internal gameControlScript owner;
 
-        public avw(gameControlScript self_)
+        public DevOpenStartTutrialPopUpGenerator(gameControlScript self_)
         {
             owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
         {
-            return new gameControlScript.avw.avx(owner);
+            return new gameControlScript.DevOpenStartTutrialPopUpGenerator.DevOpenStartTutrialPopUpEnumerator(owner);
         }
 
         [System.Serializable]
-        internal sealed class avx : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed class DevOpenStartTutrialPopUpEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             internal gameControlScript owner;
 
-            public avx(gameControlScript self_)
+            public DevOpenStartTutrialPopUpEnumerator(gameControlScript self_)
             {
                 this.owner = self_;
             }
@@ -236,13 +236,13 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed class avy : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+    internal sealed class CloseTutorialWindowGenerator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
         internal GameObject button;
 
         internal gameControlScript owner;
 
-        public avy(GameObject button, gameControlScript self_)
+        public CloseTutorialWindowGenerator(GameObject button, gameControlScript self_)
         {
             this.button = button;
             owner = self_;
@@ -250,17 +250,17 @@ public partial class gameControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
         {
-            return new gameControlScript.avy.avz(button, owner);
+            return new gameControlScript.CloseTutorialWindowGenerator.CloseTutorialWindowEnumerator(button, owner);
         }
 
         [System.Serializable]
-        internal sealed class avz : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed class CloseTutorialWindowEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal gameControlScript owner;
 
-            public avz(GameObject button, gameControlScript self_)
+            public CloseTutorialWindowEnumerator(GameObject button, gameControlScript self_)
             {
                 this.button = button;
                 owner = self_;
@@ -303,13 +303,13 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed class awa : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+    internal sealed class DevCloseTutorialWindowGenerator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
         internal GameObject button;
 
         internal gameControlScript owner;
 
-        public awa(GameObject button, gameControlScript self_)
+        public DevCloseTutorialWindowGenerator(GameObject button, gameControlScript self_)
         {
             this.button = button;
             owner = self_;
@@ -317,17 +317,17 @@ public partial class gameControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
         {
-            return new gameControlScript.awa.awb(button, owner);
+            return new gameControlScript.DevCloseTutorialWindowGenerator.DevCloseTutorialWindowEnumerator(button, owner);
         }
 
         [System.Serializable]
-        internal sealed class awb : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed class DevCloseTutorialWindowEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal gameControlScript owner;
 
-            public awb(GameObject button, gameControlScript self_)
+            public DevCloseTutorialWindowEnumerator(GameObject button, gameControlScript self_)
             {
                 this.button = button;
                 owner = self_;
@@ -363,13 +363,13 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed class awc : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+    internal sealed class OpenEndTutrialPopUpGenerator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
         internal GameObject button;
 
         internal gameControlScript owner;
 
-        public awc(GameObject button, gameControlScript self_)
+        public OpenEndTutrialPopUpGenerator(GameObject button, gameControlScript self_)
         {
             this.button = button;
             owner = self_;
@@ -377,17 +377,17 @@ public partial class gameControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
         {
-            return new gameControlScript.awc.awd(button, owner);
+            return new gameControlScript.OpenEndTutrialPopUpGenerator.OpenEndTutrialPopUpEnumerator(button, owner);
         }
 
         [System.Serializable]
-        internal sealed class awd : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed class OpenEndTutrialPopUpEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal gameControlScript owner;
 
-            public awd(GameObject button, gameControlScript self_)
+            public OpenEndTutrialPopUpEnumerator(GameObject button, gameControlScript self_)
             {
                 this.button = button;
                 owner = self_;
@@ -419,26 +419,26 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed class awe : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+    internal sealed class DevOpenEndTutrialPopUpGenerator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
         internal gameControlScript owner;
 
-        public awe(gameControlScript self_)
+        public DevOpenEndTutrialPopUpGenerator(gameControlScript self_)
         {
             owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
         {
-            return new gameControlScript.awe.awf(owner);
+            return new gameControlScript.DevOpenEndTutrialPopUpGenerator.DevOpenEndTutrialPopUpEnumerator(owner);
         }
 
         [System.Serializable]
-        internal sealed class awf : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed class DevOpenEndTutrialPopUpEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             internal gameControlScript owner;
 
-            public awf(gameControlScript self_)
+            public DevOpenEndTutrialPopUpEnumerator(gameControlScript self_)
             {
                 owner = self_;
             }
@@ -470,13 +470,13 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed class awg : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+    internal sealed class CloseTutrialEditSettingWindowGenerator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
         internal GameObject button;
 
         internal gameControlScript owner;
 
-        public awg(GameObject button, gameControlScript self_)
+        public CloseTutrialEditSettingWindowGenerator(GameObject button, gameControlScript self_)
         {
             this.button = button;
             owner = self_;
@@ -484,17 +484,17 @@ public partial class gameControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
         {
-            return new gameControlScript.awg.awh(button, owner);
+            return new gameControlScript.CloseTutrialEditSettingWindowGenerator.CloseTutrialEditSettingWindowEnumerator(button, owner);
         }
 
         [System.Serializable]
-        internal sealed class awh : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed class CloseTutrialEditSettingWindowEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal gameControlScript owner;
 
-            public awh(GameObject button, gameControlScript self_)
+            public CloseTutrialEditSettingWindowEnumerator(GameObject button, gameControlScript self_)
             {
                 this.button = button;
                 owner = self_;
@@ -610,13 +610,13 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed class awi : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed class OnInheritCodeButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal GameObject button;
 
         internal gameControlScript owner;
 
-        public awi(GameObject button, gameControlScript self_)
+        public OnInheritCodeButtonGenerator(GameObject button, gameControlScript self_)
         {
             this.button = button;
             owner = self_;
@@ -624,17 +624,17 @@ public partial class gameControlScript : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new gameControlScript.awi.awj(button, owner);
+            return new gameControlScript.OnInheritCodeButtonGenerator.OnInheritCodeButtonEnumerator(button, owner);
         }
 
         [System.Serializable]
-        internal sealed class awj : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class OnInheritCodeButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal GameObject button;
 
             internal gameControlScript owner;
 
-            public awj(GameObject button, gameControlScript self_)
+            public OnInheritCodeButtonEnumerator(GameObject button, gameControlScript self_)
             {
                 this.button = button;
                 owner = self_;
@@ -680,28 +680,28 @@ public partial class gameControlScript : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed partial class awk : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+    internal sealed partial class InheritTransferStartGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
         internal gameControlScript owner;
 
-        public awk(gameControlScript self_)
+        public InheritTransferStartGenerator(gameControlScript self_)
         {
             this.owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new gameControlScript.awk.awl(owner);
+            return new gameControlScript.InheritTransferStartGenerator.InheritTransferStartEnumerator(owner);
         }
 
         [System.Serializable]
-        internal sealed class awl : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
+        internal sealed class InheritTransferStartEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
             internal gameControlScript owner;
 
             internal System.Collections.IEnumerator steps;
 
-            public awl(gameControlScript self_)
+            public InheritTransferStartEnumerator(gameControlScript self_)
             {
                 this.owner = self_;
             }
