@@ -8,9 +8,9 @@ using UnityScript.Lang;
 
 public partial class UIControlScript : UIControlBase
 {
-    internal sealed partial class ra : GenericGenerator<Coroutine>
+    internal sealed partial class MenuBattleButtonInitGenerator : GenericGenerator<Coroutine>
     {
-        internal sealed partial class rb : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed partial class MenuBattleButtonInitEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             public override bool MoveNext()
             {
@@ -351,7 +351,7 @@ public partial class UIControlScript : UIControlBase
     }
 
     [Serializable()]
-    internal sealed partial class rc : GenericGenerator<Coroutine>
+    internal sealed partial class InterNalLinkButtonGenerator : GenericGenerator<Coroutine>
     {
         /// <summary>
         /// The button object passed in when the generator was created.
@@ -366,23 +366,23 @@ public partial class UIControlScript : UIControlBase
         /// <summary>
         /// This captures the arguments for later. Nothing runs until the generator is enumerated.
         /// </summary>
-        public rc(GameObject button, UIControlScript self_)
+        public InterNalLinkButtonGenerator(GameObject button, UIControlScript self_)
         {
             dzo = button;
             dzp = self_;
         }
 
         /// <summary>
-        /// Each enumeration builds a new rd from the captured values, so enumerating twice starts
+        /// Each enumeration builds a new InterNalLinkButtonEnumerator from the captured values, so enumerating twice starts
         /// the routine over rather than resuming it.
         /// </summary>
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new rd(dzo,dzp);
+            return new InterNalLinkButtonEnumerator(dzo,dzp);
         }
 
         [Serializable()]
-        internal sealed partial class rd : GenericGeneratorEnumerator<Coroutine>, IEnumerator
+        internal sealed partial class InterNalLinkButtonEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
             /// <summary>
             /// Working string slot kept across yields.
@@ -401,7 +401,7 @@ public partial class UIControlScript : UIControlBase
             /// <summary>
             /// Copies the captured button and instance into this enumerator's own fields.
             /// </summary>
-            public rd(GameObject button, UIControlScript self_)
+            public InterNalLinkButtonEnumerator(GameObject button, UIControlScript self_)
             {
                 dzs = button;
                 dzt = self_;

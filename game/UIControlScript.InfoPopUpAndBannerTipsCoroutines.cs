@@ -362,13 +362,13 @@ public partial class UIControlScript : UIControlBase
   }
 
   [Serializable]
-  internal sealed partial class qy : Boo.Lang.GenericGenerator<object>
+  internal sealed partial class OnInternalLinkBannerGenerator : Boo.Lang.GenericGenerator<object>
   {
     internal GameObject button;
 
     internal UIControlScript self;
 
-    public qy(GameObject button, UIControlScript self_)
+    public OnInternalLinkBannerGenerator(GameObject button, UIControlScript self_)
     {
       this.button = button;
       self = self_;
@@ -376,17 +376,17 @@ public partial class UIControlScript : UIControlBase
 
     public override IEnumerator<object> GetEnumerator()
     {
-      return new qz(button, self);
+      return new OnInternalLinkBannerEnumerator(button, self);
     }
 
     [Serializable]
-    internal sealed partial class qz : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
+    internal sealed partial class OnInternalLinkBannerEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
     {
       internal GameObject dzc;
 
       internal UIControlScript dzd;
 
-      public qz(GameObject button, UIControlScript self_)
+      public OnInternalLinkBannerEnumerator(GameObject button, UIControlScript self_)
       {
         dzc = button;
         dzd = self_;

@@ -1,6 +1,6 @@
 public partial class UIControlScript : UIControlBase {
 	[System.Serializable]
-	internal sealed class re : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed class OpenInfoPopUpGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal UnityEngine.GameObject popUpObject;
 
@@ -8,7 +8,7 @@ public partial class UIControlScript : UIControlBase {
 
 		internal UIControlScript self;
 
-		public re(UnityEngine.GameObject popUpObject, UnityEngine.GameObject callBackObject, UIControlScript self_)
+		public OpenInfoPopUpGenerator(UnityEngine.GameObject popUpObject, UnityEngine.GameObject callBackObject, UIControlScript self_)
 		{
 			this.popUpObject = popUpObject;
 			this.callBackObject = callBackObject;
@@ -17,7 +17,7 @@ public partial class UIControlScript : UIControlBase {
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new UIControlScript.re.InfoPopUpEnumerator(this.popUpObject, this.callBackObject, this.self);
+			return new UIControlScript.OpenInfoPopUpGenerator.InfoPopUpEnumerator(this.popUpObject, this.callBackObject, this.self);
 		}
 
 		[System.Serializable]
@@ -64,7 +64,7 @@ public partial class UIControlScript : UIControlBase {
 	}
 
 	[System.Serializable]
-	internal sealed class rg : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	internal sealed class MakeInfoPopUpGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
 	{
 		internal UnityEngine.GameObject popUp;
 
@@ -74,7 +74,7 @@ public partial class UIControlScript : UIControlBase {
 
 		internal UIControlScript self;
 
-		public rg(UnityEngine.GameObject popUp, int UILayer, UnityEngine.GameObject callBackObject, UIControlScript self_)
+		public MakeInfoPopUpGenerator(UnityEngine.GameObject popUp, int UILayer, UnityEngine.GameObject callBackObject, UIControlScript self_)
 		{
 			this.popUp = popUp;
 			this.uiLayer = UILayer;
@@ -84,7 +84,7 @@ public partial class UIControlScript : UIControlBase {
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			return new UIControlScript.rg.MakeInfoPopUpEnumerator(this.popUp, this.uiLayer, this.callBackObject, this.self);
+			return new UIControlScript.MakeInfoPopUpGenerator.MakeInfoPopUpEnumerator(this.popUp, this.uiLayer, this.callBackObject, this.self);
 		}
 
 		[System.Serializable]

@@ -8,8 +8,8 @@ using UnityEngine;
 public partial class UIControlScript : UIControlBase {
 	
 	
-	internal sealed partial class qy : Boo.Lang.GenericGenerator<object> {
-		internal sealed partial class qz : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator {
+	internal sealed partial class OnInternalLinkBannerGenerator : Boo.Lang.GenericGenerator<object> {
+		internal sealed partial class OnInternalLinkBannerEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator {
 
 			public override bool MoveNext()
 			{
@@ -275,7 +275,7 @@ public partial class UIControlScript : UIControlBase {
 	}
 
 	[System.Serializable]
-	internal sealed partial class ra : Boo.Lang.GenericGenerator<UnityEngine.Coroutine> {
+	internal sealed partial class MenuBattleButtonInitGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine> {
 		
 		/// <summary>
 		/// The UIControlScript that owns this generator; it is handed to every enumerator that
@@ -283,19 +283,19 @@ public partial class UIControlScript : UIControlBase {
 		/// </summary>
 		internal UIControlScript dze;
 		
-		public ra(UIControlScript self_) {
+		public MenuBattleButtonInitGenerator(UIControlScript self_) {
 			this.dze = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
 		{
-			// Each call to GetEnumerator returns a new rb with its own fields, so two runs of the
+			// Each call to GetEnumerator returns a new MenuBattleButtonInitEnumerator with its own fields, so two runs of the
 			// coroutine share no state.
-			return new rb(dze);
+			return new MenuBattleButtonInitEnumerator(dze);
 		}
 
 		[System.Serializable]
-		internal sealed partial class rb : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator {
+		internal sealed partial class MenuBattleButtonInitEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator {
 			
 			internal bool dzf;
 			
@@ -315,7 +315,7 @@ public partial class UIControlScript : UIControlBase {
 			
 			internal UIControlScript dzn;
 			
-			public rb(UIControlScript self_) {
+			public MenuBattleButtonInitEnumerator(UIControlScript self_) {
 				this.dzn = self_;
 			}
 		}

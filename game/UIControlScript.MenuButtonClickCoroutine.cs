@@ -6,27 +6,27 @@ using Boo.Lang;
 using UnityScript.Lang;
 
 public partial class UIControlScript : UIControlBase {
-	internal sealed partial class pk : GenericGenerator<Coroutine> {
+	internal sealed partial class MenuButtonClickGenerator : GenericGenerator<Coroutine> {
 		internal GameObject dsl;
 
 		internal UIControlScript dsm;
 
-		public pk(GameObject button, UIControlScript self_){
+		public MenuButtonClickGenerator(GameObject button, UIControlScript self_){
 			dsl = button;
 			dsm = self_;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator(){
-			return new pl(dsl, dsm);
+			return new MenuButtonClickEnumerator(dsl, dsm);
 		}
 
-		internal sealed partial class pl : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator {
+		internal sealed partial class MenuButtonClickEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator {
 
 			internal GameObject dsl;
 
 			internal UIControlScript dsm;
 
-			public pl(GameObject button, UIControlScript self_){
+			public MenuButtonClickEnumerator(GameObject button, UIControlScript self_){
 				dsl = button;
 				dsm = self_;
 			}
