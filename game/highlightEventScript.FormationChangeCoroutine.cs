@@ -3,9 +3,9 @@ using UnityEngine;
 
 public partial class highlightEventScript : MonoBehaviour
 {
-	internal sealed partial class bqu : global::Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed partial class MakePlayerChangeFormationEffectGenerator : global::Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
-		internal sealed partial class bqv : global::Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, global::System.Collections.IEnumerator
+		internal sealed partial class MakePlayerChangeFormationEffectEnumerator : global::Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, global::System.Collections.IEnumerator
 		{
 			/// <summary>
 			/// Coroutine body for the highlight. State 0 reads the team data, 2 lays out the

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public partial class highlightEventScript : MonoBehaviour {
-    internal sealed partial class bqi : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
-        internal sealed partial class bqj : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
+    internal sealed partial class MakeFormationGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
+        internal sealed partial class MakeFormationEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
             private const string PlayerSlotPath = "adjustPanel/playersPanel/editSettingCharacterPrefab";
 
             /// <summary>
@@ -350,23 +350,23 @@ public partial class highlightEventScript : MonoBehaviour {
     /// fresh enumerator with the same arguments.
     /// </summary>
     [System.Serializable]
-    internal sealed class bqs : Boo.Lang.GenericGenerator<object> {
+    internal sealed class MakePlayerChangeCoachEffectGenerator : Boo.Lang.GenericGenerator<object> {
         internal string coachID;
         internal bool isEnemy;
         internal string coachComment;
-        public bqs(string coachID, bool isEnemy, string coachComment) {
+        public MakePlayerChangeCoachEffectGenerator(string coachID, bool isEnemy, string coachComment) {
             this.coachID = coachID;
             this.isEnemy = isEnemy;
             this.coachComment = coachComment;
         }
-        public override System.Collections.Generic.IEnumerator<object> GetEnumerator() => new highlightEventScript.bqs.bqt(coachID, isEnemy, coachComment);
+        public override System.Collections.Generic.IEnumerator<object> GetEnumerator() => new highlightEventScript.MakePlayerChangeCoachEffectGenerator.MakePlayerChangeCoachEffectEnumerator(coachID, isEnemy, coachComment);
         [System.Serializable]
-        internal sealed class bqt : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator {
+        internal sealed class MakePlayerChangeCoachEffectEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator {
             internal UnityEngine.Transform effect;
             internal string coachID;
             internal bool isEnemy;
             internal string coachComment;
-            public bqt(string coachID, bool isEnemy, string coachComment) {
+            public MakePlayerChangeCoachEffectEnumerator(string coachID, bool isEnemy, string coachComment) {
                 this.coachID = coachID;
                 this.isEnemy = isEnemy;
                 this.coachComment = coachComment;
@@ -391,20 +391,20 @@ public partial class highlightEventScript : MonoBehaviour {
         }
     }
     [System.Serializable]
-    internal sealed partial class bqu : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
+    internal sealed partial class MakePlayerChangeFormationEffectGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
         /// <summary>
         /// mab holds isEnemy and mac the owning script. Both are passed to every enumerator this
         /// generator creates.
         /// </summary>
         internal bool mab;
         internal highlightEventScript mac;
-        public bqu(bool isEnemy, highlightEventScript self_) {
+        public MakePlayerChangeFormationEffectGenerator(bool isEnemy, highlightEventScript self_) {
             mab = isEnemy;
             mac = self_;
         }
-        public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() => new highlightEventScript.bqu.bqv(mab, mac);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() => new highlightEventScript.MakePlayerChangeFormationEffectGenerator.MakePlayerChangeFormationEffectEnumerator(mab, mac);
         [System.Serializable]
-        internal sealed partial class bqv : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
+        internal sealed partial class MakePlayerChangeFormationEffectEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
             internal string mad;
             internal string mae;
             internal string maf;
@@ -458,7 +458,7 @@ public partial class highlightEventScript : MonoBehaviour {
             /// mbz is the side flag and mca the owning script. The other fields keep the sequence's
             /// values across yields.
             /// </summary>
-            public bqv(bool isEnemy, highlightEventScript self_) {
+            public MakePlayerChangeFormationEffectEnumerator(bool isEnemy, highlightEventScript self_) {
                 mbz = isEnemy;
                 mca = self_;
             }

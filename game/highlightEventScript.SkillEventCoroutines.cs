@@ -296,13 +296,13 @@ public partial class highlightEventScript : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class bqi : GenericGenerator<WaitForSeconds>
+    internal sealed partial class MakeFormationGenerator : GenericGenerator<WaitForSeconds>
     {
         internal bool isEnemy;
 
         internal highlightEventScript self;
 
-        public bqi(bool isEnemy, highlightEventScript self_)
+        public MakeFormationGenerator(bool isEnemy, highlightEventScript self_)
         {
             this.isEnemy = isEnemy;
             self = self_;
@@ -310,11 +310,11 @@ public partial class highlightEventScript : MonoBehaviour
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bqj(isEnemy, self);
+            return new MakeFormationEnumerator(isEnemy, self);
         }
 
         [Serializable]
-        internal sealed partial class bqj : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class MakeFormationEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal string lvt;
 
@@ -434,7 +434,7 @@ public partial class highlightEventScript : MonoBehaviour
 
             internal highlightEventScript lxz;
 
-            public bqj(bool isEnemy, highlightEventScript self_)
+            public MakeFormationEnumerator(bool isEnemy, highlightEventScript self_)
             {
                 lxy = isEnemy;
                 lxz = self_;
