@@ -23,7 +23,7 @@ public partial class dataControlScript : DataControlBase
 				default:
 					// Runs the final-schedule request in single mode (multi = false) and finishes
 					// once it completes.
-					return Yield(2, gmm.StartCoroutine_Auto(gmm.sendCupMatchFinalScheduleRequest(gml, false)));
+					return Yield(2, owner.StartCoroutine_Auto(owner.sendCupMatchFinalScheduleRequest(cupId, false)));
 				}
 			}
 		}

@@ -25,57 +25,57 @@ public partial class dataControlScript : DataControlBase
 				case 2:
 					if (result == 1)
 					{
-						enemyUser = (Json.Deserialize(fen.www.text) as Dictionary<string, object>);
+						enemyUser = (Json.Deserialize(owner.www.text) as Dictionary<string, object>);
 						// The league id is taken from the opponent's league list for this week and
 						// written back into the user dictionary, so later reads of "league_id" see
 						// this value rather than the raw server one.
-						enemyUser["league_id"] = fen.checkThisWeeksLeagueID(enemyUser["league"] as List<object>);
-						feh = UnityBuiltins.parseInt((int)leagueControlScript.dayOfWeek);
-						fei = fen.gameControl.getCurrentSecond();
-						fej = 0;
-						// When fem is 0 the league schedule is requested. Any other value takes
+						enemyUser["league_id"] = owner.checkThisWeeksLeagueID(enemyUser["league"] as List<object>);
+						dayIndex = UnityBuiltins.parseInt((int)leagueControlScript.dayOfWeek);
+						currentTime = owner.gameControl.getCurrentSecond();
+						week = 0;
+						// When leagueMode is 0 the league schedule is requested. Any other value takes
 						// the tournament path below.
-						if (fem == 0)
+						if (leagueMode == 0)
 						{
 							// On day 0, or on day 1 before checkTime[0], this week's league has
 							// not started yet, so the previous league id is used. For example,
-							// league_id 12 at that time gives fek 11, and at any later time it
+							// league_id 12 at that time gives leagueID 11, and at any later time it
 							// gives 12.
-							if (feh == 0 || (feh == 1 && fei < fen.leagueControl.checkTime[0]))
+							if (dayIndex == 0 || (dayIndex == 1 && currentTime < owner.leagueControl.checkTime[0]))
 							{
-								fej = 1;
+								week = 1;
 							}
-							fek = UnityBuiltins.parseInt(enemyUser["league_id"].ToString()) - fej;
-							fen.url = fen.serverUrl + "getLeagueScheduleWeeks2.php?user_id=" + userID + "&enemy_user_id=" + fel + "&league_id=" + fek;
+							leagueID = UnityBuiltins.parseInt(enemyUser["league_id"].ToString()) - week;
+							owner.url = owner.serverUrl + "getLeagueScheduleWeeks2.php?user_id=" + userID + "&enemy_user_id=" + enemyUserID + "&league_id=" + leagueID;
 						}
 						else
 						{
 							// The tournament path always steps back one id, whatever the day.
-							fek = UnityBuiltins.parseInt(enemyUser["league_id"].ToString()) - 1;
+							leagueID = UnityBuiltins.parseInt(enemyUser["league_id"].ToString()) - 1;
 							// Before WTcheckTime[0] on day 0 the league schedule is still shown.
 							// After that, the tournament schedule for the opponent is requested
 							// instead.
-							if (feh == 0 && fei < fen.leagueControl.WTcheckTime[0])
+							if (dayIndex == 0 && currentTime < owner.leagueControl.WTcheckTime[0])
 							{
-								fen.url = fen.serverUrl + "getLeagueScheduleWeeks2.php?user_id=" + userID + "&enemy_user_id=" + fel + "&league_id=" + fek;
+								owner.url = owner.serverUrl + "getLeagueScheduleWeeks2.php?user_id=" + userID + "&enemy_user_id=" + enemyUserID + "&league_id=" + leagueID;
 							}
 							else
 							{
 								// This endpoint takes the opponent's id as user_id, unlike the
 								// league call, which sends both ids.
-								fen.url = fen.serverUrl + "getWtScheduleUser.php?user_id=" + fel + "&league_id=" + fek;
+								owner.url = owner.serverUrl + "getWtScheduleUser.php?user_id=" + enemyUserID + "&league_id=" + leagueID;
 							}
 						}
-						return Yield(3, ((MonoBehaviour)fen).StartCoroutine(fen.sendRequestsToServer()));
+						return Yield(3, ((MonoBehaviour)owner).StartCoroutine(owner.sendRequestsToServer()));
 					}
 					break;
 				case 3:
 					// The maintenance check runs before the result is tested, so it happens even
 					// when the schedule request failed.
-					fen.checkLeagheMaintenance(fem);
+					owner.checkLeagheMaintenance(leagueMode);
 					if (result == 1)
 					{
-						enemySchedule = (Json.Deserialize(fen.www.text) as List<object>);
+						enemySchedule = (Json.Deserialize(owner.www.text) as List<object>);
 						// The schedule list is reversed, so callers see it in the opposite order
 						// to the one the server sent.
 						enemySchedule.Reverse();
@@ -84,7 +84,7 @@ public partial class dataControlScript : DataControlBase
 				default:
 					// The first step fetches the opponent's user data. The league id computed
 					// above depends on that reply.
-					return Yield(2, fen.StartCoroutine_Auto(fen.sendGetUser(fel, true)));
+					return Yield(2, owner.StartCoroutine_Auto(owner.sendGetUser(enemyUserID, true)));
 				}
 				YieldDefault(1);
 				return false;

@@ -693,24 +693,24 @@ public partial class dataControlScript : DataControlBase
         [System.Serializable]
         internal sealed partial class CharacterTextureBundleEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
-            internal Transform fyb;
-            internal string fyc;
-            internal bool fyd;
-            internal int fye;
-            internal WWW fyf;
-            internal int fyg;
-            internal Material fyh;
-            internal AssetBundle fyi;
-            internal string fyj;
-            internal int fyk;
-            internal bool fyl;
-            internal dataControlScript fym;
+            internal Transform instancedObj;
+            internal string url;
+            internal bool successFlg;
+            internal int errorCount;
+            internal WWW www;
+            internal int downloadResult;
+            internal Material material;
+            internal AssetBundle bundle;
+            internal string textureName;
+            internal int version;
+            internal bool makeUIAtlas;
+            internal dataControlScript owner;
             public CharacterTextureBundleEnumerator(string textureName, int version, bool makeUIAtlas, dataControlScript owner)
             {
-                this.fyj = textureName;
-                this.fyk = version;
-                this.fyl = makeUIAtlas;
-                this.fym = owner;
+                this.textureName = textureName;
+                this.version = version;
+                this.makeUIAtlas = makeUIAtlas;
+                this.owner = owner;
             }
         }
     }

@@ -19,15 +19,15 @@ public partial class dataControlScript : DataControlBase
                         // Reset before the request, so a failed request leaves an empty dictionary
                         // and not the previous result.
                         pokeLeaguerFinalResult = new Dictionary<string, object>();
-                        // gxy is appended as the friend_league_id value exactly as given.
-                        gxz.url = ((((gxz.serverUrl + "FriendLeague/getTournamentLastHighlight?user_id=") + userID) + "&friend_league_id=") + gxy);
-                        return Yield(2, gxz.StartCoroutine(gxz.sendRequestsToServer()));
+                        // leaguerId is appended as the friend_league_id value exactly as given.
+                        owner.url = ((((owner.serverUrl + "FriendLeague/getTournamentLastHighlight?user_id=") + userID) + "&friend_league_id=") + leaguerId);
+                        return Yield(2, owner.StartCoroutine(owner.sendRequestsToServer()));
                     case 2:
                         // The body is parsed only when the shared result flag is 1. The cast
                         // yields null if the reply is not a JSON object.
                         if (result == 1)
                         {
-                            pokeLeaguerFinalResult = (Json.Deserialize(gxz.www.text) as Dictionary<string, object>);
+                            pokeLeaguerFinalResult = (Json.Deserialize(owner.www.text) as Dictionary<string, object>);
                         }
                         // YieldDefault(1) moves the generator to its finished state, and returning
                         // false ends the coroutine.

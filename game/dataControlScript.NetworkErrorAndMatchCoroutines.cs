@@ -14,55 +14,55 @@ public partial class dataControlScript : DataControlBase{
 			case 0:
 			// A missing response or a transport error forces result to 0 before any parsing, so
 			// callers that check result == 1 skip their data handling.
-			if (this.gho == null || this.gho.error != null) {
+			if (this.www2 == null || this.www2.error != null) {
 				dataControlScript.result = 0;
-				if (this.gho != null) {
-					Debug.Log(this.gho.error);
+				if (this.www2 != null) {
+					Debug.Log(this.www2.error);
 				}
 				// The pop-up opens only when the flag allows it and no network error pop-up is
 				// already showing, so overlapping failures produce one pop-up rather than a stack.
-				if (!this.ghq.popUpNetworkError.gameObject.activeInHierarchy && this.ghp) {
-					return Yield(2, this.ghq.StartCoroutine_Auto(((UIControlScript)this.ghq.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(languageControlScript.getWord("721"))));
+				if (!this.owner.popUpNetworkError.gameObject.activeInHierarchy && this.popUpFlag) {
+					return Yield(2, this.owner.StartCoroutine_Auto(((UIControlScript)this.owner.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(languageControlScript.getWord("721"))));
 				}
 				return YieldDefault(9);
 			}
 			dataControlScript.result = 1;
 			if (dataControlScript.debugMode) {
-				Debug.Log("www=" + this.gho.text);
+				Debug.Log("www=" + this.www2.text);
 			}
 			// Any body that does not parse as a JSON object, or has no "result" key, ends here
 			// with result still 1 from the line above.
-			this.ghn = global::MiniJSON_pksc.Json.Deserialize(this.ghq.www.text) as Dictionary<string,object>;
-			if (this.ghn == null || !this.ghn.ContainsKey("result")) {
+			this.resultObj = global::MiniJSON_pksc.Json.Deserialize(this.owner.www.text) as Dictionary<string,object>;
+			if (this.resultObj == null || !this.resultObj.ContainsKey("result")) {
 				return YieldDefault(9);
 			}
 			// Non-numeric text here is passed to parseInt as it is; only the codes -9, -8 and -7
 			// get special handling below.
-			dataControlScript.result = UnityScript.Lang.UnityBuiltins.parseInt(this.ghn["result"].ToString());
+			dataControlScript.result = UnityScript.Lang.UnityBuiltins.parseInt(this.resultObj["result"].ToString());
 			// An error pop-up is already visible, or pop-ups are turned off, so the server code is
 			// stored but nothing else happens.
-			if (this.ghq.popUpNetworkError.gameObject.activeInHierarchy || !this.ghp) {
+			if (this.owner.popUpNetworkError.gameObject.activeInHierarchy || !this.popUpFlag) {
 				return YieldDefault(9);
 			}
 			// For -9, -8 and -7 a server-supplied "message" is shown in preference to the fixed
 			// word, and the resume state records which code was handled.
 			if (dataControlScript.result == -9) {
-				if (this.ghn.ContainsKey("message")) {
-					return Yield(3, this.ghq.StartCoroutine_Auto(((UIControlScript)this.ghq.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(this.ghn["message"].ToString())));
+				if (this.resultObj.ContainsKey("message")) {
+					return Yield(3, this.owner.StartCoroutine_Auto(((UIControlScript)this.owner.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(this.resultObj["message"].ToString())));
 				}
-				return Yield(4, this.ghq.StartCoroutine_Auto(((UIControlScript)this.ghq.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(languageControlScript.getWord("729"))));
+				return Yield(4, this.owner.StartCoroutine_Auto(((UIControlScript)this.owner.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(languageControlScript.getWord("729"))));
 			}
 			if (dataControlScript.result == -8) {
-				if (this.ghn.ContainsKey("message")) {
-					return Yield(5, this.ghq.StartCoroutine_Auto(((UIControlScript)this.ghq.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(this.ghn["message"].ToString())));
+				if (this.resultObj.ContainsKey("message")) {
+					return Yield(5, this.owner.StartCoroutine_Auto(((UIControlScript)this.owner.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(this.resultObj["message"].ToString())));
 				}
-				return Yield(6, this.ghq.StartCoroutine_Auto(((UIControlScript)this.ghq.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(languageControlScript.getWord("721"))));
+				return Yield(6, this.owner.StartCoroutine_Auto(((UIControlScript)this.owner.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(languageControlScript.getWord("721"))));
 			}
 			if (dataControlScript.result == -7) {
-				if (this.ghn.ContainsKey("message")) {
-					return Yield(7, this.ghq.StartCoroutine_Auto(((UIControlScript)this.ghq.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(this.ghn["message"].ToString())));
+				if (this.resultObj.ContainsKey("message")) {
+					return Yield(7, this.owner.StartCoroutine_Auto(((UIControlScript)this.owner.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(this.resultObj["message"].ToString())));
 				}
-				return Yield(8, this.ghq.StartCoroutine_Auto(((UIControlScript)this.ghq.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(languageControlScript.getWord("730"))));
+				return Yield(8, this.owner.StartCoroutine_Auto(((UIControlScript)this.owner.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(languageControlScript.getWord("730"))));
 			}
 			return YieldDefault(9);
 			// After a -9 pop-up closes, every trace of the saved login is wiped before the game
@@ -81,12 +81,12 @@ public partial class dataControlScript : DataControlBase{
 			if (SystemInfo.operatingSystem.Contains("Android")) {
 				GetUserData.saveAndroidUserData("/pokesakaProperties/data", dataControlScript.propertiesFileName, string.Empty);
 			}
-			this.ghq.StartCoroutine_Auto(this.ghq.gameControl.gameReload(0));
+			this.owner.StartCoroutine_Auto(this.owner.gameControl.gameReload(0));
 			return YieldDefault(9);
 			// A -7 reloads the game but keeps the saved login, unlike -9.
 			case 7:
 			case 8:
-			this.ghq.StartCoroutine_Auto(this.ghq.gameControl.gameReload(0));
+			this.owner.StartCoroutine_Auto(this.owner.gameControl.gameReload(0));
 			return YieldDefault(9);
 			// Network failures and -8 only show the pop-up and leave state and login as they were.
 			case 2:

@@ -19,9 +19,9 @@ public partial class dataControlScript: DataControlBase
                 if (step == 0)
                 {
                     // Builds the start request address from serverUrl plus the current userID; the
-                    // response is read from fai.www once the request coroutine finishes.
-                    fai.url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(fai.serverUrl, "index/start?user_id="), dataControlScript.userID);
-                    return Yield(2, ((UnityEngine.MonoBehaviour) fai).StartCoroutine(fai.multiSendRequestsToServer()));
+                    // response is read from owner.www once the request coroutine finishes.
+                    owner.url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(owner.serverUrl, "index/start?user_id="), dataControlScript.userID);
+                    return Yield(2, ((UnityEngine.MonoBehaviour) owner).StartCoroutine(owner.multiSendRequestsToServer()));
                 }
                 if (step == 2)
                 {
@@ -33,7 +33,7 @@ public partial class dataControlScript: DataControlBase
                         // The start payload is kept in the static start field and every later step
                         // reads its sections from it, so it must be assigned before any parse
                         // coroutine runs.
-                        dataControlScript.start = MiniJSON_telredor.Json.Deserialize(fai.www.text) as System.Collections.Generic.Dictionary<string,object>;
+                        dataControlScript.start = MiniJSON_telredor.Json.Deserialize(owner.www.text) as System.Collections.Generic.Dictionary<string,object>;
                         dataControlScript.news = dataControlScript.start["news"] as List<object>;
                         DataControlBase.user = dataControlScript.start["user"] as System.Collections.Generic.Dictionary<string,object>;
                         // With no ttrEnd key stored yet, a server ttr_status of "1" records ttrEnd
@@ -52,7 +52,7 @@ public partial class dataControlScript: DataControlBase
                             {
                                 // Resuming from state 3 continues straight into the scout parse,
                                 // so the end check always completes before any section is parsed.
-                                return Yield(3, fai.StartCoroutine_Auto(fai.sendEndTtrCheck()));
+                                return Yield(3, owner.StartCoroutine_Auto(owner.sendEndTtrCheck()));
                             }
                         }
                         // Falls through to step 3 in the same MoveNext call, so no frame is spent
@@ -71,48 +71,48 @@ public partial class dataControlScript: DataControlBase
                 {
                     // A section that is already a List<object> is cast directly; anything else is
                     // passed to Boo's Coerce, which may throw if the value cannot be converted.
-                    return Yield(4, fai.StartCoroutine_Auto(fai.scoutParse((dataControlScript.start["scout"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["scout"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["scout"], typeof(List<object>))))));
+                    return Yield(4, owner.StartCoroutine_Auto(owner.scoutParse((dataControlScript.start["scout"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["scout"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["scout"], typeof(List<object>))))));
                 }
                 if (step == 4)
                 {
-                    return Yield(5, fai.StartCoroutine_Auto(fai.playerParse((dataControlScript.start["player"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["player"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["player"], typeof(List<object>))))));
+                    return Yield(5, owner.StartCoroutine_Auto(owner.playerParse((dataControlScript.start["player"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["player"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["player"], typeof(List<object>))))));
                 }
                 if (step == 5)
                 {
                     // Runs after playerParse and reads the same scout list again as step 3.
-                    return Yield(6, fai.StartCoroutine_Auto(fai.m_playerParseFromScout((dataControlScript.start["scout"] is System.Collections.Generic.List<object>) ? ((List<object>) dataControlScript.start["scout"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["scout"], typeof(List<object>))))));
+                    return Yield(6, owner.StartCoroutine_Auto(owner.m_playerParseFromScout((dataControlScript.start["scout"] is System.Collections.Generic.List<object>) ? ((List<object>) dataControlScript.start["scout"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["scout"], typeof(List<object>))))));
                 }
                 if (step == 6)
                 {
-                    return Yield(7, fai.StartCoroutine_Auto(fai.m_leagueParse((dataControlScript.start["league"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["league"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["league"], typeof(List<object>))))));
+                    return Yield(7, owner.StartCoroutine_Auto(owner.m_leagueParse((dataControlScript.start["league"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["league"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["league"], typeof(List<object>))))));
                 }
                 if (step == 7)
                 {
                     // coachParse reads DataControlBase.user["coach_id"], so this step must stay
                     // after the user object is assigned in step 2.
-                    return Yield(8, fai.StartCoroutine_Auto(fai.coachParse((dataControlScript.start["coach"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["coach"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["coach"], typeof(List<object>))))));
+                    return Yield(8, owner.StartCoroutine_Auto(owner.coachParse((dataControlScript.start["coach"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["coach"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["coach"], typeof(List<object>))))));
                 }
                 if (step == 8)
                 {
                     // The item section is a dictionary, not a list, unlike the other sections
                     // here.
-                    return Yield(9, fai.StartCoroutine_Auto(fai.itemParse((dataControlScript.start["item"] is System.Collections.Generic.Dictionary<string,object>) ? ((System.Collections.Generic.Dictionary<string,object>) dataControlScript.start["item"]) : ((System.Collections.Generic.Dictionary<string,object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["item"], typeof(Dictionary<string,object>))))));
+                    return Yield(9, owner.StartCoroutine_Auto(owner.itemParse((dataControlScript.start["item"] is System.Collections.Generic.Dictionary<string,object>) ? ((System.Collections.Generic.Dictionary<string,object>) dataControlScript.start["item"]) : ((System.Collections.Generic.Dictionary<string,object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["item"], typeof(Dictionary<string,object>))))));
                 }
                 if (step == 9)
                 {
-                    return Yield(10, fai.StartCoroutine_Auto(fai.formParse((dataControlScript.start["form"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["form"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["form"], typeof(List<object>))))));
+                    return Yield(10, owner.StartCoroutine_Auto(owner.formParse((dataControlScript.start["form"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["form"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["form"], typeof(List<object>))))));
                 }
                 if (step == 10)
                 {
-                    return Yield(11, fai.StartCoroutine_Auto(fai.deckParse((dataControlScript.start["deck"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["deck"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["deck"], typeof(List<object>))))));
+                    return Yield(11, owner.StartCoroutine_Auto(owner.deckParse((dataControlScript.start["deck"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["deck"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["deck"], typeof(List<object>))))));
                 }
                 if (step == 11)
                 {
-                    return Yield(12, fai.StartCoroutine_Auto(fai.presentParse((dataControlScript.start["present"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["present"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["present"], typeof(List<object>))))));
+                    return Yield(12, owner.StartCoroutine_Auto(owner.presentParse((dataControlScript.start["present"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["present"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["present"], typeof(List<object>))))));
                 }
                 if (step == 12)
                 {
-                    return Yield(13, fai.StartCoroutine_Auto(fai.challengeParse((dataControlScript.start["challenge"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["challenge"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["challenge"], typeof(List<object>))))));
+                    return Yield(13, owner.StartCoroutine_Auto(owner.challengeParse((dataControlScript.start["challenge"] is System.Collections.Generic.List<object>) ? ((System.Collections.Generic.List<object>) dataControlScript.start["challenge"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["challenge"], typeof(List<object>))))));
                 }
                 // Steps 13 to 16 are optional sections. When a key is absent, the step is skipped
                 // by setting the next step number and falling through without yielding.
@@ -120,7 +120,7 @@ public partial class dataControlScript: DataControlBase
                 {
                     if (dataControlScript.start.ContainsKey("challenge_order"))
                     {
-                        return Yield(14, fai.StartCoroutine_Auto(fai.challengeOrderParse((dataControlScript.start["challenge_order"] is System.Collections.Generic.List<object>) ? ((List<object>) dataControlScript.start["challenge_order"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["challenge_order"], typeof(List<object>))))));
+                        return Yield(14, owner.StartCoroutine_Auto(owner.challengeOrderParse((dataControlScript.start["challenge_order"] is System.Collections.Generic.List<object>) ? ((List<object>) dataControlScript.start["challenge_order"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["challenge_order"], typeof(List<object>))))));
                     }
                     step = 14;
                 }
@@ -128,7 +128,7 @@ public partial class dataControlScript: DataControlBase
                 {
                     if (dataControlScript.start.ContainsKey("combo"))
                     {
-                        return Yield(15, fai.StartCoroutine_Auto(fai.comboParse((dataControlScript.start["combo"] is System.Collections.Generic.List<object>) ? ((List<object>) dataControlScript.start["combo"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["combo"], typeof(List<object>))))));
+                        return Yield(15, owner.StartCoroutine_Auto(owner.comboParse((dataControlScript.start["combo"] is System.Collections.Generic.List<object>) ? ((List<object>) dataControlScript.start["combo"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["combo"], typeof(List<object>))))));
                     }
                     step = 15;
                 }
@@ -136,7 +136,7 @@ public partial class dataControlScript: DataControlBase
                 {
                     if (dataControlScript.start.ContainsKey("team"))
                     {
-                        return Yield(16, fai.StartCoroutine_Auto(fai.teamParse((dataControlScript.start["team"] is System.Collections.Generic.List<object>) ? ((List<object>) dataControlScript.start["team"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["team"], typeof(List<object>))))));
+                        return Yield(16, owner.StartCoroutine_Auto(owner.teamParse((dataControlScript.start["team"] is System.Collections.Generic.List<object>) ? ((List<object>) dataControlScript.start["team"]) : ((System.Collections.Generic.List<object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["team"], typeof(List<object>))))));
                     }
                     step = 16;
                 }
@@ -146,11 +146,11 @@ public partial class dataControlScript: DataControlBase
                     if (dataControlScript.start.ContainsKey("player_img"))
                     {
                         DataControlBase.player_img = dataControlScript.start["player_img"] as System.Collections.Generic.Dictionary<string,object>;
-                        fai.playerBookCountParse();
+                        owner.playerBookCountParse();
                     }
                     if (dataControlScript.start.ContainsKey("achievement"))
                     {
-                        return Yield(17, fai.StartCoroutine_Auto(fai.achievementParse((dataControlScript.start["achievement"] is System.Collections.Generic.Dictionary<string,object>) ? ((System.Collections.Generic.Dictionary<string,object>) dataControlScript.start["achievement"]) : ((System.Collections.Generic.Dictionary<string,object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["achievement"], typeof(Dictionary<string,object>))))));
+                        return Yield(17, owner.StartCoroutine_Auto(owner.achievementParse((dataControlScript.start["achievement"] is System.Collections.Generic.Dictionary<string,object>) ? ((System.Collections.Generic.Dictionary<string,object>) dataControlScript.start["achievement"]) : ((System.Collections.Generic.Dictionary<string,object>) Boo.Lang.Runtime.RuntimeServices.Coerce(dataControlScript.start["achievement"], typeof(Dictionary<string,object>))))));
                     }
                     step = 17;
                 }
@@ -167,7 +167,7 @@ public partial class dataControlScript: DataControlBase
                             object column = dataControlScript.latest_date["column"];
                             // Started without being awaited, so checkColumn can still be running
                             // after dataReady is set.
-                            fai.StartCoroutine_Auto(fai.checkColumn((column is string) ? ((string) column) : ((string) Boo.Lang.Runtime.RuntimeServices.Coerce(column, typeof(string)))));
+                            owner.StartCoroutine_Auto(owner.checkColumn((column is string) ? ((string) column) : ((string) Boo.Lang.Runtime.RuntimeServices.Coerce(column, typeof(string)))));
                         }
                     }
                     // dataReady is set only on the success path, after every awaited section parse
@@ -177,12 +177,12 @@ public partial class dataControlScript: DataControlBase
                     // and it is awaited before the loading panel is hidden.
                     if (UnityEngine.PlayerPrefs.HasKey("ttrEnd") && UnityEngine.PlayerPrefs.HasKey("customURLLunch") && UnityEngine.PlayerPrefs.HasKey("source_invite_id") && UnityEngine.PlayerPrefs.HasKey("source_os_id"))
                     {
-                        return Yield(18, fai.StartCoroutine_Auto(fai.sendGetWebInvitedCampaign()));
+                        return Yield(18, owner.StartCoroutine_Auto(owner.sendGetWebInvitedCampaign()));
                     }
                 }
                 // Reached on failure, on success, and after the campaign request; the loading
                 // panel is hidden in every case.
-                NGUITools.SetActive(((UIControlScript) fai.gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
+                NGUITools.SetActive(((UIControlScript) owner.gameObject.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
                 YieldDefault(1);
                 return false;
             }
@@ -642,38 +642,38 @@ public partial class dataControlScript: DataControlBase
     [Serializable]
         internal sealed partial class SendGetEnemyInfoGenerator: Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
-        internal string fee;
-        internal int fef;
-        internal dataControlScript feg;
+        internal string enemyUserID;
+        internal int leagueMode;
+        internal dataControlScript owner;
         
         public SendGetEnemyInfoGenerator(string enemyUserID, int leagueMode, dataControlScript self_)
         {
-            fee = enemyUserID;
-            fef = leagueMode;
-            feg = self_;
+            this.enemyUserID = enemyUserID;
+            this.leagueMode = leagueMode;
+            owner = self_;
         }
         
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new dataControlScript.SendGetEnemyInfoGenerator.SendGetEnemyInfoEnumerator(fee, fef, feg);
+            return new dataControlScript.SendGetEnemyInfoGenerator.SendGetEnemyInfoEnumerator(enemyUserID, leagueMode, owner);
         }
         
         [Serializable]
             internal sealed partial class SendGetEnemyInfoEnumerator: Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
-            internal int feh;
-            internal int fei;
-            internal int fej;
-            internal int fek;
-            internal string fel;
-            internal int fem;
-            internal dataControlScript fen;
+            internal int dayIndex;
+            internal int currentTime;
+            internal int week;
+            internal int leagueID;
+            internal string enemyUserID;
+            internal int leagueMode;
+            internal dataControlScript owner;
             
             public SendGetEnemyInfoEnumerator(string enemyUserID, int leagueMode, dataControlScript self_)
             {
-                fel = enemyUserID;
-                fem = leagueMode;
-                fen = self_;
+                this.enemyUserID = enemyUserID;
+                this.leagueMode = leagueMode;
+                owner = self_;
             }
         }
     }

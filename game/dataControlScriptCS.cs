@@ -27,56 +27,56 @@ public partial class dataControlScript : DataControlBase
                     case 5:
                         return WaitForErrorPopUp();
                 }
-                if (fyl)
+                if (makeUIAtlas)
                 {
-                    fyb = UnityEngine.Object.Instantiate(fym.baseCharacterAtlas) as UnityEngine.Transform;
-                    fyb.transform.parent = fym.resourceManagerBookOnly.transform;
-                    fyb.name = fyj;
-                    dataControlScript.bookOnlyResouces.Add(fyb.gameObject);
+                    instancedObj = UnityEngine.Object.Instantiate(owner.baseCharacterAtlas) as UnityEngine.Transform;
+                    instancedObj.transform.parent = owner.resourceManagerBookOnly.transform;
+                    instancedObj.name = textureName;
+                    dataControlScript.bookOnlyResouces.Add(instancedObj.gameObject);
                 }
-                fyc = fym.assetBundleCharacterUrl + "characters" + dataControlScript.bundleUnityVersion + "/" + fyj + "?time=" + UnityEngine.WWW.EscapeURL(System.DateTime.Now.ToString());
+                url = owner.assetBundleCharacterUrl + "characters" + dataControlScript.bundleUnityVersion + "/" + textureName + "?time=" + UnityEngine.WWW.EscapeURL(System.DateTime.Now.ToString());
                 // An entry for this key, either a finished bundle or the "downloading" marker,
                 // means another run already owns this name, so this run ends without requesting
                 // anything.
-                if (dataControlScript.characterAssetBundleBookOnly.ContainsKey(fyj))
+                if (dataControlScript.characterAssetBundleBookOnly.ContainsKey(textureName))
                 {
                     YieldDefault(1);
                     return false;
                 }
-                fyd = false;
-                fye = 0;
+                successFlg = false;
+                errorCount = 0;
                 return NextAttempt();
             }
 
             private bool NextAttempt()
             {
-                if (!fyd)
+                if (!successFlg)
                 {
                     // The "downloading" marker is written before the first request so the
                     // ContainsKey check stops a second run for the same name while this one is in
                     // flight.
-                    dataControlScript.characterAssetBundleBookOnly[fyj] = "downloading";
+                    dataControlScript.characterAssetBundleBookOnly[textureName] = "downloading";
                     return RequestBundle();
                 }
-                if (fyg == 1)
+                if (downloadResult == 1)
                 {
                     // Only a successful response reaches here. The texture must be loaded from the
                     // bundle before the Unload below, because afterwards the bundle can no longer
                     // serve assets.
-                    dataControlScript.characterAssetBundleBookOnly[fyj] = fyf.assetBundle;
-                    if (fyl)
+                    dataControlScript.characterAssetBundleBookOnly[textureName] = www.assetBundle;
+                    if (makeUIAtlas)
                     {
-                        fyh = new UnityEngine.Material(UnityEngine.Shader.Find("Unlit/Transparent Colored"));
-                        fyh.mainTexture = (UnityEngine.Texture)fyf.assetBundle.Load(fyj, typeof(UnityEngine.Texture));
-                        fyb.GetComponent<UIAtlas>().spriteMaterial = fyh;
+                        material = new UnityEngine.Material(UnityEngine.Shader.Find("Unlit/Transparent Colored"));
+                        material.mainTexture = (UnityEngine.Texture)www.assetBundle.Load(textureName, typeof(UnityEngine.Texture));
+                        instancedObj.GetComponent<UIAtlas>().spriteMaterial = material;
                     }
-                    fyi = dataControlScript.characterAssetBundleBookOnly[fyj] as UnityEngine.AssetBundle;
-                    if (fyi != null)
+                    bundle = dataControlScript.characterAssetBundleBookOnly[textureName] as UnityEngine.AssetBundle;
+                    if (bundle != null)
                     {
                         // Unload(false) frees the bundle data but keeps objects already loaded
                         // from it, so the atlas material keeps its texture.
-                        fyi.Unload(false);
-                        dataControlScript.characterAssetBundleBookOnly.Remove(fyj);
+                        bundle.Unload(false);
+                        dataControlScript.characterAssetBundleBookOnly.Remove(textureName);
                     }
                 }
                 YieldDefault(1);
@@ -89,36 +89,36 @@ public partial class dataControlScript : DataControlBase
                 {
                     return YieldDefault(2);
                 }
-                fyf = UnityEngine.WWW.LoadFromCacheOrDownload(fyc, fyk);
+                www = UnityEngine.WWW.LoadFromCacheOrDownload(url, version);
                 // Stored as state 3 so the next MoveNext evaluates the response once
                 // waitForResponse has finished.
-                return Yield(3, fym.StartCoroutine_Auto(fym.waitForResponse(fyf)));
+                return Yield(3, owner.StartCoroutine_Auto(owner.waitForResponse(www)));
             }
 
             private bool CheckResponse()
             {
-                if (fyf != null && fyf.error == null)
+                if (www != null && www.error == null)
                 {
-                    fyg = 1;
-                    fyd = true;
+                    downloadResult = 1;
+                    successFlg = true;
                     return NextAttempt();
                 }
-                fyg = 0;
+                downloadResult = 0;
                 if (dataControlScript.debugMode)
-                    UnityEngine.Debug.Log("error= " + fyf.error + " url=" + fyc);
+                    UnityEngine.Debug.Log("error= " + www.error + " url=" + url);
                 // The first two failures retry at once. With errorCount at 0 and 1 the request is
                 // repeated, so the third failure, seen with errorCount 2, is the first to reach
                 // the popup.
-                if (fye < 2)
+                if (errorCount < 2)
                 {
-                    fye++;
+                    errorCount++;
                     return NextAttempt();
                 }
                 // If the popup is already showing, for example opened by another download, this
                 // run waits on that popup instead of opening a second one.
-                if (!fym.popUpNetworkError.gameObject.activeInHierarchy)
+                if (!owner.popUpNetworkError.gameObject.activeInHierarchy)
                 {
-                    return Yield(4, fym.StartCoroutine_Auto(((UIControlScript)fym.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(languageControlScript.getWord("721"))));
+                    return Yield(4, owner.StartCoroutine_Auto(((UIControlScript)owner.gameObject.GetComponent(typeof(UIControlScript))).openNetworkErrorPopUp(languageControlScript.getWord("721"))));
                 }
                 return WaitForErrorPopUp();
             }
@@ -130,11 +130,11 @@ public partial class dataControlScript : DataControlBase
             /// </summary>
             private bool WaitForErrorPopUp()
             {
-                if (fym.popUpNetworkError.gameObject.activeInHierarchy)
+                if (owner.popUpNetworkError.gameObject.activeInHierarchy)
                 {
                     return YieldDefault(5);
                 }
-                fye++;
+                errorCount++;
                 return NextAttempt();
             }
         }

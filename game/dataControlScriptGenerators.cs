@@ -19,26 +19,26 @@ public partial class dataControlScript : DataControlBase
 	[Serializable]
 	internal sealed partial class DataInitGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal dataControlScript fai;
+		internal dataControlScript owner;
 
 		public DataInitGenerator(dataControlScript self_)
 		{
-			fai = self_;
+			owner = self_;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new DataInitEnumerator(fai);
+			return new DataInitEnumerator(owner);
 		}
 
 		[Serializable]
 		internal sealed partial class DataInitEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
-			internal dataControlScript fai;
+			internal dataControlScript owner;
 
 			public DataInitEnumerator(dataControlScript self_)
 			{
-				fai = self_;
+				owner = self_;
 			}
 		}
 	}
@@ -62,40 +62,40 @@ public partial class dataControlScript : DataControlBase
 	[Serializable]
 	internal sealed partial class NetworkErrorGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal WWW ghk;
+		internal WWW www2;
 
-		internal bool ghl;
+		internal bool popUpFlag;
 
-		internal dataControlScript ghm;
+		internal dataControlScript owner;
 
 		public NetworkErrorGenerator(WWW www2, bool popUpFlag, dataControlScript self_)
 		{
-			ghk = www2;
-			ghl = popUpFlag;
-			ghm = self_;
+			this.www2 = www2;
+			this.popUpFlag = popUpFlag;
+			owner = self_;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new NetworkErrorEnumerator(ghk, ghl, ghm);
+			return new NetworkErrorEnumerator(www2, popUpFlag, owner);
 		}
 
 		[Serializable]
 		internal sealed partial class NetworkErrorEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
-			internal Dictionary<string, object> ghn;
+			internal Dictionary<string, object> resultObj;
 
-			internal WWW gho;
+			internal WWW www2;
 
-			internal bool ghp;
+			internal bool popUpFlag;
 
-			internal dataControlScript ghq;
+			internal dataControlScript owner;
 
 			public NetworkErrorEnumerator(WWW www2, bool popUpFlag, dataControlScript self_)
 			{
-				gho = www2;
-				ghp = popUpFlag;
-				ghq = self_;
+				this.www2 = www2;
+				this.popUpFlag = popUpFlag;
+				owner = self_;
 			}
 		}
 	}
@@ -103,32 +103,32 @@ public partial class dataControlScript : DataControlBase
 	[Serializable]
 	internal sealed partial class SendCupMatchFinalScheduleRequestGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal string gmj;
+		internal string cupId;
 
-		internal dataControlScript gmk;
+		internal dataControlScript owner;
 
 		public SendCupMatchFinalScheduleRequestGenerator(string cup_id, dataControlScript self_)
 		{
-			gmj = cup_id;
-			gmk = self_;
+			cupId = cup_id;
+			owner = self_;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new SendCupMatchFinalScheduleRequestEnumerator(gmj, gmk);
+			return new SendCupMatchFinalScheduleRequestEnumerator(cupId, owner);
 		}
 
 		[Serializable]
 		internal sealed partial class SendCupMatchFinalScheduleRequestEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
-			internal string gml;
+			internal string cupId;
 
-			internal dataControlScript gmm;
+			internal dataControlScript owner;
 
 			public SendCupMatchFinalScheduleRequestEnumerator(string cup_id, dataControlScript self_)
 			{
-				gml = cup_id;
-				gmm = self_;
+				cupId = cup_id;
+				owner = self_;
 			}
 		}
 	}
@@ -136,32 +136,32 @@ public partial class dataControlScript : DataControlBase
 	[Serializable]
 	internal sealed partial class SendGetFinalGameHighlightGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal string gxw;
+		internal string leaguerId;
 
-		internal dataControlScript gxx;
+		internal dataControlScript owner;
 
 		public SendGetFinalGameHighlightGenerator(string leaguer_id, dataControlScript self_)
 		{
-			gxw = leaguer_id;
-			gxx = self_;
+			leaguerId = leaguer_id;
+			owner = self_;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new SendGetFinalGameHighlightEnumerator(gxw, gxx);
+			return new SendGetFinalGameHighlightEnumerator(leaguerId, owner);
 		}
 
 		[Serializable]
 		internal sealed partial class SendGetFinalGameHighlightEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
-			internal string gxy;
+			internal string leaguerId;
 
-			internal dataControlScript gxz;
+			internal dataControlScript owner;
 
 			public SendGetFinalGameHighlightEnumerator(string leaguer_id, dataControlScript self_)
 			{
-				gxy = leaguer_id;
-				gxz = self_;
+				leaguerId = leaguer_id;
+				owner = self_;
 			}
 		}
 	}
