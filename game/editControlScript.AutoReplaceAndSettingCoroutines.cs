@@ -458,13 +458,13 @@ public partial class editControlScript : EditControlBase
     [Serializable]
     internal sealed partial class OnFormationSelectButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
-        internal GameObject hoa;
-        internal editControlScript hob;
+        internal GameObject button;
+        internal editControlScript owner;
 
         public OnFormationSelectButtonGenerator(GameObject button, editControlScript self_)
         {
-            hoa = button;
-            hob = self_;
+            this.button = button;
+            owner = self_;
         }
 
         /// <summary>
@@ -472,19 +472,19 @@ public partial class editControlScript : EditControlBase
         /// </summary>
         public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new OnFormationSelectButtonEnumerator(hoa, hob);
+            return new OnFormationSelectButtonEnumerator(button, owner);
         }
 
         [Serializable]
         internal sealed partial class OnFormationSelectButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, IEnumerator
         {
-            internal GameObject hoc;
-            internal editControlScript hod;
+            internal GameObject button;
+            internal editControlScript owner;
 
             public OnFormationSelectButtonEnumerator(GameObject button, editControlScript self_)
             {
-                hoc = button;
-                hod = self_;
+                this.button = button;
+                owner = self_;
             }
 
             /// <summary>
@@ -500,28 +500,28 @@ public partial class editControlScript : EditControlBase
                         return false;
 
                     case 2:
-                        hod.StartCoroutine_Auto(((transitionInfos)hoc.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-                        ((windowGeneratorScript)hod.gameObject.GetComponent(typeof(windowGeneratorScript))).setFormationChangeWindowPanel(hod.UIControl.editPanel.transform.Find("editFormationPanel/editFormationChangePanel/formationChangeWindowPanel").transform);
+                        owner.StartCoroutine_Auto(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+                        ((windowGeneratorScript)owner.gameObject.GetComponent(typeof(windowGeneratorScript))).setFormationChangeWindowPanel(owner.UIControl.editPanel.transform.Find("editFormationPanel/editFormationChangePanel/formationChangeWindowPanel").transform);
                         if (!PlayerPrefs.HasKey("ttrFormation"))
                         {
-                            return Yield(3, hod.StartCoroutine_Auto(((loadControlScript)hod.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("tutorialEditFormationPanel", "tutorialEditFormationPanel", hod.UIControl.commonPanel.transform.Find("tutorialPanel").transform, "TUTORIAL")));
+                            return Yield(3, owner.StartCoroutine_Auto(((loadControlScript)owner.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("tutorialEditFormationPanel", "tutorialEditFormationPanel", owner.UIControl.commonPanel.transform.Find("tutorialPanel").transform, "TUTORIAL")));
                         }
-                        return Yield(4, hod.StartCoroutine_Auto(((transitionButtonScript)hoc.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                        return Yield(4, owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
 
                     case 3:
                         PlayerPrefs.SetInt("ttrFormation", 1);
-                        hod.StartCoroutine_Auto(hod.UIControl.tutrialWindowOn(hod.UIControl.commonPanel.transform.Find("tutorialPanel/tutorialEditFormationPanel").gameObject));
-                        return Yield(4, hod.StartCoroutine_Auto(((transitionButtonScript)hoc.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                        owner.StartCoroutine_Auto(owner.UIControl.tutrialWindowOn(owner.UIControl.commonPanel.transform.Find("tutorialPanel/tutorialEditFormationPanel").gameObject));
+                        return Yield(4, owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
 
                     case 4:
-                        ((windowGeneratorScript)hod.gameObject.GetComponent(typeof(windowGeneratorScript))).makeFormationChangeWindow(hoc);
-                        hod.StartCoroutine_Auto(hod.deleteComboLine());
-                        hod.comboInfoReplace();
+                        ((windowGeneratorScript)owner.gameObject.GetComponent(typeof(windowGeneratorScript))).makeFormationChangeWindow(button);
+                        owner.StartCoroutine_Auto(owner.deleteComboLine());
+                        owner.comboInfoReplace();
                         YieldDefault(1);
                         return false;
 
                     default:
-                        return Yield(2, hod.StartCoroutine_Auto(((loadControlScript)hod.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("editFormationChangePanel", "editFormationChangePanel", hod.UIControl.editPanel.transform.Find("editFormationPanel").transform, "EDITFOMATION")));
+                        return Yield(2, owner.StartCoroutine_Auto(((loadControlScript)owner.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("editFormationChangePanel", "editFormationChangePanel", owner.UIControl.editPanel.transform.Find("editFormationPanel").transform, "EDITFOMATION")));
                 }
             }
         }

@@ -23,36 +23,36 @@ public partial class editControlScript : EditControlBase
 				case 2:
 					return showChallengeIntro();
 				case 3:
-					return Yield(4, hjb.StartCoroutine_Auto(((transitionButtonScript)hja.transform.Find("back").gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+					return Yield(4, owner.StartCoroutine_Auto(((transitionButtonScript)button.transform.Find("back").gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
 				case 4:
-					hjb.editFormationTabReplace();
+					owner.editFormationTabReplace();
 					return showChallengeIntro();
 				case 5:
 				case 6:
 					return openChallengeIntro();
 				default:
-					UnityEngine.Debug.Log("editFlag = " + hjb.editFlag);
+					UnityEngine.Debug.Log("editFlag = " + owner.editFlag);
 					// With editFlag set, the back button leads to the settings popup, whose OK
 					// button is rewired to reopen the top panel and call editFormationTabReplace.
-					if (hjb.editFlag)
+					if (owner.editFlag)
 					{
-						hiy = ((transitionButtonScript)hja.gameObject.GetComponent(typeof(transitionButtonScript))).openPopUp;
-						hiz = hiy.transform.Find("editPopUpEditSettingBackOKButton").transform;
-						((transitionButtonScript)hiz.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[0] = hjb.UIControl.editTopPanel.gameObject;
-						((UIButtonMessage)hiz.gameObject.GetComponent(typeof(UIButtonMessage))).functionName = "editFormationTabReplace";
+						change1Tag = ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openPopUp;
+						change2Tag = change1Tag.transform.Find("editPopUpEditSettingBackOKButton").transform;
+						((transitionButtonScript)change2Tag.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[0] = owner.UIControl.editTopPanel.gameObject;
+						((UIButtonMessage)change2Tag.gameObject.GetComponent(typeof(UIButtonMessage))).functionName = "editFormationTabReplace";
 						// The edit-back tutorial panel is hidden on the first pass so it does not
 						// stay over the popup.
 						if (!PlayerPrefs.HasKey("ttrEdit"))
 						{
-							hjb.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialEditBackPanel").gameObject.SetActive(false);
+							owner.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialEditBackPanel").gameObject.SetActive(false);
 						}
-						return Yield(2, hjb.StartCoroutine_Auto(((transitionButtonScript)hja.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+						return Yield(2, owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
 					}
-					((transitionInfos)hja.transform.Find("back").gameObject.GetComponent(typeof(transitionInfos))).openUI = new string[3];
-					((transitionInfos)hja.transform.Find("back").gameObject.GetComponent(typeof(transitionInfos))).openUI[0] = "mainPanel/editPanel/editTopPanel";
-					((transitionInfos)hja.transform.Find("back").gameObject.GetComponent(typeof(transitionInfos))).openUI[1] = "mainPanel/statusPanel";
-					((transitionInfos)hja.transform.Find("back").gameObject.GetComponent(typeof(transitionInfos))).openUI[2] = "mainPanel/menuBottomPanel";
-					return Yield(3, hjb.StartCoroutine_Auto(((transitionInfos)hja.transform.Find("back").gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll()));
+					((transitionInfos)button.transform.Find("back").gameObject.GetComponent(typeof(transitionInfos))).openUI = new string[3];
+					((transitionInfos)button.transform.Find("back").gameObject.GetComponent(typeof(transitionInfos))).openUI[0] = "mainPanel/editPanel/editTopPanel";
+					((transitionInfos)button.transform.Find("back").gameObject.GetComponent(typeof(transitionInfos))).openUI[1] = "mainPanel/statusPanel";
+					((transitionInfos)button.transform.Find("back").gameObject.GetComponent(typeof(transitionInfos))).openUI[2] = "mainPanel/menuBottomPanel";
+					return Yield(3, owner.StartCoroutine_Auto(((transitionInfos)button.transform.Find("back").gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll()));
 				}
 			}
 
@@ -63,24 +63,24 @@ public partial class editControlScript : EditControlBase
 					return finish();
 				}
 				// The panel may not exist yet, so it is looked up before being hidden.
-				if (hjb.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialEditBackPanel") != null)
+				if (owner.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialEditBackPanel") != null)
 				{
-					hjb.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialEditBackPanel").gameObject.SetActive(false);
+					owner.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialEditBackPanel").gameObject.SetActive(false);
 				}
 				// The intro panel is loaded asynchronously; state 5 checks for it afterwards in
 				// openChallengeIntro.
-				return Yield(5, hjb.StartCoroutine_Auto(((loadControlScript)hjb.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("dev_tutorialChallengeIntroPanel", "dev_tutorialChallengeIntroPanel", hjb.UIControl.commonPanel.transform.Find("tutorialPanel").transform, "TUTORIAL")));
+				return Yield(5, owner.StartCoroutine_Auto(((loadControlScript)owner.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("dev_tutorialChallengeIntroPanel", "dev_tutorialChallengeIntroPanel", owner.UIControl.commonPanel.transform.Find("tutorialPanel").transform, "TUTORIAL")));
 			}
 
 			private bool openChallengeIntro()
 			{
 				// If the panel is not yet in the hierarchy, this yields a frame and retries from
 				// state 6 until it appears.
-				if (hjb.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialChallengeIntroPanel") == null)
+				if (owner.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialChallengeIntroPanel") == null)
 				{
 					return YieldDefault(6);
 				}
-				hjb.StartCoroutine_Auto(hjb.UIControl.tutrialWindowOn(hjb.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialChallengeIntroPanel").gameObject));
+				owner.StartCoroutine_Auto(owner.UIControl.tutrialWindowOn(owner.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorialChallengeIntroPanel").gameObject));
 				// Setting "ttrEdit" here marks the edit tutorial as done, so every later tutorial
 				// check in this class skips its step.
 				PlayerPrefs.SetInt("ttrEdit", 1);

@@ -9,47 +9,47 @@ public partial class editControlScript : EditControlBase
         [System.Serializable]
         internal sealed class OnFormShopTopListTabButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
-            internal string hto;
+            internal string text;
 
-            internal System.Collections.Generic.Dictionary<string, object> htp;
+            internal System.Collections.Generic.Dictionary<string, object> data;
 
-            internal System.Collections.Generic.Dictionary<string, object> htq;
+            internal System.Collections.Generic.Dictionary<string, object> data2;
 
-            internal System.Collections.Generic.Dictionary<string, object> htr;
+            internal System.Collections.Generic.Dictionary<string, object> data3;
 
-            internal string hts;
+            internal string text2;
 
-            internal System.Collections.Generic.Dictionary<string, object> htt;
+            internal System.Collections.Generic.Dictionary<string, object> data4;
 
-            internal string htu;
+            internal string text3;
 
-            internal string[] htv;
+            internal string[] parts;
 
-            internal string[] htw;
+            internal string[] parts2;
 
-            internal string[] htx;
+            internal string[] parts3;
 
-            internal System.DateTime hty;
+            internal System.DateTime time;
 
-            internal System.DateTime htz;
+            internal System.DateTime time2;
 
-            internal System.DateTime hua;
+            internal System.DateTime time3;
 
-            internal System.Collections.IEnumerator hub;
+            internal System.Collections.IEnumerator iterator;
 
-            internal System.Collections.Generic.List<object> huc;
+            internal System.Collections.Generic.List<object> newIcons;
 
-            internal GameObject hud;
+            internal GameObject newIcon;
 
-            internal System.Collections.IEnumerator hue;
+            internal System.Collections.IEnumerator newIconEnumerator;
 
-            internal int huf;
+            internal int index;
 
-            internal Vector3 hug;
+            internal Vector3 position;
 
-            internal GameObject huh;
+            internal GameObject button;
 
-            internal editControlScript hui;
+            internal editControlScript owner;
 
             /// <summary>
             /// The constructor stores only the button and the edit script. The other fields start
@@ -57,8 +57,8 @@ public partial class editControlScript : EditControlBase
             /// </summary>
             public OnFormShopTopListTabButtonEnumerator(GameObject button, editControlScript self_)
             {
-                huh = button;
-                hui = self_;
+                this.button = button;
+                owner = self_;
             }
 
             /// <summary>
@@ -73,18 +73,18 @@ public partial class editControlScript : EditControlBase
                         return false;
 
                     case 2:
-                        hue = huc.GetEnumerator();
-                        while (hue.MoveNext())
+                        newIconEnumerator = newIcons.GetEnumerator();
+                        while (newIconEnumerator.MoveNext())
                         {
-                            hud = (GameObject)hue.Current;
-                            hud.SetActive(true);
+                            newIcon = (GameObject)newIconEnumerator.Current;
+                            newIcon.SetActive(true);
                         }
                         YieldDefault(1);
                         return false;
 
                     default:
-                        hui.keepShopLastButton = huh;
-                        huc = ((windowGeneratorScript)hui.gameObject.GetComponent(typeof(windowGeneratorScript))).makeFormShopTopList(dataControlScript.shop_form);
+                        owner.keepShopLastButton = button;
+                        newIcons = ((windowGeneratorScript)owner.gameObject.GetComponent(typeof(windowGeneratorScript))).makeFormShopTopList(dataControlScript.shop_form);
                         return YieldDefault(2);
                 }
             }
@@ -819,37 +819,37 @@ public partial class editControlScript : EditControlBase
     [System.Serializable]
     internal sealed partial class OnPlayerAwakeResetGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
-        internal GameObject hwi;
+        internal GameObject button;
 
-        internal editControlScript hwj;
+        internal editControlScript owner;
 
         /// <summary>
         /// The constructor stores only the button and the edit script.
         /// </summary>
         public OnPlayerAwakeResetGenerator(GameObject button, editControlScript self_)
         {
-            hwi = button;
-            hwj = self_;
+            this.button = button;
+            owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new OnPlayerAwakeResetEnumerator(hwi, hwj);
+            return new OnPlayerAwakeResetEnumerator(button, owner);
         }
 
         [System.Serializable]
         internal sealed partial class OnPlayerAwakeResetEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
-            internal string hwk;
+            internal string id;
 
-            internal GameObject hwl;
+            internal GameObject button;
 
-            internal editControlScript hwm;
+            internal editControlScript owner;
 
             public OnPlayerAwakeResetEnumerator(GameObject button, editControlScript self_)
             {
-                hwl = button;
-                hwm = self_;
+                this.button = button;
+                owner = self_;
             }
 
             /// <summary>
@@ -869,35 +869,35 @@ public partial class editControlScript : EditControlBase
                         {
                             break;
                         }
-                        return Yield(3, hwm.StartCoroutine_Auto(((dataControlScript)hwm.gameObject.GetComponent(typeof(dataControlScript))).getPreAllAwakeResetData(hwk)));
+                        return Yield(3, owner.StartCoroutine_Auto(((dataControlScript)owner.gameObject.GetComponent(typeof(dataControlScript))).getPreAllAwakeResetData(id)));
 
                     case 3:
                         if (dataControlScript.result != 1)
                         {
                             break;
                         }
-                        if ((bool)hwm.UIControl.editPanel.transform.Find("editAwakeResetPanel"))
+                        if ((bool)owner.UIControl.editPanel.transform.Find("editAwakeResetPanel"))
                         {
-                            UnityEngine.Object.Destroy(hwm.UIControl.editPanel.transform.Find("editAwakeResetPanel").gameObject);
+                            UnityEngine.Object.Destroy(owner.UIControl.editPanel.transform.Find("editAwakeResetPanel").gameObject);
                             return YieldDefault(4);
                         }
                         goto case 4;
 
                     case 4:
-                        return Yield(5, hwm.StartCoroutine_Auto(((loadControlScript)hwm.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("editAwakeResetPanel", "editAwakeResetPanel", hwm.UIControl.editPanel, "EDITAWAKERESET")));
+                        return Yield(5, owner.StartCoroutine_Auto(((loadControlScript)owner.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("editAwakeResetPanel", "editAwakeResetPanel", owner.UIControl.editPanel, "EDITAWAKERESET")));
 
                     case 5:
-                        hwm.StartCoroutine_Auto(((transitionInfos)hwl.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-                        hwm.StartCoroutine_Auto(((transitionButtonScript)hwl.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
-                        return Yield(6, hwm.StartCoroutine_Auto(((AwakeResetControl)hwm.UIControl.editPanel.transform.Find("editAwakeResetPanel").gameObject.GetComponent(typeof(AwakeResetControl))).Init(hwm.gameObject, hwk)));
+                        owner.StartCoroutine_Auto(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+                        owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
+                        return Yield(6, owner.StartCoroutine_Auto(((AwakeResetControl)owner.UIControl.editPanel.transform.Find("editAwakeResetPanel").gameObject.GetComponent(typeof(AwakeResetControl))).Init(owner.gameObject, id)));
 
                     case 6:
-                        hwm.StartCoroutine_Auto(((transitionButtonScript)hwl.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
+                        owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
                         break;
 
                     default:
-                        hwk = ((labelReplaceScript)hwl.transform.Find("playerUniqueID").GetComponent(typeof(labelReplaceScript))).id;
-                        return Yield(2, hwm.StartCoroutine_Auto(((dataControlScript)hwm.gameObject.GetComponent(typeof(dataControlScript))).getPreOneAwakeResetData(hwk)));
+                        id = ((labelReplaceScript)button.transform.Find("playerUniqueID").GetComponent(typeof(labelReplaceScript))).id;
+                        return Yield(2, owner.StartCoroutine_Auto(((dataControlScript)owner.gameObject.GetComponent(typeof(dataControlScript))).getPreOneAwakeResetData(id)));
                 }
                 YieldDefault(1);
                 return false;

@@ -21,14 +21,14 @@ public partial class editControlScript : EditControlBase {
         }
 
         internal sealed partial class OnPlayerListButtonEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
-            internal Transform hgm;
-            internal Transform hgn;
-            internal GameObject hgo;
-            internal editControlScript hgp;
+            internal Transform listPanel;
+            internal Transform listTabButton;
+            internal GameObject button;
+            internal editControlScript owner;
 
             public OnPlayerListButtonEnumerator(GameObject button, editControlScript self_) {
-                hgo = button;
-                hgp = self_;
+                this.button = button;
+                owner = self_;
             }
 
             /// <summary>
@@ -41,36 +41,36 @@ public partial class editControlScript : EditControlBase {
                 case 1:
                     return false;
                 case 2:
-                    hgp.StartCoroutine_Auto(((transitionInfos)hgo.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+                    owner.StartCoroutine_Auto(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
                     // The sort label is refreshed from sortType so the header matches the order
                     // the list is built in during case 3.
-                    hgp.playerListSortTypeReplace(hgp.UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewListPanel/playerListTopPanel/playerListTopWhiteButton/whiteLabel").gameObject, hgp.sortType);
-                    hgp.UIControl.menuButtonSpriteChange("edit");
-                    hgm = hgp.UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewListPanel/playerListCenterPrefab/listPanel").transform;
-                    hgn = hgp.UIControl.editPanel.transform.Find(RuntimeServices.op_Addition("editPlayerPanel/editPlayerNewListPanel/playerListCenterPrefab/listButtonPanel/", hgp.tabName)).transform;
+                    owner.playerListSortTypeReplace(owner.UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewListPanel/playerListTopPanel/playerListTopWhiteButton/whiteLabel").gameObject, owner.sortType);
+                    owner.UIControl.menuButtonSpriteChange("edit");
+                    listPanel = owner.UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewListPanel/playerListCenterPrefab/listPanel").transform;
+                    listTabButton = owner.UIControl.editPanel.transform.Find(RuntimeServices.op_Addition("editPlayerPanel/editPlayerNewListPanel/playerListCenterPrefab/listButtonPanel/", owner.tabName)).transform;
                     // playerListButtonReplace returns the list position that is used from here on.
                     // Assigning it back keeps currentPlayerListPos in step with the tab button
                     // state.
-                    hgp.currentPlayerListPos = hgp.playerListButtonReplace(hgn.gameObject, hgm, hgp.currentPlayerListPos);
+                    owner.currentPlayerListPos = owner.playerListButtonReplace(listTabButton.gameObject, listPanel, owner.currentPlayerListPos);
                     // The list window is built only after the button transition has finished, so
                     // the rows are created on the panel that ends up visible.
-                    return Yield(3, hgp.StartCoroutine_Auto(((transitionButtonScript)hgo.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                    return Yield(3, owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
                 case 3:
                     // Opening this screen always starts at page 1. The OnPlayerListButtonFromDetailEnumerator and OnPlayerListButtonFromDeleteEnumerator generators
                     // leave playerListPageCurrentIndex unchanged and rebuild the page the user was
                     // already on.
-                    hgp.playerListPageCurrentIndex = 1;
-                    ((windowGeneratorScript)hgp.gameObject.GetComponent(typeof(windowGeneratorScript))).makePlayerNewListWindow(hgm, hgp.currentPlayerListPos, 0, hgp.sortType, hgp.playerListPageCurrentIndex);
+                    owner.playerListPageCurrentIndex = 1;
+                    ((windowGeneratorScript)owner.gameObject.GetComponent(typeof(windowGeneratorScript))).makePlayerNewListWindow(listPanel, owner.currentPlayerListPos, 0, owner.sortType, owner.playerListPageCurrentIndex);
                     // The pager is refreshed after the window is built, so it reflects the page
                     // index and list passed just above.
-                    hgp.playerListPagerReplace();
+                    owner.playerListPagerReplace();
                     YieldDefault(1);
                     return false;
                 default:
                     // Step one: the edit player panel must be loaded into editPanel before any of
                     // the Find paths below can resolve. The coroutine waits for that load to
                     // finish.
-                    return Yield(2, hgp.StartCoroutine_Auto(((loadControlScript)hgp.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("editPlayerPanel", "editPlayerPanel", hgp.UIControl.editPanel, "EDIT")));
+                    return Yield(2, owner.StartCoroutine_Auto(((loadControlScript)owner.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("editPlayerPanel", "editPlayerPanel", owner.UIControl.editPanel, "EDIT")));
                 }
             }
         }
@@ -506,7 +506,7 @@ public partial class editControlScript : EditControlBase {
 
     /// <summary>
     /// Generator over YieldInstruction, unlike the Coroutine generators above. Its enumerator keeps
-    /// the tapped button and the script in hiu and hiv.
+    /// the tapped button and the script in button and owner.
     /// </summary>
     [Serializable]
     internal sealed class PlayerDeleteGenerator : GenericGenerator<YieldInstruction> {
@@ -524,22 +524,22 @@ public partial class editControlScript : EditControlBase {
 
         [Serializable]
         internal sealed partial class PlayerDeleteEnumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator {
-            internal string hik;
+            internal string playerUniqueID;
             internal string hil;
             internal Dictionary<string, object> him;
-            internal int hin;
+            internal int delStatus;
             internal Dictionary<string, object> hio;
             internal Transform hip;
             internal float hiq;
             internal Vector3 hir;
             internal float his;
             internal Vector3 hit;
-            internal GameObject hiu;
-            internal editControlScript hiv;
+            internal GameObject button;
+            internal editControlScript owner;
 
             public PlayerDeleteEnumerator(GameObject button, editControlScript self_) {
-                hiu = button;
-                hiv = self_;
+                this.button = button;
+                owner = self_;
             }
 
             /// <summary>
@@ -552,23 +552,23 @@ public partial class editControlScript : EditControlBase {
                 case 1:
                     return false;
                 case 2:
-                    return Yield(3, hiv.StartCoroutine_Auto(((transitionInfos)hiv.deleteButton.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll()));
+                    return Yield(3, owner.StartCoroutine_Auto(((transitionInfos)owner.deleteButton.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll()));
                 case 3:
-                    return Yield(4, hiv.StartCoroutine_Auto(((transitionButtonScript)hiv.deleteButton.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                    return Yield(4, owner.StartCoroutine_Auto(((transitionButtonScript)owner.deleteButton.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
                 case 4:
-                    return Yield(5, hiv.StartCoroutine_Auto(hiv.onPlayerListButtonFromDelete(hiv.UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewDetailPanel").gameObject)));
+                    return Yield(5, owner.StartCoroutine_Auto(owner.onPlayerListButtonFromDelete(owner.UIControl.editPanel.transform.Find("editPlayerPanel/editPlayerNewDetailPanel").gameObject)));
                 case 5:
                     YieldDefault(1);
                     return false;
                 default:
-                    hin = hiv.checkCanDeletePlayer(hiu);
-                    if (hin == 1) {
-                        hiv.StartCoroutine_Auto(hiv.UIControl.openInfoPopUp(languageControlScript.getWord("738")));
-                    } else if (hin == 2) {
-                        hiv.StartCoroutine_Auto(hiv.UIControl.openInfoPopUp(languageControlScript.getWord("739")));
+                    delStatus = owner.checkCanDeletePlayer(button);
+                    if (delStatus == 1) {
+                        owner.StartCoroutine_Auto(owner.UIControl.openInfoPopUp(languageControlScript.getWord("738")));
+                    } else if (delStatus == 2) {
+                        owner.StartCoroutine_Auto(owner.UIControl.openInfoPopUp(languageControlScript.getWord("739")));
                     } else {
-                        hik = ((labelReplaceScript)hiu.transform.Find("playerUniqueID").gameObject.GetComponent(typeof(labelReplaceScript))).id;
-                        return Yield(2, hiv.StartCoroutine_Auto(((dataControlScript)hiv.GetComponent(typeof(dataControlScript))).sendDeletePlayer(hik)));
+                        playerUniqueID = ((labelReplaceScript)button.transform.Find("playerUniqueID").gameObject.GetComponent(typeof(labelReplaceScript))).id;
+                        return Yield(2, owner.StartCoroutine_Auto(((dataControlScript)owner.GetComponent(typeof(dataControlScript))).sendDeletePlayer(playerUniqueID)));
                     }
                     YieldDefault(1);
                     return false;
@@ -594,17 +594,17 @@ public partial class editControlScript : EditControlBase {
         [Serializable]
         internal sealed partial class OnEditSettingBackButtonEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
             /// <summary>
-            /// Enumerator state for OnEditSettingBackButtonGenerator. The constructor stores the tapped button in hja and the
-            /// script in hjb.
+            /// Enumerator state for OnEditSettingBackButtonGenerator. The constructor stores the tapped button in button and the
+            /// script in owner.
             /// </summary>
-            internal GameObject hiy;
-            internal Transform hiz;
-            internal GameObject hja;
-            internal editControlScript hjb;
+            internal GameObject change1Tag;
+            internal Transform change2Tag;
+            internal GameObject button;
+            internal editControlScript owner;
 
             public OnEditSettingBackButtonEnumerator(GameObject button, editControlScript self_) {
-                hja = button;
-                hjb = self_;
+                this.button = button;
+                owner = self_;
             }
         }
     }
