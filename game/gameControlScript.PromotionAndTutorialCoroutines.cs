@@ -461,16 +461,16 @@ public partial class gameControlScript : MonoBehaviour
         [System.Serializable]
         internal sealed partial class DevOpenTutorialWindow2Enumerator : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
         {
-            internal Dictionary<string, object> ifn;
-            internal string ifo;
-            internal Transform ifp;
-            internal System.Collections.IEnumerator ifq;
-            internal GameObject ifr;
-            internal gameControlScript ifs;
+            internal Dictionary<string, object> f;
+            internal string formID;
+            internal Transform target;
+            internal System.Collections.IEnumerator formEnumerator;
+            internal GameObject button;
+            internal gameControlScript owner;
             public DevOpenTutorialWindow2Enumerator(GameObject button, gameControlScript self_)
             {
-                ifr = button;
-                ifs = self_;
+                this.button = button;
+                owner = self_;
             }
         }
     }

@@ -19,51 +19,51 @@ public partial class gameControlScript : MonoBehaviour
                 {
                     case 0:
                         Debug.Log("dev_tutorial2");
-                        ifr.gameObject.collider.enabled = false;
+                        button.gameObject.collider.enabled = false;
                         // The panel must exist before the transition setup and the formation
                         // lookups below, which find it by path under tutorialPanel.
-                        return Yield(2, ifs.StartCoroutine_Auto(ifs.GetComponent<loadControlScript>().LoadAndCreateObject("dev_tutorial2Panel", "dev_tutorial2Panel", ifs.UIControl.commonPanel.transform.Find("tutorialPanel"), new Vector3(0, 0, -6), new Vector3(1, 1, 1), "TUTORIAL")));
+                        return Yield(2, owner.StartCoroutine_Auto(owner.GetComponent<loadControlScript>().LoadAndCreateObject("dev_tutorial2Panel", "dev_tutorial2Panel", owner.UIControl.commonPanel.transform.Find("tutorialPanel"), new Vector3(0, 0, -6), new Vector3(1, 1, 1), "TUTORIAL")));
                     case 2:
                         // The transition targets are gathered here, before doTransition in state 3
                         // uses them.
-                        return Yield(3, ifs.StartCoroutine_Auto(ifr.gameObject.GetComponent<transitionInfos>().SetTransitionAll()));
+                        return Yield(3, owner.StartCoroutine_Auto(button.gameObject.GetComponent<transitionInfos>().SetTransitionAll()));
                     case 3:
                         // Only forms with id "1", "6" or "8" get dots drawn; other forms are
                         // skipped. An empty form table draws nothing, and the step still goes on
                         // to the transition.
-                        ifq = UnityRuntimeServices.GetEnumerator(dataControlScript.form.Values);
-                        while (ifq.MoveNext())
+                        formEnumerator = UnityRuntimeServices.GetEnumerator(dataControlScript.form.Values);
+                        while (formEnumerator.MoveNext())
                         {
-                            object entry = ifq.Current;
+                            object entry = formEnumerator.Current;
                             // Entries that are not already dictionaries are coerced, so a value
                             // that can't be coerced throws here and stops the coroutine.
                             if (!(entry is Dictionary<string, object>))
                                 entry = RuntimeServices.Coerce(entry, typeof(Dictionary<string, object>));
-                            ifn = (Dictionary<string, object>)entry;
-                            ifo = ifn["form_id"].ToString();
-                            if (ifo == "1" || ifo == "6" || ifo == "8")
+                            f = (Dictionary<string, object>)entry;
+                            formID = f["form_id"].ToString();
+                            if (formID == "1" || formID == "6" || formID == "8")
                             {
                                 // The child is found by appending the form id to
                                 // "formationImagePrefab", so id "6" looks up
                                 // "formationImagePrefab6". The prefab must hold one such child for
-                                // each of the three ids, or Find returns null and ifp.gameObject
+                                // each of the three ids, or Find returns null and target.gameObject
                                 // throws.
-                                ifp = ifs.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorial2Panel/adjustPanel/tacticsPanel/animPanel/formationImagePrefab" + ifn["form_id"].ToString());
-                                object formation = ifn["form"];
+                                target = owner.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorial2Panel/adjustPanel/tacticsPanel/animPanel/formationImagePrefab" + f["form_id"].ToString());
+                                object formation = f["form"];
                                 if (!(formation is Dictionary<string, object>))
                                     formation = RuntimeServices.Coerce(formation, typeof(Dictionary<string, object>));
-                                ifs.editControl.formationDotReplaceForShop(ifp.gameObject, (Dictionary<string, object>)formation);
+                                owner.editControl.formationDotReplaceForShop(target.gameObject, (Dictionary<string, object>)formation);
                             }
                         }
                         // The transition runs only after every formation image has been filled, so
                         // the panel is shown complete.
-                        return Yield(4, ifs.StartCoroutine_Auto(ifr.gameObject.GetComponent<transitionButtonScript>().doTransition()));
+                        return Yield(4, owner.StartCoroutine_Auto(button.gameObject.GetComponent<transitionButtonScript>().doTransition()));
                     case 4:
                         // This short wait lets the transition settle before the entry animation
                         // starts on the new panel.
                         return Yield(5, new WaitForSeconds(0.2f));
                     case 5:
-                        ifs.eventControl.effectAnimStart(ifs.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorial2Panel"));
+                        owner.eventControl.effectAnimStart(owner.UIControl.commonPanel.transform.Find("tutorialPanel/dev_tutorial2Panel"));
                         YieldDefault(1);
                         return false;
                     default:
