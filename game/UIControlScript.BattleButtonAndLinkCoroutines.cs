@@ -34,161 +34,161 @@ public partial class UIControlScript : UIControlBase
                         }
                         // The deck is requested only after the match data succeeded. The routine
                         // then resumes at stage 3.
-                        return Yield(3, dzn.StartCoroutine_Auto(((dataControlScript)dzn.gameObject.GetComponent(typeof(dataControlScript))).getDeck()));
+                        return Yield(3, owner.StartCoroutine_Auto(((dataControlScript)owner.gameObject.GetComponent(typeof(dataControlScript))).getDeck()));
                     case 3:
                         // This check is for the deck fetch. If it fails, the match labels and
                         // formation tab are skipped, but the cup button below is still set up.
                         if (dataControlScript.result == 1)
                         {
-                            dzn.menuButtonSpriteChange("battle");
-                            dzg = dataControlScript.userMatch;
+                            owner.menuButtonSpriteChange("battle");
+                            userMatchObj = dataControlScript.userMatch;
                             // friend_match_cnt must parse as an integer. The count sits between
                             // two localized fragments, so a count of 3 shows word 676, then "3",
                             // then word 677.
-                            dzh = (int)UnityBuiltins.parseInt(dzg["friend_match_cnt"].ToString());
-                            ((UILabel)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/friendMatchButton/count")).gameObject.GetComponent(typeof(UILabel)))
-                                .text = languageControlScript.getWord("676") + dzh + languageControlScript.getWord("677");
+                            count = (int)UnityBuiltins.parseInt(userMatchObj["friend_match_cnt"].ToString());
+                            ((UILabel)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/friendMatchButton/count")).gameObject.GetComponent(typeof(UILabel)))
+                                .text = languageControlScript.getWord("676") + count + languageControlScript.getWord("677");
                             // These static fields are set before the SendMessage calls because the
                             // receiving handlers run at once and can read them.
                             editControlScript.editPanelType = 1;
                             editControlScript.currentFormTab = 4;
-                            dzn.SendMessage("editFormationTabReplace2");
-                            dzn.SendMessage("statusWindowInit");
+                            owner.SendMessage("editFormationTabReplace2");
+                            owner.SendMessage("statusWindowInit");
                         }
-                        // dzi decides whether the cup button is locked. It is true only when
+                        // cupMatchMainte decides whether the cup button is locked. It is true only when
                         // maintenance_detail has a cupMatch entry whose text is exactly "2".
-                        dzi = false;
+                        cupMatchMainte = false;
                         // This test compares the text form against "2". The branch further down
                         // compares the same entry against the integers 0, 1, 3, 4, 5 and 6 through
                         // runtime equality.
                         if (!RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail, null) && dataControlScript.maintenance_detail.ContainsKey("cupMatch") && dataControlScript.maintenance_detail["cupMatch"].ToString() == "2")
                         {
-                            dzi = true;
+                            cupMatchMainte = true;
                         }
                         // The unlocked path first puts the button into a base state: labels filled
                         // in, input enabled, placeholder picture (characterPanel2) shown. The
                         // branches below then override parts of it.
-                        if (!dzi)
+                        if (!cupMatchMainte)
                         {
-                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/lockPanel")).gameObject.SetActive(false);
-                            ((UILabel)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/nameLabel")).gameObject.GetComponent(typeof(UILabel)))
+                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/lockPanel")).gameObject.SetActive(false);
+                            ((UILabel)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/nameLabel")).gameObject.GetComponent(typeof(UILabel)))
                                 .text = languageControlScript.getWord("296");
-                            ((UILabel)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.GetComponent(typeof(UILabel)))
+                            ((UILabel)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.GetComponent(typeof(UILabel)))
                                 .text = languageControlScript.getWord("294");
-                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(true);
-                            ((Behaviour)((UIButtonMessage)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton")).gameObject.GetComponent(typeof(UIButtonMessage)))).enabled = true;
-                            ((Behaviour)((UIButtonSound)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton")).gameObject.GetComponent(typeof(UIButtonSound)))).enabled = true;
-                            ((Collider)((BoxCollider)((Component)((Component)dzn.userMatchTopPanel).transform.Find("formationTabPanel/formationButton6")).gameObject.GetComponent(typeof(BoxCollider)))).enabled = true;
-                            ((UILabel)((Component)((Component)dzn.userMatchTopPanel).transform.Find("formationTabPanel/tabName6Label")).gameObject.GetComponent(typeof(UILabel)))
+                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(true);
+                            ((Behaviour)((UIButtonMessage)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton")).gameObject.GetComponent(typeof(UIButtonMessage)))).enabled = true;
+                            ((Behaviour)((UIButtonSound)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton")).gameObject.GetComponent(typeof(UIButtonSound)))).enabled = true;
+                            ((Collider)((BoxCollider)((Component)((Component)owner.userMatchTopPanel).transform.Find("formationTabPanel/formationButton6")).gameObject.GetComponent(typeof(BoxCollider)))).enabled = true;
+                            ((UILabel)((Component)((Component)owner.userMatchTopPanel).transform.Find("formationTabPanel/tabName6Label")).gameObject.GetComponent(typeof(UILabel)))
                                 .text = languageControlScript.getWord("678");
-                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
-                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(true);
-                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                            dzj = false;
-                            // dzj is set only when userMatch holds a non-null cup entry. That
+                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
+                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(true);
+                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                            hasCupData = false;
+                            // hasCupData is set only when userMatch holds a non-null cup entry. That
                             // entry must convert to Dictionary<string, object>.
                             if (dataControlScript.userMatch.ContainsKey("cup") && !RuntimeServices.EqualityOperator(dataControlScript.userMatch["cup"], null))
                             {
-                                dzk = (Dictionary<string, object>)RuntimeServices.Coerce(dataControlScript.userMatch["cup"], typeof(Dictionary<string, object>));
-                                dzj = true;
+                                cupObj = (Dictionary<string, object>)RuntimeServices.Coerce(dataControlScript.userMatch["cup"], typeof(Dictionary<string, object>));
+                                hasCupData = true;
                             }
                             // Cup data from the match response takes priority. The maintenance
                             // cupMatch state is used only when there is no cup entry.
-                            if (dzj)
+                            if (hasCupData)
                             {
                                 // entry_flg and start_flg are read with the dictionary indexer, so
                                 // both keys must be present. Only the exact text "1" counts as
                                 // set.
-                                if (dzk["entry_flg"].ToString() == "1")
+                                if (cupObj["entry_flg"].ToString() == "1")
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(true);
                                 }
                                 else
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(false);
                                 }
                                 // start_flg toggles DescriptionLabel2 and labelPanel together.
-                                if (dzk["start_flg"].ToString() == "1")
+                                if (cupObj["start_flg"].ToString() == "1")
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(true);
                                 }
                                 else
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(false);
                                 }
                                 // A null prize type falls back to the placeholder picture.
-                                if (!RuntimeServices.EqualityOperator(dzk["get_item_type"], null))
+                                if (!RuntimeServices.EqualityOperator(cupObj["get_item_type"], null))
                                 {
                                     // Type "2" is a character prize. Type "1" is an item prize.
                                     // Any other type leaves the panels as the base state left
                                     // them.
-                                    if (dzk["get_item_type"].ToString() == "2")
+                                    if (cupObj["get_item_type"].ToString() == "2")
                                     {
                                         // An empty prize id shows the placeholder instead of a
                                         // picture. The get_item_id key must still be present.
-                                        if (dzk["get_item_id"].ToString() != string.Empty)
+                                        if (cupObj["get_item_id"].ToString() != string.Empty)
                                         {
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(true);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(false);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(true);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel")).gameObject.SetActive(false);
                                             // The id string is passed unchanged to spriteReplace,
                                             // which draws into characterPanel.
-                                            dzl = dzk["get_item_id"].ToString();
-                                            ((widgetControlScript)dzn.gameObject.GetComponent(typeof(widgetControlScript))).spriteReplace(dzl, ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject, 1);
+                                            playerID = cupObj["get_item_id"].ToString();
+                                            ((widgetControlScript)owner.gameObject.GetComponent(typeof(widgetControlScript))).spriteReplace(playerID, ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject, 1);
                                         }
                                         else
                                         {
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel")).gameObject.SetActive(false);
                                         }
                                     }
-                                    else if (dzk["get_item_type"].ToString() == "1")
+                                    else if (cupObj["get_item_type"].ToString() == "1")
                                     {
                                         // For an item prize, the character panels are hidden and
                                         // only itemPanel is shown.
-                                        if (dzk["get_item_id"].ToString() != string.Empty)
+                                        if (cupObj["get_item_id"].ToString() != string.Empty)
                                         {
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(false);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel")).gameObject.SetActive(true);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel")).gameObject.SetActive(true);
                                             // Both the type and the id are parsed as integers to
                                             // look up the sprite name, so the id must be numeric
                                             // text. The sprite is then resized to its pixel size.
-                                            dzm = ((widgetControlScript)dzn.gameObject.GetComponent(typeof(widgetControlScript))).getItemSpriteName((int)UnityBuiltins.parseInt(dzk["get_item_type"].ToString()), (int)UnityBuiltins.parseInt(dzk["get_item_id"].ToString()));
-                                            ((UISprite)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel/item")).gameObject.GetComponent(typeof(UISprite)))
-                                                .spriteName = dzm;
-                                            ((UISprite)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel/item")).gameObject.GetComponent(typeof(UISprite)))
+                                            itemSpriteName = ((widgetControlScript)owner.gameObject.GetComponent(typeof(widgetControlScript))).getItemSpriteName((int)UnityBuiltins.parseInt(cupObj["get_item_type"].ToString()), (int)UnityBuiltins.parseInt(cupObj["get_item_id"].ToString()));
+                                            ((UISprite)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel/item")).gameObject.GetComponent(typeof(UISprite)))
+                                                .spriteName = itemSpriteName;
+                                            ((UISprite)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel/item")).gameObject.GetComponent(typeof(UISprite)))
                                                 .MakePixelPerfect();
                                         }
                                         else
                                         {
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel")).gameObject.SetActive(false);
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/itemPanel")).gameObject.SetActive(false);
                                 }
                                 // The cup name is shown only when the cup has started, the player
                                 // has not entered, and the name is non-empty. In every other case
                                 // the label is hidden.
-                                if (!RuntimeServices.EqualityOperator(dzk["cup_name"], null) && dzk["cup_name"].ToString() != string.Empty && dzk["entry_flg"].ToString() != "1" && dzk["start_flg"].ToString() == "1")
+                                if (!RuntimeServices.EqualityOperator(cupObj["cup_name"], null) && cupObj["cup_name"].ToString() != string.Empty && cupObj["entry_flg"].ToString() != "1" && cupObj["start_flg"].ToString() == "1")
                                 {
-                                    ((UILabel)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.GetComponent(typeof(UILabel)))
-                                        .text = dzk["cup_name"].ToString();
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(true);
+                                    ((UILabel)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.GetComponent(typeof(UILabel)))
+                                        .text = cupObj["cup_name"].ToString();
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(true);
                                 }
                                 else
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(false);
                                 }
                             }
                             else if (!RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail, null) && dataControlScript.maintenance_detail.ContainsKey("cupMatch"))
@@ -199,9 +199,9 @@ public partial class UIControlScript : UIControlBase
                                 // unchanged.
                                 if (RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["cupMatch"], 3))
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(true);
                                     // admin must be non-null here, because only its key is
                                     // checked.
                                     if (dataControlScript.admin.ContainsKey("cupDisplay_id"))
@@ -210,62 +210,62 @@ public partial class UIControlScript : UIControlBase
                                         // placeholder picture.
                                         if (!RuntimeServices.EqualityOperator(dataControlScript.admin["cupDisplay_id"], null) && !RuntimeServices.EqualityOperator(dataControlScript.admin["cupDisplay_id"], string.Empty))
                                         {
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(true);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(true);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(false);
                                             // The display id is drawn into characterPanel the same
                                             // way as a character prize.
-                                            dzl = dataControlScript.admin["cupDisplay_id"].ToString();
-                                            ((widgetControlScript)dzn.gameObject.GetComponent(typeof(widgetControlScript))).spriteReplace(dzl, ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject, 1);
+                                            playerID = dataControlScript.admin["cupDisplay_id"].ToString();
+                                            ((widgetControlScript)owner.gameObject.GetComponent(typeof(widgetControlScript))).spriteReplace(playerID, ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject, 1);
                                         }
                                         else
                                         {
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
                                         }
                                     }
                                     else
                                     {
-                                        ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                        ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
+                                        ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                        ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
                                     }
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(false);
                                 }
                                 else if (RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["cupMatch"], 4))
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(true);
                                     // cupDisplaySet runs after the labels are switched, so it sees
                                     // them in their final visible state.
-                                    dzn.cupDisplaySet();
+                                    owner.cupDisplaySet();
                                 }
                                 else if (RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["cupMatch"], 0) || RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["cupMatch"], 1))
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(false);
                                 }
                                 else if (RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["cupMatch"], 5))
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(false);
                                 }
                                 else if (RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["cupMatch"], 6))
                                 {
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(false);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(true);
-                                    ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(false);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(true);
+                                    ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/cupNameLabel")).gameObject.SetActive(false);
                                     // This is the same display-id rule as the cupMatch 3 branch.
                                     // It replaces the characterPanel choice made just above when
                                     // the id is missing or empty.
@@ -275,39 +275,39 @@ public partial class UIControlScript : UIControlBase
                                         // comparison, so both null and "" count as absent.
                                         if (!RuntimeServices.EqualityOperator(dataControlScript.admin["cupDisplay_id"], null) && !RuntimeServices.EqualityOperator(dataControlScript.admin["cupDisplay_id"], string.Empty))
                                         {
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(true);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(false);
-                                            dzl = dataControlScript.admin["cupDisplay_id"].ToString();
-                                            ((widgetControlScript)dzn.gameObject.GetComponent(typeof(widgetControlScript))).spriteReplace(dzl, ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject, 1);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(true);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(false);
+                                            playerID = dataControlScript.admin["cupDisplay_id"].ToString();
+                                            ((widgetControlScript)owner.gameObject.GetComponent(typeof(widgetControlScript))).spriteReplace(playerID, ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject, 1);
                                         }
                                         else
                                         {
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
                                         }
                                     }
                                     else
                                     {
-                                        ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
-                                        ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
+                                        ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel")).gameObject.SetActive(false);
+                                        ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/characterPanel2")).gameObject.SetActive(true);
                                     }
                                 }
                             }
                         }
                         else
                         {
-                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/lockPanel")).gameObject.SetActive(true);
-                            ((UILabel)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/nameLabel")).gameObject.GetComponent(typeof(UILabel)))
+                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/lockPanel")).gameObject.SetActive(true);
+                            ((UILabel)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/nameLabel")).gameObject.GetComponent(typeof(UILabel)))
                                 .text = "？？？？";
-                            ((UILabel)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.GetComponent(typeof(UILabel)))
+                            ((UILabel)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel2")).gameObject.GetComponent(typeof(UILabel)))
                                 .text = "Coming Soon...";
-                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(false);
-                            ((Behaviour)((UIButtonMessage)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton")).gameObject.GetComponent(typeof(UIButtonMessage)))).enabled = false;
-                            ((Behaviour)((UIButtonSound)((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton")).gameObject.GetComponent(typeof(UIButtonSound)))).enabled = false;
-                            ((Collider)((BoxCollider)((Component)((Component)dzn.userMatchTopPanel).transform.Find("formationTabPanel/formationButton6")).gameObject.GetComponent(typeof(BoxCollider)))).enabled = false;
-                            ((UILabel)((Component)((Component)dzn.userMatchTopPanel).transform.Find("formationTabPanel/tabName6Label")).gameObject.GetComponent(typeof(UILabel)))
+                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/DescriptionLabel")).gameObject.SetActive(false);
+                            ((Behaviour)((UIButtonMessage)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton")).gameObject.GetComponent(typeof(UIButtonMessage)))).enabled = false;
+                            ((Behaviour)((UIButtonSound)((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton")).gameObject.GetComponent(typeof(UIButtonSound)))).enabled = false;
+                            ((Collider)((BoxCollider)((Component)((Component)owner.userMatchTopPanel).transform.Find("formationTabPanel/formationButton6")).gameObject.GetComponent(typeof(BoxCollider)))).enabled = false;
+                            ((UILabel)((Component)((Component)owner.userMatchTopPanel).transform.Find("formationTabPanel/tabName6Label")).gameObject.GetComponent(typeof(UILabel)))
                                 .text = "Coming Soon...";
-                            ((Component)((Component)dzn.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(false);
+                            ((Component)((Component)owner.userMatchTopPanel).transform.Find("matchPanel/cupMatchButton/labelPanel")).gameObject.SetActive(false);
                         }
                         // Every path through stage 3 ends the routine here, whether or not the
                         // deck fetch succeeded.
@@ -316,8 +316,8 @@ public partial class UIControlScript : UIControlBase
                     default:
                         // First entry. Match data is fetched only when the userMatch maintenance
                         // flag is absent or 0.
-                        dzf = false;
-                        // A missing maintenance_detail, or one without a userMatch key, leaves dzf
+                        userMatchMainte = false;
+                        // A missing maintenance_detail, or one without a userMatch key, leaves userMatchMainte
                         // false, so the screen loads normally.
                         if (!RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail, null) && dataControlScript.maintenance_detail.ContainsKey("userMatch"))
                         {
@@ -326,25 +326,25 @@ public partial class UIControlScript : UIControlBase
                             // matches here.
                             if (!RuntimeServices.EqualityOperator(dataControlScript.maintenance_detail["userMatch"], 0))
                             {
-                                dzf = true;
+                                userMatchMainte = true;
                             }
                             else
                             {
-                                dzf = false;
+                                userMatchMainte = false;
                             }
                         }
                         // In maintenance the info popup is started without waiting for it, and the
                         // routine ends without loading any match data.
-                        if (dzf)
+                        if (userMatchMainte)
                         {
-                            dzn.StartCoroutine_Auto(((UIControlScript)dzn.gameObject.GetComponent(typeof(UIControlScript)))
+                            owner.StartCoroutine_Auto(((UIControlScript)owner.gameObject.GetComponent(typeof(UIControlScript)))
                                 .openInfoPopUp(languageControlScript.getWord("679")));
                             YieldDefault(1);
                             return false;
                         }
                         // getUserMatch runs as a nested coroutine. This routine resumes at stage 2
                         // only after it finishes.
-                        return Yield(2, dzn.StartCoroutine_Auto(((dataControlScript)dzn.gameObject.GetComponent(typeof(dataControlScript))).getUserMatch(true)));
+                        return Yield(2, owner.StartCoroutine_Auto(((dataControlScript)owner.gameObject.GetComponent(typeof(dataControlScript))).getUserMatch(true)));
                 }
             }
         }
@@ -356,20 +356,20 @@ public partial class UIControlScript : UIControlBase
         /// <summary>
         /// The button object passed in when the generator was created.
         /// </summary>
-        internal GameObject dzo;
+        internal GameObject button;
 
         /// <summary>
         /// The UIControlScript instance the routine runs against.
         /// </summary>
-        internal UIControlScript dzp;
+        internal UIControlScript owner;
 
         /// <summary>
         /// This captures the arguments for later. Nothing runs until the generator is enumerated.
         /// </summary>
         public InterNalLinkButtonGenerator(GameObject button, UIControlScript self_)
         {
-            dzo = button;
-            dzp = self_;
+            this.button = button;
+            owner = self_;
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ public partial class UIControlScript : UIControlBase
         /// </summary>
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new InterNalLinkButtonEnumerator(dzo,dzp);
+            return new InterNalLinkButtonEnumerator(button,owner);
         }
 
         [Serializable()]
@@ -387,24 +387,24 @@ public partial class UIControlScript : UIControlBase
             /// <summary>
             /// Working string slot kept across yields.
             /// </summary>
-            internal string dzq;
+            internal string linkID;
 
             /// <summary>
             /// Second working string slot kept across yields.
             /// </summary>
-            internal string dzr;
+            internal string linkURL;
 
-            internal GameObject dzs;
+            internal GameObject button;
 
-            internal UIControlScript dzt;
+            internal UIControlScript owner;
 
             /// <summary>
             /// Copies the captured button and instance into this enumerator's own fields.
             /// </summary>
             public InterNalLinkButtonEnumerator(GameObject button, UIControlScript self_)
             {
-                dzs = button;
-                dzt = self_;
+                this.button = button;
+                owner = self_;
             }
 
             internal IEnumerator steps;
@@ -416,7 +416,7 @@ public partial class UIControlScript : UIControlBase
             {
                 if (steps == null)
                 {
-                    steps = dzt.InterNalLinkButton(dzs);
+                    steps = owner.InterNalLinkButton(button);
                 }
                 if (steps.MoveNext())
                 {

@@ -382,14 +382,14 @@ public partial class UIControlScript : UIControlBase
     [Serializable]
     internal sealed partial class OnInternalLinkBannerEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
     {
-      internal GameObject dzc;
+      internal GameObject button;
 
-      internal UIControlScript dzd;
+      internal UIControlScript owner;
 
       public OnInternalLinkBannerEnumerator(GameObject button, UIControlScript self_)
       {
-        dzc = button;
-        dzd = self_;
+        this.button = button;
+        owner = self_;
       }
     }
   }
