@@ -19,7 +19,7 @@ public partial class highlightEventScript : MonoBehaviour
 				case 1:
 					return false;
 				case 2:
-					if (mbz)
+					if (isEnemy)
 					{
 						if (highlightEventScript.highlightData.ContainsKey("enemy_combo"))
 						{
@@ -28,12 +28,12 @@ public partial class highlightEventScript : MonoBehaviour
 							{
 								obj10 = global::Boo.Lang.Runtime.RuntimeServices.Coerce(obj10, typeof(global::System.Collections.Generic.List<object>));
 							}
-							mao = (global::System.Collections.Generic.List<object>)obj10;
-							map = mao.Count;
+							defaultComboList = (global::System.Collections.Generic.List<object>)obj10;
+							defaultComboCount = defaultComboList.Count;
 						}
 						else
 						{
-							map = 0;
+							defaultComboCount = 0;
 						}
 					}
 					else if (highlightEventScript.highlightData.ContainsKey("user_combo"))
@@ -43,211 +43,211 @@ public partial class highlightEventScript : MonoBehaviour
 						{
 							obj10 = global::Boo.Lang.Runtime.RuntimeServices.Coerce(obj10, typeof(global::System.Collections.Generic.List<object>));
 						}
-						mao = (global::System.Collections.Generic.List<object>)obj10;
-						map = mao.Count;
+						defaultComboList = (global::System.Collections.Generic.List<object>)obj10;
+						defaultComboCount = defaultComboList.Count;
 					}
 					else
 					{
-						map = 0;
+						defaultComboCount = 0;
 					}
-					((editControlScript)highlightEventScript.highlightControl.gameObject.GetComponent(typeof(editControlScript))).placePlayerToFormationPos(highlightEventScript.highlightControl.formationCam, mae, maf, man.Find("adjustPanel/playersPanel").gameObject);
-					maq = mah.Split(new char[1]
+					((editControlScript)highlightEventScript.highlightControl.gameObject.GetComponent(typeof(editControlScript))).placePlayerToFormationPos(highlightEventScript.highlightControl.formationCam, posX, posY, formation.Find("adjustPanel/playersPanel").gameObject);
+					playerIDs = teamPlayerIDs.Split(new char[1]
 					{
 						char.Parse(",")
 					});
-					mar = 0;
+					i = 0;
 					// This always reads eleven entries, so player_ids must hold at least eleven
 					// comma-separated ids. The slot prefabs are numbered 1 to 11.
-					while (mar < 11)
+					while (i < 11)
 					{
-						mas = maq[mar];
-						mat = man.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + (mar + 1) + "/characterPanel").gameObject;
-						((widgetControlScript)highlightEventScript.highlightControl.gameObject.GetComponent(typeof(widgetControlScript))).spriteReplace(mas, mat.gameObject, 1);
-						((colorAnimScript)mat.GetComponent(typeof(colorAnimScript))).setObject();
+						playerId = playerIDs[i];
+						instancedPlayer = formation.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + (i + 1) + "/characterPanel").gameObject;
+						((widgetControlScript)highlightEventScript.highlightControl.gameObject.GetComponent(typeof(widgetControlScript))).spriteReplace(playerId, instancedPlayer.gameObject, 1);
+						((colorAnimScript)instancedPlayer.GetComponent(typeof(colorAnimScript))).setObject();
 						// Every slot except the player who came on has its effect animation
 						// stopped at its end, so only that player stays animated.
-						if (mas != mca.highlightObj["in_player_id"].ToString())
+						if (playerId != owner.highlightObj["in_player_id"].ToString())
 						{
-							((effectAnimScript)mat.GetComponent(typeof(effectAnimScript))).stopAnimAtEnd();
+							((effectAnimScript)instancedPlayer.GetComponent(typeof(effectAnimScript))).stopAnimAtEnd();
 						}
-						mar++;
+						i++;
 					}
 					return Yield(3, new WaitForSeconds(2.6f));
 				case 3:
-					highlightEventScript.eventControl.effectAnimStop(man);
-					mau = mai.Split(new char[1]
+					highlightEventScript.eventControl.effectAnimStop(formation);
+					comboIDsList = comboIDs.Split(new char[1]
 					{
 						char.Parse(",")
 					});
 					// The counter continues from the combos already counted in this match. With
 					// already_add_combo_count 2, the first combo shows 3.
-					mav = UnityScript.Lang.UnityBuiltins.parseInt(mca.highlightObj["already_add_combo_count"].ToString()) + 1;
+					comboCnt = UnityScript.Lang.UnityBuiltins.parseInt(owner.highlightObj["already_add_combo_count"].ToString()) + 1;
 					highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.comboEffect, new Vector3(0f, 0f, 0f));
 					return Yield(4, new WaitForSeconds(1.6f));
 				case 4:
-					mbk = 0;
-					mbl = mau;
-					mbm = mbl.Length;
+					comboIndex = 0;
+					comboIDArray = comboIDsList;
+					comboIDCount = comboIDArray.Length;
 					return showNextCombo();
 				case 5:
 					// There is one line per adjacent pair of combo players, so four players give
 					// three lines.
-					mbb = new Transform[maz.Length - 1];
-					mar = 0;
+					comboLines = new Transform[effectPlayers.Length - 1];
+					i = 0;
 					return pushNextComboLine();
 				case 6:
-					mar++;
+					i++;
 					return pushNextComboLine();
 				case 7:
-					UnityEngine.Object.Destroy(mba.gameObject);
-					mar = 0;
-					while (mar < maz.Length - 1)
+					UnityEngine.Object.Destroy(blackFadePlane.gameObject);
+					i = 0;
+					while (i < effectPlayers.Length - 1)
 					{
-						Transform linePivot = mbb[mar].Find("linePivot");
-						Transform lineTarget = mbb[mar].Find("target");
-						mbt = 20f;
-						mbu = linePivot.localPosition;
+						Transform linePivot = comboLines[i].Find("linePivot");
+						Transform lineTarget = comboLines[i].Find("target");
+						zPos4 = 20f;
+						localPos4 = linePivot.localPosition;
 						// Once the fade plane is gone, the line ends move from z -20 to 20, and
 						// their rings are then cleared.
-						mbu.z = mbt;
-						linePivot.localPosition = mbu;
-						mbv = 20f;
-						mbw = lineTarget.localPosition;
-						mbw.z = mbv;
-						lineTarget.localPosition = mbw;
-						((comboLineScript)mbb[mar].gameObject.GetComponent(typeof(comboLineScript))).clearRing();
-						mar++;
+						localPos4.z = zPos4;
+						linePivot.localPosition = localPos4;
+						zPos5 = 20f;
+						localPos5 = lineTarget.localPosition;
+						localPos5.z = zPos5;
+						lineTarget.localPosition = localPos5;
+						((comboLineScript)comboLines[i].gameObject.GetComponent(typeof(comboLineScript))).clearRing();
+						i++;
 					}
-					mar = 0;
-					while (mar < maz.Length)
+					i = 0;
+					while (i < effectPlayers.Length)
 					{
-						Transform character = man.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + maz[mar]);
-						mbx = character.localPosition.z + 40;
-						mby = character.localPosition;
-						mby.z = mbx;
-						character.localPosition = mby;
-						mar++;
+						Transform character = formation.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + effectPlayers[i]);
+						zPos6 = character.localPosition.z + 40;
+						localPos6 = character.localPosition;
+						localPos6.z = zPos6;
+						character.localPosition = localPos6;
+						i++;
 					}
-					mbd = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.formationEffect3, new Vector3(0f, 0f, 0f));
-					((UILabel)mbd.Find("formationEffectName/animPanel/effectNameLabel").gameObject.GetComponent(typeof(UILabel))).text = may["combo_desc"].ToString();
-					maz = may["player_ids"].ToString().Split(new char[1]
+					formationEffect = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.formationEffect3, new Vector3(0f, 0f, 0f));
+					((UILabel)formationEffect.Find("formationEffectName/animPanel/effectNameLabel").gameObject.GetComponent(typeof(UILabel))).text = comboObj["combo_desc"].ToString();
+					effectPlayers = comboObj["player_ids"].ToString().Split(new char[1]
 					{
 						char.Parse(",")
 					});
-					mbh = 0;
-					mbi = maz;
-					mbj = mbi.Length;
-					while (mbh < mbj)
+					comboPlayerIndex = 0;
+					comboPlayerArray = effectPlayers;
+					comboPlayerCount = comboPlayerArray.Length;
+					while (comboPlayerIndex < comboPlayerCount)
 					{
-						mbf = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.formationPlayerEffect2, new Vector3(0f, 0f, 0f));
-						mbf.parent = man.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + mbi[mbh]);
-						mbf.localPosition = new Vector3(0f, -5f, 0f);
+						playerEffect = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.formationPlayerEffect2, new Vector3(0f, 0f, 0f));
+						playerEffect.parent = formation.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + comboPlayerArray[comboPlayerIndex]);
+						playerEffect.localPosition = new Vector3(0f, -5f, 0f);
 						// Assigning parent keeps the world transform, so the local scale is reset
 						// to 1 to match the character slot.
-						mbf.localScale = new Vector3(1f, 1f, 1f);
-						mbh++;
+						playerEffect.localScale = new Vector3(1f, 1f, 1f);
+						comboPlayerIndex++;
 					}
 					return Yield(8, new WaitForSeconds(0.1f));
 				case 8:
-					mbg = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.comboLabel, new Vector3(0f, 0f, 0f));
-					((UILabel)mbg.Find("comboLabelPanel/countLabelPanel/comboCountLabelA").gameObject.GetComponent(typeof(UILabel))).text = mav.ToString();
-					((UILabel)mbg.Find("comboLabelPanel/countLabelPanel/comboCountLabelB").gameObject.GetComponent(typeof(UILabel))).text = mav.ToString();
-					((UILabel)mbg.Find("comboLabelPanel/countLabelPanel2/comboCountLabelC").gameObject.GetComponent(typeof(UILabel))).text = mav.ToString();
+					comboLabel = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.comboLabel, new Vector3(0f, 0f, 0f));
+					((UILabel)comboLabel.Find("comboLabelPanel/countLabelPanel/comboCountLabelA").gameObject.GetComponent(typeof(UILabel))).text = comboCnt.ToString();
+					((UILabel)comboLabel.Find("comboLabelPanel/countLabelPanel/comboCountLabelB").gameObject.GetComponent(typeof(UILabel))).text = comboCnt.ToString();
+					((UILabel)comboLabel.Find("comboLabelPanel/countLabelPanel2/comboCountLabelC").gameObject.GetComponent(typeof(UILabel))).text = comboCnt.ToString();
 					// The commentary line is the team name and the combo name, wrapped in two
 					// localised phrases.
-					mca.StartCoroutine(highlightEventScript.eventControl.makeText("「" + mag + languageControlScript.getWord("1109") + may["combo_desc"].ToString() + languageControlScript.getWord("1110")));
+					owner.StartCoroutine(highlightEventScript.eventControl.makeText("「" + teamName + languageControlScript.getWord("1109") + comboObj["combo_desc"].ToString() + languageControlScript.getWord("1110")));
 					return Yield(9, new WaitForSeconds(1.6f));
 				case 9:
-					mar = 0;
+					i = 0;
 					return pullNextComboLine();
 				case 10:
-					mar++;
+					i++;
 					return pullNextComboLine();
 				case 11:
 				case 12:
 					YieldDefault(1);
 					return false;
 				default:
-					if (mbz)
+					if (isEnemy)
 					{
-						mad = highlightEventScript.highlightData["enemy_form_name"].ToString();
-						mae = highlightEventScript.highlightData["enemy_pos_x_players"].ToString();
-						maf = highlightEventScript.highlightData["enemy_pos_y_players"].ToString();
-						mag = highlightEventScript.enemyTeamName;
-						mah = mca.highlightObj["player_ids"].ToString();
-						mai = string.Empty;
-						if (mca.highlightObj.ContainsKey("combo_ids") && mca.highlightObj["combo_ids"].ToString() != string.Empty && mca.highlightObj.ContainsKey("combo"))
+						formationName = highlightEventScript.highlightData["enemy_form_name"].ToString();
+						posX = highlightEventScript.highlightData["enemy_pos_x_players"].ToString();
+						posY = highlightEventScript.highlightData["enemy_pos_y_players"].ToString();
+						teamName = highlightEventScript.enemyTeamName;
+						teamPlayerIDs = owner.highlightObj["player_ids"].ToString();
+						comboIDs = string.Empty;
+						if (owner.highlightObj.ContainsKey("combo_ids") && owner.highlightObj["combo_ids"].ToString() != string.Empty && owner.highlightObj.ContainsKey("combo"))
 						{
-							object obj2 = mca.highlightObj["combo"];
+							object obj2 = owner.highlightObj["combo"];
 							if (!(obj2 is global::System.Collections.Generic.List<object>))
 							{
 								obj2 = global::Boo.Lang.Runtime.RuntimeServices.Coerce(obj2, typeof(global::System.Collections.Generic.List<object>));
 							}
-							maj = (global::System.Collections.Generic.List<object>)obj2;
-							mai = mca.highlightObj["combo_ids"].ToString();
+							comboData = (global::System.Collections.Generic.List<object>)obj2;
+							comboIDs = owner.highlightObj["combo_ids"].ToString();
 						}
 					}
 					else
 					{
 						if (highlightEventScript.highlightData.ContainsKey("user_form_name") && highlightEventScript.highlightData.ContainsKey("user_pos_x_players") && highlightEventScript.highlightData.ContainsKey("user_pos_y_players"))
 						{
-							mad = highlightEventScript.highlightData["user_form_name"].ToString();
-							mae = highlightEventScript.highlightData["user_pos_x_players"].ToString();
-							maf = highlightEventScript.highlightData["user_pos_y_players"].ToString();
+							formationName = highlightEventScript.highlightData["user_form_name"].ToString();
+							posX = highlightEventScript.highlightData["user_pos_x_players"].ToString();
+							posY = highlightEventScript.highlightData["user_pos_y_players"].ToString();
 						}
 						else
 						{
 							// Without explicit user positions, the formation is taken from the
 							// first form entry whose form_id matches user_form_id.
-							mam = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(dataControlScript.form.Values);
-							while (mam.MoveNext())
+							formEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(dataControlScript.form.Values);
+							while (formEnumerator.MoveNext())
 							{
-								object obj4 = mam.Current;
+								object obj4 = formEnumerator.Current;
 								if (!(obj4 is global::System.Collections.Generic.Dictionary<string, object>))
 								{
 									obj4 = global::Boo.Lang.Runtime.RuntimeServices.Coerce(obj4, typeof(global::System.Collections.Generic.Dictionary<string, object>));
 								}
-								mak = (global::System.Collections.Generic.Dictionary<string, object>)obj4;
-								if (mak["form_id"].ToString() == highlightEventScript.highlightData["user_form_id"].ToString())
+								form = (global::System.Collections.Generic.Dictionary<string, object>)obj4;
+								if (form["form_id"].ToString() == highlightEventScript.highlightData["user_form_id"].ToString())
 								{
-									object obj6 = mak["form"];
+									object obj6 = form["form"];
 									if (!(obj6 is global::System.Collections.Generic.Dictionary<string, object>))
 									{
 										obj6 = global::Boo.Lang.Runtime.RuntimeServices.Coerce(obj6, typeof(global::System.Collections.Generic.Dictionary<string, object>));
 									}
-									mal = (global::System.Collections.Generic.Dictionary<string, object>)obj6;
-									UnityScript.Lang.UnityRuntimeServices.Update(mam, mak);
-									mad = mal["form_name"].ToString();
-									mae = mal["pos_x_players"].ToString();
-									maf = mal["pos_y_players"].ToString();
+									mForm = (global::System.Collections.Generic.Dictionary<string, object>)obj6;
+									UnityScript.Lang.UnityRuntimeServices.Update(formEnumerator, form);
+									formationName = mForm["form_name"].ToString();
+									posX = mForm["pos_x_players"].ToString();
+									posY = mForm["pos_y_players"].ToString();
 									break;
 								}
 							}
 						}
-						mag = highlightEventScript.userTeamName;
-						mah = mca.highlightObj["player_ids"].ToString();
-						mai = string.Empty;
-						if (mca.highlightObj.ContainsKey("combo_ids") && mca.highlightObj["combo_ids"].ToString() != string.Empty && mca.highlightObj.ContainsKey("combo"))
+						teamName = highlightEventScript.userTeamName;
+						teamPlayerIDs = owner.highlightObj["player_ids"].ToString();
+						comboIDs = string.Empty;
+						if (owner.highlightObj.ContainsKey("combo_ids") && owner.highlightObj["combo_ids"].ToString() != string.Empty && owner.highlightObj.ContainsKey("combo"))
 						{
-							object obj8 = mca.highlightObj["combo"];
+							object obj8 = owner.highlightObj["combo"];
 							if (!(obj8 is global::System.Collections.Generic.List<object>))
 							{
 								obj8 = global::Boo.Lang.Runtime.RuntimeServices.Coerce(obj8, typeof(global::System.Collections.Generic.List<object>));
 							}
-							maj = (global::System.Collections.Generic.List<object>)obj8;
-							mai = mca.highlightObj["combo_ids"].ToString();
+							comboData = (global::System.Collections.Generic.List<object>)obj8;
+							comboIDs = owner.highlightObj["combo_ids"].ToString();
 						}
 					}
-					mca.clearAll();
+					owner.clearAll();
 					// With no combo ids, the formation panel is never built. The coroutine only
 					// waits 1.8 s and ends.
-					if (!(mai != string.Empty))
+					if (!(comboIDs != string.Empty))
 					{
 						return Yield(12, new WaitForSeconds(1.8f));
 					}
-					// Every later player lookup goes through man, so it must exist before state 2.
+					// Every later player lookup goes through formation, so it must exist before state 2.
 					// YieldDefault waits one frame.
-					man = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.changePlayerFormationPrefab, new Vector3(0f, 0f, 0f));
+					formation = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.changePlayerFormationPrefab, new Vector3(0f, 0f, 0f));
 					return YieldDefault(2);
 				}
 			}
@@ -256,76 +256,76 @@ public partial class highlightEventScript : MonoBehaviour
 			{
 				// After the last combo, this restarts the panel animation stopped in state 3 and
 				// ends after 1.8 s.
-				if (!(mbk < mbm))
+				if (!(comboIndex < comboIDCount))
 				{
-					highlightEventScript.eventControl.effectAnimRestart(man);
+					highlightEventScript.eventControl.effectAnimRestart(formation);
 					return Yield(11, new WaitForSeconds(1.8f));
 				}
-				mar = 0;
-				// This searches only the first mau.Length entries of maj, so the combo list needs
+				i = 0;
+				// This searches only the first comboIDsList.Length entries of comboData, so the combo list needs
 				// at least as many entries as there are combo ids.
-				while (mar < mau.Length)
+				while (i < comboIDsList.Length)
 				{
-					object obj12 = maj[mar];
+					object obj12 = comboData[i];
 					if (!(obj12 is global::System.Collections.Generic.Dictionary<string, object>))
 					{
 						obj12 = global::Boo.Lang.Runtime.RuntimeServices.Coerce(obj12, typeof(global::System.Collections.Generic.Dictionary<string, object>));
 					}
-					may = (global::System.Collections.Generic.Dictionary<string, object>)obj12;
-					if (mbl[mbk] == may["combo_id"].ToString())
+					comboObj = (global::System.Collections.Generic.Dictionary<string, object>)obj12;
+					if (comboIDArray[comboIndex] == comboObj["combo_id"].ToString())
 					{
 						break;
 					}
-					mar++;
+					i++;
 				}
-				maz = may["player_ids"].ToString().Split(new char[1]
+				effectPlayers = comboObj["player_ids"].ToString().Split(new char[1]
 				{
 					char.Parse(",")
 				});
-				mar = 0;
-				while (mar < maz.Length)
+				i = 0;
+				while (i < effectPlayers.Length)
 				{
-					Transform character = man.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + maz[mar]);
+					Transform character = formation.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + effectPlayers[i]);
 					// Each combo player is shifted 40 along z for the dark-plane pass. State 7
 					// adds the 40 back, so the two offsets must stay equal.
-					mbn = character.localPosition.z - 40;
-					mbo = character.localPosition;
-					mbo.z = mbn;
-					character.localPosition = mbo;
-					mar++;
+					zPos = character.localPosition.z - 40;
+					localPos = character.localPosition;
+					localPos.z = zPos;
+					character.localPosition = localPos;
+					i++;
 				}
-				mba = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.blackFadePlane, new Vector3(0f, 0f, -12f));
+				blackFadePlane = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.blackFadePlane, new Vector3(0f, 0f, -12f));
 				return Yield(5, new WaitForSeconds(0.4f));
 			}
 
 			private bool pushNextComboLine()
 			{
-				if (!(mar < maz.Length - 1))
+				if (!(i < effectPlayers.Length - 1))
 				{
 					return Yield(7, new WaitForSeconds(0.6f));
 				}
-				mbc = maz[mar];
-				mbb[mar] = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.comboLine, new Vector3(0f, 0f, 0f));
-				Transform linePivot = mbb[mar].Find("linePivot");
-				Transform lineTarget = mbb[mar].Find("target");
-				linePivot.position = man.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + maz[mar]).position;
-				mbp = -20f;
-				mbq = linePivot.localPosition;
-				mbq.z = mbp;
-				linePivot.localPosition = mbq;
-				lineTarget.position = man.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + maz[mar + 1]).position;
-				mbr = -20f;
-				mbs = lineTarget.localPosition;
-				mbs.z = mbr;
-				lineTarget.localPosition = mbs;
-				comboLineScript comboLine = (comboLineScript)mbb[mar].gameObject.GetComponent(typeof(comboLineScript));
+				effectPlayer1 = effectPlayers[i];
+				comboLines[i] = highlightEventScript.eventControl.makeEffect(highlightEventScript.highlightControl.comboLine, new Vector3(0f, 0f, 0f));
+				Transform linePivot = comboLines[i].Find("linePivot");
+				Transform lineTarget = comboLines[i].Find("target");
+				linePivot.position = formation.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + effectPlayers[i]).position;
+				zPos2 = -20f;
+				localPos2 = linePivot.localPosition;
+				localPos2.z = zPos2;
+				linePivot.localPosition = localPos2;
+				lineTarget.position = formation.Find("adjustPanel/playersPanel/editSettingCharacterPrefab" + effectPlayers[i + 1]).position;
+				zPos3 = -20f;
+				localPos3 = lineTarget.localPosition;
+				localPos3.z = zPos3;
+				lineTarget.localPosition = localPos3;
+				comboLineScript comboLine = (comboLineScript)comboLines[i].gameObject.GetComponent(typeof(comboLineScript));
 				// Only the first line of a combo draws the start ring.
-				if (mar == 0)
+				if (i == 0)
 				{
 					comboLine.startRing = true;
 				}
 				comboLine.speed = 16;
-				mca.StartCoroutine(comboLine.pushAnim());
+				owner.StartCoroutine(comboLine.pushAnim());
 				// Lines start 0.0625 s apart. Four players give three lines, which begin over
 				// 0.1875 s before the 0.6 s hold.
 				return Yield(6, new WaitForSeconds(0.0625f));
@@ -333,17 +333,17 @@ public partial class highlightEventScript : MonoBehaviour
 
 			private bool pullNextComboLine()
 			{
-				if (mar < maz.Length - 1)
+				if (i < effectPlayers.Length - 1)
 				{
-					comboLineScript comboLine = (comboLineScript)mbb[mar].gameObject.GetComponent(typeof(comboLineScript));
+					comboLineScript comboLine = (comboLineScript)comboLines[i].gameObject.GetComponent(typeof(comboLineScript));
 					comboLine.speed = 16;
-					mca.StartCoroutine(comboLine.pullAnim());
+					owner.StartCoroutine(comboLine.pullAnim());
 					return Yield(10, new WaitForSeconds(0.0625f));
 				}
 				// Each finished combo raises the displayed total by one before the next combo is
 				// looked up.
-				mav++;
-				mbk++;
+				comboCnt++;
+				comboIndex++;
 				return showNextCombo();
 			}
 		}

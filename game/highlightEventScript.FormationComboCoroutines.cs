@@ -24,17 +24,17 @@ public partial class highlightEventScript : MonoBehaviour {
                 case 4:
                     return ShowFormationEffect();
                 case 5:
-                    eventControl.effectAnimStop(lwi);
-                    // An empty lwa means there is no coach effect, so the sequence skips states 6
+                    eventControl.effectAnimStop(formation);
+                    // An empty coachEffectPlayers means there is no coach effect, so the sequence skips states 6
                     // and 7 and goes straight to the combos.
-                    if (lwa != string.Empty) {
+                    if (coachEffectPlayers != string.Empty) {
                         return Yield(6, new WaitForSeconds(1.8f));
                     }
                     return ContinueWithCombos();
                 case 6:
                     // The coach effect appears 1.8s after the formation effect stops. Its
                     // narration and player markers follow 1.4s later in state 7.
-                    eventControl.makeCoachEffect(highlightControl.coachEffect, new Vector3(2000f, 2048f, 0f), lwd, lxy);
+                    eventControl.makeCoachEffect(highlightControl.coachEffect, new Vector3(2000f, 2048f, 0f), coachID, isEnemy);
                     return Yield(7, new WaitForSeconds(1.4f));
                 case 7:
                     ShowCoachEffect();
@@ -42,29 +42,29 @@ public partial class highlightEventScript : MonoBehaviour {
                 case 8:
                     return StartCombos();
                 case 9:
-                    lxj = 0;
-                    lxk = lwr;
-                    lxl = lxk.Length;
+                    comboIndex = 0;
+                    comboIDArray = comboIDsList;
+                    comboIDCount = comboIDArray.Length;
                     return NextCombo();
                 case 10:
                     // One line joins each consecutive pair of combo players. For example, 4
                     // players give 3 lines: 1→2, 2→3, 3→4. Split always returns at least one
                     // element, so the length is never negative.
-                    lww = new Transform[lwn.Length - 1];
-                    lwk = 0;
+                    comboLines = new Transform[effectPlayers.Length - 1];
+                    i = 0;
                     return PushComboLine();
                 case 11:
-                    lwk++;
+                    i++;
                     return PushComboLine();
                 case 12:
                     return ShowComboEffect();
                 case 13:
                     return ShowComboLabel();
                 case 14:
-                    lwk = 0;
+                    i = 0;
                     return PullComboLine();
                 case 15:
-                    lwk++;
+                    i++;
                     return PullComboLine();
                 case 16:
                     return Finish();
@@ -77,112 +77,112 @@ public partial class highlightEventScript : MonoBehaviour {
             }
 
             private bool Begin() {
-                // lxy picks the enemy side's keys. Otherwise the user side is read.
-                if (lxy) {
-                    lvt = highlightData["enemy_form_name"].ToString();
-                    lvu = highlightData["enemy_pos_x_players"].ToString();
-                    lvv = highlightData["enemy_pos_y_players"].ToString();
-                    lvw = enemyTeamName;
-                    lvx = highlightData["enemy_player_ids"].ToString();
-                    lvy = highlightData["enemy_form_effect_players"].ToString();
-                    lvz = highlightData["enemy_form_effect_desc"].ToString();
+                // isEnemy picks the enemy side's keys. Otherwise the user side is read.
+                if (isEnemy) {
+                    formationName = highlightData["enemy_form_name"].ToString();
+                    posX = highlightData["enemy_pos_x_players"].ToString();
+                    posY = highlightData["enemy_pos_y_players"].ToString();
+                    teamName = enemyTeamName;
+                    teamPlayerIDs = highlightData["enemy_player_ids"].ToString();
+                    formEffectPlayers = highlightData["enemy_form_effect_players"].ToString();
+                    formEffectDesc = highlightData["enemy_form_effect_desc"].ToString();
                     // Optional parts are reset to empty first. Later steps treat an empty string
                     // as "skip this part".
-                    lwa = string.Empty;
-                    lwb = string.Empty;
-                    lwc = string.Empty;
-                    lwd = string.Empty;
+                    coachEffectPlayers = string.Empty;
+                    comboIDs = string.Empty;
+                    coachEffectDesc = string.Empty;
+                    coachID = string.Empty;
                     if (highlightData.ContainsKey("enemy_coach_effect_players") && highlightData["enemy_coach_effect_players"].ToString() != string.Empty) {
-                        lwa = highlightData["enemy_coach_effect_players"].ToString();
-                        lwc = highlightData["enemy_coach_effect_desc"].ToString();
-                        lwd = highlightData["enemy_coach_id"].ToString();
+                        coachEffectPlayers = highlightData["enemy_coach_effect_players"].ToString();
+                        coachEffectDesc = highlightData["enemy_coach_effect_desc"].ToString();
+                        coachID = highlightData["enemy_coach_id"].ToString();
                     }
                     // Combos play only when the id list is non-empty and the combo detail list is
-                    // present. Otherwise lwb stays empty and ContinueWithCombos goes to Finish.
+                    // present. Otherwise comboIDs stays empty and ContinueWithCombos goes to Finish.
                     if (highlightData.ContainsKey("enemy_combo_ids") && highlightData["enemy_combo_ids"].ToString() != string.Empty && highlightData.ContainsKey("enemy_combo")) {
-                        lwe = ToList(highlightData["enemy_combo"]);
-                        lwb = highlightData["enemy_combo_ids"].ToString();
+                        comboData = ToList(highlightData["enemy_combo"]);
+                        comboIDs = highlightData["enemy_combo_ids"].ToString();
                     }
                 } else {
                     if (highlightData.ContainsKey("user_form_name") && highlightData.ContainsKey("user_pos_x_players") && highlightData.ContainsKey("user_pos_y_players")) {
-                        lvt = highlightData["user_form_name"].ToString();
-                        lvu = highlightData["user_pos_x_players"].ToString();
-                        lvv = highlightData["user_pos_y_players"].ToString();
+                        formationName = highlightData["user_form_name"].ToString();
+                        posX = highlightData["user_pos_x_players"].ToString();
+                        posY = highlightData["user_pos_y_players"].ToString();
                     } else {
                         // When the positions are not in highlightData, the formation is looked up
-                        // by user_form_id. If no form matches, lvt, lvu and lvv are left
+                        // by user_form_id. If no form matches, formationName, posX and posY are left
                         // unassigned here.
-                        lwh = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(dataControlScript.form.Values);
-                        while (lwh.MoveNext()) {
-                            lwf = ToDictionary(lwh.Current);
-                            if (lwf["form_id"].ToString() == highlightData["user_form_id"].ToString()) {
-                                lwg = ToDictionary(lwf["form"]);
-                                UnityScript.Lang.UnityRuntimeServices.Update(lwh, lwf);
-                                lvt = lwg["form_name"].ToString();
-                                lvu = lwg["pos_x_players"].ToString();
-                                lvv = lwg["pos_y_players"].ToString();
+                        formEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(dataControlScript.form.Values);
+                        while (formEnumerator.MoveNext()) {
+                            form = ToDictionary(formEnumerator.Current);
+                            if (form["form_id"].ToString() == highlightData["user_form_id"].ToString()) {
+                                mForm = ToDictionary(form["form"]);
+                                UnityScript.Lang.UnityRuntimeServices.Update(formEnumerator, form);
+                                formationName = mForm["form_name"].ToString();
+                                posX = mForm["pos_x_players"].ToString();
+                                posY = mForm["pos_y_players"].ToString();
                                 break;
                             }
                         }
                     }
-                    lvw = userTeamName;
-                    lvx = highlightData["user_player_ids"].ToString();
-                    lvy = highlightData["user_form_effect_players"].ToString();
-                    lvz = highlightData["user_form_effect_desc"].ToString();
-                    lwa = string.Empty;
-                    lwb = string.Empty;
-                    lwc = string.Empty;
+                    teamName = userTeamName;
+                    teamPlayerIDs = highlightData["user_player_ids"].ToString();
+                    formEffectPlayers = highlightData["user_form_effect_players"].ToString();
+                    formEffectDesc = highlightData["user_form_effect_desc"].ToString();
+                    coachEffectPlayers = string.Empty;
+                    comboIDs = string.Empty;
+                    coachEffectDesc = string.Empty;
                     if (highlightData.ContainsKey("user_coach_effect_players") && highlightData["user_coach_effect_players"].ToString() != string.Empty) {
-                        lwa = highlightData["user_coach_effect_players"].ToString();
-                        lwc = highlightData["user_coach_effect_desc"].ToString();
-                        lwd = highlightData["user_coach_id"].ToString();
+                        coachEffectPlayers = highlightData["user_coach_effect_players"].ToString();
+                        coachEffectDesc = highlightData["user_coach_effect_desc"].ToString();
+                        coachID = highlightData["user_coach_id"].ToString();
                     }
                     if (highlightData.ContainsKey("user_combo_ids") && highlightData["user_combo_ids"].ToString() != string.Empty && highlightData.ContainsKey("user_combo")) {
-                        lwe = ToList(highlightData["user_combo"]);
-                        lwb = highlightData["user_combo_ids"].ToString();
+                        comboData = ToList(highlightData["user_combo"]);
+                        comboIDs = highlightData["user_combo_ids"].ToString();
                     }
                 }
-                lxz.clearAll();
-                lwi = eventControl.makeEffect(highlightControl.formation, Vector3.zero);
+                owner.clearAll();
+                formation = eventControl.makeEffect(highlightControl.formation, Vector3.zero);
                 // Yields null, which Unity treats as a one-frame wait. ShowFormation then runs on
                 // the next frame, after the formation effect created above.
                 return YieldDefault(2);
             }
 
             private bool ShowFormation() {
-                highlightControl.GetComponent<editControlScript>().placePlayerToFormationPos(highlightControl.formationCam, lvu, lvv, lwi.Find("adjustPanel/playersPanel").gameObject);
-                lwj = lvx.Split(',');
-                // Exactly 11 slots are filled, so lvx must split into at least 11 ids or lwj[lwk]
+                highlightControl.GetComponent<editControlScript>().placePlayerToFormationPos(highlightControl.formationCam, posX, posY, formation.Find("adjustPanel/playersPanel").gameObject);
+                playerIDs = teamPlayerIDs.Split(',');
+                // Exactly 11 slots are filled, so teamPlayerIDs must split into at least 11 ids or playerIDs[i]
                 // throws. Slot names are 1-based: editSettingCharacterPrefab1 through
                 // editSettingCharacterPrefab11.
-                for (lwk = 0; lwk < 11; lwk++) {
-                    lwl = lwi.Find(PlayerSlotPath + (lwk + 1) + "/characterPanel").gameObject;
-                    highlightControl.GetComponent<widgetControlScript>().spriteReplace(lwj[lwk], lwl, 1);
-                    lwl.GetComponent<colorAnimScript>().setObject();
+                for (i = 0; i < 11; i++) {
+                    instancedPlayer = formation.Find(PlayerSlotPath + (i + 1) + "/characterPanel").gameObject;
+                    highlightControl.GetComponent<widgetControlScript>().spriteReplace(playerIDs[i], instancedPlayer, 1);
+                    instancedPlayer.GetComponent<colorAnimScript>().setObject();
                 }
-                lxz.StartCoroutine_Auto(eventControl.makeText(languageControlScript.getWord("1088") + lvw + languageControlScript.getWord("1106") + lvt));
+                owner.StartCoroutine_Auto(eventControl.makeText(languageControlScript.getWord("1088") + teamName + languageControlScript.getWord("1106") + formationName));
                 return Yield(3, new WaitForSeconds(1f));
             }
 
             private bool ShowFormationEffect() {
-                lxz.StartCoroutine_Auto(eventControl.makeText("「" + lvw + languageControlScript.getWord("1107") + lvz));
-                lwm = eventControl.makeEffect(highlightControl.formationEffect2, Vector3.zero);
-                SetEffectName(lwm, lvz);
-                lwn = lvy.Split(',');
-                AttachPlayerEffects(lwn);
+                owner.StartCoroutine_Auto(eventControl.makeText("「" + teamName + languageControlScript.getWord("1107") + formEffectDesc));
+                formationEffect = eventControl.makeEffect(highlightControl.formationEffect2, Vector3.zero);
+                SetEffectName(formationEffect, formEffectDesc);
+                effectPlayers = formEffectPlayers.Split(',');
+                AttachPlayerEffects(effectPlayers);
                 return Yield(5, new WaitForSeconds(0.6f));
             }
 
             private void ShowCoachEffect() {
-                lxz.StartCoroutine_Auto(eventControl.makeText("「" + lvw + languageControlScript.getWord("1108") + lwc));
-                lwm = eventControl.makeEffect(highlightControl.formationEffect4, Vector3.zero);
-                SetEffectName(lwm, lwc);
-                lwn = lwa.Split(',');
-                AttachPlayerEffects(lwn);
+                owner.StartCoroutine_Auto(eventControl.makeText("「" + teamName + languageControlScript.getWord("1108") + coachEffectDesc));
+                formationEffect = eventControl.makeEffect(highlightControl.formationEffect4, Vector3.zero);
+                SetEffectName(formationEffect, coachEffectDesc);
+                effectPlayers = coachEffectPlayers.Split(',');
+                AttachPlayerEffects(effectPlayers);
             }
 
             private bool ContinueWithCombos() {
-                if (lwb != string.Empty) {
+                if (comboIDs != string.Empty) {
                     // With combos, there is 2.2s here and 1.6s in StartCombos before the first
                     // combo. Without combos, only 0.8s passes before Finish.
                     return Yield(8, new WaitForSeconds(2.2f));
@@ -191,107 +191,107 @@ public partial class highlightEventScript : MonoBehaviour {
             }
 
             private bool StartCombos() {
-                lwr = lwb.Split(',');
-                lws = 1;
+                comboIDsList = comboIDs.Split(',');
+                comboCnt = 1;
                 eventControl.makeEffect(highlightControl.comboEffect, Vector3.zero);
                 return Yield(9, new WaitForSeconds(1.6f));
             }
 
             private bool NextCombo() {
-                if (lxj >= lxl) {
+                if (comboIndex >= comboIDCount) {
                     // Finish is called without a wait, so after the last combo's lines are pulled
                     // the formation animation restarts at once. The 1.8s wait follows.
                     return Finish();
                 }
-                // The loop bound is the number of combo ids, so lwe must hold at least that many
-                // entries. If none matches, lwu keeps the last entry inspected.
-                for (lwk = 0; lwk < lwr.Length; lwk++) {
-                    lwu = ToDictionary(lwe[lwk]);
-                    if (lxk[lxj] == lwu["combo_id"].ToString()) {
+                // The loop bound is the number of combo ids, so comboData must hold at least that many
+                // entries. If none matches, comboObj keeps the last entry inspected.
+                for (i = 0; i < comboIDsList.Length; i++) {
+                    comboObj = ToDictionary(comboData[i]);
+                    if (comboIDArray[comboIndex] == comboObj["combo_id"].ToString()) {
                         break;
                     }
                 }
-                lwn = lwu["player_ids"].ToString().Split(',');
-                for (lwk = 0; lwk < lwn.Length; lwk++) {
-                    Debug.Log("comboPlayer:::::" + lwn[lwk]);
+                effectPlayers = comboObj["player_ids"].ToString().Split(',');
+                for (i = 0; i < effectPlayers.Length; i++) {
+                    Debug.Log("comboPlayer:::::" + effectPlayers[i]);
                     // Combo players are pulled 40 units along z and the fade plane sits at z -12,
                     // so the effect separates them from the rest of the formation. ShowComboEffect
                     // adds the 40 back.
-                    MovePlayerDepth(lwn[lwk], -40f);
+                    MovePlayerDepth(effectPlayers[i], -40f);
                 }
-                lwv = eventControl.makeEffect(highlightControl.blackFadePlane, new Vector3(0f, 0f, -12f));
+                blackFadePlane = eventControl.makeEffect(highlightControl.blackFadePlane, new Vector3(0f, 0f, -12f));
                 // The timing per combo with n players is 0.4 + (n-1)·0.0625 + 0.6 + 0.1 + 1.6 +
                 // (n-1)·0.0625 seconds. For n = 3 that is 2.95s.
                 return Yield(10, new WaitForSeconds(0.4f));
             }
 
             private bool PushComboLine() {
-                if (lwk >= lwn.Length - 1) {
+                if (i >= effectPlayers.Length - 1) {
                     return Yield(12, new WaitForSeconds(0.6f));
                 }
-                lww[lwk] = eventControl.makeEffect(highlightControl.comboLine, Vector3.zero);
-                Transform pivot = lww[lwk].Find("linePivot");
-                pivot.position = PlayerSlot(lwn[lwk]).position;
+                comboLines[i] = eventControl.makeEffect(highlightControl.comboLine, Vector3.zero);
+                Transform pivot = comboLines[i].Find("linePivot");
+                pivot.position = PlayerSlot(effectPlayers[i]).position;
                 // Lines are drawn at z -20 while the fade plane is up. ShowComboEffect pushes them
                 // to 20 once the plane is destroyed.
                 SetDepth(pivot, -20f);
-                Transform target = lww[lwk].Find("target");
-                target.position = PlayerSlot(lwn[lwk + 1]).position;
+                Transform target = comboLines[i].Find("target");
+                target.position = PlayerSlot(effectPlayers[i + 1]).position;
                 SetDepth(target, -20f);
-                comboLineScript line = lww[lwk].GetComponent<comboLineScript>();
+                comboLineScript line = comboLines[i].GetComponent<comboLineScript>();
                 // Only the first line of a combo gets the start ring. ShowComboEffect clears the
                 // rings afterwards.
-                if (lwk == 0) line.startRing = true;
+                if (i == 0) line.startRing = true;
                 line.speed = 16;
-                lxz.StartCoroutine_Auto(line.pushAnim());
+                owner.StartCoroutine_Auto(line.pushAnim());
                 return Yield(11, new WaitForSeconds(0.0625f));
             }
 
             private bool ShowComboEffect() {
-                UnityEngine.Object.Destroy(lwv.gameObject);
-                for (lwk = 0; lwk < lwn.Length - 1; lwk++) {
-                    SetDepth(lww[lwk].Find("linePivot"), 20f);
-                    SetDepth(lww[lwk].Find("target"), 20f);
-                    lww[lwk].GetComponent<comboLineScript>().clearRing();
+                UnityEngine.Object.Destroy(blackFadePlane.gameObject);
+                for (i = 0; i < effectPlayers.Length - 1; i++) {
+                    SetDepth(comboLines[i].Find("linePivot"), 20f);
+                    SetDepth(comboLines[i].Find("target"), 20f);
+                    comboLines[i].GetComponent<comboLineScript>().clearRing();
                 }
-                for (lwk = 0; lwk < lwn.Length; lwk++) {
-                    MovePlayerDepth(lwn[lwk], 40f);
+                for (i = 0; i < effectPlayers.Length; i++) {
+                    MovePlayerDepth(effectPlayers[i], 40f);
                 }
-                lwm = eventControl.makeEffect(highlightControl.formationEffect3, Vector3.zero);
-                SetEffectName(lwm, lwu["combo_desc"].ToString());
+                formationEffect = eventControl.makeEffect(highlightControl.formationEffect3, Vector3.zero);
+                SetEffectName(formationEffect, comboObj["combo_desc"].ToString());
                 // This split gives the same list as NextCombo's, so PullComboLine walks the same
                 // number of lines that PushComboLine created.
-                lwn = lwu["player_ids"].ToString().Split(',');
-                AttachPlayerEffects(lwn);
+                effectPlayers = comboObj["player_ids"].ToString().Split(',');
+                AttachPlayerEffects(effectPlayers);
                 return Yield(13, new WaitForSeconds(0.1f));
             }
 
             private bool ShowComboLabel() {
-                lwz = eventControl.makeEffect(highlightControl.comboLabel, Vector3.zero);
+                comboLabel = eventControl.makeEffect(highlightControl.comboLabel, Vector3.zero);
                 // All three count labels get the same number.
-                lwz.Find("comboLabelPanel/countLabelPanel/comboCountLabelA").GetComponent<UILabel>().text = lws.ToString();
-                lwz.Find("comboLabelPanel/countLabelPanel/comboCountLabelB").GetComponent<UILabel>().text = lws.ToString();
-                lwz.Find("comboLabelPanel/countLabelPanel2/comboCountLabelC").GetComponent<UILabel>().text = lws.ToString();
-                lxz.StartCoroutine_Auto(eventControl.makeText("「" + lvw + languageControlScript.getWord("1109") + lwu["combo_desc"].ToString() + languageControlScript.getWord("1110")));
+                comboLabel.Find("comboLabelPanel/countLabelPanel/comboCountLabelA").GetComponent<UILabel>().text = comboCnt.ToString();
+                comboLabel.Find("comboLabelPanel/countLabelPanel/comboCountLabelB").GetComponent<UILabel>().text = comboCnt.ToString();
+                comboLabel.Find("comboLabelPanel/countLabelPanel2/comboCountLabelC").GetComponent<UILabel>().text = comboCnt.ToString();
+                owner.StartCoroutine_Auto(eventControl.makeText("「" + teamName + languageControlScript.getWord("1109") + comboObj["combo_desc"].ToString() + languageControlScript.getWord("1110")));
                 return Yield(14, new WaitForSeconds(1.6f));
             }
 
             private bool PullComboLine() {
-                if (lwk < lwn.Length - 1) {
-                    comboLineScript line = lww[lwk].GetComponent<comboLineScript>();
+                if (i < effectPlayers.Length - 1) {
+                    comboLineScript line = comboLines[i].GetComponent<comboLineScript>();
                     line.speed = 16;
-                    lxz.StartCoroutine_Auto(line.pullAnim());
+                    owner.StartCoroutine_Auto(line.pullAnim());
                     return Yield(15, new WaitForSeconds(0.0625f));
                 }
-                // lws starts at 1 and is shown on the combo label, so successive combos read 1, 2,
+                // comboCnt starts at 1 and is shown on the combo label, so successive combos read 1, 2,
                 // 3.
-                lws++;
-                lxj++;
+                comboCnt++;
+                comboIndex++;
                 return NextCombo();
             }
 
             private bool Finish() {
-                eventControl.effectAnimRestart(lwi);
+                eventControl.effectAnimRestart(formation);
                 return Yield(17, new WaitForSeconds(1.8f));
             }
 
@@ -299,7 +299,7 @@ public partial class highlightEventScript : MonoBehaviour {
                 // playerIndex is a slot number appended to the prefab path, not a player id. A
                 // value outside the formation's slots makes Find return null, and the caller's
                 // next access throws.
-                return lwi.Find(PlayerSlotPath + playerIndex);
+                return formation.Find(PlayerSlotPath + playerIndex);
             }
 
             private void MovePlayerDepth(string playerIndex, float offset) {
@@ -311,12 +311,12 @@ public partial class highlightEventScript : MonoBehaviour {
 
             private void AttachPlayerEffects(string[] playerIndexes) {
                 foreach (string playerIndex in playerIndexes) {
-                    lwp = eventControl.makeEffect(highlightControl.formationPlayerEffect2, Vector3.zero);
-                    lwp.parent = PlayerSlot(playerIndex);
+                    playerEffect = eventControl.makeEffect(highlightControl.formationPlayerEffect2, Vector3.zero);
+                    playerEffect.parent = PlayerSlot(playerIndex);
                     // Each marker is parented to its player slot, so it follows that slot's later
                     // depth changes.
-                    lwp.localPosition = new Vector3(0f, -5f, 0f);
-                    lwp.localScale = new Vector3(1f, 1f, 1f);
+                    playerEffect.localPosition = new Vector3(0f, -5f, 0f);
+                    playerEffect.localScale = new Vector3(1f, 1f, 1f);
                 }
             }
 
@@ -393,74 +393,74 @@ public partial class highlightEventScript : MonoBehaviour {
     [System.Serializable]
     internal sealed partial class MakePlayerChangeFormationEffectGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
         /// <summary>
-        /// mab holds isEnemy and mac the owning script. Both are passed to every enumerator this
+        /// isEnemy holds isEnemy and owner the owning script. Both are passed to every enumerator this
         /// generator creates.
         /// </summary>
-        internal bool mab;
-        internal highlightEventScript mac;
+        internal bool isEnemy;
+        internal highlightEventScript owner;
         public MakePlayerChangeFormationEffectGenerator(bool isEnemy, highlightEventScript self_) {
-            mab = isEnemy;
-            mac = self_;
+            this.isEnemy = isEnemy;
+            owner = self_;
         }
-        public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() => new highlightEventScript.MakePlayerChangeFormationEffectGenerator.MakePlayerChangeFormationEffectEnumerator(mab, mac);
+        public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() => new highlightEventScript.MakePlayerChangeFormationEffectGenerator.MakePlayerChangeFormationEffectEnumerator(isEnemy, owner);
         [System.Serializable]
         internal sealed partial class MakePlayerChangeFormationEffectEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
-            internal string mad;
-            internal string mae;
-            internal string maf;
-            internal string mag;
-            internal string mah;
-            internal string mai;
-            internal System.Collections.Generic.List<object> maj;
-            internal System.Collections.Generic.Dictionary<string, object> mak;
-            internal System.Collections.Generic.Dictionary<string, object> mal;
-            internal System.Collections.IEnumerator mam;
-            internal UnityEngine.Transform man;
-            internal System.Collections.Generic.List<object> mao;
-            internal int map;
-            internal string[] maq;
-            internal int mar;
-            internal string mas;
-            internal UnityEngine.GameObject mat;
-            internal string[] mau;
-            internal int mav;
-            internal string maw;
-            internal System.Collections.Generic.Dictionary<string, object> may;
-            internal string[] maz;
-            internal UnityEngine.Transform mba;
-            internal UnityEngine.Transform[] mbb;
-            internal string mbc;
-            internal UnityEngine.Transform mbd;
-            internal string mbe;
-            internal UnityEngine.Transform mbf;
-            internal UnityEngine.Transform mbg;
-            internal int mbh;
-            internal string[] mbi;
-            internal int mbj;
-            internal int mbk;
-            internal string[] mbl;
-            internal int mbm;
-            internal float mbn;
-            internal UnityEngine.Vector3 mbo;
-            internal float mbp;
-            internal UnityEngine.Vector3 mbq;
-            internal float mbr;
-            internal UnityEngine.Vector3 mbs;
-            internal float mbt;
-            internal UnityEngine.Vector3 mbu;
-            internal float mbv;
-            internal UnityEngine.Vector3 mbw;
-            internal float mbx;
-            internal UnityEngine.Vector3 mby;
-            internal bool mbz;
-            internal highlightEventScript mca;
+            internal string formationName;
+            internal string posX;
+            internal string posY;
+            internal string teamName;
+            internal string teamPlayerIDs;
+            internal string comboIDs;
+            internal System.Collections.Generic.List<object> comboData;
+            internal System.Collections.Generic.Dictionary<string, object> form;
+            internal System.Collections.Generic.Dictionary<string, object> mForm;
+            internal System.Collections.IEnumerator formEnumerator;
+            internal UnityEngine.Transform formation;
+            internal System.Collections.Generic.List<object> defaultComboList;
+            internal int defaultComboCount;
+            internal string[] playerIDs;
+            internal int i;
+            internal string playerId;
+            internal UnityEngine.GameObject instancedPlayer;
+            internal string[] comboIDsList;
+            internal int comboCnt;
+            internal string comboID;
+            internal System.Collections.Generic.Dictionary<string, object> comboObj;
+            internal string[] effectPlayers;
+            internal UnityEngine.Transform blackFadePlane;
+            internal UnityEngine.Transform[] comboLines;
+            internal string effectPlayer1;
+            internal UnityEngine.Transform formationEffect;
+            internal string effectPlayer;
+            internal UnityEngine.Transform playerEffect;
+            internal UnityEngine.Transform comboLabel;
+            internal int comboPlayerIndex;
+            internal string[] comboPlayerArray;
+            internal int comboPlayerCount;
+            internal int comboIndex;
+            internal string[] comboIDArray;
+            internal int comboIDCount;
+            internal float zPos;
+            internal UnityEngine.Vector3 localPos;
+            internal float zPos2;
+            internal UnityEngine.Vector3 localPos2;
+            internal float zPos3;
+            internal UnityEngine.Vector3 localPos3;
+            internal float zPos4;
+            internal UnityEngine.Vector3 localPos4;
+            internal float zPos5;
+            internal UnityEngine.Vector3 localPos5;
+            internal float zPos6;
+            internal UnityEngine.Vector3 localPos6;
+            internal bool isEnemy;
+            internal highlightEventScript owner;
             /// <summary>
-            /// mbz is the side flag and mca the owning script. The other fields keep the sequence's
+            /// isEnemy is the side flag and owner the owning script. The other fields keep the sequence's
             /// values across yields.
             /// </summary>
             public MakePlayerChangeFormationEffectEnumerator(bool isEnemy, highlightEventScript self_) {
-                mbz = isEnemy;
-                mca = self_;
+                this.isEnemy = isEnemy;
+                owner = self_;
             }
         }
     }

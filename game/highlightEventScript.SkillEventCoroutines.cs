@@ -316,128 +316,128 @@ public partial class highlightEventScript : MonoBehaviour
         [Serializable]
         internal sealed partial class MakeFormationEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
-            internal string lvt;
+            internal string formationName;
 
-            internal string lvu;
+            internal string posX;
 
-            internal string lvv;
+            internal string posY;
 
-            internal string lvw;
+            internal string teamName;
 
-            internal string lvx;
+            internal string teamPlayerIDs;
 
-            internal string lvy;
+            internal string formEffectPlayers;
 
-            internal string lvz;
+            internal string formEffectDesc;
 
-            internal string lwa;
+            internal string coachEffectPlayers;
 
-            internal string lwb;
+            internal string comboIDs;
 
-            internal string lwc;
+            internal string coachEffectDesc;
 
-            internal string lwd;
+            internal string coachID;
 
-            internal System.Collections.Generic.List<object> lwe;
+            internal System.Collections.Generic.List<object> comboData;
 
-            internal Dictionary<string, object> lwf;
+            internal Dictionary<string, object> form;
 
-            internal Dictionary<string, object> lwg;
+            internal Dictionary<string, object> mForm;
 
-            internal IEnumerator lwh;
+            internal IEnumerator formEnumerator;
 
-            internal Transform lwi;
+            internal Transform formation;
 
-            internal string[] lwj;
+            internal string[] playerIDs;
 
-            internal int lwk;
+            internal int i;
 
-            internal GameObject lwl;
+            internal GameObject instancedPlayer;
 
-            internal Transform lwm;
+            internal Transform formationEffect;
 
-            internal string[] lwn;
+            internal string[] effectPlayers;
 
-            internal string lwo;
+            internal string effectPlayer;
 
-            internal Transform lwp;
+            internal Transform playerEffect;
 
-            internal string lwq;
+            internal string coachEffectPlayer;
 
-            internal string[] lwr;
+            internal string[] comboIDsList;
 
-            internal int lws;
+            internal int comboCnt;
 
-            internal string lwt;
+            internal string comboID;
 
-            internal Dictionary<string, object> lwu;
+            internal Dictionary<string, object> comboObj;
 
-            internal Transform lwv;
+            internal Transform blackFadePlane;
 
-            internal Transform[] lww;
+            internal Transform[] comboLines;
 
-            internal string lwx;
+            internal string effectPlayer1;
 
-            internal string lwy;
+            internal string comboEffectPlayer;
 
-            internal Transform lwz;
+            internal Transform comboLabel;
 
-            internal int lxa;
+            internal int effectPlayerIndex;
 
-            internal string[] lxb;
+            internal string[] effectPlayerArray;
 
-            internal int lxc;
+            internal int effectPlayerCount;
 
-            internal int lxd;
+            internal int coachPlayerIndex;
 
-            internal string[] lxe;
+            internal string[] coachPlayerArray;
 
-            internal int lxf;
+            internal int coachPlayerCount;
 
-            internal int lxg;
+            internal int comboPlayerIndex;
 
-            internal string[] lxh;
+            internal string[] comboPlayerArray;
 
-            internal int lxi;
+            internal int comboPlayerCount;
 
-            internal int lxj;
+            internal int comboIndex;
 
-            internal string[] lxk;
+            internal string[] comboIDArray;
 
-            internal int lxl;
+            internal int comboIDCount;
 
-            internal float lxm;
+            internal float zPos;
 
-            internal Vector3 lxn;
+            internal Vector3 localPos;
 
-            internal float lxo;
+            internal float zPos2;
 
-            internal Vector3 lxp;
+            internal Vector3 localPos2;
 
-            internal float lxq;
+            internal float zPos3;
 
-            internal Vector3 lxr;
+            internal Vector3 localPos3;
 
-            internal float lxs;
+            internal float zPos4;
 
-            internal Vector3 lxt;
+            internal Vector3 localPos4;
 
-            internal float lxu;
+            internal float zPos5;
 
-            internal Vector3 lxv;
+            internal Vector3 localPos5;
 
-            internal float lxw;
+            internal float zPos6;
 
-            internal Vector3 lxx;
+            internal Vector3 localPos6;
 
-            internal bool lxy;
+            internal bool isEnemy;
 
-            internal highlightEventScript lxz;
+            internal highlightEventScript owner;
 
             public MakeFormationEnumerator(bool isEnemy, highlightEventScript self_)
             {
-                lxy = isEnemy;
-                lxz = self_;
+                this.isEnemy = isEnemy;
+                owner = self_;
             }
         }
     }
