@@ -814,18 +814,18 @@ public partial class matchControlScript : MonoBehaviour
 		[Serializable]
 		internal sealed partial class OnCTMatchHighLightBackButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
-			internal Transform jhp;
+			internal Transform nextTransitionPanel;
 
-			internal int jhq;
+			internal int id;
 
-			internal GameObject jhr;
+			internal GameObject button;
 
-			internal matchControlScript jhs;
+			internal matchControlScript owner;
 
 			public OnCTMatchHighLightBackButtonEnumerator(GameObject button, matchControlScript self_)
 			{
-				jhr = button;
-				jhs = self_;
+				this.button = button;
+				owner = self_;
 			}
 		}
 	}

@@ -12,86 +12,86 @@ public partial class matchControlScript : MonoBehaviour
     [Serializable]
     internal sealed partial class DrawCupPrizeListGenerator : GenericGenerator<object>
     {
-        internal string jbz;
+        internal string cup_id;
 
-        internal matchControlScript jca;
+        internal matchControlScript owner;
 
         public DrawCupPrizeListGenerator(string cup_id, matchControlScript self_)
         {
-            jbz = cup_id;
-            jca = self_;
+            this.cup_id = cup_id;
+            owner = self_;
         }
 
         public override IEnumerator<object> GetEnumerator()
         {
-            return new Enumerator(jbz, jca);
+            return new Enumerator(cup_id, owner);
         }
 
         [Serializable]
         internal sealed partial class Enumerator : GenericGeneratorEnumerator<object>, IEnumerator
         {
-            internal Transform jcb;
+            internal Transform grid;
 
-            internal int jcc;
+            internal int unusedInt;
 
-            internal float jcd;
+            internal float unusedFloat;
 
-            internal Dictionary<string, object> jce;
+            internal Dictionary<string, object> prizeTable;
 
-            internal string jcf;
+            internal string rankKey;
 
-            internal List<object> jcg;
+            internal List<object> prizeList;
 
-            internal Transform jch;
+            internal Transform prizeCard;
 
-            internal Transform jci;
+            internal Transform itemGrid;
 
-            internal int jcj;
+            internal int rowIndex;
 
-            internal int jck;
+            internal int height;
 
-            internal Dictionary<string, object> jcl;
+            internal Dictionary<string, object> prize;
 
-            internal Transform jcm;
+            internal Transform prizeRow;
 
-            internal string[] jcn;
+            internal string[] descParts;
 
-            internal int jco;
+            internal int itemType;
 
-            internal int jcp;
+            internal int itemId;
 
-            internal Dictionary<string, object> jcq;
+            internal Dictionary<string, object> itemForm;
 
-            internal GameObject jcr;
+            internal GameObject positionMarker;
 
-            internal IEnumerator jcs;
+            internal IEnumerator prizeEnumerator;
 
-            internal IEnumerator jct;
+            internal IEnumerator keyEnumerator;
 
-            internal float jcu;
+            internal float nameY;
 
-            internal Vector3 jcv;
+            internal Vector3 namePosition;
 
-            internal float jcw;
+            internal float xLabelY;
 
-            internal Vector3 jcx;
+            internal Vector3 xLabelPosition;
 
-            internal float jcy;
+            internal float countY;
 
-            internal Vector3 jcz;
+            internal Vector3 countPosition;
 
-            internal int jda;
+            internal int windowScaleY;
 
-            internal Vector3 jdb;
+            internal Vector3 windowScale;
 
-            internal string jdc;
+            internal string cup_id;
 
-            internal matchControlScript jdd;
+            internal matchControlScript owner;
 
             public Enumerator(string cup_id, matchControlScript self_)
             {
-                jdc = cup_id;
-                jdd = self_;
+                this.cup_id = cup_id;
+                owner = self_;
             }
 
             public override bool MoveNext()
@@ -106,171 +106,171 @@ public partial class matchControlScript : MonoBehaviour
                         YieldDefault(1);
                         return false;
                     default:
-                        jcb = ((Component)jdd.userMatch).transform.Find("cupMatchPanel/cupMatchPrizesPanel/draggablePanel/grid").transform;
-                        jcc = -1;
-                        jcd = 0f;
+                        grid = ((Component)owner.userMatch).transform.Find("cupMatchPanel/cupMatchPrizesPanel/draggablePanel/grid").transform;
+                        unusedInt = -1;
+                        unusedFloat = 0f;
                         // The cup's prize table maps a rank key to a list of prize entries; each
                         // key becomes one prize card named after that key.
-                        jce = (Dictionary<string, object>)RuntimeServices.Coerce(dataControlScript.cupPrizes[jdc], typeof(Dictionary<string, object>));
-                        jct = UnityRuntimeServices.GetEnumerator(jce.Keys);
+                        prizeTable = (Dictionary<string, object>)RuntimeServices.Coerce(dataControlScript.cupPrizes[cup_id], typeof(Dictionary<string, object>));
+                        keyEnumerator = UnityRuntimeServices.GetEnumerator(prizeTable.Keys);
                         break;
                 }
                 // When the keys run out the outer grid is repositioned once, after every card
                 // exists, and the generator then finishes through state 3.
-                if (!jct.MoveNext())
+                if (!keyEnumerator.MoveNext())
                 {
-                    ((UITable)jcb.gameObject.GetComponent(typeof(UITable))).Reposition();
+                    ((UITable)grid.gameObject.GetComponent(typeof(UITable))).Reposition();
                     return YieldDefault(3);
                 }
-                jcf = (string)RuntimeServices.Coerce(jct.Current, typeof(string));
-                jcg = (List<object>)RuntimeServices.Coerce(jce[jcf], typeof(List<object>));
-                UnityRuntimeServices.Update(jct, jcf);
-                jch = (Transform)UnityEngine.Object.Instantiate(jdd.prizeCardPrefab);
-                jch.gameObject.name = jcf;
-                UnityRuntimeServices.Update(jct, jcf);
-                jch.transform.parent = jcb.transform;
-                jch.transform.localScale = new Vector3(1f, 1f, 1f);
-                jci = jch.transform.Find("animPanel/items/grid").transform;
-                jcj = 0;
-                jck = 0;
-                jcs = UnityRuntimeServices.GetEnumerator(jcg);
-                while (jcs.MoveNext())
+                rankKey = (string)RuntimeServices.Coerce(keyEnumerator.Current, typeof(string));
+                prizeList = (List<object>)RuntimeServices.Coerce(prizeTable[rankKey], typeof(List<object>));
+                UnityRuntimeServices.Update(keyEnumerator, rankKey);
+                prizeCard = (Transform)UnityEngine.Object.Instantiate(owner.prizeCardPrefab);
+                prizeCard.gameObject.name = rankKey;
+                UnityRuntimeServices.Update(keyEnumerator, rankKey);
+                prizeCard.transform.parent = grid.transform;
+                prizeCard.transform.localScale = new Vector3(1f, 1f, 1f);
+                itemGrid = prizeCard.transform.Find("animPanel/items/grid").transform;
+                rowIndex = 0;
+                height = 0;
+                prizeEnumerator = UnityRuntimeServices.GetEnumerator(prizeList);
+                while (prizeEnumerator.MoveNext())
                 {
-                    jcl = (Dictionary<string, object>)RuntimeServices.Coerce(jcs.Current, typeof(Dictionary<string, object>));
+                    prize = (Dictionary<string, object>)RuntimeServices.Coerce(prizeEnumerator.Current, typeof(Dictionary<string, object>));
                     // Ranks 1 to 4 get the rank word pair around the number, rank 99 gets a word
                     // of its own, and every other rank shows "BEST" plus the number, so a rank of
                     // 5 reads "BEST5".
-                    if (UnityBuiltins.parseInt(jcl["rank"].ToString()) <= 4)
+                    if (UnityBuiltins.parseInt(prize["rank"].ToString()) <= 4)
                     {
-                        ((UILabel)jch.transform.Find("animPanel/titlePanel/label").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("118") + jcl["rank"].ToString() + languageControlScript.getWord("788");
-                        UnityRuntimeServices.Update(jcs, jcl);
+                        ((UILabel)prizeCard.transform.Find("animPanel/titlePanel/label").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("118") + prize["rank"].ToString() + languageControlScript.getWord("788");
+                        UnityRuntimeServices.Update(prizeEnumerator, prize);
                     }
-                    else if (UnityBuiltins.parseInt(jcl["rank"].ToString()) == 99)
+                    else if (UnityBuiltins.parseInt(prize["rank"].ToString()) == 99)
                     {
-                        ((UILabel)jch.transform.Find("animPanel/titlePanel/label").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("904");
+                        ((UILabel)prizeCard.transform.Find("animPanel/titlePanel/label").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("904");
                     }
                     else
                     {
-                        ((UILabel)jch.transform.Find("animPanel/titlePanel/label").gameObject.GetComponent(typeof(UILabel))).text = "BEST" + jcl["rank"].ToString();
-                        UnityRuntimeServices.Update(jcs, jcl);
+                        ((UILabel)prizeCard.transform.Find("animPanel/titlePanel/label").gameObject.GetComponent(typeof(UILabel))).text = "BEST" + prize["rank"].ToString();
+                        UnityRuntimeServices.Update(prizeEnumerator, prize);
                     }
-                    if (jcl["get_item_type"].ToString() == "2")
+                    if (prize["get_item_type"].ToString() == "2")
                     {
-                        jcm = (Transform)UnityEngine.Object.Instantiate(jdd.prizeType2);
+                        prizeRow = (Transform)UnityEngine.Object.Instantiate(owner.prizeType2);
                         // Rows are named by their index so the sorted UITable keeps them in the
                         // order they were added.
-                        jcm.gameObject.name = jcj.ToString();
-                        jcm.transform.parent = jci.transform;
-                        jcm.transform.localScale = new Vector3(1f, 1f, 1f);
-                        ((UILabel)jcm.transform.Find("name").gameObject.GetComponent(typeof(UILabel))).text = jcl["title"].ToString();
-                        UnityRuntimeServices.Update(jcs, jcl);
-                        jcn = jcl["description"].ToString().Split(char.Parse(" "));
-                        UnityRuntimeServices.Update(jcs, jcl);
+                        prizeRow.gameObject.name = rowIndex.ToString();
+                        prizeRow.transform.parent = itemGrid.transform;
+                        prizeRow.transform.localScale = new Vector3(1f, 1f, 1f);
+                        ((UILabel)prizeRow.transform.Find("name").gameObject.GetComponent(typeof(UILabel))).text = prize["title"].ToString();
+                        UnityRuntimeServices.Update(prizeEnumerator, prize);
+                        descParts = prize["description"].ToString().Split(char.Parse(" "));
+                        UnityRuntimeServices.Update(prizeEnumerator, prize);
                         // Only a description that splits on spaces into exactly two parts fills
                         // the title and desc labels; any other count leaves both labels as the
                         // prefab had them.
-                        if (Extensions.get_length((global::System.Array)jcn) == 2)
+                        if (Extensions.get_length((global::System.Array)descParts) == 2)
                         {
-                            ((UILabel)jcm.transform.Find("title").gameObject.GetComponent(typeof(UILabel))).text = jcn[0];
-                            ((UILabel)jcm.transform.Find("desc").gameObject.GetComponent(typeof(UILabel))).text = jcn[1];
+                            ((UILabel)prizeRow.transform.Find("title").gameObject.GetComponent(typeof(UILabel))).text = descParts[0];
+                            ((UILabel)prizeRow.transform.Find("desc").gameObject.GetComponent(typeof(UILabel))).text = descParts[1];
                         }
-                        ((widgetControlScript)jdd.gameObject.GetComponent(typeof(widgetControlScript))).playerSpriteReplace(jcl["get_item_id"].ToString(), jcm.transform.Find("characterPanel").gameObject, 1);
-                        UnityRuntimeServices.Update(jcs, jcl);
-                        jck += 168;
+                        ((widgetControlScript)owner.gameObject.GetComponent(typeof(widgetControlScript))).playerSpriteReplace(prize["get_item_id"].ToString(), prizeRow.transform.Find("characterPanel").gameObject, 1);
+                        UnityRuntimeServices.Update(prizeEnumerator, prize);
+                        height += 168;
                     }
                     else
                     {
-                        jcm = (Transform)UnityEngine.Object.Instantiate(jdd.prizeType1);
-                        jcm.gameObject.name = jcj.ToString();
-                        jcm.transform.parent = jci.transform;
-                        jcm.transform.localScale = new Vector3(1f, 1f, 1f);
-                        UILabel uILabel = (UILabel)jcm.transform.Find("name").gameObject.GetComponent(typeof(UILabel));
-                        object obj = ((widgetControlScript)jdd.gameObject.GetComponent(typeof(widgetControlScript))).getItemName(UnityBuiltins.parseInt(jcl["get_item_type"].ToString()), UnityBuiltins.parseInt(jcl["get_item_id"].ToString()));
+                        prizeRow = (Transform)UnityEngine.Object.Instantiate(owner.prizeType1);
+                        prizeRow.gameObject.name = rowIndex.ToString();
+                        prizeRow.transform.parent = itemGrid.transform;
+                        prizeRow.transform.localScale = new Vector3(1f, 1f, 1f);
+                        UILabel uILabel = (UILabel)prizeRow.transform.Find("name").gameObject.GetComponent(typeof(UILabel));
+                        object obj = ((widgetControlScript)owner.gameObject.GetComponent(typeof(widgetControlScript))).getItemName(UnityBuiltins.parseInt(prize["get_item_type"].ToString()), UnityBuiltins.parseInt(prize["get_item_id"].ToString()));
                         obj = RuntimeServices.Coerce(obj, typeof(string));
                         uILabel.text = (string)obj;
-                        UnityRuntimeServices.Update(jcs, jcl);
-                        ((UISprite)jcm.transform.Find("item").gameObject.GetComponent(typeof(UISprite))).spriteName = ((widgetControlScript)jdd.gameObject.GetComponent(typeof(widgetControlScript))).getItemSpriteName(UnityBuiltins.parseInt(jcl["get_item_type"].ToString()), UnityBuiltins.parseInt(jcl["get_item_id"].ToString()));
-                        UnityRuntimeServices.Update(jcs, jcl);
+                        UnityRuntimeServices.Update(prizeEnumerator, prize);
+                        ((UISprite)prizeRow.transform.Find("item").gameObject.GetComponent(typeof(UISprite))).spriteName = ((widgetControlScript)owner.gameObject.GetComponent(typeof(widgetControlScript))).getItemSpriteName(UnityBuiltins.parseInt(prize["get_item_type"].ToString()), UnityBuiltins.parseInt(prize["get_item_id"].ToString()));
+                        UnityRuntimeServices.Update(prizeEnumerator, prize);
                         // The -1 defaults keep a missing type or id from matching the special
                         // cases below. The same fields were already read with parseInt above,
                         // which does not use these defaults.
-                        jco = ArrayUtil.GetValueInt(jcl, "get_item_type", -1);
-                        UnityRuntimeServices.Update(jcs, jcl);
-                        jcp = ArrayUtil.GetValueInt(jcl, "get_item_id", -1);
-                        UnityRuntimeServices.Update(jcs, jcl);
-                        jcq = ArrayUtil.GetValueDictionary(jcl, "item_form");
-                        UnityRuntimeServices.Update(jcs, jcl);
+                        itemType = ArrayUtil.GetValueInt(prize, "get_item_type", -1);
+                        UnityRuntimeServices.Update(prizeEnumerator, prize);
+                        itemId = ArrayUtil.GetValueInt(prize, "get_item_id", -1);
+                        UnityRuntimeServices.Update(prizeEnumerator, prize);
+                        itemForm = ArrayUtil.GetValueDictionary(prize, "item_form");
+                        UnityRuntimeServices.Update(prizeEnumerator, prize);
                         // Type 6 is drawn as a formation: the item sprite is moved and resized,
                         // dots are placed from the item_form position strings, and the name label
                         // shows the formation name instead of the item name.
-                        if (jco == 6)
+                        if (itemType == 6)
                         {
-                            jcm.transform.Find("item").transform.localPosition = new Vector3(-223f, 15f, 0f);
-                            jcm.transform.Find("item").transform.localScale = new Vector3(88f, 129f, 1f);
-                            jcr = DrawFormationUI.AddPositionMarker(jcm.transform.Find("item").gameObject, "formationDotPrefab");
+                            prizeRow.transform.Find("item").transform.localPosition = new Vector3(-223f, 15f, 0f);
+                            prizeRow.transform.Find("item").transform.localScale = new Vector3(88f, 129f, 1f);
+                            positionMarker = DrawFormationUI.AddPositionMarker(prizeRow.transform.Find("item").gameObject, "formationDotPrefab");
                             // Missing position strings fall back to empty, so the dots are drawn
                             // from empty data rather than throwing.
-                            DrawFormationUI.UpdateFormationDots(ArrayUtil.GetValueString(jcq, "key_position_players", string.Empty), ArrayUtil.GetValueString(jcq, "pos_x_players", string.Empty), ArrayUtil.GetValueString(jcq, "pos_y_players", string.Empty), jcm.transform.Find("item").gameObject, jcr);
-                            DrawFormationUI.SizeToFit((UISprite)jcm.transform.Find("item").GetComponent(typeof(UISprite)), jcr);
-                            ((UILabel)jcm.transform.Find("name").GetComponent(typeof(UILabel))).text = ArrayUtil.GetValueString(jcq, "form_name", string.Empty);
+                            DrawFormationUI.UpdateFormationDots(ArrayUtil.GetValueString(itemForm, "key_position_players", string.Empty), ArrayUtil.GetValueString(itemForm, "pos_x_players", string.Empty), ArrayUtil.GetValueString(itemForm, "pos_y_players", string.Empty), prizeRow.transform.Find("item").gameObject, positionMarker);
+                            DrawFormationUI.SizeToFit((UISprite)prizeRow.transform.Find("item").GetComponent(typeof(UISprite)), positionMarker);
+                            ((UILabel)prizeRow.transform.Find("name").GetComponent(typeof(UILabel))).text = ArrayUtil.GetValueString(itemForm, "form_name", string.Empty);
                         }
                         else
                         {
-                            ((UISprite)jcm.transform.Find("item").gameObject.GetComponent(typeof(UISprite))).MakePixelPerfect();
+                            ((UISprite)prizeRow.transform.Find("item").gameObject.GetComponent(typeof(UISprite))).MakePixelPerfect();
                         }
                         // The running window height adds 160 for a formation, 136 for item types 4
                         // and 5 or item ids 11 to 14, and 126 for any other item; a type 2 player
                         // card adds 168. A card holding one formation and one player card gets a
                         // height of 328.
-                        if (jco == 6)
+                        if (itemType == 6)
                         {
-                            jck += 160;
-                            jcu = 7f;
+                            height += 160;
+                            nameY = 7f;
                             // Formation rows lift the name, x and count labels to y = 7 so they
                             // sit level with the taller formation sprite.
-                            jcv = jcm.transform.Find("name").localPosition;
-                            jcv.y = jcu;
-                            jcm.transform.Find("name").localPosition = jcv;
-                            jcw = 7f;
-                            jcx = jcm.transform.Find("x").localPosition;
-                            jcx.y = jcw;
-                            jcm.transform.Find("x").localPosition = jcx;
-                            jcy = 7f;
-                            jcz = jcm.transform.Find("count").localPosition;
-                            jcz.y = jcy;
-                            jcm.transform.Find("count").localPosition = jcz;
+                            namePosition = prizeRow.transform.Find("name").localPosition;
+                            namePosition.y = nameY;
+                            prizeRow.transform.Find("name").localPosition = namePosition;
+                            xLabelY = 7f;
+                            xLabelPosition = prizeRow.transform.Find("x").localPosition;
+                            xLabelPosition.y = xLabelY;
+                            prizeRow.transform.Find("x").localPosition = xLabelPosition;
+                            countY = 7f;
+                            countPosition = prizeRow.transform.Find("count").localPosition;
+                            countPosition.y = countY;
+                            prizeRow.transform.Find("count").localPosition = countPosition;
                         }
-                        else if (jco == 4 || jco == 5 || jcp == 11 || jcp == 12 || jcp == 13 || jcp == 14)
+                        else if (itemType == 4 || itemType == 5 || itemId == 11 || itemId == 12 || itemId == 13 || itemId == 14)
                         {
-                            jck += 136;
+                            height += 136;
                         }
                         else
                         {
-                            jck += 126;
+                            height += 126;
                         }
                     }
-                    ((UILabel)jcm.transform.Find("count").gameObject.GetComponent(typeof(UILabel))).text = "[ffc600]" + jcl["get_item_count"].ToString();
-                    UnityRuntimeServices.Update(jcs, jcl);
+                    ((UILabel)prizeRow.transform.Find("count").gameObject.GetComponent(typeof(UILabel))).text = "[ffc600]" + prize["get_item_count"].ToString();
+                    UnityRuntimeServices.Update(prizeEnumerator, prize);
                     // Only the first prize row in a card hides its top bar, so separators appear
                     // only between rows.
-                    if (jcj > 0)
+                    if (rowIndex > 0)
                     {
-                        jcm.transform.Find("topbar").gameObject.SetActive(true);
+                        prizeRow.transform.Find("topbar").gameObject.SetActive(true);
                     }
                     else
                     {
-                        jcm.transform.Find("topbar").gameObject.SetActive(false);
+                        prizeRow.transform.Find("topbar").gameObject.SetActive(false);
                     }
-                    jcj++;
+                    rowIndex++;
                 }
                 // The summed heights become the y scale of the card's window, so its background
                 // grows with the number and kind of prizes. With no prize entries the height is 0.
-                jda = jck;
-                jdb = jch.transform.Find("animPanel/window").transform.localScale;
-                jdb.y = jda;
-                jch.transform.Find("animPanel/window").transform.localScale = jdb;
-                ((UITable)jci.gameObject.GetComponent(typeof(UITable))).sorted = true;
-                ((UITable)jci.gameObject.GetComponent(typeof(UITable))).Reposition();
+                windowScaleY = height;
+                windowScale = prizeCard.transform.Find("animPanel/window").transform.localScale;
+                windowScale.y = windowScaleY;
+                prizeCard.transform.Find("animPanel/window").transform.localScale = windowScale;
+                ((UITable)itemGrid.gameObject.GetComponent(typeof(UITable))).sorted = true;
+                ((UITable)itemGrid.gameObject.GetComponent(typeof(UITable))).Reposition();
                 // One card is built per resumption: state 2 re-enters at the key loop, so the
                 // caller sees a yield after each card and the layout work is spread over frames.
                 return YieldDefault(2);

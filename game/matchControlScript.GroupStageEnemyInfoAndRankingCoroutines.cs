@@ -32,7 +32,7 @@ public partial class matchControlScript : MonoBehaviour
                     case 3:
                         // State 3 only re-sends the player request and returns to state 2 to check
                         // the result again.
-                        return Yield(2, jhs.StartCoroutine_Auto(jhs.dataControl.sendGetPlayer(true)));
+                        return Yield(2, owner.StartCoroutine_Auto(owner.dataControl.sendGetPlayer(true)));
                     case 4:
                         // The wipe into the tournament panel has finished; nothing more to do.
                         YieldDefault(1);
@@ -41,8 +41,8 @@ public partial class matchControlScript : MonoBehaviour
                         // Runs after the result wipe completes, so the result panel is filled only
                         // once it is on screen; the card button is then cleared so a later run
                         // falls back to the highlight ID.
-                        jhs.CTResultReplace(jhq);
-                        jhs.CTCardButton = null;
+                        owner.CTResultReplace(id);
+                        owner.CTCardButton = null;
                         YieldDefault(1);
                         return false;
                     default:
@@ -50,67 +50,67 @@ public partial class matchControlScript : MonoBehaviour
                         // been received; otherwise it falls straight through to choosing a panel.
                         if (!dataControlScript.receivedPlayer)
                         {
-                            return Yield(2, jhs.StartCoroutine_Auto(jhs.dataControl.sendGetPlayer(true)));
+                            return Yield(2, owner.StartCoroutine_Auto(owner.dataControl.sendGetPlayer(true)));
                         }
                         break;
                 }
                 // Watching the final takes priority over every other panel; the flag is reset
                 // first so the next return here does not reopen the tournament.
-                if (jhs.isWatchCTFinalMatch)
+                if (owner.isWatchCTFinalMatch)
                 {
-                    jhs.isWatchCTFinalMatch = false;
-                    jhp = ((Component)((Component)jhs.userMatch).transform.Find("cupMatchPanel/CTTournamentPanel")).transform;
-                    ((transitionButtonScript)jhr.gameObject.GetComponent(typeof(transitionButtonScript))).openUI = new UnityEngine.GameObject[]
+                    owner.isWatchCTFinalMatch = false;
+                    nextTransitionPanel = ((Component)((Component)owner.userMatch).transform.Find("cupMatchPanel/CTTournamentPanel")).transform;
+                    ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openUI = new UnityEngine.GameObject[]
                     {
-                        ((Component)jhp).gameObject,
-                        ((Component)jhs.UIControl.menuBottomPanel).gameObject
+                        ((Component)nextTransitionPanel).gameObject,
+                        ((Component)owner.UIControl.menuBottomPanel).gameObject
                     };
                     // Panels listed in openUI are opened by the transition button, so it must be
                     // set before the wipe starts.
-                    return Yield(4, jhs.StartCoroutine_Auto(((highlightControlScript)((Component)jhs).gameObject.GetComponent(typeof(highlightControlScript))).wipe(jhr, false, 1)));
+                    return Yield(4, owner.StartCoroutine_Auto(((highlightControlScript)((Component)owner).gameObject.GetComponent(typeof(highlightControlScript))).wipe(button, false, 1)));
                 }
                 // The ceremony is shown once per cup: only in cup mode 1, when a card button was
                 // used, no ceremony key is stored yet for this cup, and the stored highlight value
                 // for this cup equals 127.
-                if (jhs.CTCardButton != null && jhs.cupMatchMode == 1 && !PlayerPrefs.HasKey(dataControlScript.currentCup_id + "CTCeremony") && PlayerPrefs.HasKey(dataControlScript.currentCup_id + "CTHighlight") && PlayerPrefs.GetInt(dataControlScript.currentCup_id + "CTHighlight") == 127)
+                if (owner.CTCardButton != null && owner.cupMatchMode == 1 && !PlayerPrefs.HasKey(dataControlScript.currentCup_id + "CTCeremony") && PlayerPrefs.HasKey(dataControlScript.currentCup_id + "CTHighlight") && PlayerPrefs.GetInt(dataControlScript.currentCup_id + "CTHighlight") == 127)
                 {
-                    jhp = ((Component)((Component)jhs.userMatch).transform.Find("cupMatchPanel/CTCeremonyPanel")).transform;
-                    ((transitionButtonScript)jhr.gameObject.GetComponent(typeof(transitionButtonScript))).openUI = new UnityEngine.GameObject[]
+                    nextTransitionPanel = ((Component)((Component)owner.userMatch).transform.Find("cupMatchPanel/CTCeremonyPanel")).transform;
+                    ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openUI = new UnityEngine.GameObject[]
                     {
-                        ((Component)jhp).gameObject
+                        ((Component)nextTransitionPanel).gameObject
                     };
                     // CTDataReady is cleared before the ceremony starts, which lets later code
                     // tell when the ceremony data has loaded.
-                    jhs.CTDataReady = false;
-                    jhs.StartCoroutine_Auto(jhs.CTCeremonyInit(jhr));
+                    owner.CTDataReady = false;
+                    owner.StartCoroutine_Auto(owner.CTCeremonyInit(button));
                     // The ceremony coroutine runs on its own; this flow ends here without waiting
                     // for it.
                     YieldDefault(1);
                     return false;
                 }
-                if (jhs.CTCardButton != null)
+                if (owner.CTCardButton != null)
                 {
                     // The ID comes from the pressed card when there is one, otherwise from
                     // CTHighlightID; state 5 fills the result panel with it.
-                    jhq = jhs.getIDFromButton(jhs.CTCardButton);
+                    id = owner.getIDFromButton(owner.CTCardButton);
                     // The card window is built from the button's great-grandparent transform, so
                     // that nesting depth must stay as it is.
-                    jhs.StartCoroutine_Auto(jhs.windowGenerator.makeCTCard(jhs.CTCardButton.transform.parent.parent.parent));
-                    jhs.CTDataReady = false;
+                    owner.StartCoroutine_Auto(owner.windowGenerator.makeCTCard(owner.CTCardButton.transform.parent.parent.parent));
+                    owner.CTDataReady = false;
                 }
                 else
                 {
-                    jhq = jhs.CTHighlightID;
+                    id = owner.CTHighlightID;
                 }
-                jhp = ((Component)((Component)jhs.userMatch).transform.Find("cupMatchPanel/CTResultPanel")).transform;
-                ((transitionButtonScript)jhr.gameObject.GetComponent(typeof(transitionButtonScript))).openUI = new UnityEngine.GameObject[]
+                nextTransitionPanel = ((Component)((Component)owner.userMatch).transform.Find("cupMatchPanel/CTResultPanel")).transform;
+                ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openUI = new UnityEngine.GameObject[]
                 {
-                    ((Component)jhp).gameObject,
-                    ((Component)jhs.UIControl.statusPanel).gameObject,
-                    ((Component)jhs.UIControl.menuBottomPanel).gameObject
+                    ((Component)nextTransitionPanel).gameObject,
+                    ((Component)owner.UIControl.statusPanel).gameObject,
+                    ((Component)owner.UIControl.menuBottomPanel).gameObject
                 };
                 // State 5 fills the result panel once the wipe has finished.
-                return Yield(5, jhs.StartCoroutine_Auto(((highlightControlScript)((Component)jhs).gameObject.GetComponent(typeof(highlightControlScript))).wipe(jhr, false, 1)));
+                return Yield(5, owner.StartCoroutine_Auto(((highlightControlScript)((Component)owner).gameObject.GetComponent(typeof(highlightControlScript))).wipe(button, false, 1)));
             }
         }
     }
@@ -585,33 +585,33 @@ public partial class matchControlScript : MonoBehaviour
     [Serializable]
     internal sealed partial class OnCPRankingButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
-        internal UnityEngine.GameObject jjw;
+        internal UnityEngine.GameObject button;
 
-        internal matchControlScript jjx;
+        internal matchControlScript owner;
 
         public OnCPRankingButtonGenerator(UnityEngine.GameObject button, matchControlScript self_)
         {
-            jjw = button;
-            jjx = self_;
+            this.button = button;
+            owner = self_;
         }
 
-        public override IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new matchControlScript.OnCPRankingButtonGenerator.OnCPRankingButtonEnumerator(jjw, jjx);
+        public override IEnumerator<UnityEngine.Coroutine> GetEnumerator() => new matchControlScript.OnCPRankingButtonGenerator.OnCPRankingButtonEnumerator(button, owner);
 
         [Serializable]
         internal sealed partial class OnCPRankingButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
         {
-            internal UnityEngine.GameObject jjy;
+            internal UnityEngine.GameObject target;
 
-            internal string jjz;
+            internal string groupName;
 
-            internal UnityEngine.GameObject jka;
+            internal UnityEngine.GameObject button;
 
-            internal matchControlScript jkb;
+            internal matchControlScript owner;
 
             public OnCPRankingButtonEnumerator(UnityEngine.GameObject button, matchControlScript self_)
             {
-                jka = button;
-                jkb = self_;
+                this.button = button;
+                owner = self_;
             }
 
             /// <summary>
@@ -625,10 +625,10 @@ public partial class matchControlScript : MonoBehaviour
                     case 1:
                         return false;
                     case 2:
-                        jkb.StartCoroutine_Auto(((transitionInfos)jka.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-                        if (!jkb.CPRankingCheck)
+                        owner.StartCoroutine_Auto(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+                        if (!owner.CPRankingCheck)
                         {
-                            return Yield(3, jkb.StartCoroutine_Auto(jkb.dataControl.sendGetCPRanking(dataControlScript.currentCup_id)));
+                            return Yield(3, owner.StartCoroutine_Auto(owner.dataControl.sendGetCPRanking(dataControlScript.currentCup_id)));
                         }
                         break;
                     case 3:
@@ -639,22 +639,22 @@ public partial class matchControlScript : MonoBehaviour
                             YieldDefault(1);
                             return false;
                         }
-                        jkb.CPRankingCheck = true;
+                        owner.CPRankingCheck = true;
                         break;
                     case 4:
-                        jkb.setCPRankingSelectGroup(jjz, jjy.transform.Find("CPRankingWindowPanel/rankingCenterCardPanel").transform);
-                        jkb.CPRankingSelectGroupButtonReplace(jjz, jjy.transform.Find("CPRankingSelectPanel").transform);
+                        owner.setCPRankingSelectGroup(groupName, target.transform.Find("CPRankingWindowPanel/rankingCenterCardPanel").transform);
+                        owner.CPRankingSelectGroupButtonReplace(groupName, target.transform.Find("CPRankingSelectPanel").transform);
                         YieldDefault(1);
                         return false;
                     default:
-                        jkb.userMatch = ((UnityEngine.Component)jka.transform.parent.parent.parent.gameObject.GetComponentInChildren(typeof(UnityEngine.Transform))).transform.parent;
-                        jkb.cupMatchPanel = jkb.userMatch.transform.Find("cupMatchPanel").transform;
-                        return Yield(2, jkb.StartCoroutine_Auto(((loadControlScript)jkb.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObject("CPRankingPanel", "CPRankingPanel", jkb.cupMatchPanel, new UnityEngine.Vector3(0, 0, -9), new UnityEngine.Vector3(1, 1, 1), "USERMATCH")));
+                        owner.userMatch = ((UnityEngine.Component)button.transform.parent.parent.parent.gameObject.GetComponentInChildren(typeof(UnityEngine.Transform))).transform.parent;
+                        owner.cupMatchPanel = owner.userMatch.transform.Find("cupMatchPanel").transform;
+                        return Yield(2, owner.StartCoroutine_Auto(((loadControlScript)owner.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObject("CPRankingPanel", "CPRankingPanel", owner.cupMatchPanel, new UnityEngine.Vector3(0, 0, -9), new UnityEngine.Vector3(1, 1, 1), "USERMATCH")));
                 }
                 // The panel is filled only after the transition has shown it.
-                jjy = ((transitionButtonScript)jka.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[0];
-                jjz = dataControlScript.CPMyGroup;
-                return Yield(4, jkb.StartCoroutine_Auto(((transitionButtonScript)jka.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                target = ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[0];
+                groupName = dataControlScript.CPMyGroup;
+                return Yield(4, owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
             }
 
         }

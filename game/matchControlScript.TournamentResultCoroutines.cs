@@ -35,11 +35,11 @@ public partial class matchControlScript : MonoBehaviour
 
 			private bool RequestEnemyInfo()
 			{
-				jmu = dataControlScript.CTSchedule[jnr] as Dictionary<string, object>;
-				dataControlScript data = (dataControlScript)jns.GetComponent(typeof(dataControlScript));
+				scheduleObj = dataControlScript.CTSchedule[id] as Dictionary<string, object>;
+				dataControlScript data = (dataControlScript)owner.GetComponent(typeof(dataControlScript));
 				// The final false argument is what separates this first opening from the reload
 				// below, which passes true.
-				return Yield(2, jns.StartCoroutine_Auto(data.sendGetCTEnemyInfo(jmu["user_enemy_id"].ToString(), jmu["cup_id"].ToString(), false)));
+				return Yield(2, owner.StartCoroutine_Auto(data.sendGetCTEnemyInfo(scheduleObj["user_enemy_id"].ToString(), scheduleObj["cup_id"].ToString(), false)));
 			}
 
 			private bool OpenEnemyTeamInfo()
@@ -51,106 +51,106 @@ public partial class matchControlScript : MonoBehaviour
 					YieldDefault(1);
 					return false;
 				}
-				jmv = jns.userMatch.transform.Find("cupMatchPanel/CTEnemyTeamInfoPanel").transform;
-				transitionButtonScript transition = (transitionButtonScript)jnq.GetComponent(typeof(transitionButtonScript));
-				transition.openUI[0] = jmv.gameObject;
-				return Yield(3, jns.StartCoroutine_Auto(transition.activeWindow()));
+				enemyInfoPanel = owner.userMatch.transform.Find("cupMatchPanel/CTEnemyTeamInfoPanel").transform;
+				transitionButtonScript transition = (transitionButtonScript)button.GetComponent(typeof(transitionButtonScript));
+				transition.openUI[0] = enemyInfoPanel.gameObject;
+				return Yield(3, owner.StartCoroutine_Auto(transition.activeWindow()));
 			}
 
 			private bool FillEnemyTeamInfo()
 			{
-				Transform dragPanel = jmv.Find("CTEnemyTeamInfoDragPanel");
+				Transform dragPanel = enemyInfoPanel.Find("CTEnemyTeamInfoDragPanel");
 				// The clip range y and the local y are reset together so the list always opens
 				// scrolled to the top. Changing only one would offset the clipped view from the
 				// content.
-				jnm = -98;
-				jnn = ((UIPanel)dragPanel.GetComponent(typeof(UIPanel))).clipRange;
-				jnn.y = jnm;
-				((UIPanel)dragPanel.GetComponent(typeof(UIPanel))).clipRange = jnn;
-				jno = 0;
-				jnp = dragPanel.localPosition;
-				jnp.y = jno;
-				dragPanel.localPosition = jnp;
+				clipY = -98;
+				clipRange = ((UIPanel)dragPanel.GetComponent(typeof(UIPanel))).clipRange;
+				clipRange.y = clipY;
+				((UIPanel)dragPanel.GetComponent(typeof(UIPanel))).clipRange = clipRange;
+				dragPanelY = 0;
+				dragPanelPosition = dragPanel.localPosition;
+				dragPanelPosition.y = dragPanelY;
+				dragPanel.localPosition = dragPanelPosition;
 
-				widgetControlScript widget = (widgetControlScript)jns.GetComponent(typeof(widgetControlScript));
-				jmw = (Dictionary<string, object>)jmu["enemy_user_leader_player"];
+				widgetControlScript widget = (widgetControlScript)owner.GetComponent(typeof(widgetControlScript));
+				enemyUserLeader = (Dictionary<string, object>)scheduleObj["enemy_user_leader_player"];
 				// "9999" is used whenever the leader has no usable player_id, including a null or
 				// empty one, so spriteReplace and setTextInChildren always receive some id.
-				jmx = "9999";
-				if (jmw.ContainsKey("player_id") && jmw["player_id"] != null && jmw["player_id"].ToString() != string.Empty)
+				enemy_userLeader_player_id = "9999";
+				if (enemyUserLeader.ContainsKey("player_id") && enemyUserLeader["player_id"] != null && enemyUserLeader["player_id"].ToString() != string.Empty)
 				{
-					jmx = jmw["player_id"].ToString();
+					enemy_userLeader_player_id = enemyUserLeader["player_id"].ToString();
 				}
-				widget.spriteReplace(jmx, jmv.gameObject, 1);
-				jmy = (Dictionary<string, object>)jmw["base"];
-				jmz = string.Empty;
-				if (jmy.ContainsKey("display_name") && jmy["display_name"] != null)
+				widget.spriteReplace(enemy_userLeader_player_id, enemyInfoPanel.gameObject, 1);
+				enemyUserLeaderBase = (Dictionary<string, object>)enemyUserLeader["base"];
+				enemyUserLeader_displayName = string.Empty;
+				if (enemyUserLeaderBase.ContainsKey("display_name") && enemyUserLeaderBase["display_name"] != null)
 				{
-					jmz = jmy["display_name"].ToString();
+					enemyUserLeader_displayName = enemyUserLeaderBase["display_name"].ToString();
 				}
-				widget.setTextInChildren(jmx, jmv.Find("CTEnemyTeamInfoDragPanel/playerInfoWindowPanel").gameObject);
-				((UILabel)jmv.Find("CTEnemyTeamInfoDragPanel/playerInfoWindowPanel/playerListCardPrefab/nameLabel").GetComponent(typeof(UILabel))).text = jmz;
-				widget.setTextInChildren(jnr.ToString(), jmv.Find("pageNameBarPrefab").gameObject);
-				jna = jmv.Find("CTEnemyTeamInfoDragPanel/playerInfoWindowPanel/leagInfoPanel/cupPanel");
-				((leagueControlScript)jns.GetComponent(typeof(leagueControlScript))).cupPanelReplace(jna, dataControlScript.CTEnemyUser);
+				widget.setTextInChildren(enemy_userLeader_player_id, enemyInfoPanel.Find("CTEnemyTeamInfoDragPanel/playerInfoWindowPanel").gameObject);
+				((UILabel)enemyInfoPanel.Find("CTEnemyTeamInfoDragPanel/playerInfoWindowPanel/playerListCardPrefab/nameLabel").GetComponent(typeof(UILabel))).text = enemyUserLeader_displayName;
+				widget.setTextInChildren(id.ToString(), enemyInfoPanel.Find("pageNameBarPrefab").gameObject);
+				panel = enemyInfoPanel.Find("CTEnemyTeamInfoDragPanel/playerInfoWindowPanel/leagInfoPanel/cupPanel");
+				((leagueControlScript)owner.GetComponent(typeof(leagueControlScript))).cupPanelReplace(panel, dataControlScript.CTEnemyUser);
 
-				jna = jmv.Find("CTEnemyTeamInfoDragPanel/matchWindowPanel");
-				jnb = jna.gameObject.GetComponentsInChildren(typeof(UIDragPanelContents));
-				jnk = jnb;
-				jnl = jnk.Length;
+				panel = enemyInfoPanel.Find("CTEnemyTeamInfoDragPanel/matchWindowPanel");
+				objects = panel.gameObject.GetComponentsInChildren(typeof(UIDragPanelContents));
+				loopObjects = objects;
+				loopLength = loopObjects.Length;
 				// Old cards from a previous opening are destroyed before new ones are added. The
 				// container itself also carries UIDragPanelContents and is found by
 				// GetComponentsInChildren, so it is excluded by name. Destroy takes effect at the
 				// end of the frame, so new cards added in the same frame sit alongside the dying
 				// ones until then.
-				for (jnj = 0; jnj < jnl; jnj++)
+				for (index = 0; index < loopLength; index++)
 				{
-					if (jnk[jnj].name != "matchWindowPanel")
+					if (loopObjects[index].name != "matchWindowPanel")
 					{
-						UnityEngine.Object.Destroy(jnk[jnj].gameObject);
+						UnityEngine.Object.Destroy(loopObjects[index].gameObject);
 					}
 				}
 
-				jnd = 0;
-				for (jne = 0; jne < dataControlScript.CTEnemySchedule.Count; jne++)
+				matchCount = 0;
+				for (i = 0; i < dataControlScript.CTEnemySchedule.Count; i++)
 				{
-					if (dataControlScript.CTEnemySchedule[jne].GetType() != typeof(Dictionary<string, object>))
+					if (dataControlScript.CTEnemySchedule[i].GetType() != typeof(Dictionary<string, object>))
 					{
 						continue;
 					}
-					jnf = (Dictionary<string, object>)dataControlScript.CTEnemySchedule[jne];
+					enemyScheduleObj = (Dictionary<string, object>)dataControlScript.CTEnemySchedule[i];
 					// Entries without a user_form_id are skipped, as are entries that are not
-					// dictionaries, so jnd counts only cards actually created.
-					if (jnf["user_form_id"] == null)
+					// dictionaries, so matchCount counts only cards actually created.
+					if (enemyScheduleObj["user_form_id"] == null)
 					{
 						continue;
 					}
-					jng = UnityBuiltins.parseInt(jnf["cup_number"].ToString());
+					e_i = UnityBuiltins.parseInt(enemyScheduleObj["cup_number"].ToString());
 					// Cups that checkDuringCTIndex reports for this zero-based index are left out.
 					// cup_number is one-based, hence the minus one.
-					if (jns.scheduleControl.checkDuringCTIndex(jng - 1))
+					if (owner.scheduleControl.checkDuringCTIndex(e_i - 1))
 					{
 						continue;
 					}
-					jnh = UnityEngine.Object.Instantiate(jns.cup_enemyMatchCardPrefab2) as Transform;
-					jnh.gameObject.name = "enemyMatchCard" + jnd;
-					jnh.parent = jna;
+					instancedWindow = UnityEngine.Object.Instantiate(owner.cup_enemyMatchCardPrefab2) as Transform;
+					instancedWindow.gameObject.name = "enemyMatchCard" + matchCount;
+					instancedWindow.parent = panel;
 					// Cards fill a two-column grid: cards 0 and 1 go on the top row at y 0, and
 					// cards 2 and 3 on a second row at y -244. The loop stops at four, so no third
 					// row is ever needed.
-					jni = (jnd < 2) ? 0f : -244f;
+					posY = (matchCount < 2) ? 0f : -244f;
 					// Column x is 304 times (count mod 2). For example, card 3 goes to (304, -244)
 					// and card 2 to (0, -244).
-					jnh.localPosition = new Vector3(304 * (jnd % 2), jni, 0f);
-					jnh.localScale = new Vector3(1f, 1f, 1f);
+					instancedWindow.localPosition = new Vector3(304 * (matchCount % 2), posY, 0f);
+					instancedWindow.localScale = new Vector3(1f, 1f, 1f);
 					// The schedule index, not the card count, is written into the card. Skipped
 					// entries make the two differ, so the card keeps a reference back to its
 					// CTEnemySchedule position.
-					widget.setTextInChildren(jne.ToString(), jnh.gameObject);
-					((UILabel)jnh.Find("titleLabel").GetComponent(typeof(UILabel))).text = languageControlScript.getWord("118") + jnf["cup_number"].ToString() + languageControlScript.getWord("119");
-					UILabel resultLabel = (UILabel)jnh.Find("resultLabel").GetComponent(typeof(UILabel));
-					int userGoals = UnityBuiltins.parseInt(jnf["user_goal_count"].ToString());
-					int enemyGoals = UnityBuiltins.parseInt(jnf["enemy_goal_count"].ToString());
+					widget.setTextInChildren(i.ToString(), instancedWindow.gameObject);
+					((UILabel)instancedWindow.Find("titleLabel").GetComponent(typeof(UILabel))).text = languageControlScript.getWord("118") + enemyScheduleObj["cup_number"].ToString() + languageControlScript.getWord("119");
+					UILabel resultLabel = (UILabel)instancedWindow.Find("resultLabel").GetComponent(typeof(UILabel));
+					int userGoals = UnityBuiltins.parseInt(enemyScheduleObj["user_goal_count"].ToString());
+					int enemyGoals = UnityBuiltins.parseInt(enemyScheduleObj["enemy_goal_count"].ToString());
 					// Goals are read from the user side of the enemy's record. Equal counts,
 					// including 0-0, show DRAW. The bracketed hex prefix is the NGUI colour code.
 					if (userGoals > enemyGoals)
@@ -165,10 +165,10 @@ public partial class matchControlScript : MonoBehaviour
 					{
 						resultLabel.text = "[ffffff]DRAW";
 					}
-					jnd++;
+					matchCount++;
 					// At most four finished matches are shown, which is as many cards as the
 					// two-by-two grid holds.
-					if (jnd >= 4)
+					if (matchCount >= 4)
 					{
 						break;
 					}
@@ -177,18 +177,18 @@ public partial class matchControlScript : MonoBehaviour
 				UIDraggablePanel draggable = (UIDraggablePanel)dragPanel.GetComponent(typeof(UIDraggablePanel));
 				// The panel only scrolls once three or more cards exist, so one row of two never
 				// drags while a second row does.
-				draggable.enabled = jnd >= 3;
+				draggable.enabled = matchCount >= 3;
 				// If no match qualified, this hands off to CTEnemyTeamInfoReplace2 and ends here.
 				// The loading panel and the transition below are then left to that coroutine.
-				if (jnd == 0)
+				if (matchCount == 0)
 				{
-					jns.StartCoroutine_Auto(jns.CTEnemyTeamInfoReplace2(jnq, jnr));
+					owner.StartCoroutine_Auto(owner.CTEnemyTeamInfoReplace2(button, id));
 					draggable.enabled = false;
 					YieldDefault(1);
 					return false;
 				}
-				NGUITools.SetActive(((UIControlScript)jns.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
-				return Yield(4, jns.StartCoroutine_Auto(((transitionButtonScript)jnq.GetComponent(typeof(transitionButtonScript))).doTransition()));
+				NGUITools.SetActive(((UIControlScript)owner.GetComponent(typeof(UIControlScript))).loadingPanel.gameObject, false);
+				return Yield(4, owner.StartCoroutine_Auto(((transitionButtonScript)button.GetComponent(typeof(transitionButtonScript))).doTransition()));
 			}
 		}
 	}

@@ -8,44 +8,44 @@ public partial class matchControlScript : MonoBehaviour
     [Serializable]
     internal sealed partial class OnTournamentTableButtonGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
-        internal UnityEngine.GameObject jlr;
+        internal UnityEngine.GameObject button;
 
-        internal matchControlScript jls;
+        internal matchControlScript owner;
 
         public OnTournamentTableButtonGenerator(UnityEngine.GameObject button, matchControlScript self_)
         {
-            this.jlr = button;
-            this.jls = self_;
+            this.button = button;
+            this.owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new OnTournamentTableButtonEnumerator(this.jlr, this.jls);
+            return new OnTournamentTableButtonEnumerator(this.button, this.owner);
         }
 
         [Serializable]
         internal sealed partial class OnTournamentTableButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, IEnumerator
         {
-            internal string jlt;
+            internal string groupName;
 
-            internal List<object> jlu;
+            internal List<object> cp_rankList;
 
-            internal Dictionary<string, object> jlv;
+            internal Dictionary<string, object> rankObj;
 
-            internal IEnumerator jlw;
+            internal IEnumerator rankEnumerator;
 
-            internal Dictionary<string, object> jlx;
+            internal Dictionary<string, object> cachedRankObj;
 
-            internal IEnumerator jly;
+            internal IEnumerator cachedRankEnumerator;
 
-            internal UnityEngine.GameObject jlz;
+            internal UnityEngine.GameObject button;
 
-            internal matchControlScript jma;
+            internal matchControlScript owner;
 
             public OnTournamentTableButtonEnumerator(UnityEngine.GameObject button, matchControlScript self_)
             {
-                this.jlz = button;
-                this.jma = self_;
+                this.button = button;
+                this.owner = self_;
             }
 
             /// <summary>
@@ -62,14 +62,14 @@ public partial class matchControlScript : MonoBehaviour
                     case 2:
                         // Started without waiting, so the transition effect runs alongside the
                         // button transition yielded below.
-                        this.jma.StartCoroutine_Auto(this.jlz.GetComponent<transitionInfos>().SetTransitionAll());
+                        this.owner.StartCoroutine_Auto(this.button.GetComponent<transitionInfos>().SetTransitionAll());
                         this.SetOpenPanel("cupMatchPanel/CTTournamentPanel", true);
                         // The table can only be initialised after the transition finishes, because
                         // state 3 runs only after this coroutine has completed.
-                        return this.Yield(3, this.jma.StartCoroutine_Auto(this.TransitionButton.doTransition()));
+                        return this.Yield(3, this.owner.StartCoroutine_Auto(this.TransitionButton.doTransition()));
                     case 3:
-                        this.jma.cupTournamentTableInit(0);
-                        this.jma.CTBlockSelectButtonReplace();
+                        this.owner.cupTournamentTableInit(0);
+                        this.owner.CTBlockSelectButtonReplace();
                         return this.Finish();
                     case 4:
                         // Each panel is created in its own state, so every LoadAndCreateObject
@@ -91,26 +91,26 @@ public partial class matchControlScript : MonoBehaviour
                         // The same CTCenterCardPanel transform is found twice, once for this
                         // script and once for windowGeneratorScript, so both point at the same
                         // object.
-                        this.jma.CTTop = this.jma.userMatch.transform.Find("cupMatchPanel/CTTopPanel").transform;
-                        this.jma.CTCenterCardPanel = this.jma.userMatch.transform.Find("cupMatchPanel/CTTopPanel/CTCenterPanel/CTCenterCardPanel").transform;
-                        this.jma.GetComponent<windowGeneratorScript>().setCTCenterCardPanel(
-                            this.jma.userMatch.transform.Find("cupMatchPanel/CTTopPanel/CTCenterPanel/CTCenterCardPanel").transform);
+                        this.owner.CTTop = this.owner.userMatch.transform.Find("cupMatchPanel/CTTopPanel").transform;
+                        this.owner.CTCenterCardPanel = this.owner.userMatch.transform.Find("cupMatchPanel/CTTopPanel/CTCenterPanel/CTCenterCardPanel").transform;
+                        this.owner.GetComponent<windowGeneratorScript>().setCTCenterCardPanel(
+                            this.owner.userMatch.transform.Find("cupMatchPanel/CTTopPanel/CTCenterPanel/CTCenterCardPanel").transform);
                         // CPRankingCheck set means an earlier run already fetched the ranking, so
                         // the cached data is walked with no new request. The cached path (state
                         // 12) skips the table init and CTBlockSelectButtonReplace that the fresh
                         // path runs.
-                        if (this.jma.CPRankingCheck)
+                        if (this.owner.CPRankingCheck)
                         {
-                            this.jlt = dataControlScript.CPMyGroup;
+                            this.groupName = dataControlScript.CPMyGroup;
                             // CPRanking is indexed by the player's group. The result of the as
                             // cast is passed on without a null check.
-                            this.jlu = dataControlScript.CPRanking[this.jlt] as List<object>;
-                            this.jly = UnityScript.Lang.UnityRuntimeServices.GetEnumerator((object)this.jlu);
+                            this.cp_rankList = dataControlScript.CPRanking[this.groupName] as List<object>;
+                            this.cachedRankEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator((object)this.cp_rankList);
                             return this.ContinueCachedRanking();
                         }
 
-                        return this.Yield(10, this.jma.StartCoroutine_Auto(
-                            this.jma.dataControl.sendGetCPRanking(dataControlScript.currentCup_id)));
+                        return this.Yield(10, this.owner.StartCoroutine_Auto(
+                            this.owner.dataControl.sendGetCPRanking(dataControlScript.currentCup_id)));
                     case 10:
                         // Any result other than 1 counts as a failed fetch. The coroutine ends
                         // without setting CPRankingCheck, so the next run requests the ranking
@@ -122,32 +122,32 @@ public partial class matchControlScript : MonoBehaviour
 
                         // Set before the ranking is walked, so later runs take the cached path
                         // even if no entry in the list matches this user.
-                        this.jma.CPRankingCheck = true;
-                        this.jlt = dataControlScript.CPMyGroup;
-                        this.jlu = dataControlScript.CPRanking[this.jlt] as List<object>;
-                        this.jlw = UnityScript.Lang.UnityRuntimeServices.GetEnumerator((object)this.jlu);
+                        this.owner.CPRankingCheck = true;
+                        this.groupName = dataControlScript.CPMyGroup;
+                        this.cp_rankList = dataControlScript.CPRanking[this.groupName] as List<object>;
+                        this.rankEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator((object)this.cp_rankList);
                         return this.ContinueRanking();
                     // States 11 and 12 resume the ranking loop after the yielded transition. The
-                    // enumerator fields jlw and jly hold the loop position across the yield.
+                    // enumerator fields rankEnumerator and cachedRankEnumerator hold the loop position across the yield.
                     case 11:
-                        this.jma.CupInfoLabelInit();
+                        this.owner.CupInfoLabelInit();
                         // Reaching state 11 means the player placed in the top two, so the player
                         // is treated as having a tournament from here on.
-                        this.jma.noTournament = false;
-                        this.jma.CTBlockSelectButtonReplace();
+                        this.owner.noTournament = false;
+                        this.owner.CTBlockSelectButtonReplace();
                         return this.ContinueRanking();
                     case 12:
-                        this.jma.CupInfoLabelInit();
+                        this.owner.CupInfoLabelInit();
                         return this.ContinueCachedRanking();
                 }
 
                 // Only modes 0 and 1 do anything. Any other cupMatchMode finishes right away.
-                if (this.jma.cupMatchMode == 0)
+                if (this.owner.cupMatchMode == 0)
                 {
                     return this.Yield(2, this.LoadCupPanel("CTTournamentPanel", -9));
                 }
 
-                if (this.jma.cupMatchMode == 1)
+                if (this.owner.cupMatchMode == 1)
                 {
                     return this.Yield(4, this.LoadCupPanel("CTTopPanel", -9));
                 }
@@ -163,27 +163,27 @@ public partial class matchControlScript : MonoBehaviour
             /// </summary>
             private bool ContinueRanking()
             {
-                while (this.jlw.MoveNext())
+                while (this.rankEnumerator.MoveNext())
                 {
-                    this.jlv = ToRankingEntry(this.jlw.Current);
+                    this.rankObj = ToRankingEntry(this.rankEnumerator.Current);
                     // user_id is compared as a string, so numeric ids in the response still match
                     // dataControlScript.userID.
-                    if (dataControlScript.userID != this.jlv["user_id"].ToString())
+                    if (dataControlScript.userID != this.rankObj["user_id"].ToString())
                     {
                         continue;
                     }
 
-                    if (UnityScript.Lang.UnityBuiltins.parseInt(this.jlv["group_ranking"].ToString()) <= 2)
+                    if (UnityScript.Lang.UnityBuiltins.parseInt(this.rankObj["group_ranking"].ToString()) <= 2)
                     {
-                        this.jma.cupTournamentTableInit2(0);
+                        this.owner.cupTournamentTableInit2(0);
                         this.SetOpenPanel("cupMatchPanel/CTTopPanel", false);
-                        return this.Yield(11, this.jma.StartCoroutine_Auto(this.TransitionButton.doTransition()));
+                        return this.Yield(11, this.owner.StartCoroutine_Auto(this.TransitionButton.doTransition()));
                     }
 
                     // The bracket branch closes the status window and bottom menu, while the
                     // top-two branch keeps them open.
                     this.SetOpenPanel("cupMatchPanel/CTTournamentPanel", true);
-                    this.jma.StartCoroutine_Auto(this.jma.onTournamentTable2Button(this.jlz));
+                    this.owner.StartCoroutine_Auto(this.owner.onTournamentTable2Button(this.button));
                 }
 
                 return this.Finish();
@@ -194,24 +194,24 @@ public partial class matchControlScript : MonoBehaviour
             /// </summary>
             private bool ContinueCachedRanking()
             {
-                while (this.jly.MoveNext())
+                while (this.cachedRankEnumerator.MoveNext())
                 {
-                    this.jlx = ToRankingEntry(this.jly.Current);
-                    if (dataControlScript.userID != this.jlx["user_id"].ToString())
+                    this.cachedRankObj = ToRankingEntry(this.cachedRankEnumerator.Current);
+                    if (dataControlScript.userID != this.cachedRankObj["user_id"].ToString())
                     {
                         continue;
                     }
 
-                    Debug.Log(this.jlx["user_id"] + "tttttttttttt" + this.jlx["group_ranking"].ToString());
-                    UnityScript.Lang.UnityRuntimeServices.Update(this.jly, (object)this.jlx);
-                    if (UnityScript.Lang.UnityBuiltins.parseInt(this.jlx["group_ranking"].ToString()) <= 2)
+                    Debug.Log(this.cachedRankObj["user_id"] + "tttttttttttt" + this.cachedRankObj["group_ranking"].ToString());
+                    UnityScript.Lang.UnityRuntimeServices.Update(this.cachedRankEnumerator, (object)this.cachedRankObj);
+                    if (UnityScript.Lang.UnityBuiltins.parseInt(this.cachedRankObj["group_ranking"].ToString()) <= 2)
                     {
                         this.SetOpenPanel("cupMatchPanel/CTTopPanel", false);
-                        return this.Yield(12, this.jma.StartCoroutine_Auto(this.TransitionButton.doTransition()));
+                        return this.Yield(12, this.owner.StartCoroutine_Auto(this.TransitionButton.doTransition()));
                     }
 
                     this.SetOpenPanel("cupMatchPanel/CTTournamentPanel", true);
-                    this.jma.StartCoroutine_Auto(this.jma.onTournamentTable2Button(this.jlz));
+                    this.owner.StartCoroutine_Auto(this.owner.onTournamentTable2Button(this.button));
                 }
 
                 return this.Finish();
@@ -233,7 +233,7 @@ public partial class matchControlScript : MonoBehaviour
 
             private transitionButtonScript TransitionButton
             {
-                get { return this.jlz.GetComponent<transitionButtonScript>(); }
+                get { return this.button.GetComponent<transitionButtonScript>(); }
             }
 
             /// <summary>
@@ -243,7 +243,7 @@ public partial class matchControlScript : MonoBehaviour
             private void SetOpenPanel(string panelPath, bool closeMenus)
             {
                 transitionButtonScript transition = this.TransitionButton;
-                transition.openUI[0] = this.jma.userMatch.transform.Find(panelPath).gameObject;
+                transition.openUI[0] = this.owner.userMatch.transform.Find(panelPath).gameObject;
                 transition.closeStatusWindow = closeMenus;
                 transition.closeBotMenu = closeMenus;
             }
@@ -254,11 +254,11 @@ public partial class matchControlScript : MonoBehaviour
             /// </summary>
             private UnityEngine.Coroutine LoadCupPanel(string panelName, float depth)
             {
-                return this.jma.StartCoroutine_Auto(
-                    this.jma.GetComponent<loadControlScript>().LoadAndCreateObject(
+                return this.owner.StartCoroutine_Auto(
+                    this.owner.GetComponent<loadControlScript>().LoadAndCreateObject(
                         panelName,
                         panelName,
-                        this.jma.cupMatchPanel,
+                        this.owner.cupMatchPanel,
                         new UnityEngine.Vector3(0, 0, depth),
                         new UnityEngine.Vector3(1, 1, 1),
                         "USERMATCH"));
@@ -587,82 +587,82 @@ public partial class matchControlScript : MonoBehaviour
     [Serializable]
     internal sealed partial class CTEnemyTeamInfoReplaceGenerator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
     {
-        internal UnityEngine.GameObject jmr;
+        internal UnityEngine.GameObject button;
 
-        internal int jms;
+        internal int id;
 
-        internal matchControlScript jmt;
+        internal matchControlScript owner;
 
         public CTEnemyTeamInfoReplaceGenerator(UnityEngine.GameObject button, int id, matchControlScript self_)
         {
-            this.jmr = button;
-            this.jms = id;
-            this.jmt = self_;
+            this.button = button;
+            this.id = id;
+            this.owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator()
         {
-            return new CTEnemyTeamInfoReplaceEnumerator(this.jmr, this.jms, this.jmt);
+            return new CTEnemyTeamInfoReplaceEnumerator(this.button, this.id, this.owner);
         }
 
         [Serializable]
         internal sealed partial class CTEnemyTeamInfoReplaceEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, IEnumerator
         {
-            internal Dictionary<string, object> jmu;
+            internal Dictionary<string, object> scheduleObj;
 
-            internal UnityEngine.Transform jmv;
+            internal UnityEngine.Transform enemyInfoPanel;
 
-            internal Dictionary<string, object> jmw;
+            internal Dictionary<string, object> enemyUserLeader;
 
-            internal string jmx;
+            internal string enemy_userLeader_player_id;
 
-            internal Dictionary<string, object> jmy;
+            internal Dictionary<string, object> enemyUserLeaderBase;
 
-            internal string jmz;
+            internal string enemyUserLeader_displayName;
 
-            internal UnityEngine.Transform jna;
+            internal UnityEngine.Transform panel;
 
-            internal UnityEngine.Component[] jnb;
+            internal UnityEngine.Component[] objects;
 
-            internal UnityEngine.Component jnc;
+            internal UnityEngine.Component content;
 
-            internal int jnd;
+            internal int matchCount;
 
-            internal int jne;
+            internal int i;
 
-            internal Dictionary<string, object> jnf;
+            internal Dictionary<string, object> enemyScheduleObj;
 
-            internal int jng;
+            internal int e_i;
 
-            internal UnityEngine.Transform jnh;
+            internal UnityEngine.Transform instancedWindow;
 
-            internal float jni;
+            internal float posY;
 
-            internal int jnj;
+            internal int index;
 
-            internal UnityEngine.Component[] jnk;
+            internal UnityEngine.Component[] loopObjects;
 
-            internal int jnl;
+            internal int loopLength;
 
-            internal int jnm;
+            internal int clipY;
 
-            internal UnityEngine.Vector4 jnn;
+            internal UnityEngine.Vector4 clipRange;
 
-            internal int jno;
+            internal int dragPanelY;
 
-            internal UnityEngine.Vector3 jnp;
+            internal UnityEngine.Vector3 dragPanelPosition;
 
-            internal UnityEngine.GameObject jnq;
+            internal UnityEngine.GameObject button;
 
-            internal int jnr;
+            internal int id;
 
-            internal matchControlScript jns;
+            internal matchControlScript owner;
 
             public CTEnemyTeamInfoReplaceEnumerator(UnityEngine.GameObject button, int id, matchControlScript self_)
             {
-                this.jnq = button;
-                this.jnr = id;
-                this.jns = self_;
+                this.button = button;
+                this.id = id;
+                this.owner = self_;
             }
         }
     }
