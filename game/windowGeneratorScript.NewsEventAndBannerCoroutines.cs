@@ -7,51 +7,51 @@ public partial class windowGeneratorScript : MonoBehaviour
 {
     internal sealed partial class MakeInfoWindow2Generator : Boo.Lang.GenericGenerator<object>
     {
-        internal Transform lhv;
-        internal UIDraggableCamera lhw;
-        internal Dictionary<string, object> lhx;
-        internal int lhy;
-        internal bool lhz;
-        internal windowGeneratorScript lia;
+        internal Transform otherInfoPanel;
+        internal UIDraggableCamera camera;
+        internal Dictionary<string, object> newsObj;
+        internal int index;
+        internal bool fold;
+        internal windowGeneratorScript owner;
         public MakeInfoWindow2Generator(Transform otherInfoPanel, UIDraggableCamera camera, Dictionary<string, object> newsObj, int index, bool fold, windowGeneratorScript self_)
         {
-            lhv = otherInfoPanel;
-            lhw = camera;
-            lhx = newsObj;
-            lhy = index;
-            lhz = fold;
-            lia = self_;
+            this.otherInfoPanel = otherInfoPanel;
+            this.camera = camera;
+            this.newsObj = newsObj;
+            this.index = index;
+            this.fold = fold;
+            owner = self_;
         }
         public override IEnumerator<object> GetEnumerator()
         {
-            return new MakeInfoWindow2Enumerator(lhv, lhw, lhx, lhy, lhz, lia);
+            return new MakeInfoWindow2Enumerator(otherInfoPanel, camera, newsObj, index, fold, owner);
         }
         internal sealed partial class MakeInfoWindow2Enumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
         {
-            internal Transform lhl;
-            internal Transform lhm;
-            internal Transform lhn;
-            internal int lho;
-            internal string lhp;
-            internal bool lhq;
-            internal Transform lhr;
-            internal DateTime lhs;
-            internal DateTime lht;
-            internal IEnumerator lhu;
-            internal Transform lhv;
-            internal UIDraggableCamera lhw;
-            internal Dictionary<string, object> lhx;
-            internal int lhy;
-            internal bool lhz;
-            internal windowGeneratorScript lia;
+            internal Transform gridPrefab;
+            internal Transform listPrefab;
+            internal Transform grid;
+            internal int shownCount;
+            internal string hideNewsIds;
+            internal bool isShown;
+            internal Transform item;
+            internal DateTime now;
+            internal DateTime startTime;
+            internal IEnumerator rowEnumerator;
+            internal Transform otherInfoPanel;
+            internal UIDraggableCamera camera;
+            internal Dictionary<string, object> newsObj;
+            internal int index;
+            internal bool fold;
+            internal windowGeneratorScript owner;
             public MakeInfoWindow2Enumerator(Transform otherInfoPanel, UIDraggableCamera camera, Dictionary<string, object> newsObj, int index, bool fold, windowGeneratorScript self_)
             {
-                lhv = otherInfoPanel;
-                lhw = camera;
-                lhx = newsObj;
-                lhy = index;
-                lhz = fold;
-                lia = self_;
+                this.otherInfoPanel = otherInfoPanel;
+                this.camera = camera;
+                this.newsObj = newsObj;
+                this.index = index;
+                this.fold = fold;
+                owner = self_;
             }
             /// <summary>
             /// The first call builds the news list and pauses once. The second call optionally
@@ -64,81 +64,81 @@ public partial class windowGeneratorScript : MonoBehaviour
                     return false;
                 if (_state != 2)
                 {
-                    lhl = lia.gameObject.GetComponent<loadControlScript>().LoadTPrefab("otherInfoGridPrefab");
-                    lhm = lia.gameObject.GetComponent<loadControlScript>().LoadTPrefab("otherInfoListPrefab");
-                    lhn = lia.checkAndMakeGridWithDragCamera(lhl, lhv, new Vector3(-286.5f, 132f, 0f), lhw);
-                    lho = 0;
+                    gridPrefab = owner.gameObject.GetComponent<loadControlScript>().LoadTPrefab("otherInfoGridPrefab");
+                    listPrefab = owner.gameObject.GetComponent<loadControlScript>().LoadTPrefab("otherInfoListPrefab");
+                    grid = owner.checkAndMakeGridWithDragCamera(gridPrefab, otherInfoPanel, new Vector3(-286.5f, 132f, 0f), camera);
+                    shownCount = 0;
                     // Sorts the shared dataControlScript.news in place, so other code reading that
                     // list sees the new order as well.
-                    dataControlScript.news.Sort((object arg0, object arg1) => lia.newsDateDescendingOrder((Dictionary<string, object>)arg0, (Dictionary<string, object>)arg1));
-                    lhp = string.Empty;
+                    dataControlScript.news.Sort((object arg0, object arg1) => owner.newsDateDescendingOrder((Dictionary<string, object>)arg0, (Dictionary<string, object>)arg1));
+                    hideNewsIds = string.Empty;
                     if (dataControlScript.maintenance_detail.ContainsKey("hide_news_ids"))
-                        lhp = dataControlScript.maintenance_detail["hide_news_ids"].ToString();
+                        hideNewsIds = dataControlScript.maintenance_detail["hide_news_ids"].ToString();
                     // Commas on both sides let IndexOf match whole ids only. For example, "12,34"
                     // becomes ",12,34," and searching ",3," finds nothing, while ",34," matches.
-                    lhp = "," + lhp + ",";
+                    hideNewsIds = "," + hideNewsIds + ",";
                     // An all-zero start or end time means the entry has no time window, so it is
                     // always shown. Only when both times are real does timeCheck decide.
-                    if (lhx["start_time"].ToString() != "0000-00-00 00:00:00" && lhx["end_time"].ToString() != "0000-00-00 00:00:00")
-                        if (lia.timeCheck(lhx["start_time"].ToString(), lhx["end_time"].ToString()))
-                            lhq = true;
+                    if (newsObj["start_time"].ToString() != "0000-00-00 00:00:00" && newsObj["end_time"].ToString() != "0000-00-00 00:00:00")
+                        if (owner.timeCheck(newsObj["start_time"].ToString(), newsObj["end_time"].ToString()))
+                            isShown = true;
                         else
-                            lhq = false;
+                            isShown = false;
                     else
-                        lhq = true;
+                        isShown = true;
                     // A specialFlag of "1" skips the hide list here, so hidden ids still appear in
                     // this list.
-                    if (dataControlScript.specialFlag.ToString() != "1" && lhp.IndexOf("," + lhx["news_id"].ToString() + ",") != -1)
-                        lhq = false;
-                    if (lhq)
+                    if (dataControlScript.specialFlag.ToString() != "1" && hideNewsIds.IndexOf("," + newsObj["news_id"].ToString() + ",") != -1)
+                        isShown = false;
+                    if (isShown)
                     {
-                        lhr = UnityEngine.Object.Instantiate(lhm) as Transform;
-                        // The row name and the text set below both come from lhy as it stands.
-                        lhr.gameObject.name = "infoWindow000" + lhy;
-                        lhr.transform.parent = lhn.transform;
-                        lhr.transform.localPosition = new Vector3(0f, 0f, 0f);
-                        lhr.transform.localScale = new Vector3(1f, 1f, 1f);
-                        lhr.gameObject.GetComponent<UIDragCamera>().draggableCamera = lhw;
-                        lia.widgetControl.setTextInChildren(lhy.ToString(), lhr.gameObject);
+                        item = UnityEngine.Object.Instantiate(listPrefab) as Transform;
+                        // The row name and the text set below both come from index as it stands.
+                        item.gameObject.name = "infoWindow000" + index;
+                        item.transform.parent = grid.transform;
+                        item.transform.localPosition = new Vector3(0f, 0f, 0f);
+                        item.transform.localScale = new Vector3(1f, 1f, 1f);
+                        item.gameObject.GetComponent<UIDragCamera>().draggableCamera = camera;
+                        owner.widgetControl.setTextInChildren(index.ToString(), item.gameObject);
                         // Only entries with a real start time can be tagged NEW.
-                        if (lhx["start_time"].ToString() != "0000-00-00 00:00:00")
+                        if (newsObj["start_time"].ToString() != "0000-00-00 00:00:00")
                         {
                             // The device clock is moved by gameControlScript.timeShift seconds.
                             // Every time comparison in this file uses that same shifted "now".
-                            lhs = DateTime.Now.AddSeconds(gameControlScript.timeShift);
-                            lht = lia.gameObject.GetComponent<gameControlScript>().getDateTime(lhx["start_time"].ToString());
+                            now = DateTime.Now.AddSeconds(gameControlScript.timeShift);
+                            startTime = owner.gameObject.GetComponent<gameControlScript>().getDateTime(newsObj["start_time"].ToString());
                             // An entry is NEW for two days after its start. For example, a start
                             // at 10:00 stays NEW until 10:00 two days later.
-                            if (lhs < lht.AddDays(2))
+                            if (now < startTime.AddDays(2))
                             {
-                                UILabel titleLabel = lhr.transform.Find("titleLabel").gameObject.GetComponent<UILabel>();
+                                UILabel titleLabel = item.transform.Find("titleLabel").gameObject.GetComponent<UILabel>();
                                 titleLabel.text = "[ff0000][NEW][-]" + titleLabel.text;
                             }
                         }
-                        // lho counts only the rows actually created, not every entry in the news
+                        // shownCount counts only the rows actually created, not every entry in the news
                         // list.
-                        lho++;
+                        shownCount++;
                     }
                     return YieldDefault(2);
                 }
                 // Sends OnClick to every row with its button sound muted, so the handlers run
                 // silently. Volume is set back to 1 afterwards, not to the value it had before.
-                if (lhz)
+                if (fold)
                 {
                     // GetComponentInChildren<Transform> returns the grid's own Transform.
                     // Enumerating a Transform walks its direct children, which are the rows.
-                    lhu = lhn.gameObject.GetComponentInChildren<Transform>().GetEnumerator();
-                    while (lhu.MoveNext())
+                    rowEnumerator = grid.gameObject.GetComponentInChildren<Transform>().GetEnumerator();
+                    while (rowEnumerator.MoveNext())
                     {
-                        lhr = (Transform)lhu.Current;
-                        lhr.gameObject.GetComponent<UIButtonSound>().volume = 0;
-                        lhr.gameObject.SendMessage("OnClick");
-                        lhr.gameObject.GetComponent<UIButtonSound>().volume = 1;
+                        item = (Transform)rowEnumerator.Current;
+                        item.gameObject.GetComponent<UIButtonSound>().volume = 0;
+                        item.gameObject.SendMessage("OnClick");
+                        item.gameObject.GetComponent<UIButtonSound>().volume = 1;
                     }
                 }
                 // Reposition runs after all rows exist and have been clicked, so UITable lays out
                 // the final set.
-                lhn.GetComponent<UITable>().Reposition();
+                grid.GetComponent<UITable>().Reposition();
                 YieldDefault(1);
                 return false;
             }
@@ -649,10 +649,10 @@ public partial class windowGeneratorScript : MonoBehaviour
     [Serializable()]
     internal sealed partial class MakeOtherTopWindowGenerator : Boo.Lang.GenericGenerator<object>
     {
-        internal windowGeneratorScript llh;
+        internal windowGeneratorScript owner;
         public MakeOtherTopWindowGenerator(windowGeneratorScript self_)
         {
-            llh = self_;
+            owner = self_;
         }
     }
 }

@@ -15,7 +15,7 @@ public partial class windowGeneratorScript : MonoBehaviour
 		/// </summary>
 		public override IEnumerator<object> GetEnumerator()
 		{
-			return new MakeOtherTopWindowGenerator.Enumerator(llh);
+			return new MakeOtherTopWindowGenerator.Enumerator(owner);
 		}
 
         [Serializable]
