@@ -12,9 +12,9 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 				// Destroy is deferred to the end of the frame, so an old filter panel is removed
 				// and one frame is waited before loading. Otherwise the Find at step 3 could
 				// return the old panel instead of the new one.
-				if (_state == 0 && ekz.UIControl.otherPanel.transform.Find("otherBookPanel/fillterPanel"))
+				if (_state == 0 && owner.UIControl.otherPanel.transform.Find("otherBookPanel/fillterPanel"))
 				{
-					Destroy(ekz.UIControl.otherPanel.transform.Find("otherBookPanel/fillterPanel").gameObject);
+					Destroy(owner.UIControl.otherPanel.transform.Find("otherBookPanel/fillterPanel").gameObject);
 					return YieldDefault(2);
 				}
 
@@ -22,104 +22,104 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 				// earlier. The loader is tagged "OTHERBOOK", and the panel is looked up by path
 				// once it finishes.
 				if (_state == 0 || _state == 2)
-					return Yield(3, ekz.StartCoroutine_Auto(ekz.GetComponent<loadControlScript>().LoadAndCreateObjectParamDefault("fillterPanel", "fillterPanel", ekz.UIControl.otherPanel.transform.Find("otherBookPanel").transform, "OTHERBOOK")));
+					return Yield(3, owner.StartCoroutine_Auto(owner.GetComponent<loadControlScript>().LoadAndCreateObjectParamDefault("fillterPanel", "fillterPanel", owner.UIControl.otherPanel.transform.Find("otherBookPanel").transform, "OTHERBOOK")));
 
 				if (_state == 3)
 				{
 					// The loaded object must keep the name "fillterPanel" under otherBookPanel, or
 					// this Find returns null and the chain throws.
-					ekz.fillterPanel = ekz.UIControl.otherPanel.transform.Find("otherBookPanel/fillterPanel").gameObject;
-					ekx = ekz.fillterPanel.transform.localPosition;
+					owner.fillterPanel = owner.UIControl.otherPanel.transform.Find("otherBookPanel/fillterPanel").gameObject;
+					fillterPanelPosition = owner.fillterPanel.transform.localPosition;
 					// The panel is placed at a fixed y of 314, and x and z keep their loaded
 					// values.
-					ekx.y = ekw = 314;
-					ekz.fillterPanel.transform.localPosition = ekx;
-					ekz.fillterPanel.gameObject.GetComponent<comboBookFillter>().Init();
+					fillterPanelPosition.y = fillterPanelY = 314;
+					owner.fillterPanel.transform.localPosition = fillterPanelPosition;
+					owner.fillterPanel.gameObject.GetComponent<comboBookFillter>().Init();
 					// The filter reports back to this object, so it must be set before any filter
 					// change can arrive.
-					ekz.fillterPanel.gameObject.GetComponent<comboBookFillter>().callBackObject = ekz.gameObject;
-					ekz.fillterString = string.Empty;
-					ekz.comboBookFillterType = 0;
+					owner.fillterPanel.gameObject.GetComponent<comboBookFillter>().callBackObject = owner.gameObject;
+					owner.fillterString = string.Empty;
+					owner.comboBookFillterType = 0;
 					// Slot 3 of the transition's openUI is taken to be the filter panel. The array
 					// must already have at least four entries.
-					eky.gameObject.GetComponent<transitionButtonScript>().openUI[3] = ekz.fillterPanel.gameObject;
-					ekz.fillterString = string.Empty;
-					ekz.fillterPanel.gameObject.GetComponent<comboBookFillter>().Init();
+					button.gameObject.GetComponent<transitionButtonScript>().openUI[3] = owner.fillterPanel.gameObject;
+					owner.fillterString = string.Empty;
+					owner.fillterPanel.gameObject.GetComponent<comboBookFillter>().Init();
 					// The button's object name decides the book type: team is comboType 2 and
 					// player is comboType 1. Any other name leaves target and comboType as they
 					// were before.
-					if (eky.name == "teamComboBookButton")
+					if (button.name == "teamComboBookButton")
 					{
-						ekz.target = ekz.teamComboBook.transform.Find("teamComboListButton").transform;
-						ekz.otherComboBook.transform.Find("comboBookListHeaderPanel/animPanel/leftCountLabel").gameObject.GetComponent<UILabel>().text = ekz.alreadyTeamComboCount.ToString() + " / " + ekz.teamComboCount.ToString();
-						ekz.otherComboBook.transform.Find("comboBookListHeaderPanel/animPanel/titleLabel").gameObject.GetComponent<UILabel>().text = languageControlScript.getWord("1582");
-						ekz.comboType = 2;
+						owner.target = owner.teamComboBook.transform.Find("teamComboListButton").transform;
+						owner.otherComboBook.transform.Find("comboBookListHeaderPanel/animPanel/leftCountLabel").gameObject.GetComponent<UILabel>().text = owner.alreadyTeamComboCount.ToString() + " / " + owner.teamComboCount.ToString();
+						owner.otherComboBook.transform.Find("comboBookListHeaderPanel/animPanel/titleLabel").gameObject.GetComponent<UILabel>().text = languageControlScript.getWord("1582");
+						owner.comboType = 2;
 					}
-					else if (eky.name == "playerComboBookButton")
+					else if (button.name == "playerComboBookButton")
 					{
-						ekz.target = ekz.playerComboBook.transform.Find("playerComboListButton").transform;
-						ekz.otherComboBook.transform.Find("comboBookListHeaderPanel/animPanel/leftCountLabel").gameObject.GetComponent<UILabel>().text = ekz.alreadyPlayerComboCount.ToString() + " / " + ekz.playerComboCount.ToString();
-						ekz.otherComboBook.transform.Find("comboBookListHeaderPanel/animPanel/titleLabel").gameObject.GetComponent<UILabel>().text = languageControlScript.getWord("1583");
-						ekz.comboType = 1;
+						owner.target = owner.playerComboBook.transform.Find("playerComboListButton").transform;
+						owner.otherComboBook.transform.Find("comboBookListHeaderPanel/animPanel/leftCountLabel").gameObject.GetComponent<UILabel>().text = owner.alreadyPlayerComboCount.ToString() + " / " + owner.playerComboCount.ToString();
+						owner.otherComboBook.transform.Find("comboBookListHeaderPanel/animPanel/titleLabel").gameObject.GetComponent<UILabel>().text = languageControlScript.getWord("1583");
+						owner.comboType = 1;
 					}
 
 					// Both lists are rebuilt from scratch on every open, so entries from the
 					// previous book type never mix in.
-					ekz.comboList.Clear();
-					ekz.allComboList.Clear();
-					eku = UnityRuntimeServices.GetEnumerator(dataControlScript.combo.Keys);
-					while (eku.MoveNext())
+					owner.comboList.Clear();
+					owner.allComboList.Clear();
+					iterator = UnityRuntimeServices.GetEnumerator(dataControlScript.combo.Keys);
+					while (iterator.MoveNext())
 					{
-						object key = eku.Current;
+						object key = iterator.Current;
 						// Keys and entries arrive untyped and are coerced. An entry that cannot
 						// become a string-keyed dictionary fails the cast and stops the whole list
 						// build.
 						if (!(key is string))
 							key = Boo.Lang.Runtime.RuntimeServices.Coerce(key, typeof(string));
-						eks = (string) key;
-						object entry = dataControlScript.combo[eks];
+						comboId = (string) key;
+						object entry = dataControlScript.combo[comboId];
 						if (!(entry is Dictionary<string, object>))
 							entry = Boo.Lang.Runtime.RuntimeServices.Coerce(entry, typeof(Dictionary<string, object>));
-						ekt = (Dictionary<string, object>) entry;
-						UnityRuntimeServices.Update(eku, eks);
+						comboData = (Dictionary<string, object>) entry;
+						UnityRuntimeServices.Update(iterator, comboId);
 						// combo_type is compared as text, so a stored value like "2" matches
 						// comboType 2.
-						if (ekt["combo_type"].ToString() == ekz.comboType.ToString())
+						if (comboData["combo_type"].ToString() == owner.comboType.ToString())
 						{
-							ekz.allComboList.Add(eks);
-							UnityRuntimeServices.Update(eku, eks);
+							owner.allComboList.Add(comboId);
+							UnityRuntimeServices.Update(iterator, comboId);
 						}
 					}
 
 					// The filter runs first, then the grid is built, then the page is set up,
 					// because the page code reads comboList and the grid buttons.
-					ekz.comboBookFillterArray();
-					ekz.createGrid();
-					if (ekz.comboType == 2)
+					owner.comboBookFillterArray();
+					owner.createGrid();
+					if (owner.comboType == 2)
 					{
-						ekz.teamComboPageInit();
-						ekz.createTeamComboListButton();
+						owner.teamComboPageInit();
+						owner.createTeamComboListButton();
 						// The team page fills through a coroutine, while the player page is filled
 						// in a direct call.
-						ekz.StartCoroutine_Auto(ekz.teamComboListButtonReplace(1));
+						owner.StartCoroutine_Auto(owner.teamComboListButtonReplace(1));
 					}
 					else
 					{
-						ekz.playerComboPageInit();
-						ekz.createPlayerComboListButton();
-						ekz.playerComboListButtonReplace(1);
+						owner.playerComboPageInit();
+						owner.createPlayerComboListButton();
+						owner.playerComboListButtonReplace(1);
 					}
 
-					ekv = ekz.otherComboBook.transform.Find("pagerPanel").gameObject;
+					pagerPanel = owner.otherComboBook.transform.Find("pagerPanel").gameObject;
 					// These names are the messages the pager buttons send to this object. Renaming
 					// a handler method breaks its button without any error.
-					ekv.transform.Find("animPanel/endButtonPanel").gameObject.GetComponent<UIButtonMessage>().functionName = "end";
-					ekv.transform.Find("animPanel/homeButtonPanel").gameObject.GetComponent<UIButtonMessage>().functionName = "home";
-					ekv.transform.Find("animPanel/leftArrowButtonPanel").gameObject.GetComponent<UIButtonMessage>().functionName = "back";
-					ekv.transform.Find("animPanel/rightArrowButtonPanel").gameObject.GetComponent<UIButtonMessage>().functionName = "skip";
+					pagerPanel.transform.Find("animPanel/endButtonPanel").gameObject.GetComponent<UIButtonMessage>().functionName = "end";
+					pagerPanel.transform.Find("animPanel/homeButtonPanel").gameObject.GetComponent<UIButtonMessage>().functionName = "home";
+					pagerPanel.transform.Find("animPanel/leftArrowButtonPanel").gameObject.GetComponent<UIButtonMessage>().functionName = "back";
+					pagerPanel.transform.Find("animPanel/rightArrowButtonPanel").gameObject.GetComponent<UIButtonMessage>().functionName = "skip";
 					// The transition runs only after the list is filled, so the book opens with
 					// content already in place.
-					return Yield(4, ekz.StartCoroutine_Auto(eky.gameObject.GetComponent<transitionButtonScript>().doTransition()));
+					return Yield(4, owner.StartCoroutine_Auto(button.gameObject.GetComponent<transitionButtonScript>().doTransition()));
 				}
 
 				if (_state == 4)
@@ -544,30 +544,30 @@ public partial class bookControlScript : UnityEngine.MonoBehaviour
 		[System.Serializable]
 		internal sealed partial class TeamComboListButtonDefaultEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
-			internal UnityEngine.Transform emk;
+			internal UnityEngine.Transform animPanel;
 
-			internal Dictionary<string, object> eml;
+			internal Dictionary<string, object> combo;
 
-			internal string emm;
+			internal string title;
 
-			internal int emn;
+			internal int i;
 
-			internal int emo;
+			internal int iconDepth;
 
-			internal UnityEngine.Vector3 emp;
+			internal UnityEngine.Vector3 lPos;
 
-			internal int emq;
+			internal int indexMove;
 
-			internal UnityEngine.Vector3 emr;
+			internal UnityEngine.Vector3 iconPos;
 
-			internal int ems;
+			internal int index;
 
-			internal bookControlScript emt;
+			internal bookControlScript owner;
 
 			public TeamComboListButtonDefaultEnumerator(int index, bookControlScript self_)
 			{
-				ems = index;
-				emt = self_;
+				this.index = index;
+				owner = self_;
 			}
 		}
 	}

@@ -128,47 +128,47 @@ public partial class bookControlScript : MonoBehaviour
 		[Serializable]
 		internal sealed partial class BookStartEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
-			internal GameObject ejf;
-			internal GameObject ejg;
-			internal GameObject ejh;
-			internal GameObject eji;
-			internal string ejj;
-			internal Dictionary<string, object> ejk;
-			internal string ejl;
-			internal IEnumerator ejm;
-			internal float ejn;
-			internal float ejo;
-			internal int ejp;
-			internal string ejq;
-			internal Dictionary<string, object> ejr;
-			internal IEnumerator ejs;
-			internal int ejt;
-			internal int eju;
-			internal string ejw;
-			internal Dictionary<string, object> ejx;
-			internal string ejy;
-			internal int ejz;
-			internal IEnumerator eka;
-			internal float ekb;
-			internal int ekc;
-			internal int ekd;
-			internal float eke;
-			internal int ekf;
-			internal List<object> ekg;
-			internal Dictionary<string, object> ekh;
-			internal Dictionary<string, object> eki;
-			internal string[] ekj;
-			internal string[] ekk;
-			internal int ekl;
-			internal int[] ekm;
-			internal int ekn;
-			internal GameObject eko;
-			internal bookControlScript ekp;
+			internal GameObject topPanelPrefab;
+			internal GameObject topPanel;
+			internal GameObject pagerPrefab;
+			internal GameObject pagerPanel;
+			internal string comboBookKey;
+			internal Dictionary<string, object> comboBookEntry;
+			internal string comboId;
+			internal IEnumerator comboBookIterator;
+			internal float comboTotal;
+			internal float alreadyComboTotal;
+			internal int comboPercent;
+			internal string masterComboId;
+			internal Dictionary<string, object> masterCombo;
+			internal IEnumerator masterComboIterator;
+			internal int playerComboPercent;
+			internal int teamComboPercent;
+			internal string parsePosId;
+			internal Dictionary<string, object> posPlayers;
+			internal string posId;
+			internal int posNumber;
+			internal IEnumerator playerBookIterator;
+			internal float allPlayerTotal;
+			internal int allPlayerPercent;
+			internal int buttonNumber;
+			internal float posPlayerTotal;
+			internal int posPlayerPercent;
+			internal List<object> comboLog;
+			internal Dictionary<string, object> latestLog;
+			internal Dictionary<string, object> latestCombo;
+			internal string[] updateDateParts;
+			internal string[] dateParts;
+			internal int slot;
+			internal int[] playerCounts;
+			internal int slotCount;
+			internal GameObject button;
+			internal bookControlScript owner;
 
 			public BookStartEnumerator(GameObject button, bookControlScript self_)
 			{
-				eko = button;
-				ekp = self_;
+				this.button = button;
+				owner = self_;
 			}
 		}
 	}
@@ -181,34 +181,34 @@ public partial class bookControlScript : MonoBehaviour
 			{
 				if (_state == 0)
 				{
-					emk = emt.target.transform.Find("grid/teamComboBookButton_" + (ems + 1) + "/animPanel").transform;
-					emp = emk.transform.localPosition;
-					emp.x = emq = 0;
-					emk.transform.localPosition = emp;
-					eml = dataControlScript.combo[emt.comboList[ems + emt.minIndex]] as Dictionary<string, object>;
-					emm = (string)eml["combo3_name"];
-					emm = string.IsNullOrEmpty(emm) ? (!string.IsNullOrEmpty((string)eml["combo2_name"]) ? (string)eml["combo2_name"] : (string)eml["combo1_name"]) : (string)eml["combo3_name"];
-					emk.transform.Find("Labels/comboName").gameObject.GetComponent<UILabel>().text = emm;
-					emk.transform.Find("Labels/comboName").gameObject.GetComponent<UILabel>().color = new Color(1, 1, 1, 0.5f);
-					emk.transform.Find("Labels/comboDesc").gameObject.GetComponent<UILabel>().text = languageControlScript.getWord("583");
-					emk.transform.Find("Labels/comboDesc").gameObject.GetComponent<UILabel>().color = new Color(1, 1, 1, 0.5f);
-					for (emn = 1; emn <= 3; emn++)
+					animPanel = owner.target.transform.Find("grid/teamComboBookButton_" + (index + 1) + "/animPanel").transform;
+					lPos = animPanel.transform.localPosition;
+					lPos.x = indexMove = 0;
+					animPanel.transform.localPosition = lPos;
+					combo = dataControlScript.combo[owner.comboList[index + owner.minIndex]] as Dictionary<string, object>;
+					title = (string)combo["combo3_name"];
+					title = string.IsNullOrEmpty(title) ? (!string.IsNullOrEmpty((string)combo["combo2_name"]) ? (string)combo["combo2_name"] : (string)combo["combo1_name"]) : (string)combo["combo3_name"];
+					animPanel.transform.Find("Labels/comboName").gameObject.GetComponent<UILabel>().text = title;
+					animPanel.transform.Find("Labels/comboName").gameObject.GetComponent<UILabel>().color = new Color(1, 1, 1, 0.5f);
+					animPanel.transform.Find("Labels/comboDesc").gameObject.GetComponent<UILabel>().text = languageControlScript.getWord("583");
+					animPanel.transform.Find("Labels/comboDesc").gameObject.GetComponent<UILabel>().color = new Color(1, 1, 1, 0.5f);
+					for (i = 1; i <= 3; i++)
 					{
-						emk.transform.Find("Levels/Level" + emn + "/Label").gameObject.GetComponent<UILabel>().color = new Color(1, 1, 1, 0.5f);
-						emk.transform.Find("Levels/Level" + emn + "/Back").gameObject.GetComponent<UISprite>().color = new Color(0, 0, 0, 1);
+						animPanel.transform.Find("Levels/Level" + i + "/Label").gameObject.GetComponent<UILabel>().color = new Color(1, 1, 1, 0.5f);
+						animPanel.transform.Find("Levels/Level" + i + "/Back").gameObject.GetComponent<UISprite>().color = new Color(0, 0, 0, 1);
 					}
-					return Yield(2, emt.StartCoroutine_Auto(emt.GetComponent<widgetControlScript>().uniformSpriteReplace("999", emk.transform.Find("iconPanel/icon").gameObject)));
+					return Yield(2, owner.StartCoroutine_Auto(owner.GetComponent<widgetControlScript>().uniformSpriteReplace("999", animPanel.transform.Find("iconPanel/icon").gameObject)));
 				}
 				if (_state == 2)
 				{
-					emk.transform.Find("iconPanel/nationalFlag").gameObject.SetActive(false);
-					emo = -5;
-					emr = emk.transform.Find("iconPanel/icon").transform.localPosition;
-					emr.z = emo;
-					emk.transform.Find("iconPanel/icon").transform.localPosition = emr;
-					emk.transform.parent.gameObject.GetComponent<UIButtonMessage>().enabled = true;
-					emk.transform.parent.gameObject.GetComponent<UIButtonSound>().enabled = true;
-					emk.transform.Find("Arrow").gameObject.SetActive(true);
+					animPanel.transform.Find("iconPanel/nationalFlag").gameObject.SetActive(false);
+					iconDepth = -5;
+					iconPos = animPanel.transform.Find("iconPanel/icon").transform.localPosition;
+					iconPos.z = iconDepth;
+					animPanel.transform.Find("iconPanel/icon").transform.localPosition = iconPos;
+					animPanel.transform.parent.gameObject.GetComponent<UIButtonMessage>().enabled = true;
+					animPanel.transform.parent.gameObject.GetComponent<UIButtonSound>().enabled = true;
+					animPanel.transform.Find("Arrow").gameObject.SetActive(true);
 					YieldDefault(1);
 				}
 				return false;
