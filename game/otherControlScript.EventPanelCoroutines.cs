@@ -28,87 +28,87 @@ public partial class otherControlScript : MonoBehaviour
                         // Continues only when dataControlScript.result is 1 after the invite
                         // request; any other value ends the coroutine before a panel is loaded, so
                         // the screen stays as it was.
-                        return Yield(3, jxi.StartCoroutine_Auto(((loadControlScript)((Component)jxi).gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("otherTeamInvitePanel", "otherTeamInvitePanel", jxi.UIControl.otherPanel, "OTHER")));
+                        return Yield(3, owner.StartCoroutine_Auto(((loadControlScript)((Component)owner).gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("otherTeamInvitePanel", "otherTeamInvitePanel", owner.UIControl.otherPanel, "OTHER")));
                     case 3:
                         // openUI slots 0 and 1 must point at the freshly loaded invite panel and
                         // the header panel before activeWindow runs, since the transition acts on
                         // whatever these slots hold.
-                        jxi.StartCoroutine_Auto(((transitionInfos)jxh.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-                        ((transitionButtonScript)jxh.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[0] = ((Component)((Component)jxi.UIControl.otherPanel).transform.Find("otherTeamInvitePanel")).gameObject;
-                        ((transitionButtonScript)jxh.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[1] = ((Component)((Component)jxi.UIControl.otherPanel).transform.Find("otherHeaderPanel")).gameObject;
-                        // jwt is resolved only after the load in state 2 has finished; searching
+                        owner.StartCoroutine_Auto(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+                        ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[0] = ((Component)((Component)owner.UIControl.otherPanel).transform.Find("otherTeamInvitePanel")).gameObject;
+                        ((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[1] = ((Component)((Component)owner.UIControl.otherPanel).transform.Find("otherHeaderPanel")).gameObject;
+                        // otherTeamInvitePanel is resolved only after the load in state 2 has finished; searching
                         // for the child earlier would return nothing.
-                        jwt = ((Component)((Component)jxi.UIControl.otherPanel).transform.Find("otherTeamInvitePanel")).transform;
-                        ((UILabel)((Component)((Component)jxi.UIControl.otherPanel).transform.Find("otherHeaderPanel/titleLabel")).gameObject.GetComponent(typeof(UILabel))).text = string.Empty;
+                        otherTeamInvitePanel = ((Component)((Component)owner.UIControl.otherPanel).transform.Find("otherTeamInvitePanel")).transform;
+                        ((UILabel)((Component)((Component)owner.UIControl.otherPanel).transform.Find("otherHeaderPanel/titleLabel")).gameObject.GetComponent(typeof(UILabel))).text = string.Empty;
                         // The scroll and clip resets in state 4 wait for activeWindow to complete,
                         // so the panel is already active when its layout is changed.
-                        return Yield(4, jxi.StartCoroutine_Auto(((transitionButtonScript)jxh.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow()));
+                        return Yield(4, owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow()));
                     case 4:
                         // The draggable panel is scrolled back to the top (y = 0), and the clip
                         // range y is set to -18 so it matches, which keeps a reused panel from
                         // opening at an earlier scroll offset.
-                        jxd = 0;
-                        jxe = ((Component)((Component)jwt).transform.Find("draggablePanel")).transform.localPosition;
-                        jxe.y = jxd;
-                        ((Component)((Component)jwt).transform.Find("draggablePanel")).transform.localPosition = jxe;
-                        jxf = -18;
-                        jxg = ((UIPanel)((Component)((Component)jwt).transform.Find("draggablePanel")).gameObject.GetComponent(typeof(UIPanel))).clipRange;
-                        jxg.y = jxf;
-                        ((UIPanel)((Component)((Component)jwt).transform.Find("draggablePanel")).gameObject.GetComponent(typeof(UIPanel))).clipRange = jxg;
-                        jwu = ((Component)((Component)jwt).transform.Find("draggablePanel/grid")).transform;
-                        jwv = dataControlScript.eventInvite;
-                        ((UILabel)((Component)((Component)jwt).transform.Find("draggablePanel/grid/hedderAttentionPanel/animPanel/reviewLabel")).gameObject.GetComponent(typeof(UILabel))).text = jwv["description"].ToString();
+                        temp = 0;
+                        pos = ((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel")).transform.localPosition;
+                        pos.y = temp;
+                        ((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel")).transform.localPosition = pos;
+                        temp2 = -18;
+                        cRange = ((UIPanel)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel")).gameObject.GetComponent(typeof(UIPanel))).clipRange;
+                        cRange.y = temp2;
+                        ((UIPanel)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel")).gameObject.GetComponent(typeof(UIPanel))).clipRange = cRange;
+                        targetPanel = ((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid")).transform;
+                        eventInvite = dataControlScript.eventInvite;
+                        ((UILabel)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid/hedderAttentionPanel/animPanel/reviewLabel")).gameObject.GetComponent(typeof(UILabel))).text = eventInvite["description"].ToString();
                         // The dates are expected as "yyyy-MM-dd HH:mm[:ss]". Splitting on the
                         // space, then on '-' and ':', gives month, day, hour and minute; a value
                         // without a space or without a time part would throw here.
-                        jww = jwv["start_date"].ToString();
-                        jwx = jww.Split(char.Parse(" "));
-                        jwy = jwx[0].Split(char.Parse("-"));
-                        jwz = jwx[1].Split(char.Parse(":"));
+                        dateStr = eventInvite["start_date"].ToString();
+                        dates0 = dateStr.Split(char.Parse(" "));
+                        dates1 = dates0[0].Split(char.Parse("-"));
+                        dates2 = dates0[1].Split(char.Parse(":"));
                         // Worked example: "2020-04-05 12:30:00" becomes "04" + word 230 + "05" +
                         // word 229 + " 12:30". The year and seconds are dropped.
-                        jxa = jwy[1] + languageControlScript.getWord("230") + jwy[2] + languageControlScript.getWord("229") + " " + jwz[0] + ":" + jwz[1];
-                        jww = jwv["end_date"].ToString();
-                        jwx = jww.Split(char.Parse(" "));
-                        jwy = jwx[0].Split(char.Parse("-"));
-                        jwz = jwx[1].Split(char.Parse(":"));
-                        jxb = jwy[1] + languageControlScript.getWord("230") + jwy[2] + languageControlScript.getWord("229") + " " + jwz[0] + ":" + jwz[1];
-                        ((UILabel)((Component)((Component)jwt).transform.Find("draggablePanel/grid/hedderAttentionPanel/animPanel/daysLabel")).gameObject.GetComponent(typeof(UILabel))).text = "[00172d]" + jxa + "~" + jxb;
+                        dateStr1 = dates1[1] + languageControlScript.getWord("230") + dates1[2] + languageControlScript.getWord("229") + " " + dates2[0] + ":" + dates2[1];
+                        dateStr = eventInvite["end_date"].ToString();
+                        dates0 = dateStr.Split(char.Parse(" "));
+                        dates1 = dates0[0].Split(char.Parse("-"));
+                        dates2 = dates0[1].Split(char.Parse(":"));
+                        dateStr2 = dates1[1] + languageControlScript.getWord("230") + dates1[2] + languageControlScript.getWord("229") + " " + dates2[0] + ":" + dates2[1];
+                        ((UILabel)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid/hedderAttentionPanel/animPanel/daysLabel")).gameObject.GetComponent(typeof(UILabel))).text = "[00172d]" + dateStr1 + "~" + dateStr2;
                         // bannerReplace is given this dictionary, so the value under "img_num" is
                         // copied to "image_num". Note that this changes the shared
                         // dataControlScript.eventInvite dictionary itself.
-                        jwv["image_num"] = jwv["img_num"];
-                        jxi.StartCoroutine_Auto(((windowGeneratorScript)((Component)jxi).gameObject.GetComponent(typeof(windowGeneratorScript))).bannerReplace(500, 250, jwv, (UISprite)((Component)((Component)jwt).transform.Find("draggablePanel/grid/bannerPanel/animPanel/banner")).gameObject.GetComponent(typeof(UISprite)), true));
+                        eventInvite["image_num"] = eventInvite["img_num"];
+                        owner.StartCoroutine_Auto(((windowGeneratorScript)((Component)owner).gameObject.GetComponent(typeof(windowGeneratorScript))).bannerReplace(500, 250, eventInvite, (UISprite)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid/bannerPanel/animPanel/banner")).gameObject.GetComponent(typeof(UISprite)), true));
                         // The app store button sprite and label change with the platform: the
                         // Android variant whenever the OS string contains "Android", and the other
                         // variant in every other case.
                         if (SystemInfo.operatingSystem.Contains("Android"))
                         {
-                            ((UISprite)((Component)((Component)jwt).transform.Find("draggablePanel/grid/socialPanel/animPanel/appStoreButton/appStoreButton")).gameObject.GetComponent(typeof(UISprite))).spriteName = "An_other_friend_app_store_button";
-                            ((UILabel)((Component)((Component)jwt).transform.Find("draggablePanel/grid/socialPanel/animPanel/appStoreButton/appStoreLabel")).gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("940");
+                            ((UISprite)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid/socialPanel/animPanel/appStoreButton/appStoreButton")).gameObject.GetComponent(typeof(UISprite))).spriteName = "An_other_friend_app_store_button";
+                            ((UILabel)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid/socialPanel/animPanel/appStoreButton/appStoreLabel")).gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("940");
                         }
                         else
                         {
-                            ((UISprite)((Component)((Component)jwt).transform.Find("draggablePanel/grid/socialPanel/animPanel/appStoreButton/appStoreButton")).gameObject.GetComponent(typeof(UISprite))).spriteName = "other_friend_app_store_button";
-                            ((UILabel)((Component)((Component)jwt).transform.Find("draggablePanel/grid/socialPanel/animPanel/appStoreButton/appStoreLabel")).gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("451");
+                            ((UISprite)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid/socialPanel/animPanel/appStoreButton/appStoreButton")).gameObject.GetComponent(typeof(UISprite))).spriteName = "other_friend_app_store_button";
+                            ((UILabel)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid/socialPanel/animPanel/appStoreButton/appStoreLabel")).gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("451");
                         }
-                        ((widgetControlScript)((Component)jxi).gameObject.GetComponent(typeof(widgetControlScript))).setTextInChildren(string.Empty, ((Component)jwt).gameObject);
-                        ((UILabel)((Component)((Component)jwt).transform.Find("draggablePanel/grid/ownInvitePanel/ownInviteCountPanel/Count")).gameObject.GetComponent(typeof(UILabel))).text = jwv["invite_cnt"].ToString();
-                        ((UILabel)((Component)((Component)jwt).transform.Find("draggablePanel/grid/totalInvitePanel/totalInviteCountPanel/Count")).gameObject.GetComponent(typeof(UILabel))).text = jwv["all_invite_cnt"].ToString();
+                        ((widgetControlScript)((Component)owner).gameObject.GetComponent(typeof(widgetControlScript))).setTextInChildren(string.Empty, ((Component)otherTeamInvitePanel).gameObject);
+                        ((UILabel)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid/ownInvitePanel/ownInviteCountPanel/Count")).gameObject.GetComponent(typeof(UILabel))).text = eventInvite["invite_cnt"].ToString();
+                        ((UILabel)((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid/totalInvitePanel/totalInviteCountPanel/Count")).gameObject.GetComponent(typeof(UILabel))).text = eventInvite["all_invite_cnt"].ToString();
                         // The reward cards are built inside itemListPanel, and the transition only
                         // begins after createItemList has yielded, so the cards exist before the
                         // panel animates.
-                        jxc = ((Component)((Component)jwt).transform.Find("draggablePanel/grid/totalInvitePanel/itemListPanel")).transform;
-                        return Yield(5, jxi.StartCoroutine_Auto(jxi.createItemList(jxc, jwv)));
+                        itemPanel = ((Component)((Component)otherTeamInvitePanel).transform.Find("draggablePanel/grid/totalInvitePanel/itemListPanel")).transform;
+                        return Yield(5, owner.StartCoroutine_Auto(owner.createItemList(itemPanel, eventInvite)));
                     case 5:
-                        return Yield(6, jxi.StartCoroutine_Auto(((transitionButtonScript)jxh.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+                        return Yield(6, owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
                     case 6:
                         YieldDefault(1);
                         return false;
                     default:
                         // First step of the team invite screen: request the event data, then
                         // resume in state 2 once the request coroutine completes.
-                        return Yield(2, jxi.StartCoroutine_Auto(((dataControlScript)((Component)jxi).gameObject.GetComponent(typeof(dataControlScript))).sendGetEventInvite()));
+                        return Yield(2, owner.StartCoroutine_Auto(((dataControlScript)((Component)owner).gameObject.GetComponent(typeof(dataControlScript))).sendGetEventInvite()));
                 }
             }
         }
@@ -506,30 +506,30 @@ public partial class otherControlScript : MonoBehaviour
     [Serializable]
     internal sealed partial class OnBingoEventButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
-        internal GameObject jyn;
-        internal otherControlScript jyo;
+        internal GameObject button;
+        internal otherControlScript owner;
         public OnBingoEventButtonGenerator(GameObject button, otherControlScript self_)
             : base()
         {
-            jyn = button;
-            jyo = self_;
+            this.button = button;
+            owner = self_;
         }
 
         public override IEnumerator<Coroutine> GetEnumerator()
         {
-            return new OnBingoEventButtonEnumerator(jyn, jyo);
+            return new OnBingoEventButtonEnumerator(button, owner);
         }
 
         [Serializable]
         internal sealed partial class OnBingoEventButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
         {
-            internal GameObject jyp;
-            internal otherControlScript jyq;
+            internal GameObject button;
+            internal otherControlScript owner;
             public OnBingoEventButtonEnumerator(GameObject button, otherControlScript self_)
                 : base()
             {
-                jyp = button;
-                jyq = self_;
+                this.button = button;
+                owner = self_;
             }
 
             public override bool MoveNext()
@@ -539,11 +539,11 @@ public partial class otherControlScript : MonoBehaviour
                     case 1:
                         return false;
                     case 4:
-                        jyq.StartCoroutine_Auto(((transitionInfos)jyp.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-                        jyq.StartCoroutine_Auto(((transitionButtonScript)jyp.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
+                        owner.StartCoroutine_Auto(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+                        owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow());
                         // The normal bingo: Init gets 1 here, where the rookie bingo (OnRookieBingoEventButtonEnumerator) passes 0.
-                        jyq.StartCoroutine_Auto(((bingoEventControl)((Component)((Component)jyq.UIControl.otherPanel).transform.Find("bingoEventPanel")).gameObject.GetComponent(typeof(bingoEventControl))).Init(((Component)jyq).gameObject, 1));
-                        jyq.StartCoroutine_Auto(((transitionButtonScript)jyp.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
+                        owner.StartCoroutine_Auto(((bingoEventControl)((Component)((Component)owner.UIControl.otherPanel).transform.Find("bingoEventPanel")).gameObject.GetComponent(typeof(bingoEventControl))).Init(((Component)owner).gameObject, 1));
+                        owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition());
                         YieldDefault(1);
                         return false;
                     case 2:
@@ -552,9 +552,9 @@ public partial class otherControlScript : MonoBehaviour
                             YieldDefault(1);
                             return false;
                         }
-                        if ((bool)((UnityEngine.Object)((Component)jyq.UIControl.otherPanel).transform.Find("bingoEventPanel")))
+                        if ((bool)((UnityEngine.Object)((Component)owner.UIControl.otherPanel).transform.Find("bingoEventPanel")))
                         {
-                            UnityEngine.Object.Destroy((UnityEngine.Object)((Component)((Component)jyq.UIControl.otherPanel).transform.Find("bingoEventPanel")).gameObject);
+                            UnityEngine.Object.Destroy((UnityEngine.Object)((Component)((Component)owner.UIControl.otherPanel).transform.Find("bingoEventPanel")).gameObject);
                             loadControlScript.load_Instanced_Objects.Remove("OTHERBINGOEVENT");
                             return YieldDefault(3);
                         }
@@ -562,9 +562,9 @@ public partial class otherControlScript : MonoBehaviour
                     case 3:
                         break;
                     default:
-                        return Yield(2, jyq.StartCoroutine_Auto(((dataControlScript)((Component)jyq).gameObject.GetComponent(typeof(dataControlScript))).getBingoData()));
+                        return Yield(2, owner.StartCoroutine_Auto(((dataControlScript)((Component)owner).gameObject.GetComponent(typeof(dataControlScript))).getBingoData()));
                 }
-                return Yield(4, jyq.StartCoroutine_Auto(((loadControlScript)((Component)jyq).gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("bingoEventPanel", "bingoEventPanel", jyq.UIControl.otherPanel, "OTHERBINGOEVENT")));
+                return Yield(4, owner.StartCoroutine_Auto(((loadControlScript)((Component)owner).gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("bingoEventPanel", "bingoEventPanel", owner.UIControl.otherPanel, "OTHERBINGOEVENT")));
             }
         }
     }

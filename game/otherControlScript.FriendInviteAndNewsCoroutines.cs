@@ -21,16 +21,16 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 		[System.Serializable]
 		internal sealed partial class OnOtherInviteButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
-			internal UnityEngine.Transform jta;
+			internal UnityEngine.Transform otherInvitePanel;
 			
-			internal UnityEngine.GameObject jtb;
+			internal UnityEngine.GameObject button;
 			
-			internal otherControlScript jtc;
+			internal otherControlScript owner;
 			
 			public OnOtherInviteButtonEnumerator(UnityEngine.GameObject button, otherControlScript self_)
 			{
-				this.jtb = button;
-				this.jtc = self_;
+				this.button = button;
+				this.owner = self_;
 			}
 			
 			public override bool MoveNext()
@@ -47,10 +47,10 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 						// openUI slots 0 and 1 must be assigned before activeWindow and
 						// doTransition run in later states. Those calls act on whatever these
 						// slots hold.
-						this.jtc.StartCoroutine_Auto(((transitionInfos)this.jtb.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-						((transitionButtonScript)this.jtb.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[0] = this.jtc.UIControl.otherPanel.transform.Find("otherInvitePanel").gameObject;
-						((transitionButtonScript)this.jtb.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[1] = this.jtc.UIControl.otherPanel.transform.Find("otherHeaderPanel").gameObject;
-						return this.Yield(3, this.jtc.StartCoroutine_Auto(((dataControlScript)this.jtc.gameObject.GetComponent(typeof(dataControlScript))).sendGetInvitedReward()));
+						this.owner.StartCoroutine_Auto(((transitionInfos)this.button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+						((transitionButtonScript)this.button.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[0] = this.owner.UIControl.otherPanel.transform.Find("otherInvitePanel").gameObject;
+						((transitionButtonScript)this.button.gameObject.GetComponent(typeof(transitionButtonScript))).openUI[1] = this.owner.UIControl.otherPanel.transform.Find("otherHeaderPanel").gameObject;
+						return this.Yield(3, this.owner.StartCoroutine_Auto(((dataControlScript)this.owner.gameObject.GetComponent(typeof(dataControlScript))).sendGetInvitedReward()));
 					}
 					
 					case 3:
@@ -62,51 +62,51 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 						{
 							break;
 						}
-						return this.Yield(4, this.jtc.StartCoroutine_Auto(((transitionButtonScript)this.jtb.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow()));
+						return this.Yield(4, this.owner.StartCoroutine_Auto(((transitionButtonScript)this.button.gameObject.GetComponent(typeof(transitionButtonScript))).activeWindow()));
 					}
 					
 					case 4:
 					{
 						// invitedRewardReplace is started without waiting. It runs alongside the
 						// user-info request and the transition that follow.
-						this.jtc.StartCoroutine_Auto(this.jtc.invitedRewardReplace(this.jtc.UIControl.otherPanel.transform.Find("otherInvitePanel")
+						this.owner.StartCoroutine_Auto(this.owner.invitedRewardReplace(this.owner.UIControl.otherPanel.transform.Find("otherInvitePanel")
 						.Find("inviteWindowPanel/table").transform));
-						return this.Yield(5, this.jtc.StartCoroutine_Auto(((dataControlScript)this.jtc.gameObject.GetComponent(typeof(dataControlScript))).sendGetMyUserinfo()));
+						return this.Yield(5, this.owner.StartCoroutine_Auto(((dataControlScript)this.owner.gameObject.GetComponent(typeof(dataControlScript))).sendGetMyUserinfo()));
 					}
 					
 					case 5:
 					{
-						this.jta = this.jtc.UIControl.otherPanel.transform.Find("otherInvitePanel").transform;
-						return this.Yield(6, this.jtc.StartCoroutine_Auto(((transitionButtonScript)this.jtb.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+						this.otherInvitePanel = this.owner.UIControl.otherPanel.transform.Find("otherInvitePanel").transform;
+						return this.Yield(6, this.owner.StartCoroutine_Auto(((transitionButtonScript)this.button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
 					}
 					
 					case 6:
 					{
-						((UILabel)this.jtc.UIControl.otherPanel.transform.Find("otherHeaderPanel")
+						((UILabel)this.owner.UIControl.otherPanel.transform.Find("otherHeaderPanel")
 						.Find("titleLabel").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("938");
 						// Both branches currently switch to the ID panel that has the copy button.
 						// They differ only in the store button sprite and its label word (940
 						// versus 451).
 						if (UnityEngine.SystemInfo.operatingSystem.Contains("Android"))
 						{
-							((UISprite)this.jta.Find("inviteWindowPanel/socialLinkPanel/appStoreButton")
+							((UISprite)this.otherInvitePanel.Find("inviteWindowPanel/socialLinkPanel/appStoreButton")
 							.Find("appStoreButton").gameObject.GetComponent(typeof(UISprite))).spriteName = "An_other_friend_app_store_button";
-							((UILabel)this.jta.Find("inviteWindowPanel/socialLinkPanel/appStoreButton")
+							((UILabel)this.otherInvitePanel.Find("inviteWindowPanel/socialLinkPanel/appStoreButton")
 							.Find("appStoreLabel").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("940");
-							this.jta.Find("inviteWindowPanel/IDPrefab").gameObject.SetActive(false);
-							this.jta.Find("inviteWindowPanel/IDWithCopyButtonPrefab").gameObject.SetActive(true);
+							this.otherInvitePanel.Find("inviteWindowPanel/IDPrefab").gameObject.SetActive(false);
+							this.otherInvitePanel.Find("inviteWindowPanel/IDWithCopyButtonPrefab").gameObject.SetActive(true);
 						}
 						else
 						{
-							((UISprite)this.jta.Find("inviteWindowPanel/socialLinkPanel/appStoreButton")
+							((UISprite)this.otherInvitePanel.Find("inviteWindowPanel/socialLinkPanel/appStoreButton")
 							.Find("appStoreButton").gameObject.GetComponent(typeof(UISprite))).spriteName = "other_friend_app_store_button";
-							((UILabel)this.jta.Find("inviteWindowPanel/socialLinkPanel/appStoreButton")
+							((UILabel)this.otherInvitePanel.Find("inviteWindowPanel/socialLinkPanel/appStoreButton")
 							.Find("appStoreLabel").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("451");
-							this.jta.Find("inviteWindowPanel/IDPrefab").gameObject.SetActive(false);
-							this.jta.Find("inviteWindowPanel/IDWithCopyButtonPrefab").gameObject.SetActive(true);
+							this.otherInvitePanel.Find("inviteWindowPanel/IDPrefab").gameObject.SetActive(false);
+							this.otherInvitePanel.Find("inviteWindowPanel/IDWithCopyButtonPrefab").gameObject.SetActive(true);
 						}
-						((widgetControlScript)this.jtc.gameObject.GetComponent(typeof(widgetControlScript))).setTextInChildren(string.Empty, this.jta.gameObject);
-						((UISprite)this.jta.Find("inviteWindowPanel/socialLinkPanel/appStoreButton")
+						((widgetControlScript)this.owner.gameObject.GetComponent(typeof(widgetControlScript))).setTextInChildren(string.Empty, this.otherInvitePanel.gameObject);
+						((UISprite)this.otherInvitePanel.Find("inviteWindowPanel/socialLinkPanel/appStoreButton")
 						.Find("appStoreButton").gameObject.GetComponent(typeof(UISprite))).MakePixelPerfect();
 						break;
 					}
@@ -115,7 +115,7 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 					{
 						// The invite panel prefab is loaded under otherPanel first. Every later
 						// Find on "otherInvitePanel" depends on this load having finished.
-						return this.Yield(2, this.jtc.StartCoroutine_Auto(((loadControlScript)this.jtc.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("otherInvitePanel", "otherInvitePanel", this.jtc.UIControl.otherPanel, "OTHER")));
+						return this.Yield(2, this.owner.StartCoroutine_Auto(((loadControlScript)this.owner.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("otherInvitePanel", "otherInvitePanel", this.owner.UIControl.otherPanel, "OTHER")));
 					}
 				}
 				this.YieldDefault(1);
@@ -617,78 +617,78 @@ public partial class otherControlScript : UnityEngine.MonoBehaviour
 		[System.Serializable]
 		internal sealed partial class OnTweetEventButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator
 		{
-			internal UnityEngine.Transform juu;
+			internal UnityEngine.Transform targetPanel;
 			
-			internal System.Collections.Generic.Dictionary<string, object> juv;
+			internal System.Collections.Generic.Dictionary<string, object> tweetEventData;
 			
-			internal string[] juw;
+			internal string[] titleParts;
 			
-			internal System.DateTime jux;
+			internal System.DateTime now;
 			
-			internal System.DateTime juy;
+			internal System.DateTime startTime;
 			
-			internal System.DateTime juz;
+			internal System.DateTime endTime;
 			
-			internal System.DateTime jva;
+			internal System.DateTime viewEndTime;
 			
-			internal System.Collections.Generic.List<object> jvb;
+			internal System.Collections.Generic.List<object> tweetEventItems;
 			
-			internal System.Collections.Generic.Dictionary<string, object> jvc;
+			internal System.Collections.Generic.Dictionary<string, object> todaysItem;
 			
-			internal System.Collections.Generic.Dictionary<string, object> jvd;
+			internal System.Collections.Generic.Dictionary<string, object> otherItem;
 			
-			internal System.Collections.Generic.Dictionary<string, object> jve;
+			internal System.Collections.Generic.Dictionary<string, object> item;
 			
-			internal string jvf;
+			internal string typeId;
 			
-			internal System.Collections.IEnumerator jvg;
+			internal System.Collections.IEnumerator iterator;
 			
-			internal int jvh;
+			internal int tweetCount;
 			
-			internal int jvi;
+			internal int todaysLayout;
 			
-			internal UnityEngine.Transform jvj;
+			internal UnityEngine.Transform grid;
 			
-			internal int jvk;
+			internal int index;
 			
-			internal System.Collections.Generic.Dictionary<string, object> jvl;
+			internal System.Collections.Generic.Dictionary<string, object> listItem;
 			
-			internal string jvm;
+			internal string listTypeId;
 			
-			internal UnityEngine.Transform jvn;
+			internal UnityEngine.Transform itemCard;
 			
-			internal System.Collections.IEnumerator jvo;
+			internal System.Collections.IEnumerator listIterator;
 			
-			internal UnityEngine.Transform jvp;
+			internal UnityEngine.Transform attention;
 			
-			internal int jvq;
+			internal int scrollY;
 			
-			internal UnityEngine.Vector3 jvr;
+			internal UnityEngine.Vector3 panelPosition;
 			
-			internal int jvs;
+			internal int clipY;
 			
-			internal UnityEngine.Vector4 jvt;
+			internal UnityEngine.Vector4 clipRange;
 			
-			internal int jvu;
+			internal int item2LayoutY;
 			
-			internal UnityEngine.Vector3 jvv;
+			internal UnityEngine.Vector3 item2LayoutPosition;
 			
-			internal int jvw;
+			internal int characterLayoutY;
 			
-			internal UnityEngine.Vector3 jvx;
+			internal UnityEngine.Vector3 characterLayoutPosition;
 			
-			internal int jvy;
+			internal int item1LayoutY;
 			
-			internal UnityEngine.Vector3 jvz;
+			internal UnityEngine.Vector3 item1LayoutPosition;
 			
-			internal UnityEngine.GameObject jwa;
+			internal UnityEngine.GameObject button;
 			
-			internal otherControlScript jwb;
+			internal otherControlScript owner;
 			
 			public OnTweetEventButtonEnumerator(UnityEngine.GameObject button, otherControlScript self_)
 			{
-				this.jwa = button;
-				this.jwb = self_;
+				this.button = button;
+				this.owner = self_;
 			}
 		}
 	}

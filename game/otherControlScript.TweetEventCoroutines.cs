@@ -19,219 +19,219 @@ public partial class otherControlScript : MonoBehaviour
 				case 2:
 					if (dataControlScript.result == 1)
 					{
-						return Yield(3, jwb.StartCoroutine_Auto(((loadControlScript)jwb.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("otherTweetEventPanel", "otherTweetEventPanel", jwb.UIControl.otherPanel, "OTHER")));
+						return Yield(3, owner.StartCoroutine_Auto(((loadControlScript)owner.gameObject.GetComponent(typeof(loadControlScript))).LoadAndCreateObjectParamDefault("otherTweetEventPanel", "otherTweetEventPanel", owner.UIControl.otherPanel, "OTHER")));
 					}
 					YieldDefault(1);
 					return false;
 				case 3:
-					jwb.StartCoroutine_Auto(((transitionInfos)jwa.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
-					jvq = 0;
+					owner.StartCoroutine_Auto(((transitionInfos)button.gameObject.GetComponent(typeof(transitionInfos))).SetTransitionAll());
+					scrollY = 0;
 					// This resets the scroll view to the top: the panel y is set to 0 and the clip
 					// range y to -18, so a reopened screen does not keep the old scroll offset.
-					jvr = jwb.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").transform.localPosition;
-					jvr.y = jvq;
-					jwb.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").transform.localPosition = jvr;
-					jvs = -18;
-					jvt = ((UIPanel)jwb.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").gameObject.GetComponent(typeof(UIPanel))).clipRange;
-					jvt.y = jvs;
-					((UIPanel)jwb.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").gameObject.GetComponent(typeof(UIPanel))).clipRange = jvt;
-					juu = jwb.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel/grid").transform;
-					return Yield(4, jwb.StartCoroutine_Auto(((transitionButtonScript)jwa.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
+					panelPosition = owner.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").transform.localPosition;
+					panelPosition.y = scrollY;
+					owner.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").transform.localPosition = panelPosition;
+					clipY = -18;
+					clipRange = ((UIPanel)owner.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").gameObject.GetComponent(typeof(UIPanel))).clipRange;
+					clipRange.y = clipY;
+					((UIPanel)owner.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel").gameObject.GetComponent(typeof(UIPanel))).clipRange = clipRange;
+					targetPanel = owner.UIControl.otherPanel.transform.Find("otherTweetEventPanel/draggablePanel/grid").transform;
+					return Yield(4, owner.StartCoroutine_Auto(((transitionButtonScript)button.gameObject.GetComponent(typeof(transitionButtonScript))).doTransition()));
 				case 4:
-					((UILabel)jwb.UIControl.otherPanel.transform.Find("otherHeaderPanel/titleLabel").gameObject.GetComponent(typeof(UILabel))).text = string.Empty;
-					juv = dataControlScript.tweetEvent["tweet_event"] as System.Collections.Generic.Dictionary<string, object>;
-					jwb.StartCoroutine_Auto(((windowGeneratorScript)jwb.gameObject.GetComponent(typeof(windowGeneratorScript))).bannerReplace(500, 250, juv, (UISprite)juu.transform.Find("bannerPanel/animPanel/banner").gameObject.GetComponent(typeof(UISprite)), true));
+					((UILabel)owner.UIControl.otherPanel.transform.Find("otherHeaderPanel/titleLabel").gameObject.GetComponent(typeof(UILabel))).text = string.Empty;
+					tweetEventData = dataControlScript.tweetEvent["tweet_event"] as System.Collections.Generic.Dictionary<string, object>;
+					owner.StartCoroutine_Auto(((windowGeneratorScript)owner.gameObject.GetComponent(typeof(windowGeneratorScript))).bannerReplace(500, 250, tweetEventData, (UISprite)targetPanel.transform.Find("bannerPanel/animPanel/banner").gameObject.GetComponent(typeof(UISprite)), true));
 					// The title is split on the two characters backslash and n, not on a newline.
 					// For example, "A\nB" becomes ["A","B"]. Only the first two parts are shown,
 					// and Label2 is hidden when there is no second part.
-					juw = juv["title"].ToString().Split(new string[1] { "\\n" }, StringSplitOptions.None);
-					((UILabel)juu.transform.Find("tweetButtonPanel/matchTimePanel/Label1").gameObject.GetComponent(typeof(UILabel))).text = juw[0];
-					if (juw.Length > 1)
+					titleParts = tweetEventData["title"].ToString().Split(new string[1] { "\\n" }, StringSplitOptions.None);
+					((UILabel)targetPanel.transform.Find("tweetButtonPanel/matchTimePanel/Label1").gameObject.GetComponent(typeof(UILabel))).text = titleParts[0];
+					if (titleParts.Length > 1)
 					{
-						juu.transform.Find("tweetButtonPanel/matchTimePanel/Label2").gameObject.SetActive(value: true);
-						((UILabel)juu.transform.Find("tweetButtonPanel/matchTimePanel/Label2").gameObject.GetComponent(typeof(UILabel))).text = juw[1];
+						targetPanel.transform.Find("tweetButtonPanel/matchTimePanel/Label2").gameObject.SetActive(value: true);
+						((UILabel)targetPanel.transform.Find("tweetButtonPanel/matchTimePanel/Label2").gameObject.GetComponent(typeof(UILabel))).text = titleParts[1];
 					}
 					else
 					{
-						juu.transform.Find("tweetButtonPanel/matchTimePanel/Label2").gameObject.SetActive(value: false);
+						targetPanel.transform.Find("tweetButtonPanel/matchTimePanel/Label2").gameObject.SetActive(value: false);
 					}
-					((UILabel)juu.transform.Find("tweetButtonPanel/blueLabelPanel/Label").gameObject.GetComponent(typeof(UILabel))).text = juv["subtitle"].ToString();
-					jux = ((scheduleControlScript)jwb.gameObject.GetComponent(typeof(scheduleControlScript))).getDateNow();
-					juy = ((scheduleControlScript)jwb.gameObject.GetComponent(typeof(scheduleControlScript))).strToDate(juv["start_time"].ToString());
-					juz = ((scheduleControlScript)jwb.gameObject.GetComponent(typeof(scheduleControlScript))).strToDate(juv["end_time"].ToString());
-					jva = ((scheduleControlScript)jwb.gameObject.GetComponent(typeof(scheduleControlScript))).strToDate(juv["view_end_time"].ToString());
-					juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: true);
-					juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: true);
+					((UILabel)targetPanel.transform.Find("tweetButtonPanel/blueLabelPanel/Label").gameObject.GetComponent(typeof(UILabel))).text = tweetEventData["subtitle"].ToString();
+					now = ((scheduleControlScript)owner.gameObject.GetComponent(typeof(scheduleControlScript))).getDateNow();
+					startTime = ((scheduleControlScript)owner.gameObject.GetComponent(typeof(scheduleControlScript))).strToDate(tweetEventData["start_time"].ToString());
+					endTime = ((scheduleControlScript)owner.gameObject.GetComponent(typeof(scheduleControlScript))).strToDate(tweetEventData["end_time"].ToString());
+					viewEndTime = ((scheduleControlScript)owner.gameObject.GetComponent(typeof(scheduleControlScript))).strToDate(tweetEventData["view_end_time"].ToString());
+					targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: true);
+					targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: true);
 					// The campaign is open when start_time <= now <= end_time, with both ends
 					// included. In that case the button stays active with shadowed labels.
-					if (jux >= juy && juz >= jux)
+					if (now >= startTime && endTime >= now)
 					{
-						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("960");
-						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("961");
-						juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: true);
-						juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: true);
-						juu.transform.Find("tweetButtonPanel/tweetButton/afterLabel").gameObject.SetActive(value: false);
-						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.Shadow;
-						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.Shadow;
-						juu.transform.Find("tweetButtonPanel/tweetButton/button").gameObject.SetActive(value: true);
-						juu.transform.Find("tweetButtonPanel/tweetButton/back2").gameObject.SetActive(value: false);
-						juu.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.SetActive(value: true);
-						((UISprite)juu.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.GetComponent(typeof(UISprite))).color = new Color(1f, 1f, 1f, 1f);
+						((UILabel)targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("960");
+						((UILabel)targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("961");
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: true);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: true);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/afterLabel").gameObject.SetActive(value: false);
+						((UILabel)targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.Shadow;
+						((UILabel)targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.Shadow;
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/button").gameObject.SetActive(value: true);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/back2").gameObject.SetActive(value: false);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.SetActive(value: true);
+						((UISprite)targetPanel.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.GetComponent(typeof(UISprite))).color = new Color(1f, 1f, 1f, 1f);
 					}
-					else if (!juz.Equals(jva) && jux >= juz)
+					else if (!endTime.Equals(viewEndTime) && now >= endTime)
 					{
-						juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: false);
-						juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: false);
-						juu.transform.Find("tweetButtonPanel/tweetButton/afterLabel").gameObject.SetActive(value: true);
-						juu.transform.Find("tweetButtonPanel/tweetButton/button").gameObject.SetActive(value: false);
-						juu.transform.Find("tweetButtonPanel/tweetButton/back2").gameObject.SetActive(value: true);
-						juu.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.SetActive(value: false);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: false);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: false);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/afterLabel").gameObject.SetActive(value: true);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/button").gameObject.SetActive(value: false);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/back2").gameObject.SetActive(value: true);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.SetActive(value: false);
 					}
 					else
 					{
-						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("962");
-						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("963");
-						juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: true);
-						juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: true);
-						juu.transform.Find("tweetButtonPanel/tweetButton/afterLabel").gameObject.SetActive(value: false);
-						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.None;
-						((UILabel)juu.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.None;
-						juu.transform.Find("tweetButtonPanel/tweetButton/button").gameObject.SetActive(value: false);
-						juu.transform.Find("tweetButtonPanel/tweetButton/back2").gameObject.SetActive(value: true);
-						juu.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.SetActive(value: true);
-						((UISprite)juu.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.GetComponent(typeof(UISprite))).color = new Color(0.5f, 0.5f, 0.5f, 1f);
+						((UILabel)targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("962");
+						((UILabel)targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("963");
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.SetActive(value: true);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.SetActive(value: true);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/afterLabel").gameObject.SetActive(value: false);
+						((UILabel)targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label1").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.None;
+						((UILabel)targetPanel.transform.Find("tweetButtonPanel/tweetButton/Label2").gameObject.GetComponent(typeof(UILabel))).effectStyle = UILabel.Effect.None;
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/button").gameObject.SetActive(value: false);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/back2").gameObject.SetActive(value: true);
+						targetPanel.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.SetActive(value: true);
+						((UISprite)targetPanel.transform.Find("tweetButtonPanel/tweetButton/icon").gameObject.GetComponent(typeof(UISprite))).color = new Color(0.5f, 0.5f, 0.5f, 1f);
 					}
-					jvb = dataControlScript.tweetEvent["tweet_event_item"] as System.Collections.Generic.List<object>;
-					jvc = new System.Collections.Generic.Dictionary<string, object>();
-					jvd = new System.Collections.Generic.Dictionary<string, object>();
-					jvg = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(jvb);
-					while (jvg.MoveNext())
+					tweetEventItems = dataControlScript.tweetEvent["tweet_event_item"] as System.Collections.Generic.List<object>;
+					todaysItem = new System.Collections.Generic.Dictionary<string, object>();
+					otherItem = new System.Collections.Generic.Dictionary<string, object>();
+					iterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(tweetEventItems);
+					while (iterator.MoveNext())
 					{
-						object current = jvg.Current;
+						object current = iterator.Current;
 						if (!(current is System.Collections.Generic.Dictionary<string, object>))
 						{
 							current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(System.Collections.Generic.Dictionary<string, object>));
 						}
-						jve = (System.Collections.Generic.Dictionary<string, object>)current;
-						jvf = jve["type_id"].ToString();
-						UnityScript.Lang.UnityRuntimeServices.Update(jvg, jve);
+						item = (System.Collections.Generic.Dictionary<string, object>)current;
+						typeId = item["type_id"].ToString();
+						UnityScript.Lang.UnityRuntimeServices.Update(iterator, item);
 						// type_id "1" marks today's reward. If several entries have it, the last
-						// one wins, both here and for todaysTweetEventID. If none has it, jvc
+						// one wins, both here and for todaysTweetEventID. If none has it, todaysItem
 						// stays an empty dictionary and todaysTweetEventID keeps its previous
 						// value.
-						if (jvf == "1")
+						if (typeId == "1")
 						{
-							jvc = jve;
-							UnityScript.Lang.UnityRuntimeServices.Update(jvg, jve);
+							todaysItem = item;
+							UnityScript.Lang.UnityRuntimeServices.Update(iterator, item);
 							// The share button stores this id locally, so it has to be set before
 							// the button can be pressed.
-							dataControlScript.todaysTweetEventID = jve["event_ids"].ToString();
-							UnityScript.Lang.UnityRuntimeServices.Update(jvg, jve);
+							dataControlScript.todaysTweetEventID = item["event_ids"].ToString();
+							UnityScript.Lang.UnityRuntimeServices.Update(iterator, item);
 						}
 						else
 						{
-							jvd = jve;
-							UnityScript.Lang.UnityRuntimeServices.Update(jvg, jve);
+							otherItem = item;
+							UnityScript.Lang.UnityRuntimeServices.Update(iterator, item);
 						}
 					}
 					// A count of 0 or less shows word 485 instead of a number.
-					jvh = UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["tweet_cnt"].ToString());
-					if (jvh > 0)
+					tweetCount = UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["tweet_cnt"].ToString());
+					if (tweetCount > 0)
 					{
-						((UILabel)juu.transform.Find("todayTweetCountAndItemPanel/todaysTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = jvh.ToString();
+						((UILabel)targetPanel.transform.Find("todayTweetCountAndItemPanel/todaysTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = tweetCount.ToString();
 					}
 					else
 					{
-						((UILabel)juu.transform.Find("todayTweetCountAndItemPanel/todaysTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("485");
+						((UILabel)targetPanel.transform.Find("todayTweetCountAndItemPanel/todaysTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("485");
 					}
-					jvi = jwb.tweetItemReplace(juu.transform.Find("todayTweetCountAndItemPanel/todaysItemPanel/itemCardPreafab").transform, jvc, UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["tweet_cnt"].ToString()), onlydrag: true);
+					todaysLayout = owner.tweetItemReplace(targetPanel.transform.Find("todayTweetCountAndItemPanel/todaysItemPanel/itemCardPreafab").transform, todaysItem, UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["tweet_cnt"].ToString()), onlydrag: true);
 					// The value returned for today's card sets the y position of the total panel:
 					// 1 gives -550, 2 gives -585, and anything else gives -527.
-					if (jvi == 1)
+					if (todaysLayout == 1)
 					{
-						jvu = -550;
-						jvv = juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition;
-						jvv.y = jvu;
-						juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition = jvv;
+						item2LayoutY = -550;
+						item2LayoutPosition = targetPanel.transform.Find("totalTweetCountAndItemPanel").transform.localPosition;
+						item2LayoutPosition.y = item2LayoutY;
+						targetPanel.transform.Find("totalTweetCountAndItemPanel").transform.localPosition = item2LayoutPosition;
 					}
-					else if (jvi == 2)
+					else if (todaysLayout == 2)
 					{
-						jvw = -585;
-						jvx = juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition;
-						jvx.y = jvw;
-						juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition = jvx;
-					}
-					else
-					{
-						jvy = -527;
-						jvz = juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition;
-						jvz.y = jvy;
-						juu.transform.Find("totalTweetCountAndItemPanel").transform.localPosition = jvz;
-					}
-					jvh = UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["total_tweet_cnt"].ToString());
-					if (jvh > 0)
-					{
-						((UILabel)juu.transform.Find("totalTweetCountAndItemPanel/totalTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = jvh.ToString();
+						characterLayoutY = -585;
+						characterLayoutPosition = targetPanel.transform.Find("totalTweetCountAndItemPanel").transform.localPosition;
+						characterLayoutPosition.y = characterLayoutY;
+						targetPanel.transform.Find("totalTweetCountAndItemPanel").transform.localPosition = characterLayoutPosition;
 					}
 					else
 					{
-						((UILabel)juu.transform.Find("totalTweetCountAndItemPanel/totalTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("485");
+						item1LayoutY = -527;
+						item1LayoutPosition = targetPanel.transform.Find("totalTweetCountAndItemPanel").transform.localPosition;
+						item1LayoutPosition.y = item1LayoutY;
+						targetPanel.transform.Find("totalTweetCountAndItemPanel").transform.localPosition = item1LayoutPosition;
+					}
+					tweetCount = UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["total_tweet_cnt"].ToString());
+					if (tweetCount > 0)
+					{
+						((UILabel)targetPanel.transform.Find("totalTweetCountAndItemPanel/totalTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = tweetCount.ToString();
+					}
+					else
+					{
+						((UILabel)targetPanel.transform.Find("totalTweetCountAndItemPanel/totalTweetCountPanel/tweetCount").gameObject.GetComponent(typeof(UILabel))).text = languageControlScript.getWord("485");
 					}
 					// Destroy only takes effect at the end of the frame. That is why the coroutine
 					// yields one frame before a new object named "grid" is created, so the old one
 					// is gone by then.
-					if (juu.transform.Find("totalTweetCountAndItemPanel/itemListPanel/grid"))
+					if (targetPanel.transform.Find("totalTweetCountAndItemPanel/itemListPanel/grid"))
 					{
-						UnityEngine.Object.Destroy(juu.transform.Find("totalTweetCountAndItemPanel/itemListPanel/grid").gameObject);
+						UnityEngine.Object.Destroy(targetPanel.transform.Find("totalTweetCountAndItemPanel/itemListPanel/grid").gameObject);
 					}
 					return YieldDefault(5);
 				case 5:
-					jvj = UnityEngine.Object.Instantiate(jwb.tweetEventGridPrefab) as Transform;
-					jvj.gameObject.name = "grid";
-					jvj.transform.parent = juu.transform.Find("totalTweetCountAndItemPanel/itemListPanel").transform;
-					jvj.transform.localScale = new Vector3(1f, 1f, 1f);
-					jvj.transform.localPosition = new Vector3(0f, -102f, 0f);
-					jvk = 0;
-					jvo = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(jvb);
-					while (jvo.MoveNext())
+					grid = UnityEngine.Object.Instantiate(owner.tweetEventGridPrefab) as Transform;
+					grid.gameObject.name = "grid";
+					grid.transform.parent = targetPanel.transform.Find("totalTweetCountAndItemPanel/itemListPanel").transform;
+					grid.transform.localScale = new Vector3(1f, 1f, 1f);
+					grid.transform.localPosition = new Vector3(0f, -102f, 0f);
+					index = 0;
+					listIterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(tweetEventItems);
+					while (listIterator.MoveNext())
 					{
-						object current2 = jvo.Current;
+						object current2 = listIterator.Current;
 						if (!(current2 is System.Collections.Generic.Dictionary<string, object>))
 						{
 							current2 = Boo.Lang.Runtime.RuntimeServices.Coerce(current2, typeof(System.Collections.Generic.Dictionary<string, object>));
 						}
-						jvl = (System.Collections.Generic.Dictionary<string, object>)current2;
-						jvm = jvl["type_id"].ToString();
-						UnityScript.Lang.UnityRuntimeServices.Update(jvo, jvl);
+						listItem = (System.Collections.Generic.Dictionary<string, object>)current2;
+						listTypeId = listItem["type_id"].ToString();
+						UnityScript.Lang.UnityRuntimeServices.Update(listIterator, listItem);
 						// Every entry except today's reward becomes a card in the total list. The
 						// cards are named 0, 1, 2 and so on in the order the list gives them.
-						if (jvm != "1")
+						if (listTypeId != "1")
 						{
-							jvn = UnityEngine.Object.Instantiate(jwb.tweetEventItemCardPrefab) as Transform;
-							jvn.gameObject.name = jvk.ToString();
-							jvn.transform.parent = jvj.transform;
-							jvn.transform.localScale = new Vector3(1f, 1f, 1f);
-							jvn.transform.localPosition = new Vector3(0f, 0f, 0f);
-							jwb.tweetItemReplace(jvn, jvl, UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["total_tweet_cnt"].ToString()), onlydrag: false);
-							UnityScript.Lang.UnityRuntimeServices.Update(jvo, jvl);
-							((windowAnimScript)jvn.transform.Find("animPanel").gameObject.GetComponent(typeof(windowAnimScript))).animDelay = 0.24f + (float)jvk * 0.04f;
-							jvk++;
+							itemCard = UnityEngine.Object.Instantiate(owner.tweetEventItemCardPrefab) as Transform;
+							itemCard.gameObject.name = index.ToString();
+							itemCard.transform.parent = grid.transform;
+							itemCard.transform.localScale = new Vector3(1f, 1f, 1f);
+							itemCard.transform.localPosition = new Vector3(0f, 0f, 0f);
+							owner.tweetItemReplace(itemCard, listItem, UnityScript.Lang.UnityBuiltins.parseInt(dataControlScript.tweetEvent["total_tweet_cnt"].ToString()), onlydrag: false);
+							UnityScript.Lang.UnityRuntimeServices.Update(listIterator, listItem);
+							((windowAnimScript)itemCard.transform.Find("animPanel").gameObject.GetComponent(typeof(windowAnimScript))).animDelay = 0.24f + (float)index * 0.04f;
+							index++;
 						}
 					}
-					jvp = UnityEngine.Object.Instantiate(jwb.tweetEventAttentionPrefab) as Transform;
+					attention = UnityEngine.Object.Instantiate(owner.tweetEventAttentionPrefab) as Transform;
 					// The attention block takes the next number after the last card, so it is
 					// placed after them and its animation starts last.
-					jvp.gameObject.name = jvk.ToString();
-					jvp.transform.parent = jvj.transform;
-					jvp.transform.localScale = new Vector3(1f, 1f, 1f);
-					jvp.transform.localPosition = new Vector3(0f, 0f, 0f);
-					jwb.tweetAttentionReplace(jvp.transform, juv);
-					((windowAnimScript)jvp.transform.Find("animPanel").gameObject.GetComponent(typeof(windowAnimScript))).animDelay = 0.24f + (float)jvk * 0.04f;
-					((UITable)jvj.gameObject.GetComponent(typeof(UITable))).Reposition();
+					attention.gameObject.name = index.ToString();
+					attention.transform.parent = grid.transform;
+					attention.transform.localScale = new Vector3(1f, 1f, 1f);
+					attention.transform.localPosition = new Vector3(0f, 0f, 0f);
+					owner.tweetAttentionReplace(attention.transform, tweetEventData);
+					((windowAnimScript)attention.transform.Find("animPanel").gameObject.GetComponent(typeof(windowAnimScript))).animDelay = 0.24f + (float)index * 0.04f;
+					((UITable)grid.gameObject.GetComponent(typeof(UITable))).Reposition();
 					YieldDefault(1);
 					return false;
 				default:
-					return Yield(2, jwb.StartCoroutine_Auto(((dataControlScript)jwb.gameObject.GetComponent(typeof(dataControlScript))).getTweetEvent()));
+					return Yield(2, owner.StartCoroutine_Auto(((dataControlScript)owner.gameObject.GetComponent(typeof(dataControlScript))).getTweetEvent()));
 				}
 			}
 		}
@@ -370,60 +370,60 @@ public partial class otherControlScript : MonoBehaviour
 	[Serializable]
 	internal sealed partial class OnTeamInviteButtonGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal GameObject jwr;
+		internal GameObject button;
 
-		internal otherControlScript jws;
+		internal otherControlScript owner;
 
 		public OnTeamInviteButtonGenerator(GameObject button, otherControlScript self_)
 		{
-			jwr = button;
-			jws = self_;
+			this.button = button;
+			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new OnTeamInviteButtonEnumerator(jwr, jws);
+			return new OnTeamInviteButtonEnumerator(button, owner);
 		}
 
 		[Serializable]
 		internal sealed partial class OnTeamInviteButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
-			internal Transform jwt;
+			internal Transform otherTeamInvitePanel;
 
-			internal Transform jwu;
+			internal Transform targetPanel;
 
-			internal System.Collections.Generic.Dictionary<string, object> jwv;
+			internal System.Collections.Generic.Dictionary<string, object> eventInvite;
 
-			internal string jww;
+			internal string dateStr;
 
-			internal string[] jwx;
+			internal string[] dates0;
 
-			internal string[] jwy;
+			internal string[] dates1;
 
-			internal string[] jwz;
+			internal string[] dates2;
 
-			internal string jxa;
+			internal string dateStr1;
 
-			internal string jxb;
+			internal string dateStr2;
 
-			internal Transform jxc;
+			internal Transform itemPanel;
 
-			internal int jxd;
+			internal int temp;
 
-			internal Vector3 jxe;
+			internal Vector3 pos;
 
-			internal int jxf;
+			internal int temp2;
 
-			internal Vector4 jxg;
+			internal Vector4 cRange;
 
-			internal GameObject jxh;
+			internal GameObject button;
 
-			internal otherControlScript jxi;
+			internal otherControlScript owner;
 
 			public OnTeamInviteButtonEnumerator(GameObject button, otherControlScript self_)
 			{
-				jxh = button;
-				jxi = self_;
+				this.button = button;
+				owner = self_;
 			}
 		}
 	}
