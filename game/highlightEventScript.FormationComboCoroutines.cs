@@ -393,8 +393,8 @@ public partial class highlightEventScript : MonoBehaviour {
     [System.Serializable]
     internal sealed partial class MakePlayerChangeFormationEffectGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
         /// <summary>
-        /// isEnemy holds isEnemy and owner the owning script. Both are passed to every enumerator this
-        /// generator creates.
+        /// isEnemy and owner (the owning script) are passed
+        /// to every enumerator this generator creates.
         /// </summary>
         internal bool isEnemy;
         internal highlightEventScript owner;
