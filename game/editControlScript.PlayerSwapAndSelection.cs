@@ -177,8 +177,8 @@ public partial class editControlScript : EditControlBase
                 while (i <= 1)
                 {
                     // Only slots backed by a shown card object get a refreshed icon, texts and
-                    // number; a slot held only by ID has no card to update, so j moves on just for
-                    // shown slots.
+                    // number; a slot held only by ID has no card to update, but j still moves on, so
+                    // each card reads its own lineup index.
                     if (this.selectedPlayer[i] != null)
                     {
                         this.widgetControl.spriteReplace(((string)dataControlScript.playerUniqueIDToID((string)playerUniqueIDs[id[j]])), this.selectedPlayer[i].transform.Find("characterPanel").gameObject, 1);
@@ -187,8 +187,8 @@ public partial class editControlScript : EditControlBase
                         // The selection highlight is removed from each updated card after the
                         // swap.
                         UnityEngine.Object.Destroy(this.selectedPlayer[i].transform.Find("characterPanel/selectLight").gameObject);
-                        j--;
                     }
+                    j--;
                     i++;
                 }
                 // The total cost and the lineup view are refreshed only after playerUniqueIDs
