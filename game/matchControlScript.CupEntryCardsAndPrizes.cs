@@ -159,8 +159,19 @@ public partial class matchControlScript : MonoBehaviour
 					anchor.transform.Find("titlePanel/libon").gameObject.SetActive(false);
 				}
 				else {				
-					// The card is not entered, entry is still open and the cup is already in play.
-					// Taps go to the out-of-limit handler instead of entry.
+					// The card is not entered and entry is still open. A card that showed an entry
+					// in an earlier pass is put back to the entry look and handler, as a cancel does.
+					anchor.transform.Find("titlePanel/back").gameObject.GetComponent<UISprite>().spriteName = "alfa_mini_button";
+					anchor.transform.Find("descPanel/back").gameObject.GetComponent<UISprite>().spriteName = "profile_name_edit_space";
+					anchor.transform.Find("titlePanel/entryButton/back").gameObject.SetActive(true);
+					anchor.transform.Find("titlePanel/entryButton/back2").gameObject.SetActive(false);
+					anchor.transform.Find("titlePanel/entryButton/label").gameObject.GetComponent<UILabel>().text = languageControlScript.getWord("664");
+					anchor.transform.Find("titlePanel/entryButton/label").gameObject.GetComponent<UILabel>().effectStyle = UILabel.Effect.Shadow;
+					anchor.transform.Find("titlePanel/entryButton").gameObject.GetComponent<UIButtonMessage>().functionName = "onCupMatchEntry";
+					anchor.transform.Find("titlePanel/libon").gameObject.GetComponent<UISprite>().spriteName = "ribbon_accepting";
+					
+					// If the cup is already in play, taps go to the out-of-limit handler instead
+					// of entry.
 					if (checkValue == 1 || checkValue == 2 || checkValue == 3) {
 						anchor.transform.Find("titlePanel/entryButton").gameObject.GetComponent<UIButtonMessage>().functionName = "onCupMatchEntryOutLimit";
 					}

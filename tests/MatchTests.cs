@@ -585,6 +585,27 @@ public class MatchTests : IDisposable
 		}
 	}
 
+	// The cards are reused: A shows its cancel button after the entry, and when the server's list
+	// no longer holds A's entry (it lists B's alone), the refill gives A its entry button back.
+	[Fact]
+	public void ACupCardThatShowedAnEntryOffersTheEntryAgainWhenTheRefilledListNoLongerHoldsIt()
+	{
+		using (GameHost host = Start("match-cup"))
+		{
+			Transform grid = host.Get<UIControlScript>().userMatchPanel.Find("cupMatchPanel/cupMatchTopPanel/draggablePanel/grid");
+			Send(host, "onCupMatchButton", Button("cupMatchButton"));
+			Until(() => Child(grid, "3_C") != null, 5f);
+			Engine.Run(0.5f);
+			Transform a = Child(grid, "1_A").Find("animPanel");
+			Call(host, "cup/entry", "onCupMatchEntry", a.Find("titlePanel/entryButton").gameObject);
+			Assert.Equal("ribbon_matching/onCupMatchEntryCancelInit", Sprite(a.Find("titlePanel/libon")) + "/" + Handler(a.Find("titlePanel/entryButton")));
+
+			Call(host, "cup/top", "onCupMatchButton", Button("cupMatchButton"));
+			Assert.Equal("ribbon_accepting/onCupMatchEntry", Sprite(a.Find("titlePanel/libon")) + "/" + Handler(a.Find("titlePanel/entryButton")));
+			NoErrors();
+		}
+	}
+
 	// B's detail button opens its group stage through the start's word table: word 907
 	// cuts "B" out of "B Cup", the CP panels load and B's schedule is asked for.
 	[Fact]
