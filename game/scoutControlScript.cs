@@ -692,8 +692,8 @@ public partial class scoutControlScript : ScoutControlBase {
 	
 	/// <summary>
 	/// Sends the scout event request for eventType. A result of 1 continues at flow 22 with
-	/// success, and -1 continues at flow 24 with failure. Any other result stops here and leaves
-	/// the clear screen active.
+	/// success, and -1 continues at flow 24 with failure. Any other result stops here and turns
+	/// the clear screen off.
 	/// </summary>
 	public virtual IEnumerator onSoutEventOkButton(){
 		UIControl.clearScreen.gameObject.SetActive(true);
@@ -723,6 +723,8 @@ public partial class scoutControlScript : ScoutControlBase {
 			
 			rootEventObject.GetComponent<eventDriverScript>().eventStart("scoutEventScript","scoutEventList",100,flowIndex);
 
+		} else {
+			UIControl.clearScreen.gameObject.SetActive(false);
 		}
 	}
 	

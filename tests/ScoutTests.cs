@@ -299,6 +299,26 @@ public class ScoutTests
 		}
 	}
 
+	// The event scout's OK answered with an error (neither 1 nor -1): the screen is let go again.
+	[Fact]
+	public void AnEventScoutTheServerAnswersWithAnErrorLetsTheScreenGo()
+	{
+		using (GameHost host = GameHost.Start("scout-start", "scout-event", "scout-event-error"))
+		{
+			scoutControlScript old = host.Get<scoutControlScript>();
+			UIControlScript ui = host.Get<UIControlScript>();
+			Transform method = old.selecMethodWindow, message = old.selectMessageWindow;
+			host.GameController.SendMessage("onScoutCardButton", Button("1"));
+			Wait(() => old.selecMethodWindow != method, 30f);
+			host.GameController.SendMessage("onSelectMethodButton", Button("freeButton"));
+			Wait(() => old.selectMessageWindow != message && !ui.clearScreen.gameObject.activeSelf, 5f);
+			host.GameController.SendMessage("onSoutEventOkButton");
+			Wait(() => host.Requests("scout/executeSpScout").Count == 1, 5f);
+			Engine.Run(3f);
+			Assert.False(ui.clearScreen.gameObject.activeSelf);
+		}
+	}
+
 	[Fact]
 	public void ScoutsTheServerRefusesSpendNothingAndTellWhileARefusedLineupOpensNothing()
 	{
