@@ -244,7 +244,8 @@ public class ScoutInfoScroll : MonoBehaviour
             /* インスタンス用 */
             int oldIndex = this._selectedListItemIndex;
             // Adding listItemCount before the modulo keeps a -1 step from going negative; for
-            // example (0 - 1 + 5) % 5 = 4. An empty list makes this a modulo by zero.
+            // example (0 - 1 + 5) % 5 = 4. The start methods never run this on an empty list, where
+            // it would be a modulo by zero.
             this._selectedListItemIndex = ( this._selectedListItemIndex + moveCell + listItemCount ) % listItemCount;
                 
             // Requires every item to have a ScoutInfoPanel. A missing component throws here and
@@ -294,7 +295,7 @@ public class ScoutInfoScroll : MonoBehaviour
     public void StartLeftScrollAnimation()
     {
         // Only one scroll runs at a time. Flicks during an animation are dropped, not queued.
-        if ( this._scrollAnimCoroutine != null )
+        if ( this._scrollAnimCoroutine != null || this.listItemCount == 0 )
         {
             return;
         }
@@ -307,7 +308,7 @@ public class ScoutInfoScroll : MonoBehaviour
     /// </summary>
     public void StartRightScrollAnimation()
     {
-        if ( this._scrollAnimCoroutine != null )
+        if ( this._scrollAnimCoroutine != null || this.listItemCount == 0 )
         {
             return;
         }

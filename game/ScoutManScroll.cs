@@ -408,7 +408,7 @@ public class ScoutManScroll : MonoBehaviour
     /// </summary>
     public void StartLeftScrollAnimation()
     {
-        if ( this._scrollAnimCoroutine != null )
+        if ( this._scrollAnimCoroutine != null || this.listItemCount == 0 )
         {
             return;
         }
@@ -421,7 +421,7 @@ public class ScoutManScroll : MonoBehaviour
     /// </summary>
     public void StartRightScrollAnimation()
     {
-        if ( this._scrollAnimCoroutine != null )
+        if ( this._scrollAnimCoroutine != null || this.listItemCount == 0 )
         {
             return;
         }

@@ -105,6 +105,23 @@ public class ScoutTests
 		}
 	}
 
+	// With no scout to show, a flick on the scout men scrolls nothing and fails nowhere.
+	[Fact]
+	public void AFlickOnAnEmptyScoutTopScrollsNothing()
+	{
+		using (GameHost host = GameHost.Start("scout-start", "scout-none"))
+		{
+			ScoutTopPanel top = Open(host);
+			int mark = Engine.Log.Count;
+			top._scoutManScroll.SendMessage("OnDrag", new Vector2(-20f, 0f));
+			InputState.MouseUp.Add(0);
+			Engine.Frame();
+			InputState.MouseUp.Clear();
+			Engine.Run(1f);
+			Assert.Empty(ErrorsSince(mark));
+		}
+	}
+
 	[Fact]
 	public void TheLineupButtonAsksForTheCentreScoutsLineupAndListsItsStarsNewOnesFirst()
 	{
