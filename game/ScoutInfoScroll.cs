@@ -177,6 +177,11 @@ public class ScoutInfoScroll : MonoBehaviour
     /// </summary>
     public void ClearListItem()
     {
+        if ( this._scrollAnimCoroutine != null )
+        {
+            this.StopCoroutine( this._scrollAnimCoroutine );
+            this._scrollAnimCoroutine = null;
+        }
         Transform tfScroll = this.transform.FindAndGetComponent< Transform >( "ScrollOffset/Scroll" );
         foreach( Transform tf in tfScroll )
         {

@@ -255,6 +255,11 @@ public class ScoutManScroll : MonoBehaviour
     /// </summary>
     public void ClearListItem()
     {
+        if ( this._scrollAnimCoroutine != null )
+        {
+            this.StopCoroutine( this._scrollAnimCoroutine );
+            this._scrollAnimCoroutine = null;
+        }
         Transform tfScroll = this.transform.FindAndGetComponent< Transform >( "ScrollOffset/Scroll" );
         foreach( Transform tf in tfScroll )
         {
