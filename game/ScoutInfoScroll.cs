@@ -217,6 +217,8 @@ public class ScoutInfoScroll : MonoBehaviour
         // slot count/2.
         pos.x						= this._listIntervalPos.x * (listItemCount / 2) * -1;
         tfScrollOffset.localPosition= pos;
+        // The item laid out at the centre is the selected one.
+        this._selectedListItemIndex = this.centerListItemIndex;
         
         float widthSum				= tfScrollOffset.localPosition.x;
         if ( this._listItemObjects != null)
@@ -328,10 +330,10 @@ public class ScoutInfoScroll : MonoBehaviour
     /// <param name="num">Number.</param>
     private Vector3 GetListItemPosition( int num )
     {
-        // Maps list index to slot. Adding count/2 puts item centerListItemIndex at the centred
-        // slot; for example with 5 items and index 0, slot 2. An empty list makes this a modulo by
-        // zero.
-        num						= (num + this.centerListItemIndex + this.listItemCount / 2)  % this.listItemCount;
+        // Maps list index to slot. Subtracting centerListItemIndex and adding count/2 puts item
+        // centerListItemIndex at the centred slot, and adding count keeps the sum positive; for
+        // example with 5 items and index 0, slot 2. An empty list makes this a modulo by zero.
+        num						= (num - this.centerListItemIndex + this.listItemCount + this.listItemCount / 2)  % this.listItemCount;
         float distX				= num * this._listIntervalPos.x;
         return new Vector3( distX, 0, 0 );	
     }

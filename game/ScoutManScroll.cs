@@ -288,6 +288,8 @@ public class ScoutManScroll : MonoBehaviour
         Vector3 pos					= tfScrollOffset.localPosition;
         pos.x						= this._listIntervalPos.x * (listItemCount / 2) * -1;
         tfScrollOffset.localPosition= pos;
+        // The item laid out at the centre is the selected one.
+        this._selectedListItemIndex = this.centerListItemIndex;
         
         float widthSum				= tfScrollOffset.localPosition.x;
         if ( this._listItemObjects != null)
@@ -440,7 +442,7 @@ public class ScoutManScroll : MonoBehaviour
     /// <param name="num">Number.</param>
     private Vector3 GetListItemPosition( int num )
     {
-        num						= (num + this.centerListItemIndex + this.listItemCount / 2) % this.listItemCount;
+        num						= (num - this.centerListItemIndex + this.listItemCount + this.listItemCount / 2) % this.listItemCount;
         float distX				= num * this._listIntervalPos.x;
         return new Vector3( distX, 0, 0 );	
     }
