@@ -119,16 +119,14 @@ public partial class editControlScript : EditControlBase
                     playerUniqueIDs[namberS[i]] = selectedPlayerID[i].ToString();
                 }
 
-                // n steps down only when a card is present, so each shown card reads the slot
-                // entry that now holds its swapped-in player. Cards also get their new slot number
-                // and lose their highlight.
-                for (int i=0,n=1;i<=1;i++) {          
+                // n steps down with i, so each shown card reads the slot entry that now holds its
+                // swapped-in player. Cards also get their new slot number and lose their highlight.
+                for (int i=0,n=1;i<=1;i++,n--) {          
                     if (selectedPlayer[i] != null) {
                         widgetControl.spriteReplace((string)dataControlScript.playerUniqueIDToID((string)playerUniqueIDs[namberS[n]]),selectedPlayer[i].transform.Find("characterPanel").gameObject,1);
                         widgetControl.setTextInChildren((string)playerUniqueIDs[namberS[n]],selectedPlayer[i]);
                         ((labelReplaceScript)selectedPlayer[i].transform.Find("number").gameObject.GetComponent(typeof(labelReplaceScript))).id = namberS[n].ToString();
                         UnityEngine.Object.Destroy(selectedPlayer[i].transform.Find("characterPanel/selectLight").gameObject);
-                        n--;
                     }   
                 }
                 // Cost, lineup display and the edit flag are refreshed only after a swap that was
