@@ -244,8 +244,8 @@ public partial class bookControlScript : MonoBehaviour {
 	public IEnumerator playerBookPlayerOnClick(GameObject button){
 		string player_id_ = button.gameObject.GetComponent<playerBookPlayerID>().player_id;
 		
-		// Records the player as discovered. The detail panel is loaded only when the server
-		// answers with result 1.
+		// Records the player as discovered. The detail panel is loaded and opened only when the
+		// server answers with result 1; otherwise nothing opens.
 		yield return StartCoroutine(gameObject.GetComponent<dataControlScript>().sendSetPlayerBookPlayerDiscovery("1",player_id_));
 		
 		if(dataControlScript.result == 1){
@@ -257,6 +257,8 @@ public partial class bookControlScript : MonoBehaviour {
 				new Vector3(1f,1f,1f),
 				"OTHERBOOK"
 			));
+		}else{
+			yield break;
 		}
 		
 		// Runs once with the button's existing openUI and again after openUI is replaced by the

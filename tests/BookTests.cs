@@ -240,6 +240,20 @@ public class BookTests
 		}
 	}
 
+	[Fact]
+	public void ADiscoveryTheServerRefusesOpensNothing()
+	{
+		using (GameHost host = Host("book-open", "book-undiscovered"))
+		{
+			bookControlScript book = OpenPosition(host, "BookButton01");
+			Assert.True(Run(book, book.playerBookPlayerOnClick(Button(Grid(host), "player_3"))));
+			Assert.Single(host.Requests("PlayerBook/setPlayerDiscovery"));
+			Assert.Empty(host.Requests("player/getPlayerByPlayerId"));
+			Assert.Null(Grid(host).Find("player_3").GetComponent<transitionButtonScript>().openUI[0]);
+			Clean();
+		}
+	}
+
 	// ---------------------------------------------------------------- combo book
 
 	static bookControlScript OpenCombos(GameHost host, string kind)
