@@ -16,6 +16,7 @@ public class bottomSlideCheckScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		int oldGroupNum=groupNum;
 		// x -320 is the midpoint of the first 640-wide page; a new lightOff or lightOn coroutine
 		// starts on every frame.
 		if(this.gameObject.transform.localPosition.x>=-320){
@@ -24,6 +25,11 @@ public class bottomSlideCheckScript : MonoBehaviour {
 		}else if (this.gameObject.transform.localPosition.x<-320){
 			groupNum=1;
 			StartCoroutine(((lightningScript)substitution.gameObject.GetComponent(typeof(lightningScript))).lightOn());
+		}
+		// A change of group lets each name panel show again when its group comes back.
+		if(groupNum!=oldGroupNum){
+			((bottomNamePanelScript)targetPanel1.gameObject.GetComponent(typeof(bottomNamePanelScript))).init();
+			((bottomNamePanelScript)targetPanel2.gameObject.GetComponent(typeof(bottomNamePanelScript))).init();
 		}
 	
 		((bottomNamePanelScript)targetPanel1.gameObject.GetComponent(typeof(bottomNamePanelScript))).updateGroupNum(groupNum);

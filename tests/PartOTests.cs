@@ -258,11 +258,10 @@ public class PartOTests
 		Assert.True(Engine.RunUntil(() => fx == null, 0.2f));
 	}
 
-	[Fact]
-	public void SlideCheckLightsTheSubstituteAndSwapsTheNamePanelsByPage()
+	// The bottom scroll panel with its slide check, the substitute's glow and the two name panels.
+	static GameObject SlideCheck(bottomNamePanelScript[] names)
 	{
-		var names = new bottomNamePanelScript[2];
-		GameObject scroll = Scene("bottomScrollPanel", g =>
+		return Scene("bottomScrollPanel", g =>
 		{
 			var check = g.GetComponent<bottomSlideCheckScript>();
 			check.substitution = new GameObject("substitution", typeof(UISprite), typeof(Animation), typeof(lightningScript)).transform;
@@ -277,6 +276,13 @@ public class PartOTests
 			check.targetPanel1 = names[0].transform;
 			check.targetPanel2 = names[1].transform;
 		}, typeof(bottomSlideCheckScript));
+	}
+
+	[Fact]
+	public void SlideCheckLightsTheSubstituteAndSwapsTheNamePanelsByPage()
+	{
+		var names = new bottomNamePanelScript[2];
+		GameObject scroll = SlideCheck(names);
 		var slideCheck = scroll.GetComponent<bottomSlideCheckScript>();
 		UISprite glow = Sprite(slideCheck.substitution);
 		Assert.Equal(0f, glow.color.a);
@@ -295,6 +301,25 @@ public class PartOTests
 		// The page's panel shows and its partner runs its clip back to hide.
 		Assert.True(names[1].getActiveFlg() && names[0].getHiddingFlg());
 		Assert.Equal(-1f, names[0].animation["bottomNamePanel"].speed);
+		NoErrors();
+	}
+
+	[Fact]
+	public void SlideCheckShowsANamePanelAgainWhenItsPageComesBack()
+	{
+		var names = new bottomNamePanelScript[2];
+		GameObject scroll = SlideCheck(names);
+		scroll.transform.localPosition = V(-640f, 0f);
+		Engine.Run(0.3f);
+		scroll.transform.localPosition = Vector3.zero;
+		Engine.Run(0.3f);
+		Assert.True(names[1].getActiveFlg() && !names[0].getActiveFlg());
+
+		// Back on the first page: its panel shows again and the second page's runs its clip back.
+		scroll.transform.localPosition = V(-640f, 0f);
+		Engine.Run(0.3f);
+		Assert.True(names[0].getActiveFlg() && names[1].getHiddingFlg());
+		Assert.Equal(-1f, names[1].animation["bottomNamePanel"].speed);
 		NoErrors();
 	}
 
