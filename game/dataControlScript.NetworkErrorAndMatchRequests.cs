@@ -185,6 +185,7 @@ public partial class dataControlScript : DataControlBase
 		else
 		if(SystemInfo.operatingSystem.Contains("Android"))
 		{
+			assetBundleUrl = serverURLString+"/soccer/files/android/";
 			if(serverURLString=="http://android-main.game.example")
 			{
 				assetBundleEventUrl = "http://assets.game.example/";
