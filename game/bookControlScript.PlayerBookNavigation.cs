@@ -301,7 +301,7 @@ public partial class bookControlScript : MonoBehaviour {
 			if(((pageNum-1) - (0.2f+(Mathf.CeilToInt((maxIndex+1)/10f)/5f)))>=0){
 				StartCoroutine(playerBookPageNum(((int)(pageNum-2.4f))+1));
 			}else{
-				// On page 1 this passes 0, and playerBookSetIndex shows that as page 1.
+				// On page 1 this passes 0.
 				StartCoroutine(playerBookPageNum((int)pageNum-1));
 			}
 			
