@@ -34,8 +34,8 @@ public partial class dataControlScript : DataControlBase {
 	/// <param name="async">If set to <c>true</c> async.</param>
 	public IEnumerator sendGetPlayer ( bool async ) {
 		url = serverUrl + "player/getPlayer?user_id=" + userID;
-		// The flag and the call look swapped: true goes through sendRequestsToServer and false
-		// through sendRequestsToServerAsync.
+		// As in sendGetPresent, true goes through sendRequestsToServer (the callers' retry loops)
+		// and false through sendRequestsToServerAsync (the silent fetch while a highlight plays).
 		if ( async ) {
 			yield return StartCoroutine(sendRequestsToServer());
 		}else{
