@@ -308,12 +308,7 @@ public partial class bookControlScript : MonoBehaviour {
 		}else if(button.name == "nextSelectPage"){
 			float right_limit = Mathf.CeilToInt((maxIndex+1)/10f)-2;
 			
-			// Both arms request the page after pageNum.
-			if(((pageNum-1) - (0.2f+(Mathf.CeilToInt((maxIndex+1)/10f)/5f)))>=0){
-				StartCoroutine(playerBookPageNum((int)pageNum+1));
-			}else{
-				StartCoroutine(playerBookPageNum((int)pageNum+1));
-			}
+			StartCoroutine(playerBookPageNum((int)pageNum+1));
 		}
 
 		
